@@ -1,0 +1,764 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using ToolControls;
+using ToolCore;
+using ToolModels;
+using ToolViewModels.ViewModel;
+using BelnoLix;
+using System.Collections.ObjectModel;
+
+namespace WpfAppTestTool.ControlsDB
+{
+    /// <summary>
+    /// UCNoCloudDB.xaml 的交互逻辑
+    /// </summary>
+    public partial class UCNoCloudDB : UserControl
+    {
+        /// <summary>
+        /// Set true when an upload or sync loop starts and cleared by the stop button or when the
+        /// loop ends; the background loops read it after each item and stop at the next check, not
+        /// at once.
+        /// </summary>
+        private bool isReImportOPS;
+
+        /// <summary>
+        /// 工厂信息子界面
+        /// </summary>
+        public UCNoCloudDB()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Filled by the platform sync from the database; the sync loop walks this list, one
+        /// factory after another.
+        /// </summary>
+        public ObservableCollection<FactoryModel> factoryModelLest { get => _factoryModelLest; set => _factoryModelLest = value; }
+
+        private ObservableCollection<FactoryModel> _factoryModelLest = new ObservableCollection<FactoryModel>();
+
+        /// <summary>
+        /// First day the platform sync walks from; each day up to endDate is queried on its own.
+        /// </summary>
+        private DateTime StratDate = new DateTime(2026, 1, 1);
+        /// <summary>
+        /// Taken once when the control is built, so a control left open past midnight still stops
+        /// at the day it was created.
+        /// </summary>
+        private DateTime endDate = DateTime.Today;
+        private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
+
+        /// <summary>
+        /// The import and sync buttons start collapsed in XAML and are shown only for the account
+        /// with rank 1 named "admin".
+        /// </summary>
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            //运维管理员帐号重新导入运维功能
+            if (Locator.Main.UserModel.Rank == 1 && Locator.Main.UserModel.Name == "admin")
+            {
+                this.Bb_GetExcel.Visibility = Visibility.Visible;
+                this.Bb_GetOPSData.Visibility = Visibility.Visible;
+            }
+        }
+
+        /// <summary>
+        ///  读取工厂
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Bt_GetFactory_Click(object sender, RoutedEventArgs e)
+        {
+            // Window_LoadedDB receives the box text as the initial filter, so a null is turned
+            // into an empty string first.
+            if (this.tb_QFactory.Text == null)
+            {
+                this.tb_QFactory.Text = "";
+            }
+
+            WindowFactoryEx windowFactory = new WindowFactoryEx();
+            windowFactory.Window_LoadedDB(this.tb_QFactory.Text);
+            windowFactory.Owner = Application.Current.MainWindow;
+            bool? win = windowFactory.ShowDialog();
+            // The factory filter changes only when the dialog returns true; cancelling leaves both
+            // the text box and FactoryID as they were.
+            if (win == true && sender is ButtonEx)
+            {
+                int factoryID = windowFactory.FactoryID;
+                this.tb_QFactory.Text = windowFactory.FactoryInfo;
+                Locator.QueryDIDView.TestResultModelNoCloud.FactoryID = factoryID.ToString();
+            }
+        }
+
+
+        /// <summary>
+        /// 查询
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Bt_Query_Click(object sender, RoutedEventArgs e)
+        {
+            // The Tag picks the action: "1" is previous page, "2" is next page, anything else (the
+            // Query button uses "0") restarts at page 1.
+            if (sender is ButtonEx bt)
+            {
+                var tag = bt.Tag.ToString();
+                // The paging state may not exist before the first query, so it is created here
+                // before Page is read.
+                if (Locator.QueryDIDView.PageInfoNoCloud == null)
+                {
+                    Locator.QueryDIDView.PageInfoNoCloud = new PageInfo();
+                }
+
+                switch (tag)
+                {
+                    // Page never goes below 1; pressing previous on page 1 reloads page 1.
+                    case "1":
+                        //上一页
+                        if (Locator.QueryDIDView.PageInfoNoCloud.Page > 1)
+                        {
+                            Locator.QueryDIDView.PageInfoNoCloud.Page = Locator.QueryDIDView.PageInfoNoCloud.Page - 1;
+                        }
+                        else
+                        {
+                            Locator.QueryDIDView.PageInfoNoCloud.Page = 1;
+                        }
+                        break;
+                    // With no known total, next page leaves Page unchanged and simply reloads it.
+                    case "2":
+                        //下一页
+                        if (Locator.QueryDIDView.PageInfoNoCloud.Total > 0)
+                        {
+                            // A missing or zero page size would divide by zero below, so it falls
+                            // back to 100 rows.
+                            if (Locator.QueryDIDView.PageInfoNoCloud.PageSize <= 0)
+                            {
+                                Locator.QueryDIDView.PageInfoNoCloud.PageSize = 100;
+                            }
+                            // Page count rounded up for pages of 100 rows: Total 250 gives (250 +
+                            // 99) / 100 = 3 pages.
+                            var pages = (Locator.QueryDIDView.PageInfoNoCloud.Total + 99) / Locator.QueryDIDView.PageInfoNoCloud.PageSize;
+                            if (Locator.QueryDIDView.PageInfoNoCloud.Page < pages)
+                            {
+                                Locator.QueryDIDView.PageInfoNoCloud.Page = Locator.QueryDIDView.PageInfoNoCloud.Page + 1;
+                            }
+                            else
+                            {
+                                // At or past the last page, Page is clamped to the last page,
+                                // never below 1.
+                                if (pages <= 0)
+                                {
+                                    pages = 1;
+                                }
+                                Locator.QueryDIDView.PageInfoNoCloud.Page = pages;
+                            }
+                        }
+
+                        break;
+                    default:
+                        Locator.QueryDIDView.PageInfoNoCloud.Page = 1;
+                        break;
+                }
+
+                // The page is loaded on the UI thread; only the full count below runs in the
+                // background.
+                Locator.QueryDIDView.GetTestResultModelNoCloud(Locator.QueryDIDView.PageInfoNoCloud.Page);
+
+                // Counting every matching record can be slow, so it runs on a worker task and only
+                // the status text goes through the dispatcher. RealTotal is filled after the page
+                // is already shown.
+                Task tasknc = new Task(() =>
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        this.tbk_Excel.Text = $"正在计算设备总数,请稍后...";
+                    }));
+                    // An empty file name with mode 2 is used here to get the total count rather
+                    // than write a file.
+                    int count = Locator.QueryDIDView.GetExcelTestResultModelNoCloud("", 2);
+                    Locator.QueryDIDView.PageInfoNoCloud.RealTotal = count;
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        this.tbk_Excel.Text = "";
+                    }));
+                });
+                tasknc.Start();
+            }
+        }
+
+        /// <summary>
+        /// 导出EXCEL
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonEx_Excel_Click(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            saveFileDialog.Filter = " (.xlsx)|*.xlsx|(.xls)|*.xls";
+            // The default file name is the current time; "hh" is a 12-hour clock, so a morning and
+            // an evening export on the same day can share the same name.
+            saveFileDialog.FileName = DateTime.Now.ToString("yyyyMMddhhmmss");
+            var r = saveFileDialog.ShowDialog();
+            // Only OK or Yes starts the export; cancelling leaves the status text untouched.
+            if (r == System.Windows.Forms.DialogResult.Yes
+                    || r == System.Windows.Forms.DialogResult.OK)
+            {
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    this.tbk_Excel.Text = "正在导出,请稍后...";
+                }));
+                string strPath = saveFileDialog.FileName;
+                GetExcelTestResultModelCloud(strPath);
+            }
+        }
+
+        /// <summary>
+        /// Writes all matching no-cloud records to the chosen file on a worker task so the window
+        /// stays responsive; a return of 0 picks the first message, any other value the second.
+        /// </summary>
+        private void GetExcelTestResultModelCloud(string strFileName)
+        {
+            Task task = new Task(() =>
+            {
+                if (Locator.QueryDIDView.GetExcelTestResultModelNoCloud(strFileName, 2, Locator.QueryDIDView.TestResultModelNoCloud.Subtype, true) == 0)
+                {
+                    MessageBoxShowOKButton(strFileName + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
+                }
+                else
+                {
+                    MessageBoxShowOKButton(strFileName + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_54"));
+                }
+            });
+            task.Start();
+        }
+
+
+        /// <summary>
+        /// 主线程提交的消息提示
+        /// </summary>
+        /// <param name="messageBoxText"></param>
+        /// <returns></returns>
+        private bool? MessageBoxShowOKButton(string messageBoxText)
+        {
+            bool? result = false;
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
+                this.tbk_Excel.Text = "";
+                WinPrompt win = new WinPrompt(messageBoxText, "", PromptType.warn
+                                              , LangHelper.GetResource("Tool_OK"));
+                result = win.ShowDialog();
+
+
+            }));
+
+            return result;
+        }
+
+        /// <summary>
+        /// Clearing the factory text also clears the factory filter, so the next query covers every
+        /// factory. Typing text alone never sets FactoryID; only the picker does.
+        /// </summary>
+        private void tb_QFactory_LostFocus(object sender, RoutedEventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(this.tb_QFactory.Text))
+            {
+                Locator.QueryDIDView.TestResultModelNoCloud.FactoryID = "";
+            }
+        }
+
+
+        /// <summary>
+        /// 开始使用程序上传信息
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Bt_upload_Click(object sender, RoutedEventArgs e)
+        {
+            // Without a logged-in cloud storage account nothing is uploaded.
+            if (Locator.Main.storageUserCloud == null)
+            {
+                MessageBoxShowOKButton("未登录云存储账号,无法导入！");
+                return;
+            }
+            // The count is taken before the task starts; the loop runs from the last row back to
+            // the first so that RemoveAt(i) never shifts a row not yet visited.
+            var count = Locator.QueryDIDView.TestResultModelSNoCloud.Count;
+            this.isReImportOPS = true;
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
+                // While running, the query and paging buttons are disabled and the upload button
+                // is swapped for the stop button.
+                ReEnabled(false);
+            }));
+            Task task = new Task(() =>
+            {
+                for (int i = count - 1; i >= 0; i--)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        this.tbk_Excel.Text = $"正在上传设备到平台,请稍后{i}...";
+                    }));
+                    try
+                    {
+                        TestResultModel testResultModel = Locator.QueryDIDView.TestResultModelSNoCloud[i];
+                        if (Locator.QueryDIDView.ReImportOPS(testResultModel))
+                        {
+                            Application.Current.Dispatcher.Invoke(new Action(() =>
+                            {
+                                Locator.QueryDIDView.TestResultModelSNoCloud.RemoveAt(i);
+                            }));
+                        }
+                        else
+                        {
+                            Application.Current.Dispatcher.Invoke(new Action(() =>
+                            {
+                                this.tbk_Excel.Text = $"正在上传设备到平台,请稍后{i}失败，历史数据没有类型无法上传...";
+                            }));
+                        }
+                        // Stop is checked only after the current row has finished, so one more row
+                        // may still be uploaded after pressing stop.
+                        if (!this.isReImportOPS)
+                        {
+                            break;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // A failure on one row is logged and the loop moves on to the next row.
+                        Logger.Error(ex, "UCNoCloudDB--Bt_upload_Click--导出");
+                    }
+                }
+                // Runs however the loop ended, restoring the buttons and clearing the flag.
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    this.tbk_Excel.Text = "";
+                    this.isReImportOPS = false;
+                    ReEnabled(true);
+                }));
+            });
+            task.Start();
+        }
+        /// <summary>
+        ///  停止使用程序上传信息
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Bt_escupload_Click(object sender, RoutedEventArgs e)
+        {
+            // Only sets the flag; the worker finishes its current item before it sees it.
+            this.isReImportOPS = false;
+            ReEnabled(true);
+        }
+
+        /// <summary>
+        /// 重新建单
+        /// </summary>
+        /// <param name="testResultModel"></param>
+        /// <returns></returns>
+        private bool ReImportOPS(TestResultModel testResultModel)
+        {
+            // Local flag with the same name as the field; it only holds this call's result.
+            bool isReImportOPS = false;
+            StorageUserModel storageUserModel = new StorageUserModel();
+
+            // A record without a DID can never be imported and returns false at once.
+            if (string.IsNullOrEmpty(testResultModel.DID))
+            {
+                Logger.Info("没有DID或没有dealerId;DID:" + testResultModel.DID);
+                return isReImportOPS;
+            }
+
+            // A dealer id stored on the record wins; otherwise it is looked up from the record's
+            // cloud user name, first against the logged-in account and then against the dealer
+            // list by name, where the last matching name wins.
+            if (string.IsNullOrEmpty(testResultModel.DealerId))
+            {
+                if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
+                {
+                    storageUserModel.dealerId = Locator.Main.storageUserCloud.dealerId;
+                }
+                else if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
+                {
+                    storageUserModel.dealerId = Locator.Main.storageUserCloud.usreID;
+                }
+                else if (StorageHTTPHeler.Instance.tagDealerListModellist != null)
+                {
+                    foreach (dealerListModel item in StorageHTTPHeler.Instance.tagDealerListModellist)
+                    {
+                        if (testResultModel.CloudUser == item.dealerName)
+                        {
+                            storageUserModel.dealerId = item.dealerId;
+                        }
+                    }
+                }
+            }
+            else
+            {
+                storageUserModel.dealerId = testResultModel.DealerId;
+            }
+
+            // With no dealer id found, nothing is sent to the platform.
+            if (string.IsNullOrEmpty(storageUserModel.dealerId) || string.IsNullOrEmpty(testResultModel.DID))
+            {
+                Logger.Info("没有DID或没有dealerId ;dealerId:" + storageUserModel.dealerId + ",DID:" + testResultModel.DID);
+                return isReImportOPS;
+            }
+
+            // Credentials and token come from the logged-in cloud account; only the dealer and
+            // display name are taken from the record.
+            storageUserModel.usreID = Locator.Main.storageUserCloud.usreID;
+            storageUserModel.Name = testResultModel.CloudUser;
+            storageUserModel.usreName = Locator.Main.storageUserCloud.usreName;
+            storageUserModel.usrePssw = Locator.Main.storageUserCloud.usrePssw;
+            storageUserModel.token = Locator.Main.storageUserCloud.token;
+            storageUserModel.ServiceID = Locator.Main.storageUserCloud.ServiceID;
+
+            int error = 0;
+
+            StrorageDeviceInfo strorageDeviceInfo = new StrorageDeviceInfo();
+            strorageDeviceInfo.MaxChannel = testResultModel.MaxChannel;
+            strorageDeviceInfo.chipID = testResultModel.ChipID;
+            strorageDeviceInfo.boardId = testResultModel.BoardId;
+            strorageDeviceInfo.deviceSn = testResultModel.Devicesn;
+            // DeviceType is stored as hex text, so "1A" becomes 26. Text that is not valid hex
+            // throws here.
+            if (!string.IsNullOrEmpty(testResultModel.DeviceType))
+            {
+                uint value = Convert.ToUInt32(testResultModel.DeviceType, 16);
+                strorageDeviceInfo.deviceType = value;
+            }
+            strorageDeviceInfo.deviceTypeName = testResultModel.DeviceTypeName;
+            strorageDeviceInfo.did = testResultModel.DID;
+            strorageDeviceInfo.iccid4G = testResultModel.ICCID;
+            strorageDeviceInfo.iccid4G2 = testResultModel.ICCID2;
+            strorageDeviceInfo.imei4G = testResultModel.IMEI;
+            strorageDeviceInfo.mac = testResultModel.MAC;
+            List<StrorageDeviceInfo> strorageDeviceInfos = new List<StrorageDeviceInfo>();
+            strorageDeviceInfos.Add(strorageDeviceInfo);
+            // One device is sent per call; the database row is marked uploaded only when the
+            // platform call returns true.
+            isReImportOPS = StorageHTTPHeler.Instance.GetCloudLogimportdevice(storageUserModel, strorageDeviceInfos, out error);
+
+            if (isReImportOPS)
+            {
+                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
+            }
+            else
+            {
+                Logger.Info("上传失败，可能是历史数据部分数据不完整");
+            }
+
+            return isReImportOPS;
+        }
+
+        /// <summary>
+        /// Enabled = false is the running state: the action buttons are disabled and only the stop
+        /// button is offered.
+        /// </summary>
+        private void ReEnabled(bool Enabled)
+        {
+            this.Bt_QFactory.IsEnabled = Enabled;
+            this.Bt_Query.IsEnabled = Enabled;
+            this.Bb_Excel.IsEnabled = Enabled;
+            this.Bt_Next.IsEnabled = Enabled;
+            this.Bt_Previous.IsEnabled = Enabled;
+            this.Bb_GetExcel.IsEnabled = Enabled;
+            this.Bb_GetOPSData.IsEnabled = Enabled;
+            if (!Enabled)
+            {
+                this.Bt_upload.Visibility = Visibility.Collapsed;
+                this.Bt_escupload.Visibility = Visibility.Visible;
+            }
+            else
+            {
+                this.Bt_upload.Visibility = Visibility.Visible;
+                this.Bt_escupload.Visibility = Visibility.Collapsed;
+            }
+        }
+
+
+
+
+        #region excel导入
+        /// <summary>
+        /// Reads DIDs from an Excel file, then for each one queries the no-cloud records around its
+        /// test time and marks them uploaded in the database. Cancelling the file dialog leaves an
+        /// empty list, so the loop does no work.
+        /// </summary>
+        private void UpdataImportOPSdata()
+        {
+            List<TestResultModel> testResultModelS = new List<TestResultModel>();
+            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            openFileDialog.Filter = "(.xlsx)|*.xlsx|(.xls)|*.xls";
+            var rq = openFileDialog.ShowDialog();
+            string strPath = null;
+            if (rq == System.Windows.Forms.DialogResult.Yes
+                    || rq == System.Windows.Forms.DialogResult.OK)
+            {
+                strPath = openFileDialog.FileName;
+            }
+
+            if (!string.IsNullOrEmpty(strPath))
+            {
+                ClassExcel.Instance.GetDIDInfoDataTableToExcelHeadFDB(strPath, out testResultModelS);
+            }
+            var count = testResultModelS.Count;
+            this.isReImportOPS = true;
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
+                ReEnabled(false);
+            }));
+            Task task = new Task(() =>
+            {
+                for (int i = count - 1; i >= 0; i--)
+                {
+                    Application.Current.Dispatcher.Invoke(new Action(() =>
+                    {
+                        this.tbk_Excel.Text = $"正在上传设备到平台,请稍后{i}...";
+                    }));
+                    try
+                    {
+                        // These fields are the shared query filter of the view model; this loop
+                        // overwrites any filter the user had set.
+                        Locator.QueryDIDView.TestResultModelNoCloud.DID = testResultModelS[i].DID;
+                        Locator.QueryDIDView.TestResultModelNoCloud.User = testResultModelS[i].User;
+                        Locator.QueryDIDView.TestResultModelNoCloud.CloudUser = testResultModelS[i].CloudUser;
+                        if (testResultModelS[i].TestTime == DateTime.Today)
+                        {
+                            Locator.QueryDIDView.TestResultModelNoCloud.StartTime = testResultModelS[i].TestTime.AddDays(180);
+                        }
+                        else
+                        {
+                            // The search window is from one day before to one day after the test
+                            // time.
+                            Locator.QueryDIDView.TestResultModelNoCloud.StartTime = testResultModelS[i].TestTime.AddDays(-1);
+
+                        }
+                        Locator.QueryDIDView.TestResultModelNoCloud.EndTime = testResultModelS[i].TestTime.AddDays(1);
+                        // Page 0 is passed here to load the matches for this DID.
+                        Locator.QueryDIDView.GetTestResultModelNoCloud(0);
+                        foreach (TestResultModel testResultModel in Locator.QueryDIDView.TestResultModelSNoCloud)
+                        {
+                            DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
+                        }
+
+                        Application.Current.Dispatcher.Invoke(new Action(() =>
+                        {
+                            // Each DID's matches are cleared before the next query.
+                            Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
+                        }));
+
+                        if (!this.isReImportOPS)
+                        {
+                            break;
+                        }
+
+                        // A short pause between DIDs.
+                        Thread.Sleep(10);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex, "UCNoCloudDB--Bt_upload_Click--导出");
+                    }
+                }
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    this.tbk_Excel.Text = "";
+                    this.isReImportOPS = false;
+                    ReEnabled(true);
+                }));
+            });
+            task.Start();
+        }
+
+
+        private void ButtonEx_GetExcel_Click(object sender, RoutedEventArgs e)
+        {
+            UpdataImportOPSdata();
+        }
+        #endregion
+        #region 从平台同步数据
+
+        private void ButtonEx_GetOPSData_Click(object sender, RoutedEventArgs e)
+        {
+            UpdataImportOPSdataEx();
+        }
+
+        /// <summary>
+        /// For each factory, walks every day from StratDate to endDate, loads that day's no-cloud
+        /// records and marks as uploaded each device whose platform owner equals the record's cloud
+        /// user.
+        /// </summary>
+        private void UpdataImportOPSdataEx()
+        {
+            FactoryModel factoryModel = new FactoryModel();
+            factoryModel.factoryName = "";
+            factoryModel.beacon = "";
+            // The factory list is loaded on the UI thread before the task starts, and the cloud
+            // login is refreshed only when a user name is set.
+            factoryModelLest = DBHelper.Instance.GetTestitemModels(Locator.Main.UserModel, factoryModel);
+            if (!string.IsNullOrWhiteSpace(Locator.Main.UserModel.Name))
+            {
+                Locator.Main.GetG4CloudLogon();
+            }
+            Task task = new Task(() =>
+            {
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    ReEnabled(false);
+                }));
+                try
+                {
+                    foreach (var factoryModel1 in factoryModelLest)
+                    {
+                        // The flag is set to true again at the start of every factory.
+                        isReImportOPS = true;
+                        // Factories whose name contains "RS", in any letter case, are skipped.
+                        if (factoryModel1.factoryName.ToUpper().Contains("RS"))
+                        {
+                            continue;
+                        }
+                        try
+                        {
+                            DateTime StratDate1 = StratDate;
+                            while (StratDate1 <= endDate)
+                            {
+                                Locator.QueryDIDView.TestResultModelNoCloud.FactoryID = factoryModel1.ID.ToString();
+                                Locator.QueryDIDView.TestResultModelNoCloud.StartTime = StratDate1;
+                                // Start and end are the same day, so each query covers a single
+                                // day.
+                                Locator.QueryDIDView.TestResultModelNoCloud.EndTime = StratDate1;
+                                Locator.QueryDIDView.GetTestResultModelNoCloud(1);
+                                Application.Current.Dispatcher.Invoke(new Action(() =>
+                                {
+                                    if (Locator.QueryDIDView.PageInfoNoCloud.Total > 0)
+                                    {
+                                        string str = $"正在处理{factoryModel1.factoryName}工厂{factoryModel1.ID},时间{StratDate1.ToLongDateString()},当天{Locator.QueryDIDView.PageInfoNoCloud.Total}";
+                                        this.tbk_Excel.Text = str;
+                                        Logger.Info(str);
+                                    }
+                                }));
+                                //导出数据
+                                foreach (TestResultModel testResultModel in Locator.QueryDIDView.TestResultModelSNoCloud)
+                                {
+                                    if (!string.IsNullOrWhiteSpace(testResultModel.DID))
+                                    {
+                                        // DeviceType text that is empty or not valid hex leaves
+                                        // the type at 0; the exception is swallowed.
+                                        UInt32 nDeviceType = 0;
+                                        try
+                                        {
+                                            nDeviceType = Convert.ToUInt32(testResultModel.DeviceType, 16);
+                                        }
+                                        catch
+                                        {
+
+                                        }
+                                        string cloudUser = "";
+                                        // With a known type, the platform is asked only when
+                                        // isVersionType accepts it; with an unknown type it is
+                                        // always asked.
+                                        if (nDeviceType > 0)
+                                        {
+                                            if (StorageHTTPHeler.Instance.isVersionType(nDeviceType))
+                                            {
+                                                cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
+                                        }
+
+
+                                        // A record is marked uploaded only when the platform
+                                        // reports the same cloud user as the record; an empty
+                                        // answer counts as no match.
+                                        if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
+                                        {
+                                            DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
+                                        }
+                                    }
+                                }
+                                Application.Current.Dispatcher.Invoke(new Action(() =>
+                                {
+                                    Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
+                                }));
+                                if (!this.isReImportOPS)
+                                {
+                                    break;
+                                }
+                                Thread.Sleep(10);
+                                // The remaining pages of the same day start at 2, since page 1 was
+                                // handled above. Pages is read again on every pass, after each
+                                // page load.
+                                for (int i = 2; Locator.QueryDIDView.PageInfoNoCloud != null && i < Locator.QueryDIDView.PageInfoNoCloud.Pages; i++)
+                                {
+                                    Locator.QueryDIDView.GetTestResultModelNoCloud(i);
+                                    foreach (TestResultModel testResultModel in Locator.QueryDIDView.TestResultModelSNoCloud)
+                                    {
+                                        if (!string.IsNullOrWhiteSpace(testResultModel.DID))
+                                        {
+                                            string cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
+
+                                            if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
+                                            {
+                                                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
+                                            }
+                                        }
+                                    }
+                                    Thread.Sleep(5);
+                                }
+                                Application.Current.Dispatcher.Invoke(new Action(() =>
+                                {
+                                    Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
+                                }));
+
+                                // The day moves on before the stop check, so after a stop the next
+                                // day is never queried.
+                                StratDate1 = StratDate1.AddDays(1);
+                                if (!this.isReImportOPS)
+                                {
+                                    break;
+                                }
+                            }
+                            Application.Current.Dispatcher.Invoke(new Action(() =>
+                            {
+                                Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
+                            }));
+
+                            if (!this.isReImportOPS)
+                            {
+                                break;
+                            }
+                            Thread.Sleep(10);
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Error(ex, "UCNoCloudDB----导出");
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "导出");
+                }
+                Application.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    this.tbk_Excel.Text = "";
+                    this.isReImportOPS = false;
+                    ReEnabled(true);
+                }));
+            });
+            task.Start();
+            isReImportOPS = false;
+        }
+        #endregion
+
+    }
+}

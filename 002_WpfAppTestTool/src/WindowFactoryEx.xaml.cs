@@ -1,0 +1,109 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace WpfAppTestTool
+{
+    ///<summary>
+    ///WindowFactoryEx.xaml 的交互逻辑
+    ///</summary>
+    public partial class WindowFactoryEx : Window
+    {
+        /// <summary>
+        /// FindResource throws if the "Locator" resource is absent.
+        /// </summary>
+        private ToolViewModels.ViewModel.ViewModelLocator Locator => Application.Current.FindResource("Locator") as ToolViewModels.ViewModel.ViewModelLocator;
+
+        public int FactoryID;
+        public string FactoryInfo;
+        public string FactoryServer;
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public WindowFactoryEx() => InitializeComponent();
+
+
+
+        /// <summary>
+        /// Only buttons whose x:Name matches a case act; renaming one in XAML disables it.
+        /// </summary>
+        private void btc_max_Click(object sender, RoutedEventArgs e)
+        {
+            if (sender is ToolControls.ButtonEx btn && btn.Name != null)
+            {
+                switch (btn.Name.ToString())
+                {
+                    case "btc_min":
+                        this.WindowState = WindowState.Minimized;
+                        break;
+                    case "btc_Normal":
+                        //最大化
+                        if (WindowState == WindowState.Normal)
+                        {
+                            WindowState = WindowState.Maximized;
+                        }
+                        else
+                        {
+                            this.WindowState = WindowState.Normal;
+                        }
+                        break;
+                    case "btc_Close":
+                        this.Close();
+                        break;
+                    default:
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only the first added item counts; fields are set before DialogResult closes the dialog,
+        /// so the caller can read them.
+        /// </summary>
+        private void lv_TestitemModelS_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.AddedItems != null && e.AddedItems.Count > 0)
+            {
+                ToolModels.FactoryModel temp_FactoryModelS = (e.AddedItems[0] as ToolModels.FactoryModel);
+                this.FactoryID = temp_FactoryModelS.ID;
+                this.FactoryInfo = temp_FactoryModelS.factoryName;
+                this.FactoryServer = temp_FactoryModelS.beacon;
+                DialogResult = true;
+            }
+        }
+        ///加载方法
+        public void Window_LoadedDB(string FactoryInfo)
+        {
+            // Not hooked to Loaded; call before ShowDialog, as WindowStartupLocation only applies
+            // when first shown. Only the name is queried.
+            ToolModels.FactoryModel factory = new ToolModels.FactoryModel();
+            factory.factoryName = FactoryInfo;
+            Locator.SetFactory.GetTestitemModels(factory);
+
+            if (this.Owner != null)
+            {
+                this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            }
+
+            // Return values other than 1 and 2 leave the title background unchanged.
+            if (Locator.Main.isLogoBratetec() == 1)
+            {
+                this.Title.Background = Application.Current.Resources["logoMegv"] as System.Windows.Media.ImageBrush;
+            }
+            else if (Locator.Main.isLogoBratetec() == 2)
+            {
+                this.Title.Background = null;
+            }
+        }
+
+        private void Grid_MouseMove(object sender, MouseEventArgs e)
+        {
+            //拖动功能
+            if (e.LeftButton == MouseButtonState.Pressed)
+            {
+                // DragMove throws unless the left button is down, hence the check.
+                DragMove();
+            }
+        }
+    }
+}

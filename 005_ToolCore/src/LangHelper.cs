@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Xml;
+
+namespace ToolCore
+{
+    public class LangHelper
+    {
+        public static string m_langName = "";
+        /// <summary>
+        /// 加载指定的语言资源文件
+        /// </summary>
+        /// <param name="Langp">语言名，如：en-US、zh-CN</param>
+        public static string LangInit(string Langp = "")
+        {
+            // Precedence, lowest to highest: current UI culture, then the Lang value under
+            // WinActivation in the tool's INI, then the Langp argument.
+            string langName = System.Globalization.CultureInfo.CurrentUICulture.Name;
+            string strLang = INI.ReadIni("WinActivation", "Lang", INI.WpfAppTestToolConfig);
+            if (!string.IsNullOrWhiteSpace(strLang))
+            {
+                langName = strLang;
+            }
+
+            if (!string.IsNullOrWhiteSpace(Langp))
+            {
+                langName = Langp;
+            }
+
+            // Keeps the requested name even when no dictionary exists for it, so "fr-FR" is stored
+            // here while en-US resources load.
+            m_langName = langName;
+
+            string fn = GetLangResourceFileName(langName);
+            string uriFilePath = @"/ToolCore;component/Lang/";
+            // The old language dictionary is found by its path and removed first, so repeated
+            // calls replace it rather than stack dictionaries.
+            ResourceDictionary dictLang = Application.Current.Resources.MergedDictionaries.FirstOrDefault(x => x.Source != null && x.Source.OriginalString.Contains(uriFilePath));
+
+            if (dictLang != null)
+            {
+                Application.Current.Resources.MergedDictionaries.Remove(dictLang);
+            }
+
+            // Needs a running WPF Application; Application.Current is dereferenced here without a
+            // null check.
+            Application.Current.Resources.MergedDictionaries.Add(
+                new ResourceDictionary() { Source = new Uri(@"pack://application:,,,/ToolCore;component/Lang/" + fn + ".xaml", UriKind.RelativeOrAbsolute) });
+            return fn;
+            
+        }
+
+        /// <summary>
+        /// Only an exact, case-sensitive "zh-CN" selects Chinese; "zh-TW", "zh-cn" or an empty name
+        /// all give "en-US".
+        /// </summary>
+        public static string GetLangResourceFileName(string langName)
+        {
+            string filename = "en-US";
+            if (langName == "zh-CN")
+            {
+                filename = "zh-CN";
+            }
+            else
+            {
+                filename = "en-US";
+            }
+            return filename;
+        }
+
+        public static string GetResource(string strKey)
+        {
+            if (null == System.Windows.Application.Current)
+            {
+                return "";
+            }
+            else
+            {
+                // TryFindResource gives null for a missing key, so callers can get null as well as
+                // "".
+                return (string)System.Windows.Application.Current.TryFindResource(strKey);
+            }
+        }
+        /// <summary>
+        /// Row 0 holds language names per column, and column 0 of each later row holds the key;
+        /// cellIndex picks the language. Rows with an empty cell are skipped, and any exception, an
+        /// empty sheet included, ends the call silently.
+        /// </summary>
+        public static void CreateLangXAML(string strFilePath, List<List<string>> sheetName, int cellIndex)
+        {
+            var doc = new XmlDocument();
+            try 
+	        {
+                XmlNode root = doc.CreateElement("ResourceDictionary");
+                string strLangName = sheetName[0][cellIndex];
+                if(string.IsNullOrWhiteSpace(strLangName))
+                {
+                    return;
+                }
+                doc.AppendChild(root);
+                //根节点
+                XmlElement rootE = (XmlElement)doc.ChildNodes[0];
+
+                for (int i = 1; i < sheetName.Count; i++)
+                {
+                    if (!string.IsNullOrWhiteSpace(sheetName[i][cellIndex]))
+                    {
+                        //创建子节点
+                        XmlNode xnl = doc.CreateElement("System:String");
+                        XmlAttribute xn2 = null;
+                        xn2 = doc.CreateAttribute("x:Key");
+                        xn2.Value = sheetName[i][0];
+                        xnl.Attributes.SetNamedItem(xn2);
+                        xnl.InnerText = sheetName[i][cellIndex];
+                        rootE.AppendChild(xnl);
+                    } 
+                }
+
+                doc.AppendChild(root);
+                //设置属性
+                rootE.SetAttribute("xmlns", "http://schemas.microsoft.com/winfx/2006/xaml/presentation");
+                rootE.SetAttribute("xmlns:x", "http://schemas.microsoft.com/winfx/2006/xaml");
+                rootE.SetAttribute("xmlns:System", "clr-namespace:System;assembly=mscorlib");
+   
+                //保存文件到硬盘
+                doc.Save(strFilePath + "\\" + strLangName + ".xaml");
+
+        
+	        }
+	        catch (Exception)
+	        {
+		
+	        }
+            
+        }
+    }
+}
