@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using static VideoNetSDK.GlobalMembersVideoNetSDKDef;
 using static VideoNetSDK.GlobalMembersVideoPlay;
 using static VideoNetSDK.GlobalMembersZWP2PVNClient;
 

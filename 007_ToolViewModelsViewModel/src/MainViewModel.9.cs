@@ -15,7 +15,6 @@ using ToolCore;
 using ToolControls;
 using ToolControls.Control;
 using ToolModels;
-using ToolModels.Message;
 using System;
 using System.Threading;
 using System.Windows;

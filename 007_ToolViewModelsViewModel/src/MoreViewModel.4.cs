@@ -18,17 +18,13 @@ using Newtonsoft.Json;
 using ToolControls;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Threading;
-using ToolModels.Music;
 using System.Linq;
-using ToolModels.YSModel;
-using ToolModels.UDPModel;
 using System.Windows.Media.Animation;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using LiveCharts;
 using LiveCharts.Wpf;
 using LiveCharts.Defaults;
-using ToolModels.Records;
 
 namespace ToolViewModels.ViewModel
 {

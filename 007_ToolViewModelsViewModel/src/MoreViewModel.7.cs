@@ -8,7 +8,6 @@ using ToolControls;
 using ToolCore;
 using Newtonsoft.Json;
 using System.Net.Http;
-using ToolModels.Configuration;
 using Newtonsoft.Json.Linq;
 using System.Windows.Controls;
 using System.Windows;
@@ -17,9 +16,6 @@ using LiveCharts.Configurations;
 using System.Web;
 using TCPSDKWrapper;
 using TCP_Servers;
-using ToolModels.Request;
-using ToolModels.Response;
-using ToolModels.other;
 using System.Web.Security;
 using VideoNetSDK;
 using System.Windows.Media.Animation;
@@ -219,13 +215,13 @@ namespace ToolViewModels.ViewModel
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
 						header.DataPacketStartCode = 0xb6ff0000;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
-							header.FrameType = (byte)zwFmtStreamMediaFrameType.FRAME_TYPE_AUDIO;
+							header.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
 						}
 						else
 							header.FrameType = (byte)queData.uiFrameType;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							// An audio codec id not listed here leaves CodecId at its default.
 							switch (queData.cCodecID)
@@ -250,7 +246,7 @@ namespace ToolViewModels.ViewModel
 									break;
 							}
 						}
-						else if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_P)
+						else if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)
 						{
 							// Any video codec id other than 80 is given 0.
 							switch (queData.cCodecID)
@@ -270,7 +266,7 @@ namespace ToolViewModels.ViewModel
 						header.Sec = queData.uiSec;
 						header.uSec = queData.uiMSec;
 						header.nOverloadLen = queData.dwBufferLen;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							// Milliseconds are built as seconds times 1000 plus uiMSec divided by
 							// 1000, so uiMSec is treated as microseconds. For example, frames at
@@ -301,7 +297,7 @@ namespace ToolViewModels.ViewModel
 								FrameInfo.cFrameBuffer.dwBufLen = queData.dwBufferLen;
 								// Nothing reaches the player until the first I-frame. After that,
 								// isGetVide stays above zero and every frame type passes.
-								if ((isGetVide == 0 && queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || isGetVide > 0))
+								if ((isGetVide == 0 && queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || isGetVide > 0))
 								{
 									// A stop request ends this thread outright rather than
 									// skipping the frame.
@@ -346,13 +342,13 @@ namespace ToolViewModels.ViewModel
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
 						header.DataPacketStartCode = 0xb6ff0000;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
-							header.FrameType = (byte)zwFmtStreamMediaFrameType.FRAME_TYPE_AUDIO;
+							header.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
 						}
 						else
 							header.FrameType = (byte)queData.uiFrameType;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							switch (queData.cCodecID)
 							{
@@ -376,7 +372,7 @@ namespace ToolViewModels.ViewModel
 									break;
 							}
 						}
-						else if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_P)
+						else if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)
 						{
 							switch (queData.cCodecID)
 							{
@@ -395,7 +391,7 @@ namespace ToolViewModels.ViewModel
 						header.Sec = queData.uiSec;
 						header.uSec = queData.uiMSec;
 						header.nOverloadLen = queData.dwBufferLen;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							m_thisVideo.m_audio_showtime += queData.uiSec * 1000 + queData.uiMSec / 1000 - m_thisVideo.m_audio_last_showtime;
 							m_thisVideo.m_audio_last_showtime = queData.uiSec * 1000 + queData.uiMSec / 1000;
@@ -416,7 +412,7 @@ namespace ToolViewModels.ViewModel
 								queData.pBuffer.CopyTo(bt, 0);
 								FrameInfo.cFrameBuffer.pBuffer = bt;
 								FrameInfo.cFrameBuffer.dwBufLen = queData.dwBufferLen;
-								if ((isGetVide == 0 && queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || isGetVide > 0))
+								if ((isGetVide == 0 && queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || isGetVide > 0))
 								{
 									if (isStoping)
 										return;
@@ -457,13 +453,13 @@ namespace ToolViewModels.ViewModel
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
 						header.DataPacketStartCode = 0xb6ff0000;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
-							header.FrameType = (byte)zwFmtStreamMediaFrameType.FRAME_TYPE_AUDIO;
+							header.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
 						}
 						else
 							header.FrameType = (byte)queData.uiFrameType;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							switch (queData.cCodecID)
 							{
@@ -487,7 +483,7 @@ namespace ToolViewModels.ViewModel
 									break;
 							}
 						}
-						else if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_P)
+						else if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)
 						{
 							switch (queData.cCodecID)
 							{
@@ -506,7 +502,7 @@ namespace ToolViewModels.ViewModel
 						header.Sec = queData.uiSec;
 						header.uSec = queData.uiMSec;
 						header.nOverloadLen = queData.dwBufferLen;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							m_thisVideo.m_audio_showtime += queData.uiSec * 1000 + queData.uiMSec / 1000 - m_thisVideo.m_audio_last_showtime;
 							m_thisVideo.m_audio_last_showtime = queData.uiSec * 1000 + queData.uiMSec / 1000;
@@ -527,7 +523,7 @@ namespace ToolViewModels.ViewModel
 								queData.pBuffer.CopyTo(bt, 0);
 								FrameInfo.cFrameBuffer.pBuffer = bt;
 								FrameInfo.cFrameBuffer.dwBufLen = queData.dwBufferLen;
-								if ((isGetVide == 0 && queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || isGetVide > 0))
+								if ((isGetVide == 0 && queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || isGetVide > 0))
 								{
 									if (isStoping)
 										return;
@@ -569,13 +565,13 @@ namespace ToolViewModels.ViewModel
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
 						header.DataPacketStartCode = 0xb6ff0000;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
-							header.FrameType = (byte)zwFmtStreamMediaFrameType.FRAME_TYPE_AUDIO;
+							header.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
 						}
 						else
 							header.FrameType = (byte)queData.uiFrameType;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							switch (queData.cCodecID)
 							{
@@ -599,7 +595,7 @@ namespace ToolViewModels.ViewModel
 									break;
 							}
 						}
-						else if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_P)
+						else if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)
 						{
 							switch (queData.cCodecID)
 							{
@@ -618,7 +614,7 @@ namespace ToolViewModels.ViewModel
 						header.Sec = queData.uiSec;
 						header.uSec = queData.uiMSec;
 						header.nOverloadLen = queData.dwBufferLen;
-						if (queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_AUDIOFRAM)
+						if (queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
 						{
 							m_thisVideo.m_audio_showtime += queData.uiSec * 1000 + queData.uiMSec / 1000 - m_thisVideo.m_audio_last_showtime;
 							m_thisVideo.m_audio_last_showtime = queData.uiSec * 1000 + queData.uiMSec / 1000;
@@ -639,7 +635,7 @@ namespace ToolViewModels.ViewModel
 								queData.pBuffer.CopyTo(bt, 0);
 								FrameInfo.cFrameBuffer.pBuffer = bt;
 								FrameInfo.cFrameBuffer.dwBufLen = queData.dwBufferLen;
-								if ((isGetVide == 0 && queData.uiFrameType == (int)zwFmtStreamMediaFrameType.ZWP2P_STREAMMEDIA_FMT_VIDEOFRAM_I || isGetVide > 0))
+								if ((isGetVide == 0 && queData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || isGetVide > 0))
 								{
 									if (isStoping)
 										return;

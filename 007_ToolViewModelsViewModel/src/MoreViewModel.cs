@@ -17,11 +17,9 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using VideoNetSDK;
 
-using VideoNetSDK.Protocol.ZW;
 using BelnoLix;
 using CommonConstant.Command;
 using ToolModels;
-using ToolModels.Model;
 using CommonConfig.Mangger;
 using ToolCore;
 

@@ -110,6 +110,10 @@ namespace VideoNetSDK
         eZWP2P_REALSTREAM_CMD_START,
         eZWP2P_REALSTREAM_CMD_STOP,
         eZWP2P_REALSTREAM_CMD_END,
+        // Names the stream callers use for the same commands
+        ZWP2P_CMD_START = eZWP2P_REALSTREAM_CMD_START,
+        ZWP2P_CMD_STOP = eZWP2P_REALSTREAM_CMD_STOP,
+        PPCS_VIDEO_CONTROL_STOP = eZWP2P_REALSTREAM_CMD_STOP,
     };
 
     /// <summary>
@@ -142,7 +146,10 @@ namespace VideoNetSDK
         /// 0x20 is 32, set apart from the implicit run so new levels can be added below it without
         /// clashing.
         /// </summary>
-        eZWP2P_QUALITY_DECIDE_BY_DEVICE = 0x20  //由设备决定
+        eZWP2P_QUALITY_DECIDE_BY_DEVICE = 0x20, //由设备决定
+        ZWP2P_QUALITY_HIGHER = eZWP2P_QUALITY_HIGH,
+        ENUM_ZWP2P_QUALITY_HIGH = eZWP2P_QUALITY_HIGH,
+        ZWP2P_QUALITY_LOW0 = eZWP2P_QUALITY_LOW,
     };
 
     // SDK属性设置类型
@@ -172,7 +179,10 @@ namespace VideoNetSDK
         /// </summary>
         eZWP2P_ATTRIBUTE_ADD_ZWP2P_STREAM_HEADER,  //是否添加音视频数据封装头。设置1开启音视频数据封装头返回数据，设置0关闭，默认关闭。使用该接口即可不调用ZWP2P_UserSetChannelAttribute。
 
-        eZWP2P_CLIENT_SDK_ATTRIBUTE_TYPE_END
+        eZWP2P_CLIENT_SDK_ATTRIBUTE_TYPE_END,
+        ZWP2P_SDK_ATTRIBUTE_CLINET_TIMEOUT = eZWP2P_ATTRIBUTE_CMD_TIME_OUT,
+        ZWP2P_SA_NETCOMMAND_TIMEOUT = eZWP2P_ATTRIBUTE_CMD_TIME_OUT,
+        ZWP2P_SA_NETCOMMAND_DONT_RERESOLV = eZWP2P_CLIENT_SDK_ATTRIBUTE_TYPE_END + 1,
     };
 
 

@@ -224,6 +224,13 @@ namespace VideoNetSDK
         /// </summary>
         eAttributeDisonnectTimeOut,                          //设备主动断开连接超时时间，0=设备主动断开无超时；
         eClientSDKAttributeTypeEnd,                          //C#层消息调用类型结束值；
+        eConnectTimeout = eAttributeConnectTimeOut,
+        eSendDataTimeout = eAttributeCommandTimeOut,
+        eReceiveDataTimeout = eAttributeMediaTimeOut,
+        eConnectRetryTimes = eClientSDKAttributeTypeEnd + 1,
+        eClientSDK_Attribute_UserLoginTimeout = eAttributeConnectTimeOut,
+        eClientSDK_Attribute_StreamHalfConnectLostTime = eAttributeMediaTimeOut,
+        eClientSDK_Attribute_StreamConnectedLostTime = eAttributeDisonnectTimeOut,
     };
 
     public enum eDSTTimeFormat
@@ -303,6 +310,9 @@ namespace VideoNetSDK
 	    eMatrixDecode    = 3,       //矩阵解码
 
 	    eDecodeModeEnd   = 4, 
+        eDecHardEx = eHardDecode,
+        eDecodeMode_AddNonReferenceFrame = eSoftDecode,
+        ALL_FRAME_MODE = eSoftDecode,
     };
 
     /// <summary>
@@ -325,6 +335,9 @@ namespace VideoNetSDK
 	    eOverlayMode         = 2,     //叠加显示；
   
         eDecodeShowModeEnd   = 3,     //显示模式结束；
+        eStretchShowMode = eNormalMode,
+        eDecodeShowMode_Fill = eNormalMode,
+        MODE_DECODER_SKIP_AUDIO_ONLY = eNormalMode,
     }; 
 
 
@@ -450,6 +463,9 @@ namespace VideoNetSDK
 	    eFixedPosition        = 2,      //固定位置
 
 	    eDrawFuncModeEnd      = 3,      //绘制函数模式结束；
+        NoDrawFunc = eDrawFuncModeBegin,
+        NONE = eDrawFuncModeBegin,
+        eDrawFuncMode_AI_OSD = eAutoSizeByShowWnd,
     };
 
 
@@ -1067,6 +1083,10 @@ namespace VideoNetSDK
 	    ePTZControlCodeTraceRunStop      = 64,    //轨迹停止;
 
 	    ePTZControlCodeSystemReset       = 99,    //系统复位;
+        // Mode codes the focus tool only compares against; no command of this list carries them
+        PAN_TILT_MODE = 1001,
+        ZOOM_FOCUS_MODE = 1002,
+        HIGHT_SPEED = 1003,
     };
 
 

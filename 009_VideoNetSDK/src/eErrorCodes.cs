@@ -202,10 +202,23 @@ namespace VideoNetSDK
 		/// 辅码流背景图
 		/// </summary>
 		eTransferFileTypeSubStreamBmpPicture,
+        // Work-item uploads 00010003 to 00010009
+        eBoot,
+        eSoundAlarmFile,
+        eRebootPicture,
+        eAlarmSchedule,
+        eCarouselDefaultPicture,
+        eCustomTemperatureCarousel,
         /// <summary>
         /// End is the bound checked against. It moves whenever a type is added.
         /// </summary>
-        eTransferFileTypeEnd	        //结束边界
+        eTransferFileTypeEnd,	        //结束边界
+        eUpdateFile = eFileSystemUpdate,
+        eConfigInf1024 = eDeviceConfig,
+        eOSDMsgBMP = eTransferTextOsd1Bmp,
+        TFT_BMPFILE = ePicture,
+        TFT_BMPWATERMARK = eTransferFileTypeMainStreamBmpPicture,
+        TFT_CUSTOM_INFO = eTransferFileTypeCustomFileUpload,
     };
 
 	/// <summary>

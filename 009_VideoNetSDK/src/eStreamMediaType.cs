@@ -15,6 +15,10 @@ namespace VideoNetSDK
         eMainSound = 3,							//主码流音频码流
         eAssistVideo = 4,						//辅码流视频码流
         eAssistHDVideo = 5,						//辅码流高清视频码流
-        eStreamMediaTypeEnd						//尾
+        eStreamMediaTypeEnd, //尾
+        eStreamVideo = eMainVideo,
+        eMedia_Main = eMainVideoAndSound,
+        eMedia_Assistant = eAssistVideo,
+        TYPE_NONE_STREAM = eStreamMediaTypeBegin,
     };
 }

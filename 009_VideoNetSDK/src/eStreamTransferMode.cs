@@ -12,6 +12,10 @@ namespace VideoNetSDK
         /// </summary>
         eGeneralTCP,	     //传输模式是TCP
         eGeneralRTP,	     //传输模式是UDP
-        eStreamTransferModeEnd         //边界
+        eStreamTransferModeEnd, //边界
+        eStreamTCP = eGeneralTCP,
+        eTransferMode_Frame = eGeneralTCP,
+        TRANSFER_MODE_FIX_BITRATE = eGeneralTCP,
+        eStreamTransferModeUDP = eGeneralRTP,
     };
 }

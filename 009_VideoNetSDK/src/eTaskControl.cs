@@ -12,6 +12,8 @@ namespace VideoNetSDK
         eTaskStart = 1,	//启动任务
         eTaskStop = 2,	//停止任务
         eTaskSetSpeed = 3,	//任务速度
-        eTaskControlEnd		//边界
+        eTaskControlEnd, //边界
+        eTaskStartSpeak = eTaskStart,
+        eTaskStopSpeak = eTaskStop,
     };
 }

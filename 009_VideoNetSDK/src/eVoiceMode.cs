@@ -16,6 +16,7 @@ namespace VideoNetSDK
         eVoiceAutoDiscern,//自适应
         eVoiceADPCMima,    //对讲的声音是ADPCMima
         eVoiceG711A,	  //对讲的声音是G711编码模式(8k的数据量)
-        eVoiceModeEnd	  //结束边界
+        eVoiceModeEnd, //结束边界
+        eVoiceMode_Talk = eVoiceAutoDiscern,
     };
 }

@@ -193,6 +193,9 @@ namespace VideoNetSDK
 		eZWP2P_PTZ_CONTROL_TRACE_RUN_STOP = 64,      	/**< 停止轨迹 */
 		eZWP2P_PTZ_CONTROL_CLEAR_CRUISE = 65,        	/**< 清除巡航轨迹 */
 		eZWP2P_PTZ_CONTROL_SYSTEM_RESET = 99,        	/**< 系统复位 */
+		// Rectangle commands of the P2P PTZ wrapper, apart from the device codes above
+		ZPT_RECTANGLE = 1001,
+		ZPT_RECTANGLEZOOM = 1002,
 	}
     
 	/// <summary>

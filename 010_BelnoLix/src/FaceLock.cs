@@ -13,7 +13,6 @@ using System.Windows;
 using System.Security.Cryptography;
 using ToolCore.IniFiles;
 using BelnoLix.Algo;
-using VideoNetSDK.Classes;
 
 namespace BelnoLix
 {

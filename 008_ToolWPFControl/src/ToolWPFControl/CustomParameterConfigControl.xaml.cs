@@ -14,7 +14,6 @@ using static ToolCore.INI;
 using ToolControls;
 using ToolViewModels.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
-using ToolModels.MutualData;
 
 namespace ToolWPFControl
 {

@@ -6,8 +6,6 @@ using ToolCore;
 using DrawToolsLib;
 using ToolViewModels;
 using ToolViewModels.SocketComm;
-using ToolModels.Event;
-using ToolModels.Command;
 using ToolViewModels.ParameterConfig;
 using BelnoLix;
 using ToolViewModels.DeviceInfo;

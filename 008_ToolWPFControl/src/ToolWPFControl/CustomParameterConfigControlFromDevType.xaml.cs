@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using ToolModels.Models;
 using ToolViewModels.ViewModel;
 using System.Windows.Threading;
 using ToolModels;

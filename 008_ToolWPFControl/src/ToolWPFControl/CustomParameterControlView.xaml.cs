@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using ToolCore;
 using ToolModels;
-using ToolModels.M3;
 using ToolViewModels;
 using ToolWPFControl.CustomControl;
 
