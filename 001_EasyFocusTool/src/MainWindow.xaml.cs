@@ -6,11 +6,9 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using ToolControls;
 using ToolCore;
-using ToolHelper;
 
 using VideoNetSDK;
 using ToolViewModels.ViewModel;
-using ToolViewModels.ViewModel.ObservableObject;
 
 namespace EasyFocusTool
 {

@@ -93,7 +93,7 @@ namespace ToolCore
             var doc = new XmlDocument();
             try 
 	        {
-                XmlNode root = doc.CreateElement("ResourceDictionary");
+                XmlNode root = doc.CreateElement("ResourceDictionary", "http://schemas.microsoft.com/winfx/2006/xaml/presentation");
                 string strLangName = sheetName[0][cellIndex];
                 if(string.IsNullOrWhiteSpace(strLangName))
                 {
@@ -108,9 +108,9 @@ namespace ToolCore
                     if (!string.IsNullOrWhiteSpace(sheetName[i][cellIndex]))
                     {
                         //创建子节点
-                        XmlNode xnl = doc.CreateElement("System:String");
+                        XmlNode xnl = doc.CreateElement("System", "String", "clr-namespace:System;assembly=mscorlib");
                         XmlAttribute xn2 = null;
-                        xn2 = doc.CreateAttribute("x:Key");
+                        xn2 = doc.CreateAttribute("x", "Key", "http://schemas.microsoft.com/winfx/2006/xaml");
                         xn2.Value = sheetName[i][0];
                         xnl.Attributes.SetNamedItem(xn2);
                         xnl.InnerText = sheetName[i][cellIndex];

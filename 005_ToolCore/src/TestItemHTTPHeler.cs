@@ -15,7 +15,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 using System.Runtime.InteropServices;
-using ThoughtWorks.QRCode.Codec;
 
 
 namespace ToolCore
@@ -2380,8 +2379,7 @@ namespace ToolCore
                 {
                     ToolStatics.GetAddressIP(true);
                 }
-                string url = "https://" + DBHelper.P6SProduceIP + ":8089/produce-server/api/v1/testing/get-testing-data?pcMac="
-                    + ToolStatics.MACaddress;
+                string url = DBHelper.ApiUrl("/testing/get-testing-data?pcMac=") + ToolStatics.MACaddress;
                 var source = DBHelper.Instance.HttpGetRequestEx(url, userModel);
 
                 try

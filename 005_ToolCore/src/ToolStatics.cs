@@ -17,14 +17,12 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using ToolModels;
-using VideoNetSdk_Helper;
 using System.Web.Script.Serialization;
 using Microsoft.Win32;
 using System.IO;
 using InTheHand.Net.Sockets;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using ToolHelper;
 using System.Security.Policy;
 
 namespace ToolCore
@@ -1022,7 +1020,7 @@ namespace ToolCore
                 BluetoothClient bt = new BluetoothClient();
                 blist = new List<string>();
 
-                foreach (BluetoothDeviceInfo d in bt.DiscoverDevicesInRange())
+                foreach (BluetoothDeviceInfo d in bt.DiscoverDevices())
                 {
                     blist.Add(d.DeviceName);
                 }

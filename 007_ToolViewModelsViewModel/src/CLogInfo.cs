@@ -3,7 +3,6 @@ using ToolModels;
 using ToolCore;
 using System.Windows;
 using VideoNetSDK;
-using TCP_Servers;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Media.Animation;
 

@@ -1,6 +1,4 @@
 using GalaSoft.MvvmLight;
-using LiveCharts;
-using LiveCharts.Wpf;
 
 namespace ToolViewModels.ViewModel
 {

@@ -1,6 +1,4 @@
 using GalaSoft.MvvmLight;
-using LiveCharts;
-using LiveCharts.Wpf;
 using System;
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;

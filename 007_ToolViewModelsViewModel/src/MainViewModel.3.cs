@@ -6,7 +6,6 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
-using System.IO.Ports;
 using System.Text;
 using CommonServiceLocator;
 using GalaSoft.MvvmLight;

@@ -618,6 +618,7 @@ namespace ToolViewModels.ViewModel
                             {
                             }
                         };
+                        Application.Current.Dispatcher.BeginInvoke(action);
                     }
                 }
             }

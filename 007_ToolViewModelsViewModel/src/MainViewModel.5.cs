@@ -11,15 +11,12 @@ using System.Windows.Media;
 using System;
 using CommonServiceLocator;
 using System.Windows.Threading;
-using ToolControls.ToolPages;
-using System.Runtime.Remoting.Contexts;
 using Newtonsoft.Json.Linq;
 using GalaSoft.MvvmLight.Command;
 using System.Windows.Input;
 using System.Configuration;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices.ComTypes;
-using LiveCharts.Wpf;
 using System.Windows.Documents;
 
 namespace ToolViewModels.ViewModel

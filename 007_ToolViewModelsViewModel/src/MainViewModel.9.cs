@@ -2,18 +2,9 @@ using CommonServiceLocator;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using HBToolKit;
-using LiveCharts;
-using LiveCharts.Wpf;
 using Newtonsoft.Json;
-using ProductTool;
-using ProductTool.Extend;
-using ProductTool.GalaSoftStyle.Control;
-using ProductTool.ViewModel;
-using Cymera.UserControls;
 using ToolCore;
 using ToolControls;
-using ToolControls.Control;
 using ToolModels;
 using System;
 using System.Threading;
@@ -21,7 +12,6 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using System.Windows.Media;
-using ToolCore.Extends;
 using VideoNetSDK;
 
 namespace ToolViewModels.ViewModel

@@ -1,7 +1,5 @@
 #region using
 
-using ToolControls.UControls;
-using ToolControls.UMessageBox;
 using ToolCore;
 using ToolModels;
 using GalaSoft.MvvmLight;
@@ -18,9 +16,7 @@ using VideoNetSDK;
 using LiveCharts.Wpf;
 using BelnoLix;
 using Window = System.Windows.Window;
-using ToolCore.Properties;
 using System.Windows.Media;
-using ToolViewModels.UserControlValue;
 
 #endregion using
 

@@ -24,7 +24,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using LiveCharts;
 using LiveCharts.Wpf;
-using LiveCharts.Defaults;
 
 namespace ToolViewModels.ViewModel
 {

@@ -11,14 +11,11 @@ using System.Windows.Threading;
 using ToolCore;
 using ToolModels;
 using VideoNetSDK;
-using BelnoLix.Entitys;
-using ToolControls.MsgManager;
 using Microsoft.Win32;
 using System.Windows.Controls;
 using LiveCharts;
 using LiveCharts.Wpf;
 using System.Drawing.Imaging;
-using ToolControls.WO;
 using System.Web;
 using System.Net.NetworkInformation;
 using GalaSoft.MvvmLight.Command;
@@ -543,12 +540,12 @@ namespace ToolViewModels.ViewModel
 
             if (Locator.Main.DevType == (int)DebugProbeType.P2P)
             {
-                // Both calls pass CardCountIndex 1, whichever card the item number names.
-                isSuccss=ToolCore.TestItemHTTPHeler.Instance.Get_DevTest4GCardP2P(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo, out nRetVal, CardCountIndex: 1);
+                // Both calls pass 1 as the last argument, whichever card the item number names.
+                isSuccss=ToolCore.TestItemHTTPHeler.Instance.Get_DevTest4GCardP2P(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo, out nRetVal, 1);
             }
             else if (Locator.Main.DevType == (int)DebugProbeType.NetWork)
             {
-                isSuccss = ToolCore.TestItemHTTPHeler.Instance.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo, out nRetVal, CardCountIndex: 1);
+                isSuccss = ToolCore.TestItemHTTPHeler.Instance.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo, out nRetVal, 1);
             }
             testitemModel.IsPass = isSuccss;
             if (!isSuccss)

@@ -18,9 +18,7 @@ using GalaSoft.MvvmLight.Command;
 using VideoNetSDK;
 
 using BelnoLix;
-using CommonConstant.Command;
 using ToolModels;
-using CommonConfig.Mangger;
 using ToolCore;
 
 namespace ToolViewModels.ViewModel

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using ToolControls;
 using ToolCore;
 using ToolModels;
-using BelnoLix.enumConstants;
 
 namespace ToolViewModels.ViewModel
 {

@@ -30,6 +30,11 @@ namespace BelnoLix
              _bufferedWaveProvider.AddSamples(buffer, offset, count);
         }
 
+        public float Volume
+        {
+            set { _waveOut.Volume = value; }
+        }
+
         public void Stop()
         {
             // After this the instance cannot play again; create a new one.

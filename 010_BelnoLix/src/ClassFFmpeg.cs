@@ -88,7 +88,6 @@ namespace BelnoLix
                     // Any exception here, including one raised while loading the libraries, is
                     // swallowed, so a failed start only shows in the log as a missing step "002"
                     // entry.
-                    FFmpeg.AutoGen.ffmpeg.avcodec_register_all();    //注册编解码器
                     FFmpeg.AutoGen.ffmpeg.avdevice_register_all();   //注册硬件设备
                     FFmpeg.AutoGen.ffmpeg.avformat_network_init();   //初始化网络
                     ToolCore.Logger.Info("ClassFFmpeg...SetffmpegRootPath. 002");
@@ -154,13 +153,14 @@ namespace BelnoLix
                     {
                         if (codecCtx != null && frame != null)
                         {
-                            ret = ffmpeg.avcodec_decode_video2(codecCtx, frame, &gotPicture, &packet);
+                            ret = ffmpeg.avcodec_send_packet(codecCtx, &packet);
+                            gotPicture = ret == 0 && ffmpeg.avcodec_receive_frame(codecCtx, frame) == 0 ? 1 : 0;
                         }
                     }
                     catch
                     {
                     }
-                    if (ret> 0 && gotPicture> 0)
+                    if (gotPicture> 0)
                     {
                         // sws_getCachedContext reuses Scaler while the frame size and formats are
                         // unchanged and returns a new context when they change, so Scaler always
@@ -272,10 +272,7 @@ namespace BelnoLix
                     ffmpeg.avcodec_close(codecCtx);
                     codecCtx = null;
                 }
-                if (codec != null)
-                {
-                    ffmpeg.av_free(codec);
-                }
+                codec = null;
             }
         }
 

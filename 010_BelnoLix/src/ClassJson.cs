@@ -973,8 +973,7 @@ namespace BelnoLix
         {
             JObject json = new JObject();
             json["cmdId"] = (int)EC_SDK_CMD_ID.EC_CMD_ID_CMD_OTA_PACKET;
-            Base64Encoder base64Encoder = new Base64Encoder();
-            json["FileData"] = base64Encoder.GetEncoded(FileData);
+            json["FileData"] = Base64Helper.ConvertToBase64(FileData, FileData.Length);
             strroot = JsonConvert.SerializeObject(json);
             return EC_SDK_CMD_ID.EC_CMD_ID_CMD_OTA_PACKET;
         }

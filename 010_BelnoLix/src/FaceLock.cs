@@ -11,8 +11,6 @@ using System.Windows.Threading;
 using System.IO.Ports;
 using System.Windows;
 using System.Security.Cryptography;
-using ToolCore.IniFiles;
-using BelnoLix.Algo;
 
 namespace BelnoLix
 {
@@ -701,7 +699,7 @@ namespace BelnoLix
                     MessageShow(Note_Data_Ota.ota_result.ToString());
                     // Any OTA result other than success counts as failure. OTA is then ended,
                     // which queues STOP_OTA and REBOOT.
-                    if ((byte)Note_Data_Ota.ota_result == (byte)e_OTA_STATE.OTA_SUCCESS)
+                    if ((byte)Note_Data_Ota.ota_result == (byte)e_OTA_STATE.OTA成功)
                     {
                         ota_status = e_OTA_STATUS.OTA成功;
                     }

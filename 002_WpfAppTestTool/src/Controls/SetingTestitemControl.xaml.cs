@@ -7,9 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using ToolControls;
-using ToolCore.Common;
-using ToolCore.CSVHelper;
-using ToolCore.ToolIegal;
 using ToolModels;
 using ToolViewModels.ViewModel;
 namespace WpfAppTestTool.Controls

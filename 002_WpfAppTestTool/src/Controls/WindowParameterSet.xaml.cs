@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ToolControls;
 using ToolCore;
-using ToolViewModels;
 using ToolViewModels.ViewModel;
 
 namespace WpfAppTestTool.Controls

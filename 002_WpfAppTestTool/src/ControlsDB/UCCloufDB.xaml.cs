@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using ToolCore;
 using ToolModels;
-using ToolViewModels;
 using ToolViewModels.ViewModel;
 using WpfAppTestTool.Controls;
-using WindowsControl;
 using ToolControls;
 using System.Windows.Threading;
 using ToolWPFControl;
@@ -314,7 +312,7 @@ namespace WpfAppTestTool.ControlsDB
                             //重新写入上传时间
                             testResultModel.TestTime = DateTime.Now;
 
-                            if (!ReImportOPS(testResultModel))
+                            if (!Locator.QueryDIDView.ReImportOPS(testResultModel, true))
                             {
                                 Application.Current.Dispatcher.Invoke(new Action(() =>
                                 {
@@ -350,102 +348,6 @@ namespace WpfAppTestTool.ControlsDB
                 MessageBoxShowOKButton("文档数据不对，请检查文档是否正确！");
             }
         }
-        //导入操作   
-        private bool ReImportOPS(TestResultModel testResultModel)
-        {
-            bool bCloud = false;
-            StorageUserModel storageUserModel = new StorageUserModel();
-            if (string.IsNullOrEmpty(testResultModel.DID))
-            {
-                Logger.Info("没有DID或没有dealerId;DID:" + testResultModel.DID);
-                return bCloud;
-            }
-            //添加dealerid
-            if (string.IsNullOrEmpty(testResultModel.DealerId))
-            {
-                //由账户与name匹配得到经销商ID
-                if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
-                {
-                    storageUserModel.dealerId = Locator.Main.storageUserCloud.dealerId;
-                }
-                else if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
-                {
-                    storageUserModel.dealerId = Locator.Main.storageUserCloud.usreID;
-                }
-                else if(StorageHTTPHeler.Instance.tagDealerListModellist != null)
-                {
-                    foreach (var model in StorageHTTPHeler.Instance.tagDealerListModellist)
-                    {
-                        if (testResultModel.CloudUser == model.dealerName)
-                        {
-                            storageUserModel.dealerId = model.dealerId;
-                        }
-                    }
-                }
-            }
-            else
-            {
-                storageUserModel.dealerId = testResultModel.DealerId;
-            }
-
-
-            // With no dealer ID resolved, nothing is sent and the row counts as failed.
-            if (string.IsNullOrEmpty(storageUserModel.dealerId) || string.IsNullOrEmpty(testResultModel.DID))
-            {
-                Logger.Info("没有DID或没有dealerId ;dealerId:" + storageUserModel.dealerId + ",DID:" + testResultModel.DID);
-                return bCloud;
-            }
-
-            storageUserModel.usreID = Locator.Main.storageUserCloud.usreID;
-            storageUserModel.Name = testResultModel.CloudUser;
-            storageUserModel.usreName = Locator.Main.storageUserCloud.usreName;
-            storageUserModel.usrePssw = Locator.Main.storageUserCloud.usrePssw;
-            storageUserModel.token = Locator.Main.storageUserCloud.token;
-            storageUserModel.ServiceID = Locator.Main.storageUserCloud.ServiceID;
-
-            //设备入库
-            int n = 0;
-
-            StrorageDeviceInfo infor = new StrorageDeviceInfo();
-            infor.MaxChannel = testResultModel.MaxChannel; //设备的最大通道数
-            infor.chipID = testResultModel.ChipID;//芯片ID
-            infor.boardId = testResultModel.BoardId; //设备所属的主板编号
-            infor.deviceSn = testResultModel.Devicesn;//设备序列号
-            if (!string.IsNullOrEmpty(testResultModel.DeviceType))
-            {
-                // DeviceType is read as hexadecimal text, so "1A" becomes 26. Text that isn't
-                // valid hex throws here; the catch in the upload loop logs it, that row is skipped
-                // and the loop goes on.
-                uint type = Convert.ToUInt32(testResultModel.DeviceType, 16);
-                infor.deviceType = type; //设备类型
-            }
-
-            infor.deviceTypeName = testResultModel.DeviceTypeName;  //设备类型名字
-            infor.did = testResultModel.DID;// 设备DID
-            infor.iccid4G = testResultModel.ICCID; //ICCID
-            infor.iccid4G2 = testResultModel.ICCID2; ; //ICCID2
-            infor.imei4G = testResultModel.IMEI; //IMEI
-            infor.mac = testResultModel.MAC; //设备的Mac
-            List<StrorageDeviceInfo> strorageDeviceInfoList = new List<StrorageDeviceInfo>();
-            strorageDeviceInfoList.Add(infor);
-
-            bCloud = StorageHTTPHeler.Instance.GetCloudLogimportdevice(storageUserModel, strorageDeviceInfoList, out n);
-            if (bCloud)
-            {
-                // The local database is written only after the platform accepts the device, so a
-                // failed upload leaves no local record.
-                DBHelper.Instance.writeTestResultModeToCloud(testResultModel, Locator.Main.UserModel);
-            }
-            else
-            {
-                Logger.Info("上传失败，可能是历史数据部分数据不完整");
-            }
-
-
-            return bCloud;
-
-        }
-
         //界面可用
         private void ReEnabled(bool Enabled)
         {

@@ -34,23 +34,6 @@ namespace WpfAppTestTool.ControlsDB
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Filled by the platform sync from the database; the sync loop walks this list, one
-        /// factory after another.
-        /// </summary>
-        public ObservableCollection<FactoryModel> factoryModelLest { get => _factoryModelLest; set => _factoryModelLest = value; }
-
-        private ObservableCollection<FactoryModel> _factoryModelLest = new ObservableCollection<FactoryModel>();
-
-        /// <summary>
-        /// First day the platform sync walks from; each day up to endDate is queried on its own.
-        /// </summary>
-        private DateTime StratDate = new DateTime(2026, 1, 1);
-        /// <summary>
-        /// Taken once when the control is built, so a control left open past midnight still stops
-        /// at the day it was created.
-        /// </summary>
-        private DateTime endDate = DateTime.Today;
         private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
         /// <summary>
@@ -352,108 +335,8 @@ namespace WpfAppTestTool.ControlsDB
         {
             // Only sets the flag; the worker finishes its current item before it sees it.
             this.isReImportOPS = false;
+            Locator.QueryDIDView.isReImportOPS = false;
             ReEnabled(true);
-        }
-
-        /// <summary>
-        /// 重新建单
-        /// </summary>
-        /// <param name="testResultModel"></param>
-        /// <returns></returns>
-        private bool ReImportOPS(TestResultModel testResultModel)
-        {
-            // Local flag with the same name as the field; it only holds this call's result.
-            bool isReImportOPS = false;
-            StorageUserModel storageUserModel = new StorageUserModel();
-
-            // A record without a DID can never be imported and returns false at once.
-            if (string.IsNullOrEmpty(testResultModel.DID))
-            {
-                Logger.Info("没有DID或没有dealerId;DID:" + testResultModel.DID);
-                return isReImportOPS;
-            }
-
-            // A dealer id stored on the record wins; otherwise it is looked up from the record's
-            // cloud user name, first against the logged-in account and then against the dealer
-            // list by name, where the last matching name wins.
-            if (string.IsNullOrEmpty(testResultModel.DealerId))
-            {
-                if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
-                {
-                    storageUserModel.dealerId = Locator.Main.storageUserCloud.dealerId;
-                }
-                else if (testResultModel.CloudUser == Locator.Main.storageUserCloud.usreName)
-                {
-                    storageUserModel.dealerId = Locator.Main.storageUserCloud.usreID;
-                }
-                else if (StorageHTTPHeler.Instance.tagDealerListModellist != null)
-                {
-                    foreach (dealerListModel item in StorageHTTPHeler.Instance.tagDealerListModellist)
-                    {
-                        if (testResultModel.CloudUser == item.dealerName)
-                        {
-                            storageUserModel.dealerId = item.dealerId;
-                        }
-                    }
-                }
-            }
-            else
-            {
-                storageUserModel.dealerId = testResultModel.DealerId;
-            }
-
-            // With no dealer id found, nothing is sent to the platform.
-            if (string.IsNullOrEmpty(storageUserModel.dealerId) || string.IsNullOrEmpty(testResultModel.DID))
-            {
-                Logger.Info("没有DID或没有dealerId ;dealerId:" + storageUserModel.dealerId + ",DID:" + testResultModel.DID);
-                return isReImportOPS;
-            }
-
-            // Credentials and token come from the logged-in cloud account; only the dealer and
-            // display name are taken from the record.
-            storageUserModel.usreID = Locator.Main.storageUserCloud.usreID;
-            storageUserModel.Name = testResultModel.CloudUser;
-            storageUserModel.usreName = Locator.Main.storageUserCloud.usreName;
-            storageUserModel.usrePssw = Locator.Main.storageUserCloud.usrePssw;
-            storageUserModel.token = Locator.Main.storageUserCloud.token;
-            storageUserModel.ServiceID = Locator.Main.storageUserCloud.ServiceID;
-
-            int error = 0;
-
-            StrorageDeviceInfo strorageDeviceInfo = new StrorageDeviceInfo();
-            strorageDeviceInfo.MaxChannel = testResultModel.MaxChannel;
-            strorageDeviceInfo.chipID = testResultModel.ChipID;
-            strorageDeviceInfo.boardId = testResultModel.BoardId;
-            strorageDeviceInfo.deviceSn = testResultModel.Devicesn;
-            // DeviceType is stored as hex text, so "1A" becomes 26. Text that is not valid hex
-            // throws here.
-            if (!string.IsNullOrEmpty(testResultModel.DeviceType))
-            {
-                uint value = Convert.ToUInt32(testResultModel.DeviceType, 16);
-                strorageDeviceInfo.deviceType = value;
-            }
-            strorageDeviceInfo.deviceTypeName = testResultModel.DeviceTypeName;
-            strorageDeviceInfo.did = testResultModel.DID;
-            strorageDeviceInfo.iccid4G = testResultModel.ICCID;
-            strorageDeviceInfo.iccid4G2 = testResultModel.ICCID2;
-            strorageDeviceInfo.imei4G = testResultModel.IMEI;
-            strorageDeviceInfo.mac = testResultModel.MAC;
-            List<StrorageDeviceInfo> strorageDeviceInfos = new List<StrorageDeviceInfo>();
-            strorageDeviceInfos.Add(strorageDeviceInfo);
-            // One device is sent per call; the database row is marked uploaded only when the
-            // platform call returns true.
-            isReImportOPS = StorageHTTPHeler.Instance.GetCloudLogimportdevice(storageUserModel, strorageDeviceInfos, out error);
-
-            if (isReImportOPS)
-            {
-                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
-            }
-            else
-            {
-                Logger.Info("上传失败，可能是历史数据部分数据不完整");
-            }
-
-            return isReImportOPS;
         }
 
         /// <summary>
@@ -584,179 +467,22 @@ namespace WpfAppTestTool.ControlsDB
         #endregion
         #region 从平台同步数据
 
+        /// <summary>
+        /// 从平台同步数据 runs in QueryDIDViewModel.UpdataImportOPSdataEx; this page shows its
+        /// progress and keeps its buttons disabled until it ends.
+        /// </summary>
         private void ButtonEx_GetOPSData_Click(object sender, RoutedEventArgs e)
         {
-            UpdataImportOPSdataEx();
-        }
-
-        /// <summary>
-        /// For each factory, walks every day from StratDate to endDate, loads that day's no-cloud
-        /// records and marks as uploaded each device whose platform owner equals the record's cloud
-        /// user.
-        /// </summary>
-        private void UpdataImportOPSdataEx()
-        {
-            FactoryModel factoryModel = new FactoryModel();
-            factoryModel.factoryName = "";
-            factoryModel.beacon = "";
-            // The factory list is loaded on the UI thread before the task starts, and the cloud
-            // login is refreshed only when a user name is set.
-            factoryModelLest = DBHelper.Instance.GetTestitemModels(Locator.Main.UserModel, factoryModel);
-            if (!string.IsNullOrWhiteSpace(Locator.Main.UserModel.Name))
+            ReEnabled(false);
+            var task = Locator.QueryDIDView.UpdataImportOPSdataEx(str => Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                Locator.Main.GetG4CloudLogon();
-            }
-            Task task = new Task(() =>
+                this.tbk_Excel.Text = str;
+            })));
+            task.ContinueWith(t => Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                Application.Current.Dispatcher.Invoke(new Action(() =>
-                {
-                    ReEnabled(false);
-                }));
-                try
-                {
-                    foreach (var factoryModel1 in factoryModelLest)
-                    {
-                        // The flag is set to true again at the start of every factory.
-                        isReImportOPS = true;
-                        // Factories whose name contains "RS", in any letter case, are skipped.
-                        if (factoryModel1.factoryName.ToUpper().Contains("RS"))
-                        {
-                            continue;
-                        }
-                        try
-                        {
-                            DateTime StratDate1 = StratDate;
-                            while (StratDate1 <= endDate)
-                            {
-                                Locator.QueryDIDView.TestResultModelNoCloud.FactoryID = factoryModel1.ID.ToString();
-                                Locator.QueryDIDView.TestResultModelNoCloud.StartTime = StratDate1;
-                                // Start and end are the same day, so each query covers a single
-                                // day.
-                                Locator.QueryDIDView.TestResultModelNoCloud.EndTime = StratDate1;
-                                Locator.QueryDIDView.GetTestResultModelNoCloud(1);
-                                Application.Current.Dispatcher.Invoke(new Action(() =>
-                                {
-                                    if (Locator.QueryDIDView.PageInfoNoCloud.Total > 0)
-                                    {
-                                        string str = $"正在处理{factoryModel1.factoryName}工厂{factoryModel1.ID},时间{StratDate1.ToLongDateString()},当天{Locator.QueryDIDView.PageInfoNoCloud.Total}";
-                                        this.tbk_Excel.Text = str;
-                                        Logger.Info(str);
-                                    }
-                                }));
-                                //导出数据
-                                foreach (TestResultModel testResultModel in Locator.QueryDIDView.TestResultModelSNoCloud)
-                                {
-                                    if (!string.IsNullOrWhiteSpace(testResultModel.DID))
-                                    {
-                                        // DeviceType text that is empty or not valid hex leaves
-                                        // the type at 0; the exception is swallowed.
-                                        UInt32 nDeviceType = 0;
-                                        try
-                                        {
-                                            nDeviceType = Convert.ToUInt32(testResultModel.DeviceType, 16);
-                                        }
-                                        catch
-                                        {
-
-                                        }
-                                        string cloudUser = "";
-                                        // With a known type, the platform is asked only when
-                                        // isVersionType accepts it; with an unknown type it is
-                                        // always asked.
-                                        if (nDeviceType > 0)
-                                        {
-                                            if (StorageHTTPHeler.Instance.isVersionType(nDeviceType))
-                                            {
-                                                cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
-                                            }
-                                        }
-                                        else
-                                        {
-                                            cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
-                                        }
-
-
-                                        // A record is marked uploaded only when the platform
-                                        // reports the same cloud user as the record; an empty
-                                        // answer counts as no match.
-                                        if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
-                                        {
-                                            DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
-                                        }
-                                    }
-                                }
-                                Application.Current.Dispatcher.Invoke(new Action(() =>
-                                {
-                                    Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
-                                }));
-                                if (!this.isReImportOPS)
-                                {
-                                    break;
-                                }
-                                Thread.Sleep(10);
-                                // The remaining pages of the same day start at 2, since page 1 was
-                                // handled above. Pages is read again on every pass, after each
-                                // page load.
-                                for (int i = 2; Locator.QueryDIDView.PageInfoNoCloud != null && i < Locator.QueryDIDView.PageInfoNoCloud.Pages; i++)
-                                {
-                                    Locator.QueryDIDView.GetTestResultModelNoCloud(i);
-                                    foreach (TestResultModel testResultModel in Locator.QueryDIDView.TestResultModelSNoCloud)
-                                    {
-                                        if (!string.IsNullOrWhiteSpace(testResultModel.DID))
-                                        {
-                                            string cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
-
-                                            if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
-                                            {
-                                                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
-                                            }
-                                        }
-                                    }
-                                    Thread.Sleep(5);
-                                }
-                                Application.Current.Dispatcher.Invoke(new Action(() =>
-                                {
-                                    Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
-                                }));
-
-                                // The day moves on before the stop check, so after a stop the next
-                                // day is never queried.
-                                StratDate1 = StratDate1.AddDays(1);
-                                if (!this.isReImportOPS)
-                                {
-                                    break;
-                                }
-                            }
-                            Application.Current.Dispatcher.Invoke(new Action(() =>
-                            {
-                                Locator.QueryDIDView.TestResultModelSNoCloud.Clear();
-                            }));
-
-                            if (!this.isReImportOPS)
-                            {
-                                break;
-                            }
-                            Thread.Sleep(10);
-                        }
-                        catch (Exception ex)
-                        {
-                            Logger.Error(ex, "UCNoCloudDB----导出");
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.Error(ex, "导出");
-                }
-                Application.Current.Dispatcher.Invoke(new Action(() =>
-                {
-                    this.tbk_Excel.Text = "";
-                    this.isReImportOPS = false;
-                    ReEnabled(true);
-                }));
-            });
-            task.Start();
-            isReImportOPS = false;
+                this.tbk_Excel.Text = "";
+                ReEnabled(true);
+            })));
         }
         #endregion
 

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using SHLib;
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -10,9 +9,6 @@ using System.Windows.Media.Media3D;
 using System.Windows.Shapes;
 using ToolCore;
 using ToolModels;
-using ToolViewModels;
-using ToolWPFControl.Logger;
-using ToolWPFControl.Models;
 
 namespace ToolWPFControl
 {

@@ -331,7 +331,10 @@ namespace ToolWPFControl
             this.cb_lang = new ComboBox();
             this.wp_TypeName = CreatePanel(this.tb_Name, this.cb_lang);
             this.tb_Pssw = new TextBox();
-            this.wp_Pssw = CreatePanel(this.tb_Pssw);
+            CheckBox noPassword = new CheckBox();
+            noPassword.Content = "No password";
+            noPassword.Checked += cb_Pssw_Checked;
+            this.wp_Pssw = CreatePanel(this.tb_Pssw, noPassword);
             this.cb_CharacterPWD = new ComboBox();
             this.cb_Datatime = new ComboBox();
             this.wp_CharacterPWD = CreatePanel(this.cb_CharacterPWD, this.cb_Datatime);
@@ -360,6 +363,15 @@ namespace ToolWPFControl
             this.rb_light009.Checked += rb_light001_Checked;
             this.rb_light010 = new RadioButton();
             this.rb_light010.Checked += rb_light001_Checked;
+            this.rb_light010.Unchecked += rb_light010_Unchecked;
+            // The Checked handlers read the light board type from Tag (the values ReadFile maps back).
+            string[] lightTags = { "6", "1", "4", "7", "12", "3", "11", "4", "3", "13" };
+            RadioButton[] lights = { this.rb_light001, this.rb_light002, this.rb_light003, this.rb_light004, this.rb_light005,
+                this.rb_light006, this.rb_light007, this.rb_light008, this.rb_light009, this.rb_light010 };
+            for (int i = 0; i < lights.Length; i++)
+            {
+                lights[i].Tag = lightTags[i];
+            }
             this.wp_light_1 = CreatePanel(this.rb_light001, this.rb_light002, this.rb_light003, this.rb_light004, this.rb_light005,
                 this.rb_light006, this.rb_light007, this.rb_light008, this.rb_light009, this.rb_light010);
             this.wp_light = CreatePanel(this.wp_light_1);
@@ -374,6 +386,8 @@ namespace ToolWPFControl
             this.cb_light002 = new ComboBox();
             this.wp_lightSet_2 = CreatePanel(this.cb_light002);
             this.tb_DoubleLightSelfCheckTime = CreateNumericTextBox(tb_DoubleLightSelfCheckTime_LostFocus);
+            this.tb_DoubleLightSelfCheckTime.PreviewTextInput += tb_DoubleLightSelfCheckTime_PreviewTextInput;
+            this.tb_DoubleLightSelfCheckTime.PreviewKeyDown += tb_DoubleLightSelfCheckTime_PreviewKeyDown;
             this.wp_DoubleLightSelfCheckTime = CreatePanel(this.tb_DoubleLightSelfCheckTime);
 
             this.tb_nVarwhiteBrightness = CreateNumericTextBox(tb_nVarwhiteBrightness_LostFocus);
@@ -455,6 +469,8 @@ namespace ToolWPFControl
             this.cb_AF002 = new ComboBox();
             this.wp_AF = CreatePanel(this.cb_AF001, this.cb_AF002);
             this.cb_OTASvr = new CheckBox();
+            this.cb_OTASvr.Checked += cb_OTASvr_Checked;
+            this.cb_OTASvr.Unchecked += cb_OTASvr_Unchecked;
 
             //太阳能、帧率、AOV
             this.cb_BatVol = new ComboBox();
@@ -505,9 +521,11 @@ namespace ToolWPFControl
 
             this.tb_PTZ0201 = CreateNumericTextBox(tb_PTZ0201_LostFocus);
             ButtonEx maxStepButton1 = new ButtonEx();
+            maxStepButton1.Content = "Max...";
             ((ButtonBase)maxStepButton1).Click += MaxSt_Click_1;
             this.tb_PTZ0202 = CreateNumericTextBox(tb_PTZ0201_LostFocus);
             ButtonEx maxStepButton2 = new ButtonEx();
+            maxStepButton2.Content = "Max...";
             ((ButtonBase)maxStepButton2).Click += MaxSt_Click_2;
             this.WP_PTZH3 = CreatePanel(this.tb_PTZ0201, maxStepButton1, this.tb_PTZ0202, maxStepButton2);
 
@@ -671,6 +689,12 @@ namespace ToolWPFControl
             ((ButtonBase)this.btx_Read).Click += btx_Read_Click;
             this.btx_Save = new ButtonEx();
             ((ButtonBase)this.btx_Save).Click += btx_Save_Click;
+            ButtonEx iniButton = new ButtonEx();
+            ((ButtonBase)iniButton).Click += ButtonEx_Click_ini;
+            this.btx_clear.Content = "Clear";
+            this.btx_Read.Content = "Read";
+            this.btx_Save.Content = "Save";
+            iniButton.Content = "INI";
 
             WrapPanel typePanel = CreatePanel(this.cb_CustomType1, this.cb_CustomType2);
             DockPanel.SetDock(typePanel, Dock.Top);
@@ -678,6 +702,7 @@ namespace ToolWPFControl
             StackPanel buttonPanel = new StackPanel();
             buttonPanel.Orientation = Orientation.Horizontal;
             buttonPanel.HorizontalAlignment = HorizontalAlignment.Right;
+            buttonPanel.Children.Add(iniButton);
             buttonPanel.Children.Add(this.btx_clear);
             buttonPanel.Children.Add(this.btx_Read);
             buttonPanel.Children.Add(this.btx_Save);
@@ -750,6 +775,7 @@ namespace ToolWPFControl
             // before the TextBox itself handles the input.
             textBox.PreviewTextInput += Volt_PreviewTextInput;
             textBox.PreviewKeyDown += Volt_PreviewKeyDown;
+            DataObject.AddPastingHandler(textBox, Volt_Pasting);
             if (lostFocus != null)
             {
                 textBox.LostFocus += lostFocus;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using DrawToolsLib;
 using ToolModels;
 using ToolCore;
 

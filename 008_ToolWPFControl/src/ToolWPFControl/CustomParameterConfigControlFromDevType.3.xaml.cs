@@ -1,14 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using ToolCore;
-using DrawToolsLib;
-using ToolViewModels;
-using ToolViewModels.SocketComm;
-using ToolViewModels.ParameterConfig;
 using BelnoLix;
-using ToolViewModels.DeviceInfo;
 
 namespace ToolWPFControl
 {

@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.IO;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ToolCore;
 using ToolModels;
-using ToolWPFControl.ParameterConfigControlWpf;
 
 
 namespace ToolWPFControl

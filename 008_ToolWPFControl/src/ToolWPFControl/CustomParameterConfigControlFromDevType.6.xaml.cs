@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ToolCore;
 using ToolModels;
-using ToolViewModels;
 
 namespace ToolWPFControl
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ToolCore;
 using System.Security.Cryptography;
-using ToolViewModels;
 namespace ToolWPFControl
 {
     /// <summary>

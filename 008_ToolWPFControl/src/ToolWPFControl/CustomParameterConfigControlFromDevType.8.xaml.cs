@@ -1,5 +1,4 @@
 using ToolModels;
-using ToolViewModels.CommonVM;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using ToolCore;
 using ToolModels;
-using ToolViewModels;
-using ToolWPFControl.CustomControl;
 
 namespace ToolWPFControl
 {

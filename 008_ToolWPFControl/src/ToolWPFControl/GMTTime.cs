@@ -1,13 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using DrawToolsLib;
 using ToolCore;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using ToolWPFControl;
-using ToolWPFControl.View;
-using ToolWPFControl.ViewModel;
-using ToolWPFControl.ViewModel.Dialogs;
-using ToolWPFControl.ViewModel.SenceMake;
 using System.Windows.Threading;
 
 namespace ToolWPFControl

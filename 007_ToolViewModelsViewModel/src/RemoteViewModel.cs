@@ -1,0 +1,11 @@
+using GalaSoft.MvvmLight;
+
+namespace ToolViewModels.ViewModel
+{
+    /// <summary>
+    /// 远程升级 (RemoteUserControl, not in the repo yet); registered in ViewModelLocator, no member is used so far.
+    /// </summary>
+    public class RemoteViewModel : ViewModelBase
+    {
+    }
+}
