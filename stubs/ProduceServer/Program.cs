@@ -163,6 +163,7 @@ namespace ProduceServerStandIn
                     return null;
                 },
                 ["GET " + P + "/test-result/list"] = (q, _) => TestResults(q),
+                ["GET " + P + "/test-result/statistics"] = (q, _) => Statistics(q),
                 ["GET " + P + "/testing/get-testing-data"] = (q, _) => new JObject { ["entries"] = new JArray(Rows("testing").Where(t => Str(t["pcMac"]) == Str(q["pcMac"]))) },
                 ["GET " + P + "/devtype-parameter/list"] = (q, _) => Table("devtypeParameters"),
                 ["GET " + P + "/general-parameter/list"] = (q, _) => Table("generalParameters"),
@@ -350,6 +351,47 @@ namespace ProduceServerStandIn
                 && (start == null || ((DateTime?)r["TestTime"])?.Date >= start)
                 && (end == null || ((DateTime?)r["TestTime"])?.Date <= end)).ToList();
             return new JObject { ["total"] = rows.Count, ["entries"] = new JArray(rows.Skip((page - 1) * size).Take(size)) };
+        }
+
+        /// <summary>
+        /// Work-order counts of a factory's results: kind today (one summary), day (one per day, or per
+        /// month with dateType 1) or user (one per tester). group "did" counts each DID once, by its last result.
+        /// </summary>
+        JToken Statistics(JObject q)
+        {
+            IEnumerable<JObject> rows = Rows("testResults").Where(r => string.IsNullOrEmpty(Str(q["factoryId"])) || Str(q["factoryId"]) == Str(r["FactoryID"]));
+            if (Str(q["group"]) == "did")
+            {
+                rows = rows.GroupBy(r => Str(r["DID"])).Select(g => g.OrderBy(r => (DateTime?)r["TestTime"]).Last());
+            }
+            Func<IEnumerable<JObject>, string, JObject> summary = (g, date) => new JObject
+            {
+                ["FactoryID"] = Str(q["factoryId"]),
+                ["DeliveryDate"] = date,
+                ["DeviceCount"] = g.Count(),
+                ["DevicePassCount"] = g.Count(r => (bool?)r["IsPass"] == true),
+                ["DeviceFailCount"] = g.Count(r => (bool?)r["IsPass"] != true),
+                ["DeviceCloudCount"] = g.Count(r => (bool?)r["IsCloud"] == true),
+                ["DeviceCloudFailCount"] = g.Count(r => (bool?)r["IsPass"] == true && (bool?)r["IsCloud"] != true),
+            };
+            string format = Int(q["dateType"]) == 1 ? "yyyy-MM" : "yyyy-MM-dd";
+            switch (Str(q["kind"]))
+            {
+                case "today":
+                    return summary(rows.Where(r => ((DateTime?)r["TestTime"])?.Date == DateTime.Today), DateTime.Today.ToString("yyyy-MM-dd"));
+                case "day":
+                    return new JArray(rows.GroupBy(r => ((DateTime?)r["TestTime"])?.ToString(format)).OrderBy(g => g.Key).Select(g => summary(g, g.Key)));
+                case "user":
+                    return new JArray(rows.GroupBy(r => Str(r["User"])).Select(g => new JObject
+                    {
+                        ["Name"] = g.Key,
+                        ["DeviceCount"] = g.Count(),
+                        ["DeviceFailCount"] = g.Count(r => (bool?)r["IsPass"] != true),
+                        ["DeviceOnePassCount"] = g.GroupBy(r => Str(r["DID"])).Count(d => (bool?)d.OrderBy(r => (DateTime?)r["TestTime"]).First()["IsPass"] == true),
+                    }));
+                default:
+                    throw new Refused(400, "unknown kind");
+            }
         }
 
         /// <summary>
