@@ -179,8 +179,8 @@ namespace EasyFocusTool
             // Records that a press is active, so MouseLeave sends a stop only after a real press.
             isPTZDown = true;
             int p = 0;
-            // The Tag picks the action: 1 is Focus +, 2 is Focus - and 3 is Auto Focus. A missing
-            // or non-numeric Tag leaves p at 0.
+            // The Tag is the SDK's PTZ command code: 11 is Focus +, 12 is Focus - and 18 is Auto
+            // Focus. A missing or non-numeric Tag leaves p at 0.
             int.TryParse(btn.Tag.ToString(), out p);
         
             // 1 starts the action on press. The matching call with 0 on release or leave ends it.

@@ -160,6 +160,7 @@ namespace WpfAppTestTool
 
         private void Window_Closed(object sender, EventArgs e)
         {
+            listener.Stop();
             // This blocks the UI thread for 1500 ms after the window has closed.
             Thread.Sleep(1500);
         }
