@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Windows.Threading;
 
 namespace WpfAppTestTool
 {
@@ -107,10 +108,11 @@ namespace WpfAppTestTool
                     else if (key.vkCode == VK_RETURN)
                     {
                         // Enter ends the code: the collected characters go out and the buffer
-                        // starts over for the next scan.
+                        // starts over for the next scan. The event runs after the hook returns,
+                        // since Windows drops a low-level hook that answers too slowly.
                         ScanerCodes codes = new ScanerCodes { Result = buffer.ToString(), CurrentKey = "Enter" };
                         buffer.Clear();
-                        ScanerEvent?.Invoke(codes);
+                        Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() => ScanerEvent?.Invoke(codes)));
                     }
                     else
                     {
