@@ -753,67 +753,16 @@ namespace ToolViewModels.ViewModel
         }
 
         /// <summary>
-        /// Pass / fail question. Dialogs run on the UI thread through the dispatcher, so worker
-        /// tasks can call them and wait for the answer.
+        /// The dialogs of the single-device test, raised on the UI thread so worker tasks can wait
+        /// for the answer.
         /// </summary>
-        private bool? MessageBoxShow(string messageBoxText)
-        {
-            bool? ret = false;
-            Application.Current.Dispatcher.Invoke(new Action(() =>
-            {
-                WinPrompt contrls = new WinPrompt(messageBoxText, "", PromptType.Ask, LangHelper.GetResource("Tool_OK"), LangHelper.GetResource("Tool_Cancel"), true, false, false, false);
-                ret = contrls.ShowDialog();
-            }));
-            return ret;
-        }
+        private bool? MessageBoxShow(string messageBoxText) => Locator.Main.MessageBoxShow(messageBoxText);
 
-        private bool? MessageBoxShowOKButton(string messageBoxText)
-        {
-            bool? ret = false;
-            Application.Current.Dispatcher.Invoke(new Action(() =>
-            {
-                WinPrompt contrls = new WinPrompt(messageBoxText, "", PromptType.Pay, LangHelper.GetResource("Tool_OK"), "", true, false, false, false);
-                ret = contrls.ShowDialog();
-            }));
-            return ret;
-        }
+        private bool? MessageBoxShowOKButton(string messageBoxText) => Locator.Main.MessageBoxShowOKButton(messageBoxText);
 
-        /// <summary>
-        /// Lists the access points the device found (SSID, MAC, signal) and asks whether the WiFi
-        /// transmitter passes.
-        /// </summary>
-        private bool? MessageBoxShowWIFI(ObservableCollection<WIFIAccessModel> wifiAccessModels)
-        {
-            StringBuilder sb = new StringBuilder();
-            if (wifiAccessModels != null)
-            {
-                foreach (WIFIAccessModel item in wifiAccessModels)
-                {
-                    sb.AppendLine(string.Format("{0}  {1}  {2}", item.SSID, item.MACAddress, item.SignalValue));
-                }
-            }
-            bool? ret = false;
-            Application.Current.Dispatcher.Invoke(new Action(() =>
-            {
-                WinPrompt contrls = new WinPrompt(LangHelper.GetResource("ToolViewModels_Main_MG_Test_26"), sb.ToString(), PromptType.Ask, LangHelper.GetResource("Tool_OK"), LangHelper.GetResource("Tool_Cancel"), true, false, false, false);
-                ret = contrls.ShowDialog();
-            }));
-            return ret;
-        }
+        private bool? MessageBoxShowWIFI(ObservableCollection<WIFIAccessModel> wifiAccessModels) => Locator.Main.MessageBoxShowWIFI(wifiAccessModels);
 
-        /// <summary>
-        /// Opens a countdown toast and returns at once; the caller closes it with CloseWin.
-        /// </summary>
-        private Toast MessageToastShow(TestitemModel testitemModel, int seconds)
-        {
-            Toast ret = null;
-            Application.Current.Dispatcher.Invoke(new Action(() =>
-            {
-                ret = new Toast(testitemModel, seconds);
-                ret.Show();
-            }));
-            return ret;
-        }
+        private Toast MessageToastShow(TestitemModel testitemModel, int seconds) => Locator.Main.MessageToastShow(testitemModel, seconds);
 
         /// <summary>
         /// Shows a countdown toast and waits until it closes (e.g. while devices reset).
