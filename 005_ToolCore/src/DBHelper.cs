@@ -17,10 +17,10 @@ namespace ToolCore
     /// Parameter2Min,Parameter2Max,FileName}.
     ///   /user/login              {name,password}           data: user (a logged-in user has Rank &gt; 0)
     ///   /user/list               query user                data: [user]
-    ///   /user/relation           user                      data: user with its factory's accounts
+    ///   /user/relation           user                      data: the user by ID; without one, its factory's account holder
     ///   /user/edit               {isEdit,user}             data: the stored user (isEdit 1 add, 2 update, 3 delete)
     ///   /user/password           {id,name,password}        -
-    ///   /factory/list            factory (ID &gt; 0 filters) data: [factory]
+    ///   /factory/list            factory (ID &gt; 0, factoryName part, beacon filter)  data: [factory]
     ///   /factory/edit            {isEdit,factory}          data: the stored factory
     ///   /equipment-type/list     {}                        data: [equipment type]
     ///   /equipment/list          {ids} ("1,2"; null: all)  data: [equipment]
@@ -200,7 +200,7 @@ namespace ToolCore
         }
 
         /// <summary>
-        /// Factories; factoryModel.ID &gt; 0 selects one.
+        /// Factories matching the query's ID (&gt; 0), a part of its factoryName and its beacon, where given.
         /// </summary>
         public ObservableCollection<FactoryModel> GetTestitemModels(UserModel userModel, FactoryModel factoryModel)
         {
@@ -213,7 +213,8 @@ namespace ToolCore
         }
 
         /// <summary>
-        /// Fills the user with its full record and its factory's accounts; unchanged when refused.
+        /// Replaces the user with its full record (by ID) or, without an ID, with the record of its
+        /// factory's account holder (the platform accounts callers copy); unchanged when refused.
         /// </summary>
         public void GetUserRelation(UserModel userModel, ref UserModel user)
         {

@@ -23,7 +23,7 @@ namespace ToolCore
     ///   /flow/login, /4g/login {account,password}  data: {userId,token,dealerId,name}
     ///   /algo/login           {account,password}  data: {userId,token,dealerId,name,algoServer ("ip:port")}
     ///   /device/import        {dealerId,devices:[device]}
-    ///   /flow/device/check    device              data: {isBind,isNormal,isAllowedOverlays,isOwner}
+    ///   /flow/device/check    device              data: {isBind,isAllowedOverlays,isOwner}
     ///   /flow/device/import   device
     ///   /iccid/info           {iccid}             data: {iccid,appid,secret,expireTime,status,supplierSign,supplierIdName,supplierId}
     ///                                             (codes -1 unknown ICCID, -2/-4 not bound, -3 no unlock rule)
@@ -58,7 +58,7 @@ namespace ToolCore
         /// </summary>
         public string AlgoIPport = "";
         public List<dealerListModel> tagDealerListModellist;
-        public List<DeviceTypeInfo> DeviceTypeInfos = new List<DeviceTypeInfo>();
+        List<DeviceTypeInfo> DeviceTypeInfos = new List<DeviceTypeInfo>();
 
         // The last 4G and algorithm logins: the ICCID and chip calls go out under them.
         StorageUserModel g4User;

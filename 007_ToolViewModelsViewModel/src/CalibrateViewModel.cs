@@ -3,7 +3,7 @@ using GalaSoft.MvvmLight;
 namespace ToolViewModels.ViewModel
 {
     /// <summary>
-    /// 校准界面 (CalibrateWorkitemControl, not in the repo yet); registered in ViewModelLocator, no member is used so far.
+    /// 校准; registered in ViewModelLocator, no member is used so far (CalibrateWorkitemControl binds MoreView).
     /// </summary>
     public class CalibrateViewModel : ViewModelBase
     {

@@ -13,7 +13,6 @@ using ToolModels;
 using VideoNetSDK;
 using static VideoNetSDK.GlobalMembersVideoNetClient;
 using static VideoNetSDK.GlobalMembersVideoNetClient_Common;
-using static VideoNetSDK.GlobalMembersVNCIU;
 
 namespace ToolViewModels.ViewModel
 {
@@ -63,37 +62,14 @@ namespace ToolViewModels.ViewModel
 
         private const string IniSection = "EasySearch";
 
-        public bool VideoNetClient_Start()
-        {
-            var isOK = true;
-            try
-            {
-                VNCIU_StartUp();
-                VNCIU_SetAttribute(eClientSDKAttributeType.eConnectRetryTimes, 1500);
-                VNCIU_SetAttribute(eClientSDKAttributeType.eConnectTimeout, 1500);
-                VNCIU_SetAttribute(eClientSDKAttributeType.eReceiveDataTimeout, 1500);
-                VNCIU_SetAttribute(eClientSDKAttributeType.eSendDataTimeout, 1500);
-            }
-            catch (Exception ex)
-            {
-                isOK = false;
-                Logger.Error(ex, "VideoNetClient_Start");
-            }
-            return isOK;
-        }
+        private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
-        public void VideoNetClient_Stop()
-        {
-            try
-            {
-                VNCIU_CleanUp();
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex, "VNCIU_CleanUp");
-            }
-            GC.Collect();
-        }
+        /// <summary>
+        /// The SDK start-up and clean-up are process-wide; EasyFocuViewModel's are used.
+        /// </summary>
+        public bool VideoNetClient_Start() => Locator.EasyFocuView.VideoNetClient_Start();
+
+        public void VideoNetClient_Stop() => Locator.EasyFocuView.VideoNetClient_Stop();
 
         /// <summary>
         /// Fills classIPInfoList. The adapter saved by SetNVRSetAppConfig comes first, else the
@@ -163,7 +139,6 @@ namespace ToolViewModels.ViewModel
                 DeviceProbeTimer0.Interval = 100;
                 DeviceProbeTimer0.AutoReset = true;
                 DeviceProbeTimer0.Start();
-                DeviceProbeTimer0.Interval = 1000;
             }
             else
             {
@@ -171,12 +146,14 @@ namespace ToolViewModels.ViewModel
                 DeviceProbeTimer0.Stop();
                 DeviceProbeTimer0.Interval = 100;
                 DeviceProbeTimer0.Start();
-                DeviceProbeTimer0.Interval = 1000;
             }
         }
 
         private void OnDeviceProbeTimerEvent0(object sender, ElapsedEventArgs e)
         {
+            // Set here, not after Start: setting Interval on a running timer restarts its count,
+            // which would drop the 100 ms first tick.
+            DeviceProbeTimer0.Interval = 1000;
             tagDeviceProbeParameter tagDeviceProbePara = new tagDeviceProbeParameter();
             tagDeviceProbePara.m_wBeginPort = 5555;
             tagDeviceProbePara.m_wEndPort = 5555;

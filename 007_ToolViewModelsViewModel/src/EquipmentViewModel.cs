@@ -16,18 +16,11 @@ namespace ToolViewModels.ViewModel
     {
         private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
-        private EquipmentModel _EditEquipmentModel = new EquipmentModel();
         private ObservableCollection<EquipmentModel> _EquipmentModels = new ObservableCollection<EquipmentModel>();
         private ObservableCollection<EquipmentType> _EquipmentTypesModels = new ObservableCollection<EquipmentType>();
         private ObservableCollection<TestitemModel> _TestitemModels = new ObservableCollection<TestitemModel>();
         private EquipmentType _CurEquipmentTypesModel = new EquipmentType();
 
-        // 当前编辑的设备
-        public EquipmentModel EditEquipmentModel
-        {
-            get { return _EditEquipmentModel; }
-            set { Set(ref _EditEquipmentModel, value); }
-        }
         // 设备列表
         public ObservableCollection<EquipmentModel> EquipmentModels
         {
@@ -54,13 +47,12 @@ namespace ToolViewModels.ViewModel
         }
 
         /// <summary>
-        /// 选择设备: edits a copy and makes the equipment's type the current one.
+        /// 选择设备: makes the equipment's type the current one.
         /// </summary>
         public void OnselectedChangedCommand(EquipmentModel equipmentModel)
         {
             if (equipmentModel == null)
                 return;
-            EditEquipmentModel = new EquipmentModel(equipmentModel, true);
             var type = EquipmentTypesModels?.FirstOrDefault(t => t.NO == equipmentModel.StrType);
             if (type != null)
                 CurEquipmentTypesModel = type;
@@ -73,7 +65,6 @@ namespace ToolViewModels.ViewModel
         {
             CurEquipmentTypesModel = equipmentType;
             EquipmentModelsFun(equipmentType);
-            EditEquipmentModel = new EquipmentModel();
         }
 
         // 获取设备类型列表 (loaded once)

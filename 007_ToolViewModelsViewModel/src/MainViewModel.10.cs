@@ -32,7 +32,7 @@ namespace ToolViewModels.ViewModel
         public const string OEM = "OEM";
         public const string L4K = INI._L4K;
         /// <summary>
-        /// Compared with the lower-cased LogoTab setting (isLogoMeg, isLogoBratetec).
+        /// Compared with the lower-cased LogoTab setting (isLogoMeg).
         /// </summary>
         public const string Logo1 = "bratetec";
 
@@ -255,7 +255,7 @@ namespace ToolViewModels.ViewModel
 
         #region 探测与设备
         /// <summary>
-        /// VNCIU event callback (subscribed in StreamOpen). Event 2 with no parameters is the loss
+        /// VideoNetClient event callback (subscribed in StreamOpen). Event 2 with no parameters is the loss
         /// of the user session of the current device.
         /// </summary>
         private int CB_UserEvent(IntPtr hUser, uint dwEventType, uint dwParam1, uint dwParam2, uint dwParam3, uint dwUserData)
@@ -1820,7 +1820,7 @@ namespace ToolViewModels.ViewModel
 
         /// <summary>
         /// After login: a program version newer than this one, published in the downloaded help
-        /// file ([Upgrade] Version / URL / User / Pssw), sets ftpURL (the About page offers it).
+        /// file ([Upgrade] Version / URL), sets ftpURL (the About page offers it).
         /// </summary>
         public void GetCloudUpgrade()
         {
@@ -1834,8 +1834,6 @@ namespace ToolViewModels.ViewModel
                 && version > ToolStatics.GetEdition() && !string.IsNullOrWhiteSpace(url))
             {
                 ftpURL = url;
-                ftpUser = INI.ReadIni("Upgrade", "User", INI.HelpDirFile);
-                ftpPssw = INI.ReadIni("Upgrade", "Pssw", INI.HelpDirFile);
             }
         }
 

@@ -629,21 +629,24 @@ namespace ToolViewModels.ViewModel
                         {
                             try
                             {
-                                lock (lockObj)
+                                tagDeviceProbeConfigV2Ex tagDevice = new tagDeviceProbeConfigV2Ex();
+                                tagDevice.m_bytP2PUUID = item.DID;
+                                tagDevice.m_bytDevType = (uint)Convert.ToInt32(item.deviceType);
+                                tagDevice.m_bytDevMac = ToolStatics.btMasAddressEx(item.devMac);
+                                tagDevice.P2PMac = item.devMac;
+                                tagDevice.m_szSerialNum = item.SN;
+                                tagDevice.m_szTypeName = item.firmwareVersion;
+                                // The list is bound (MoreWorkitemControl), so it changes on the UI thread.
+                                Application.Current.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    if (TagDeviceProbeConfigV2S.Any(d => d.m_bytP2PUUID == item.DID))
+                                    lock (lockObj)
                                     {
-                                        continue;
+                                        if (!TagDeviceProbeConfigV2S.Any(d => d.m_bytP2PUUID == item.DID))
+                                        {
+                                            TagDeviceProbeConfigV2S.Add(tagDevice);
+                                        }
                                     }
-                                    tagDeviceProbeConfigV2Ex tagDevice = new tagDeviceProbeConfigV2Ex();
-                                    tagDevice.m_bytP2PUUID = item.DID;
-                                    tagDevice.m_bytDevType = (uint)Convert.ToInt32(item.deviceType);
-                                    tagDevice.m_bytDevMac = ToolStatics.btMasAddressEx(item.devMac);
-                                    tagDevice.P2PMac = item.devMac;
-                                    tagDevice.m_szSerialNum = item.SN;
-                                    tagDevice.m_szTypeName = item.firmwareVersion;
-                                    TagDeviceProbeConfigV2S.Add(tagDevice);
-                                }
+                                }));
                             }
                             catch (Exception ex)
                             {

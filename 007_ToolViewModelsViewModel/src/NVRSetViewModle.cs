@@ -12,7 +12,6 @@ using ToolModels;
 using VideoNetSDK;
 using static VideoNetSDK.GlobalMembersVideoNetClient;
 using static VideoNetSDK.GlobalMembersVideoNetClient_Common;
-using static VideoNetSDK.GlobalMembersVNCIU;
 
 namespace ToolViewModels.ViewModel
 {
@@ -50,37 +49,14 @@ namespace ToolViewModels.ViewModel
             set => Set(ref _nVRSetDataMode, value);
         }
 
-        public bool VideoNetClient_Start()
-        {
-            var isOK = true;
-            try
-            {
-                VNCIU_StartUp();
-                VNCIU_SetAttribute(VideoNetSDK.eClientSDKAttributeType.eConnectRetryTimes, 1500);
-                VNCIU_SetAttribute(VideoNetSDK.eClientSDKAttributeType.eConnectTimeout, 1500);
-                VNCIU_SetAttribute(VideoNetSDK.eClientSDKAttributeType.eReceiveDataTimeout, 1500);
-                VNCIU_SetAttribute(VideoNetSDK.eClientSDKAttributeType.eSendDataTimeout, 1500);
-            }
-            catch (Exception ex)
-            {
-                isOK = false;
-                Logger.Error(ex, "VideoNetClient_Start");
-            }
-            return isOK;
-        }
+        private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
-        public void VideoNetClient_Stop()
-        {
-            try
-            {
-                VNCIU_CleanUp();
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex, "VNCIU_CleanUp");
-            }
-            GC.Collect();
-        }
+        /// <summary>
+        /// The SDK start-up and clean-up are process-wide; EasyFocuViewModel's are used.
+        /// </summary>
+        public bool VideoNetClient_Start() => Locator.EasyFocuView.VideoNetClient_Start();
+
+        public void VideoNetClient_Stop() => Locator.EasyFocuView.VideoNetClient_Stop();
 
         /// <summary>
         /// Reads the settings saved by SetNVRSetAppConfig; a missing key reads as empty.

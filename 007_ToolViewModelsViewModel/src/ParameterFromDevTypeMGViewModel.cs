@@ -58,14 +58,6 @@ namespace ToolViewModels.ViewModel
             set => Set(ref _GeneralParametersModels, value);
         }
 
-        private GeneralParametersModel _EditGeneralParametersModel = new GeneralParametersModel();
-        /// <summary>The general parameter being edited.</summary>
-        public GeneralParametersModel EditGeneralParametersModel
-        {
-            get => _EditGeneralParametersModel;
-            set => Set(ref _EditGeneralParametersModel, value);
-        }
-
         private ObservableCollection<TestitemModel> _TestitemModels = new ObservableCollection<TestitemModel>();
         public ObservableCollection<TestitemModel> TestitemModels
         {
@@ -146,15 +138,11 @@ namespace ToolViewModels.ViewModel
         }
 
         /// <summary>
-        /// Selects a general parameter for editing (a copy, so the list entry stays as it is).
+        /// The general-parameter list's selection. No screen in the repo edits the selected
+        /// parameter, so nothing is kept.
         /// </summary>
         public void GetGeneralParametersModel(GeneralParametersModel model)
         {
-            if (model == null)
-            {
-                return;
-            }
-            EditGeneralParametersModel = new GeneralParametersModel() { ID = model.ID, NO = model.NO, Name = model.Name, IsCheck = model.IsCheck };
         }
     }
 }

@@ -474,10 +474,6 @@ namespace ToolViewModels.ViewModel
         /// <summary>"did": each DID counts once; "": every test counts.</summary>
         public string Isgroupstr { get => _Isgroupstr; set => Set(ref _Isgroupstr, value); }
 
-        private WorkOrderShowModel _TodayData = new WorkOrderShowModel();
-        /// <summary>Today's counts of the user's factory.</summary>
-        public WorkOrderShowModel TodayData { get => _TodayData; set => Set(ref _TodayData, value); }
-
         private DeviceChartValue _TodayChart = new DeviceChartValue();
         /// <summary>Today's counts for the pie chart.</summary>
         public DeviceChartValue TodayChart { get => _TodayChart; set => Set(ref _TodayChart, value); }
@@ -487,11 +483,8 @@ namespace ToolViewModels.ViewModel
         public ObservableCollection<WorkOrderShowModel> WorkOrderShowModels { get => _WorkOrderShowModels; set => Set(ref _WorkOrderShowModels, value); }
 
         private DeviceChartValue _DayChart = new DeviceChartValue();
-        /// <summary>The per-day or per-month counts as line series, one point per DayLabels entry.</summary>
+        /// <summary>The per-day or per-month counts as line series, one point per WorkOrderShowModels entry.</summary>
         public DeviceChartValue DayChart { get => _DayChart; set => Set(ref _DayChart, value); }
-
-        private List<string> _DayLabels = new List<string>();
-        public List<string> DayLabels { get => _DayLabels; set => Set(ref _DayLabels, value); }
 
         private ObservableCollection<WorkOrderUserData> _WorkOrderUserDatas = new ObservableCollection<WorkOrderUserData>();
         /// <summary>Counts per tester.</summary>
@@ -513,9 +506,7 @@ namespace ToolViewModels.ViewModel
             var data = GetData("/test-result/statistics", StatisticsQuery("today"));
             if (data == null)
                 return;
-            var today = data.ToObject<WorkOrderShowModel>();
-            TodayData = today;
-            TodayChart = Chart(new[] { today });
+            TodayChart = Chart(new[] { data.ToObject<WorkOrderShowModel>() });
         }
 
         public void GetDataFDay()
@@ -525,7 +516,6 @@ namespace ToolViewModels.ViewModel
             {
                 var rows = entries.ToObject<List<WorkOrderShowModel>>();
                 WorkOrderShowModels = new ObservableCollection<WorkOrderShowModel>(rows);
-                DayLabels = rows.Select(r => r.DeliveryDate).ToList();
                 DayChart = Chart(rows);
             }
         }

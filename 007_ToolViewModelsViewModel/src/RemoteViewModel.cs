@@ -3,7 +3,7 @@ using GalaSoft.MvvmLight;
 namespace ToolViewModels.ViewModel
 {
     /// <summary>
-    /// 远程升级 (RemoteUserControl, not in the repo yet); registered in ViewModelLocator, no member is used so far.
+    /// 远程升级 (RemoteUserControl's DataContext); registered in ViewModelLocator, no member is used so far.
     /// </summary>
     public class RemoteViewModel : ViewModelBase
     {

@@ -154,7 +154,7 @@ namespace BelnoLix
                         if (codecCtx != null && frame != null)
                         {
                             ret = ffmpeg.avcodec_send_packet(codecCtx, &packet);
-                            gotPicture = ret == 0 && ffmpeg.avcodec_receive_frame(codecCtx, frame) == 0 ? 1 : 0;
+                            gotPicture = (ret == 0 || ret == ffmpeg.AVERROR(ffmpeg.EAGAIN)) && ffmpeg.avcodec_receive_frame(codecCtx, frame) == 0 ? 1 : 0;
                         }
                     }
                     catch

@@ -21,6 +21,7 @@ namespace BelnoLix
         private const int LoginTimeoutMs = 10000;
         private const int CmdTimeoutMs = 5000;
         private const int MaxDevices = 64;
+        private const int OtaReplyTimeoutMs = 10000;
 
         public List<tagDeviceInfo> devList = new List<tagDeviceInfo>();
         public ClassECLoginInfo classECLoginInfo = new ClassECLoginInfo();
@@ -45,6 +46,7 @@ namespace BelnoLix
         private readonly Dictionary<int, PendingCmd> pendingCmds = new Dictionary<int, PendingCmd>();
         private readonly ManualResetEvent loginDone = new ManualResetEvent(false);
         private int cmdSeq;
+        private DateTime uartReplyTime;
         private AudioPlayer audioPlayer;
         // The SDK keeps pointers to these callbacks, so they stay referenced here.
         private tagEC_INIT_INFO initInfo;
@@ -126,6 +128,10 @@ namespace BelnoLix
                 classECLoginInfo.uid = devInfo.uid;
                 classECLoginInfo.tuya_uuid = devInfo.tuya_uuid;
                 classECLoginInfo.tuya_pid = devInfo.tuya_pid;
+                // The previous device's info is not carried over; item 00000000 reads this one's.
+                classECLoginInfo.Version = "";
+                classECLoginInfo.Mac = "";
+                classECLoginInfo.boardId = 0;
                 loginDone.Reset();
                 classECLoginInfo.hander = GlobalMembersEasyCamDll.EC_LoginEx(devInfo.uid, classECLoginInfo.user, classECLoginInfo.pssw, BroadcastAddr,
                     Interlocked.Increment(ref cmdSeq), 1, 1, 0, DefineConstantsEasyCam.CONNECT_TYPE_LAN, LoginTimeoutMs);
@@ -286,12 +292,8 @@ namespace BelnoLix
         {
             string value;
             if (info.TryGetValue("versionName", out value)) classECLoginInfo.Version = value;
-            if (info.TryGetValue("modelName", out value)) classECLoginInfo._DevTypeName = value;
             if (info.TryGetValue("mac", out value)) classECLoginInfo.Mac = value;
-            if (info.TryGetValue("cmiitId", out value)) classECLoginInfo._cmiitid = value;
             if (info.TryGetValue("boardId", out value)) uint.TryParse(value, out classECLoginInfo.boardId);
-            if (info.TryGetValue("sdTotalMB", out value)) int.TryParse(value, out classECLoginInfo.totalMB);
-            if (info.TryGetValue("sdFreeMB", out value)) int.TryParse(value, out classECLoginInfo.freeMB);
         }
 
         /// <summary>
@@ -350,14 +352,26 @@ namespace BelnoLix
 
         /// <summary>
         /// Upgrades the face-lock module with the file: FaceLock runs its OTA and its frames go out
-        /// through the callers' UartSendData handler. 0 when the upgrade started.
+        /// through the callers' UartSendData handler. The callers log out when this returns, so it
+        /// waits until the whole package has gone out (0), or the OTA stopped, the session closed
+        /// or the module stayed silent for OtaReplyTimeoutMs (-1).
         /// </summary>
         public int SendOTA(string file)
         {
             FaceLock faceLock = FaceLock.Instance;
             faceLock.ota_file_name = file;
+            uartReplyTime = DateTime.Now;
             faceLock.OTAStart();
-            return faceLock.ota_enbale ? 0 : -1;
+            if (!System.IO.File.Exists(file))
+            {
+                return -1;
+            }
+            while (faceLock.ota_enbale && faceLock.ota_status == e_OTA_STATUS.OTA升级中 && classECLoginInfo.isLoginEc
+                && (DateTime.Now - uartReplyTime).TotalMilliseconds < OtaReplyTimeoutMs)
+            {
+                Thread.Sleep(100);
+            }
+            return faceLock.ota_status == e_OTA_STATUS.OTA升级包传输完成 || faceLock.ota_status == e_OTA_STATUS.OTA成功 ? 0 : -1;
         }
 
         /// <summary>
@@ -419,6 +433,7 @@ namespace BelnoLix
                 {
                     byte[] uart;
                     int len = ClassJson.Instance.GetSdArray(data, out uart);
+                    uartReplyTime = DateTime.Now;
                     FaceLock.Instance.ReceiveData(uart, len);
                 }
             }

@@ -133,7 +133,10 @@ namespace ProduceServerStandIn
                     caller["Pssw"] = b["password"];
                     return null;
                 },
-                ["POST " + P + "/factory/list"] = (b, _) => new JArray(Rows("factories").Where(f => Int(b["ID"]) <= 0 || Int(f["ID"]) == Int(b["ID"]))),
+                // The query's ID (> 0), name (a part of it) and server (beacon), where given.
+                ["POST " + P + "/factory/list"] = (b, _) => new JArray(Rows("factories").Where(f => (Int(b["ID"]) <= 0 || Int(f["ID"]) == Int(b["ID"]))
+                    && (string.IsNullOrEmpty(Str(b["factoryName"])) || (Str(f["factoryName"]) ?? "").Contains(Str(b["factoryName"])))
+                    && (string.IsNullOrEmpty(Str(b["beacon"])) || Str(f["beacon"]) == Str(b["beacon"])))),
                 ["POST " + P + "/factory/edit"] = (b, _) => Edit("factories", "ID", Int(b["isEdit"]), (JObject)b["factory"]),
                 ["POST " + P + "/equipment-type/list"] = (b, _) => Table("equipmentTypes"),
                 ["POST " + P + "/equipment/list"] = (b, _) => new JArray(Rows("equipment").Where(e => Str(b["ids"]) == null || In(b["ids"], e["ID"]))),
@@ -338,11 +341,11 @@ namespace ProduceServerStandIn
 
         /// <summary>
         /// Test results of a type (1 failed, 2 passed not on the cloud, 3 passed on the cloud) matching the
-        /// query's non-empty fields and test days, one page: {total, entries}.
+        /// query's non-empty fields and test days, one page (page 0: all of them): {total, entries}.
         /// </summary>
         JObject TestResults(JObject q)
         {
-            int type = Int(q["type"]), page = Math.Max(1, Int(q["page"])), size = Int(q["pageSize"]) > 0 ? Int(q["pageSize"]) : 100;
+            int type = Int(q["type"]), page = Int(q["page"]), size = page <= 0 ? int.MaxValue : Int(q["pageSize"]) > 0 ? Int(q["pageSize"]) : 100;
             DateTime? start = Day(q["startTime"]), end = Day(q["endTime"]);
             List<JObject> rows = Rows("testResults").Where(r =>
                 (type == 0 || (type == 1 ? (bool?)r["IsPass"] != true : (bool?)r["IsPass"] == true && ((bool?)r["IsCloud"] == true) == (type == 3)))
@@ -350,7 +353,7 @@ namespace ProduceServerStandIn
                     string.IsNullOrEmpty(Str(q[m.Split(':')[0]])) || Str(q[m.Split(':')[0]]) == Str(r[m.Split(':')[1]]))
                 && (start == null || ((DateTime?)r["TestTime"])?.Date >= start)
                 && (end == null || ((DateTime?)r["TestTime"])?.Date <= end)).ToList();
-            return new JObject { ["total"] = rows.Count, ["entries"] = new JArray(rows.Skip((page - 1) * size).Take(size)) };
+            return new JObject { ["total"] = rows.Count, ["entries"] = new JArray(rows.Skip((Math.Max(page, 1) - 1) * size).Take(size)) };
         }
 
         /// <summary>
@@ -371,7 +374,7 @@ namespace ProduceServerStandIn
                 ["DeviceCount"] = g.Count(),
                 ["DevicePassCount"] = g.Count(r => (bool?)r["IsPass"] == true),
                 ["DeviceFailCount"] = g.Count(r => (bool?)r["IsPass"] != true),
-                ["DeviceCloudCount"] = g.Count(r => (bool?)r["IsCloud"] == true),
+                ["DeviceCloudCount"] = g.Count(r => (bool?)r["IsPass"] == true && (bool?)r["IsCloud"] == true),
                 ["DeviceCloudFailCount"] = g.Count(r => (bool?)r["IsPass"] == true && (bool?)r["IsCloud"] != true),
             };
             string format = Int(q["dateType"]) == 1 ? "yyyy-MM" : "yyyy-MM-dd";

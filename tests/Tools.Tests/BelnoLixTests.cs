@@ -184,5 +184,29 @@ namespace Tools.Tests
                 Marshal.FreeHGlobal(reply);
             }
         }
+
+        // The face-lock UART travels inside EasyCam commands: the frame goes out Base64 in "data"
+        // (VideoRenderer.SendCommand("04010004", …)) and the module's answer comes back the same way.
+        [Fact]
+        public void ClassJson_CarriesFaceLockFramesBase64BothWays()
+        {
+            byte[] frame = FakeModule.Frame((byte)e_CommandID.FLK_GETSTATUS);
+            string json;
+            ClassJson.Instance.SetSdArray(EC_SDK_CMD_ID.EC_CMD_ID_CMD_LOCK, frame, frame.Length, out json);
+            Assert.Equal("{\"cmdId\":628,\"lenth\":6,\"data\":\"" + Convert.ToBase64String(frame) + "\"}", json);
+
+            byte[] answer = FakeModule.Reply(e_CommandID.FLK_GETSTATUS, e_ResultCode.MR_SUCCESS, 0x00);
+            IntPtr reply = Marshal.StringToHGlobalAnsi("{\"cmdId\":628,\"result\":0,\"data\":\"" + Convert.ToBase64String(answer) + "\"}");
+            try
+            {
+                byte[] uart;
+                Assert.Equal(answer.Length, ClassJson.Instance.GetSdArray(reply, out uart));
+                Assert.Equal(answer, uart);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(reply);
+            }
+        }
     }
 }

@@ -26,8 +26,13 @@ namespace Tools.Tests
         {
             File.WriteAllText(dataFile, new JObject
             {
-                ["users"] = new JArray(new JObject { ["ID"] = 1, ["Name"] = "admin", ["Pssw"] = "adminpw", ["Rank"] = 1 }),
-                ["cloudAccounts"] = new JArray(new JObject { ["kind"] = "cloud", ["account"] = "cloudA", ["password"] = "cloudpw", ["userId"] = "u1", ["dealerId"] = "d1", ["name"] = "Cloud A" }),
+                ["users"] = new JArray(new JObject { ["ID"] = 1, ["Name"] = "admin", ["Pssw"] = "adminpw", ["Rank"] = 1 },
+                    new JObject { ["ID"] = 2, ["Name"] = "norank", ["Pssw"] = "pw" }),
+                ["cloudAccounts"] = new JArray(new JObject { ["kind"] = "cloud", ["account"] = "cloudA", ["password"] = "cloudpw", ["userId"] = "u1", ["dealerId"] = "d1", ["name"] = "Cloud A" },
+                    new JObject { ["kind"] = "4g", ["account"] = "g4", ["password"] = "g4pw", ["userId"] = "u2" }),
+                ["iccids"] = new JArray(new JObject { ["iccid"] = "89860000000000000001", ["status"] = "3" }),
+                ["testResults"] = new JArray(new JObject { ["DBID"] = 1, ["DID"] = "DID0001", ["IsPass"] = true, ["TestTime"] = DateTime.Now },
+                    new JObject { ["DBID"] = 2, ["DID"] = "DID0003", ["IsPass"] = true, ["TestTime"] = DateTime.Now }),
                 ["dealers"] = new JArray(new JObject { ["dealerId"] = "d1", ["dealerName"] = "Dealer 1", ["dealerCode"] = "D1" }),
                 ["deviceTypes"] = new JArray(new JObject { ["deviceType"] = "1A", ["moduleDesc"] = "IPC" }),
             }.ToString());
@@ -57,6 +62,8 @@ namespace Tools.Tests
             Assert.Null(DBHelper.Instance.logonDb("admin", "wrong", out string key));
             Assert.Equal("", key);
             Assert.Null(DBHelper.Instance.logonDb("nobody", "adminpw", out _));
+            // A reply without a rank gives Rank 0, which the login refuses.
+            Assert.Equal(0, DBHelper.Instance.logonDb("norank", "pw", out _).Rank);
         }
 
         [Fact]
@@ -77,30 +84,39 @@ namespace Tools.Tests
         }
 
         [Fact]
-        public void EditedFactory_IsListedWithItsNewValues()
+        public void EditedFactory_IsFoundByPartOfItsNewName()
         {
             FactoryModel factory = new FactoryModel { factoryName = "North", beacon = "0" };
             Assert.True(DBHelper.Instance.EditFactoryModel(admin, factory, 1));
             Assert.True(factory.ID > 0);
             factory.factoryName = "North 2";
             Assert.True(DBHelper.Instance.EditFactoryModel(admin, factory, 2));
+            Assert.True(DBHelper.Instance.EditFactoryModel(admin, new FactoryModel { factoryName = "South", beacon = "0" }, 1));
 
-            var listed = DBHelper.Instance.GetTestitemModels(admin, new FactoryModel { ID = factory.ID });
-            Assert.Equal("North 2", Assert.Single(listed).factoryName);
+            var found = DBHelper.Instance.GetTestitemModels(admin, new FactoryModel { factoryName = "rth", beacon = "0" });
+            Assert.Equal(factory.ID, Assert.Single(found).ID);
+            Assert.Equal("North 2", found[0].factoryName);
             Assert.False(DBHelper.Instance.EditFactoryModel(admin, new FactoryModel { ID = 99, factoryName = "none" }, 2));
         }
 
-        [Fact]
-        public void WrittenTestResult_IsListedAndMarkedOnTheCloud()
+        List<TestResultModel> Results(int type)
         {
-            TestResultModel result = new TestResultModel { DID = "DID0001", User = "admin", FactoryID = "3", IsPass = true, TestTime = DateTime.Now };
-            Assert.True(DBHelper.Instance.writeTestResultModeToCloud(result, admin));
+            // Page 0 asks for every match, whatever the page size.
+            string body = DBHelper.Instance.HttpGetRequestEx(DBHelper.ApiUrl("/test-result/list?type=" + type + "&page=0&pageSize=1"), admin);
+            return JObject.Parse(body)["data"]["entries"].ToObject<List<TestResultModel>>();
+        }
 
-            string body = DBHelper.Instance.HttpGetRequestEx(DBHelper.ApiUrl("/test-result/list?type=3&did=DID0001"), admin);
-            TestResultModel stored = Assert.Single(JObject.Parse(body)["data"]["entries"].ToObject<List<TestResultModel>>());
-            Assert.True(stored.IsCloud);
-            Assert.Equal("3", stored.FactoryID);
-            Assert.True(DBHelper.Instance.uploadTestResultModelNoCloud(stored, admin));
+        [Fact]
+        public void NoCloudResults_AreListedWhole_ThenMarkedOrWrittenOnTheCloud()
+        {
+            List<TestResultModel> noCloud = Results(2);
+            Assert.Equal(2, noCloud.Count);
+            Assert.True(DBHelper.Instance.uploadTestResultModelNoCloud(noCloud[0], admin));
+            Assert.Equal(new[] { noCloud[1].DID }, Results(2).Select(r => r.DID));
+
+            TestResultModel written = new TestResultModel { DID = "DID0002", User = "admin", FactoryID = "3", IsPass = true, TestTime = DateTime.Now };
+            Assert.True(DBHelper.Instance.writeTestResultModeToCloud(written, admin));
+            Assert.Equal(new[] { noCloud[0].DID, "DID0002" }, Results(3).Select(r => r.DID).OrderBy(d => d));
             Assert.False(DBHelper.Instance.uploadTestResultModelNoCloud(new TestResultModel { DBID = 99 }, admin));
         }
 
@@ -121,6 +137,19 @@ namespace Tools.Tests
             user.CloudPssw = "wrong";
             Assert.Null(StorageHTTPHeler.Instance.GetCloudLogon(user, out error));
             Assert.Equal(401, error);
+        }
+
+        [Fact]
+        public void IccidLookup_Under4GLogon_ReadsTheCard_UnknownIsMinusOne()
+        {
+            Assert.NotNull(StorageHTTPHeler.Instance.Get4GSaveLogon(new UserModel { account4g = "g4", password4g = "g4pw", ServiceID = 0 }, out _));
+            ICCIDCardInfo card = new ICCIDCardInfo { iccid = "89860000000000000001" };
+            Assert.Equal(200, StorageHTTPHeler.Instance.GetICCICInfo(card.iccid, ref card));
+            Assert.Equal("3", card.status);
+
+            card = new ICCIDCardInfo { iccid = "89860000000000000009" };
+            Assert.Equal(-1, StorageHTTPHeler.Instance.GetICCICInfo(card.iccid, ref card));
+            Assert.Null(card.status);
         }
     }
 }

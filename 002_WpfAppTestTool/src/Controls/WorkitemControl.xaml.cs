@@ -215,7 +215,8 @@ namespace WpfAppTestTool.Controls
             {
                 return "";
             }
-            string[] parts = { Text(dev.m_bytDevIP), Text(dev.m_bytDevMac), dev.m_bytP2PUUID, dev.m_szTypeName };
+            string mac = dev.m_bytDevMac == null ? "" : ToolStatics.Instance.GetMacEx(dev.m_bytDevMac);
+            string[] parts = { Text(dev.m_bytDevIP), mac, dev.m_bytP2PUUID, dev.m_szTypeName };
             return string.Join("  ", parts.Where(p => !string.IsNullOrEmpty(p)));
         }
 
