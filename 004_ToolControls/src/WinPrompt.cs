@@ -7,7 +7,8 @@ namespace ToolControls
     /// The prompt dialog. It is WinPromptPTZ's window and logic (message texts, OK / Cancel, Enter
     /// key, positioning, the Show / ShowCenter / ShowCenterOKCancel statics) with the PTZ parts
     /// hidden. Every button set but ConfirmCancel shows one button, labelled with the left text.
-    /// The three flags are passed on as WinPromptPTZ takes them; callers always pass false.
+    /// isShowVS and isAF are passed on to WinPromptPTZ, which does not use them; the last flag is
+    /// accepted for the 9-argument calls only. Callers always pass false for all three.
     /// </summary>
     public class WinPrompt : WinPromptPTZ
     {

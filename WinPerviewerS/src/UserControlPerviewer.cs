@@ -36,11 +36,13 @@ namespace WinPerviewerS
 
         private int single = -1;
 
-        /// <summary>Shows panel <paramref name="index"/> alone on the whole control, on a black background.</summary>
+        /// <summary>
+        /// Shows panel <paramref name="index"/> alone on the whole control, on a black background;
+        /// a negative index shows all panels in the grid again.
+        /// </summary>
         public void SetPanelBg(int index)
         {
-            single = index;
-            panels[index].BackColor = Color.Black;
+            single = index < 0 ? -1 : index;
             LayoutPanels();
         }
 

@@ -205,7 +205,7 @@ namespace DrawToolsLib
         }
     }
 
-    public class GraphicsLine : GraphicsBase
+    internal class GraphicsLine : GraphicsBase
     {
         internal Point Start, End;
         internal double LineWidth;

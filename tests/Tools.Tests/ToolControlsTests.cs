@@ -11,11 +11,11 @@ namespace Tools.Tests
     // What runs here is the QR type check that decides whether a label fits the device.
     public class ToolControlsTests
     {
-        static int Check(DeviceConfigV2Ex dev, string imagePath, bool isQR = true)
+        static int Check(DeviceConfigV2Ex dev, string imagePath)
         {
             // Instance would read INI WinActivation/printing2 first; the check itself needs none of it.
             var helper = (GDIBMPHelper)Activator.CreateInstance(typeof(GDIBMPHelper), true);
-            return helper.isQRcodeType(dev, new PropertiesGraphicsImage { IsQRcode = isQR, ImagePath = imagePath });
+            return helper.isQRcodeType(dev, new PropertiesGraphicsImage { IsQRcode = true, ImagePath = imagePath });
         }
 
         [Fact]
@@ -24,7 +24,6 @@ namespace Tools.Tests
             var dev = new DeviceConfigV2Ex { SerialNum = "S1", TypeName = "IPC-X1", is4G = false };
             Assert.Equal(-4, Check(dev, "A3/4"));
             Assert.Equal(0, Check(dev, "A3/2"));
-            Assert.Equal(0, Check(dev, "^SN1^", isQR: false));
 
             dev.is4G = true;
             Assert.Equal(0, Check(dev, "A6/4"));

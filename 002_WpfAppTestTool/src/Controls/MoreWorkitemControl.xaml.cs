@@ -29,6 +29,8 @@ namespace WpfAppTestTool.Controls
             MoreViewModel more = Locator.MoreView;
             // Device n plays into panel n (or panels n*nMore.. for multi-channel devices).
             more.IntPtrs = UserControlPerviewerPaly.intPtrs;
+            // Raised after the logged-in devices are cleared: wipes their last frames.
+            more.setPenlBGDelegate = (s, e) => Dispatcher.BeginInvoke(new Action(() => UserControlPerviewerPaly.Refresh()));
             more.PropertyChanged += (s, e) =>
             {
                 TextLog log = more.TextLog;

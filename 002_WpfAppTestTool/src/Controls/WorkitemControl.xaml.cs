@@ -69,10 +69,10 @@ namespace WpfAppTestTool.Controls
 
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // One channel per device: panel 0 fills the preview.
-            if ((bool)e.NewValue && Locator.Main.nMore <= 1)
+            // One channel per device: panel 0 fills the preview; more channels use the grid.
+            if ((bool)e.NewValue)
             {
-                UserControlPerviewerPaly.SetPanelBg(0);
+                UserControlPerviewerPaly.SetPanelBg(Locator.Main.nMore <= 1 ? 0 : -1);
             }
         }
 
@@ -145,7 +145,10 @@ namespace WpfAppTestTool.Controls
 
         private void btx_PTZSpeed_Click(object sender, RoutedEventArgs e)
         {
-            Locator.Main.SetPTZSpeed(Locator.Main.PTZspeed);
+            // Device HTTP: sent on a task, as the test flow does, so the window does not hang on a slow device.
+            MainViewModel main = Locator.Main;
+            int speed = main.PTZspeed;
+            System.Threading.Tasks.Task.Run(() => main.SetPTZSpeed(speed));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -57,18 +58,28 @@ namespace ToolWPFControl
             }
         }
 
-        private void btx_Read_Click(object sender, RoutedEventArgs e)
+        private async void btx_Read_Click(object sender, RoutedEventArgs e)
         {
             DeviceConfigV2Ex dev = dg_NVR.SelectedItem as DeviceConfigV2Ex;
-            if (dev != null)
-                ShowResult(Locator.NVRSetView.GetNVRSet(dev));
+            if (dev == null)
+                return;
+            NVRSetViewModle nvr = Locator.NVRSetView;
+            IsEnabled = false;
+            bool isOK = await Task.Run(() => nvr.GetNVRSet(dev)); // device HTTP, off the UI thread
+            IsEnabled = true;
+            ShowResult(isOK);
         }
 
-        private void btx_Write_Click(object sender, RoutedEventArgs e)
+        private async void btx_Write_Click(object sender, RoutedEventArgs e)
         {
             DeviceConfigV2Ex dev = dg_NVR.SelectedItem as DeviceConfigV2Ex;
-            if (dev != null)
-                ShowResult(Locator.NVRSetView.SetNVRSet(dev));
+            if (dev == null)
+                return;
+            NVRSetViewModle nvr = Locator.NVRSetView;
+            IsEnabled = false;
+            bool isOK = await Task.Run(() => nvr.SetNVRSet(dev)); // device HTTP, off the UI thread
+            IsEnabled = true;
+            ShowResult(isOK);
         }
 
         private static void ShowResult(bool isOK)

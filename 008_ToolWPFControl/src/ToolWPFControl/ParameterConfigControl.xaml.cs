@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -33,7 +34,7 @@ namespace ToolWPFControl
             Locator.SetParameterConfig.SDeviceProbeTimerReset();
         }
 
-        private void btx_Read_Click(object sender, RoutedEventArgs e)
+        private async void btx_Read_Click(object sender, RoutedEventArgs e)
         {
             tagDeviceProbeConfigV2Ex dev = lb_Dev.SelectedItem as tagDeviceProbeConfigV2Ex;
             if (dev == null)
@@ -43,12 +44,16 @@ namespace ToolWPFControl
             dlg.FileName = dev.m_szSerialNum;
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                bool isOK = Locator.SetParameterConfig.DownLoadINIFile(dev, dlg.FileName) == 0;
+                ParameterConfigViewModel vm = Locator.SetParameterConfig;
+                string file = dlg.FileName;
+                IsEnabled = false;
+                bool isOK = await Task.Run(() => vm.DownLoadINIFile(dev, file)) == 0; // device HTTP, off the UI thread
+                IsEnabled = true;
                 WinPrompt.ShowCenter(isOK ? LangHelper.GetResource("ToolViewModels_ParameterConfig_MG_7") : dev.m_szSerialNum + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), true);
             }
         }
 
-        private void btx_Write_Click(object sender, RoutedEventArgs e)
+        private async void btx_Write_Click(object sender, RoutedEventArgs e)
         {
             tagDeviceProbeConfigV2Ex dev = lb_Dev.SelectedItem as tagDeviceProbeConfigV2Ex;
             if (dev == null)
@@ -58,7 +63,11 @@ namespace ToolWPFControl
             dlg.InitialDirectory = INI.newDetectDirTemp;
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                bool isOK = Locator.SetParameterConfig.UpLoadINIFile(dev, dlg.FileName) == 0;
+                ParameterConfigViewModel vm = Locator.SetParameterConfig;
+                string file = dlg.FileName;
+                IsEnabled = false;
+                bool isOK = await Task.Run(() => vm.UpLoadINIFile(dev, file)) == 0; // device HTTP, off the UI thread
+                IsEnabled = true;
                 WinPrompt.ShowCenter(dev.m_szSerialNum + LangHelper.GetResource(isOK ? "ToolCore_ToolStatics_Success" : "ToolCore_ToolStatics_Fail"), true);
             }
         }

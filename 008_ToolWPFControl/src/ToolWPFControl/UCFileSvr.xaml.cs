@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using ToolControls;
@@ -59,27 +61,39 @@ namespace ToolWPFControl
             ListFiles();
         }
 
-        private void ListFiles()
+        /// <summary>
+        /// The listing runs on a task so an unreachable server does not hang the window; the names
+        /// are added on the UI thread.
+        /// </summary>
+        private async void ListFiles()
         {
             lb_Files.Items.Clear();
             if (string.IsNullOrWhiteSpace(tb_Svr.Text))
                 return;
+            string dir = SvrDir, user = User, pssw = Pssw;
             try
             {
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(SvrDir);
-                request.Method = WebRequestMethods.Ftp.ListDirectory;
-                request.Credentials = new NetworkCredential(User, Pssw);
-                using (WebResponse response = request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                List<string> names = await Task.Run(() =>
                 {
-                    string name;
-                    while ((name = reader.ReadLine()) != null)
+                    List<string> list = new List<string>();
+                    FtpWebRequest request = (FtpWebRequest)WebRequest.Create(dir);
+                    request.Method = WebRequestMethods.Ftp.ListDirectory;
+                    request.Credentials = new NetworkCredential(user, pssw);
+                    using (WebResponse response = request.GetResponse())
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                     {
-                        name = Path.GetFileName(name);
-                        if (name.EndsWith(".rar", StringComparison.OrdinalIgnoreCase))
-                            lb_Files.Items.Add(name);
+                        string name;
+                        while ((name = reader.ReadLine()) != null)
+                        {
+                            name = Path.GetFileName(name);
+                            if (name.EndsWith(".rar", StringComparison.OrdinalIgnoreCase))
+                                list.Add(name);
+                        }
                     }
-                }
+                    return list;
+                });
+                lb_Files.Items.Clear();
+                names.ForEach(n => lb_Files.Items.Add(n));
             }
             catch (Exception ex)
             {
@@ -92,35 +106,48 @@ namespace ToolWPFControl
         /// Downloads the chosen archive into the work-order folder; returns its local path, or
         /// null when nothing is chosen or the download fails.
         /// </summary>
-        public string DownloadSelected()
+        public async Task<string> DownloadSelected()
         {
             string name = lb_Files.SelectedItem as string;
             if (name == null)
                 return null;
             Directory.CreateDirectory(INI.UserWorkItemPath);
             string localPath = Path.Combine(INI.UserWorkItemPath, name);
-            return FTPFile.DownloadFile(SvrDir + name, localPath, User, Pssw) ? localPath : null;
+            string url = SvrDir + name, user = User, pssw = Pssw;
+            IsEnabled = false;
+            try
+            {
+                return await Task.Run(() => FTPFile.DownloadFile(url, localPath, user, pssw)) ? localPath : null;
+            }
+            finally
+            {
+                IsEnabled = true;
+            }
         }
 
-        private void btx_Download_Click(object sender, RoutedEventArgs e)
+        private async void btx_Download_Click(object sender, RoutedEventArgs e)
         {
             if (lb_Files.SelectedItem == null)
                 return;
-            string localPath = DownloadSelected();
+            string localPath = await DownloadSelected();
             WinPrompt.ShowCenter(localPath != null ? localPath : lb_Files.SelectedItem + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), true);
         }
 
-        private void btx_Del_Click(object sender, RoutedEventArgs e)
+        private async void btx_Del_Click(object sender, RoutedEventArgs e)
         {
             string name = lb_Files.SelectedItem as string;
             if (name == null || WinPrompt.ShowCenterOKCancel(name) != true)
                 return;
+            string url = SvrDir + name, user = User, pssw = Pssw;
             try
             {
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(SvrDir + name);
-                request.Method = WebRequestMethods.Ftp.DeleteFile;
-                request.Credentials = new NetworkCredential(User, Pssw);
-                request.GetResponse().Close();
+                await Task.Run(() =>
+                {
+                    FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+                    request.Method = WebRequestMethods.Ftp.DeleteFile;
+                    request.Credentials = new NetworkCredential(user, pssw);
+                    request.GetResponse().Close();
+                });
             }
             catch (Exception ex)
             {

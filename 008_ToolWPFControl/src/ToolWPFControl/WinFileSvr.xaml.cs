@@ -19,9 +19,13 @@ namespace ToolWPFControl
             InitializeComponent();
         }
 
-        private void btn_OK_Click(object sender, RoutedEventArgs e)
+        private async void btn_OK_Click(object sender, RoutedEventArgs e)
         {
-            string path = ucFileSvr.DownloadSelected();
+            IsEnabled = false;
+            string path = await ucFileSvr.DownloadSelected();
+            IsEnabled = true;
+            if (!IsVisible)
+                return; // closed while the download ran
             if (path == null)
             {
                 WinPrompt.ShowCenter("FTP" + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), true);
