@@ -295,6 +295,15 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void StreamOpenAll(int n)
         {
+            LoginAll(n, StreamOpenOne);
+        }
+
+        /// <summary>
+        /// Opens up to n probed devices in list order with openOne(device, first panel, panels);
+        /// a device that opens is added to TagDeviceProbeLogingV2S and numbered "k#".
+        /// </summary>
+        private void LoginAll(int n, Func<tagDeviceProbeConfigV2Ex, int, int, int> openOne)
+        {
             if (n <= 0 || IntPtrs == null)
             {
                 return;
@@ -312,7 +321,7 @@ namespace ToolViewModels.ViewModel
                 {
                     break;
                 }
-                if (StreamOpenOne(tagDevice, slot * step, step) == 0)
+                if (openOne(tagDevice, slot * step, step) == 0)
                 {
                     tagDevice.StrIndex = (slot + 1) + "#";
                     TagDeviceProbeLogingV2S.Add(tagDevice);
@@ -415,29 +424,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void P2P_UserLoginAll(int n)
         {
-            if (n <= 0 || IntPtrs == null)
-            {
-                return;
-            }
-            int step = Math.Max(panelCount / n, 1);
-            List<tagDeviceProbeConfigV2Ex> devices;
-            lock (lockObj)
-            {
-                devices = TagDeviceProbeConfigV2S.ToList();
-            }
-            foreach (tagDeviceProbeConfigV2Ex tagDevice in devices)
-            {
-                int slot = TagDeviceProbeLogingV2S.Count;
-                if (slot >= n || slot * step >= IntPtrs.Count)
-                {
-                    break;
-                }
-                if (P2P_UserLoginOne(tagDevice, slot * step, step) == 0)
-                {
-                    tagDevice.StrIndex = (slot + 1) + "#";
-                    TagDeviceProbeLogingV2S.Add(tagDevice);
-                }
-            }
+            LoginAll(n, P2P_UserLoginOne);
         }
 
         /// <summary>
