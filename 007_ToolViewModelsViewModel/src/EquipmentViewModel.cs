@@ -47,7 +47,7 @@ namespace ToolViewModels.ViewModel
         }
 
         /// <summary>
-        /// 选择设备: makes the equipment's type the current one.
+        /// 选择设备: makes the equipment's type the current one and ticks the equipment's test items.
         /// </summary>
         public void OnselectedChangedCommand(EquipmentModel equipmentModel)
         {
@@ -56,6 +56,9 @@ namespace ToolViewModels.ViewModel
             var type = EquipmentTypesModels?.FirstOrDefault(t => t.NO == equipmentModel.StrType);
             if (type != null)
                 CurEquipmentTypesModel = type;
+            var testitems = ParameterFromDevTypeMGViewModel.Split(equipmentModel.StrTestitem);
+            foreach (var item in TestitemModels)
+                item.IsCheck = testitems.Contains(item.NO);
         }
 
         /// <summary>

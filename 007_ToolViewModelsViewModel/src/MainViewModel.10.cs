@@ -1100,15 +1100,7 @@ namespace ToolViewModels.ViewModel
                 storage4GUserCloud = storageUserCloud;
                 return;
             }
-            UserModel user4G = new UserModel
-            {
-                Name = UserModel.Name,
-                FactoryID = UserModel.FactoryID,
-                ServiceID = UserModel.ServiceID,
-                CloudName = UserModel.account4g,
-                CloudPssw = UserModel.password4g,
-            };
-            StorageUserModel user = StorageHTTPHeler.Instance.GetCloudLogon(user4G, out int error);
+            StorageUserModel user = StorageHTTPHeler.Instance.Get4GSaveLogon(UserModel, out int error);
             storage4GUserCloud = user != null && !string.IsNullOrEmpty(user.token) ? user : new StorageUserModel();
         }
 

@@ -132,7 +132,7 @@ namespace ToolViewModels.ViewModel
             }
         }
 
-        private static HashSet<string> Split(string nos)
+        internal static HashSet<string> Split(string nos)
         {
             return new HashSet<string>((nos ?? "").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()));
         }

@@ -413,7 +413,7 @@ namespace ToolViewModels.ViewModel
                                 // The remaining pages of the same day start at 2, since page 1 was
                                 // handled above. Pages is read again on every pass, after each
                                 // page load.
-                                for (int i = 2; PageInfoNoCloud != null && i < PageInfoNoCloud.Pages; i++)
+                                for (int i = 2; PageInfoNoCloud != null && i <= PageInfoNoCloud.Pages; i++)
                                 {
                                     GetTestResultModelNoCloud(i);
                                     foreach (TestResultModel testResultModel in TestResultModelSNoCloud)

@@ -37,7 +37,7 @@ namespace ToolViewModels.ViewModel
         string _TestToolConfigPath = "";
         public string TestToolConfigPath { get { return _TestToolConfigPath; } set { Set(ref _TestToolConfigPath, value); } }
 
-        private ObservableCollection<EquipmentModel> _EquipmentTypeCollection = new ObservableCollection<EquipmentModel>();
+        private ObservableCollection<EquipmentModel> _EquipmentTypeCollection;
         /// <summary>
         /// 设备集合
         /// </summary>

@@ -113,7 +113,8 @@ namespace ProduceServerStandIn
                 ["POST " + P + "/user/edit"] = (b, caller) =>
                 {
                     JObject user = (JObject)b["user"];
-                    if (Int(b["isEdit"]) != 3 && Rows("users").Any(u => Str(u["Name"]) == Str(user["Name"]) && Int(u["ID"]) != Int(user["ID"])))
+                    // The name is free unless another user holds it; an add is a new user, whatever ID it carries.
+                    if (Int(b["isEdit"]) != 3 && Rows("users").Any(u => Str(u["Name"]) == Str(user["Name"]) && (Int(b["isEdit"]) == 1 || Int(u["ID"]) != Int(user["ID"]))))
                     {
                         throw new Refused(409, "user name taken");
                     }
@@ -140,9 +141,10 @@ namespace ProduceServerStandIn
                 ["POST " + P + "/factory/edit"] = (b, _) => Edit("factories", "ID", Int(b["isEdit"]), (JObject)b["factory"]),
                 ["POST " + P + "/equipment-type/list"] = (b, _) => Table("equipmentTypes"),
                 ["POST " + P + "/equipment/list"] = (b, _) => new JArray(Rows("equipment").Where(e => Str(b["ids"]) == null || In(b["ids"], e["ID"]))),
-                // By NOs; else the items named by the equipment of that type (StrTestitem); no type: all.
+                // By NOs; else the items named (StrTestitem) by the equipment of the type with that ID, whose
+                // StrType holds the type's NO; no type: all.
                 ["POST " + P + "/testitem/list"] = (b, _) => new JArray(Rows("testitems").Where(t => Str(b["nos"]) != null ? In(b["nos"], t["NO"])
-                    : Int(b["equipmentTypeId"]) <= 0 || Rows("equipment").Any(e => Int(e["TypeID"]) == Int(b["equipmentTypeId"]) && In(e["StrTestitem"], t["NO"])))),
+                    : Int(b["equipmentTypeId"]) <= 0 || Rows("equipment").Any(e => Str(e["StrType"]) == Str(Find("equipmentTypes", "ID", b["equipmentTypeId"])?["NO"]) && In(e["StrTestitem"], t["NO"])))),
                 ["POST " + P + "/testitem/edit"] = (b, _) => Edit("testitems", "NO", Int(b["isEdit"]), (JObject)b["testitem"]),
                 ["POST " + P + "/devtype-parameter/get"] = (b, _) => Find("devtypeParameters", "DevTypeID", b["devTypeId"]) ?? throw new Refused(404, "no parameters for this device type"),
                 ["POST " + P + "/test-result/write"] = (b, _) =>

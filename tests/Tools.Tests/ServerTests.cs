@@ -72,6 +72,9 @@ namespace Tools.Tests
             UserModel user = new UserModel { Name = "op1", Pssw = "pw1", Rank = 2, FactoryID = 3 };
             Assert.True(DBHelper.Instance.EditUserModel(admin, ref user, 1));
             Assert.True(user.ID > 1);
+            // Adding the name again while that user is selected (the add carries its ID) is refused.
+            UserModel again = new UserModel { ID = user.ID, Name = "op1", Pssw = "pw9", Rank = 2, FactoryID = 3 };
+            Assert.False(DBHelper.Instance.EditUserModel(admin, ref again, 1));
 
             var listed = DBHelper.Instance.GetUserModels(admin, new UserModel { Rank = 2, parentID = admin.ID });
             Assert.Equal(new[] { "op1" }, listed.Select(u => u.Name));

@@ -187,12 +187,12 @@ namespace WpfAppTestTool.Controls {
         if (x == true) {
           if (cb_SavePssw.IsChecked != null) {
             Locator.Main.ClassAppConfig.SavePssw = cb_SavePssw.IsChecked.Value;
-            INI.WriteIni("WinActivation", "automaticLogon", cb_SavePssw.IsChecked.ToString(), INI.WpfAppTestToolConfig);
+            INI.WriteIni("WinActivation", "savePssw", cb_SavePssw.IsChecked.ToString(), INI.WpfAppTestToolConfig);
           }
 
           if (cb_AutLogon.IsChecked != null) {
             Locator.Main.ClassAppConfig.AutomaticLogon = cb_AutLogon.IsChecked.Value;
-            INI.WriteIni("WinActivation", "savePssw", cb_AutLogon.IsChecked.ToString(), INI.WpfAppTestToolConfig);
+            INI.WriteIni("WinActivation", "automaticLogon", cb_AutLogon.IsChecked.ToString(), INI.WpfAppTestToolConfig);
           }
           if (Locator.Main.ClassAppConfig.SavePssw) {
             INI.WriteIni("WinActivation", "pssw", Locator.Main.UserModel.Pssw, INI.WpfAppTestToolConfig);
@@ -253,11 +253,11 @@ namespace WpfAppTestTool.Controls {
       } else {
         if (cb_SavePssw.IsChecked != null) {
           Locator.Main.ClassAppConfig.SavePssw = cb_SavePssw.IsChecked.Value;
-          INI.WriteIni("WinActivation", "automaticLogon", cb_SavePssw.IsChecked.ToString(), INI.WpfAppTestToolConfig);
+          INI.WriteIni("WinActivation", "savePssw", cb_SavePssw.IsChecked.ToString(), INI.WpfAppTestToolConfig);
         }
         if (cb_AutLogon.IsChecked != null) {
           Locator.Main.ClassAppConfig.AutomaticLogon = cb_AutLogon.IsChecked.Value;
-          INI.WriteIni("WinActivation", "savePssw", cb_AutLogon.IsChecked.ToString(), INI.WpfAppTestToolConfig);
+          INI.WriteIni("WinActivation", "automaticLogon", cb_AutLogon.IsChecked.ToString(), INI.WpfAppTestToolConfig);
         }
         if (Locator.Main.ClassAppConfig.SavePssw) {
           INI.WriteIni("WinActivation", "pssw", Locator.Main.UserModel.Pssw, INI.WpfAppTestToolConfig);

@@ -107,6 +107,7 @@ namespace WpfAppTestTool.Controls
                     }
                     break;
                 case 3://厂家参数，扫描整机码
+                    PrintSetControlEx_01.isRarFile = true;
                     this.PrintSetControlEx_01.Visibility = Visibility.Visible;
                     string strExportFilePathTemplate2 = INI.newDetectDirOperate + "\\" + INI.PrintTemplate;
                     if (File.Exists(strExportFilePathTemplate2))

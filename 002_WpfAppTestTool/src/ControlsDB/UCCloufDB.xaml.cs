@@ -306,7 +306,9 @@ namespace WpfAppTestTool.ControlsDB
                         {
                             var testResultModel = TestResultModeldata[i];
                             // Each uploaded row takes the current user, that user's factory and
-                            // the current time, whatever the file held.
+                            // the current time, whatever the file held, and is a passed device as
+                            // every row of the cloud page is (the file has no pass column).
+                            testResultModel.IsPass = true;
                             testResultModel.User = Locator.Main.UserModel.Name;
                             testResultModel.FactoryID = Locator.Main.UserModel.FactoryID.ToString();
                             //重新写入上传时间
