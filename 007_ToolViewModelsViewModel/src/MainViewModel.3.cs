@@ -694,7 +694,7 @@ namespace ToolViewModels.ViewModel
                                             // TagDeviceProbeConfigV2S does not shift indexes that
                                             // are still to be visited. Every entry with a matching
                                             // UUID is removed, including duplicates.
-                                            lock (TagDeviceProbeConfigV2S)
+                                            lock (lockObj)
                                             {
                                                 for (int i = outitems.Count - 1; i >= 0; i--)
                                                 {

@@ -443,6 +443,9 @@ namespace ToolViewModels.ViewModel
         public MainViewModel()
         {
             ReadAppConfig();
+            // Probe callbacks, the P2P list task and the test loops change the bound device list on
+            // worker threads, under lockObj.
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(TagDeviceProbeConfigV2S, lockObj);
         }
         public int SetMenuModels()
         {

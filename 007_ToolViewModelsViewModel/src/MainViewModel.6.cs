@@ -594,7 +594,7 @@ namespace ToolViewModels.ViewModel
         public void DelDeviceProbeListAll()
         {
             // The clear runs on the UI thread, since the list may be bound to the view.
-            System.Windows.Application.Current.Dispatcher.Invoke(() => { TagDeviceProbeConfigV2S.Clear(); });
+            System.Windows.Application.Current.Dispatcher.Invoke(() => { lock (lockObj) TagDeviceProbeConfigV2S.Clear(); });
         }
         /// <summary>
         /// 流打开操作

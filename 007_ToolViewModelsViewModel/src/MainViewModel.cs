@@ -269,6 +269,7 @@ namespace ToolViewModels.ViewModel
                         }
                         if (!resultBool)
                         {
+                            lock (lockObj)
                             if (TagDeviceProbeConfigV2S != null && TagDeviceProbeConfigV2S.Count > 0)
                             {
                                 // The loop walks backwards so that RemoveAt does not shift an
@@ -427,7 +428,7 @@ namespace ToolViewModels.ViewModel
                                                 //防止过滤
                                                 CurtagDeviceConfigV2last = new tagDeviceProbeConfigV2Ex();
                                             }
-                                            TagDeviceProbeConfigV2S.Add(deviceProbeConfigV2new);
+                                            lock (lockObj) TagDeviceProbeConfigV2S.Add(deviceProbeConfigV2new);
                                             // The counter restarts whenever a device is added. The
                                             // 11-sighting allowance therefore counts only
                                             // consecutive repeats.

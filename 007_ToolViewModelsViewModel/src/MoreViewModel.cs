@@ -113,6 +113,13 @@ namespace ToolViewModels.ViewModel
         }
         ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
+        public MoreViewModel()
+        {
+            // The probe callback changes these bound lists on worker tasks, under lockObj.
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(TagDeviceProbeConfigV2S, lockObj);
+            System.Windows.Data.BindingOperations.EnableCollectionSynchronization(devSetIPList, lockObj);
+        }
+
         public SolidColorBrush WinBackg
         {
             get { return _WinBackg; }
@@ -871,10 +878,9 @@ namespace ToolViewModels.ViewModel
                                 if (tagDeviceProbeold.hUser != new IntPtr(-1))//2017.09.14 修改同步时如出现正常设备与问题设备IP重新无法添加设备问题。
                                 {
 
-                                    // The collection is bound to the view, so it is changed on the
-                                    // UI thread. The index is taken before Remove so the refreshed
-                                    // entry goes back into the same position.
-                                    Application.Current.Dispatcher.Invoke(() =>
+                                    // The bound collection is synchronized on lockObj (held here), so it
+                                    // is changed on this task. The index is taken before Remove so the
+                                    // refreshed entry goes back into the same position.
                                     {
                                         int idOf = TagDeviceProbeConfigV2S.IndexOf(tagDeviceProbeold);//获取索引，插入时使用，
                                                                                                       //2017.09.14 在意外断开时，防止因为IP不同步而造成自动添加问题设备问题。
@@ -884,7 +890,7 @@ namespace ToolViewModels.ViewModel
                                             DelSetDevIPList(cConfig.m_bytDevMac);
                                             TagDeviceProbeConfigV2S.Insert(idOf, cConfigV2);//插入设备信息的新内容到指定索引，
                                         }
-                                    });
+                                    }
                                 }
                             }
                         }
