@@ -638,6 +638,10 @@ namespace ToolViewModels.ViewModel
                     DevTestInfo(testitemModel);
                     return testitemModel.IsPass;
                 }
+                if (testitemModel.NO.StartsWith("0002") && !string.IsNullOrEmpty(testitemModel.FileName))
+                {
+                    return PrintTestitem(tag, testitemModel);
+                }
                 switch (testitemModel.NO)
                 {
                     case "00000001":
@@ -1477,6 +1481,37 @@ namespace ToolViewModels.ViewModel
                 return true;
             }
             return data.cmei == imei || data.cmei1 == imei || data.cmei2 == imei;
+        }
+
+        /// <summary>
+        /// A label item (NO "0002…" with a template) prints as the batch screen does
+        /// (MoreViewModel.PrintData, GDIBMPHelper). While a label prints (isPrinting) no other
+        /// starts; unless RepeatPrint is "1", a device that already passed in this run gets none.
+        /// </summary>
+        private bool PrintTestitem(tagDeviceProbeConfigV2Ex tag, TestitemModel testitemModel)
+        {
+            if (isPrinting)
+            {
+                return false;
+            }
+            string mac = ToolStatics.Instance.GetMacEx(tag.m_bytDevMac);
+            if (ClassAppConfig.repeatPrint != "1" && mac != "" && TestPassDeviceProbeConfigV2S != null && TestPassDeviceProbeConfigV2S.Any(t => ToolStatics.Instance.GetMacEx(t.m_bytDevMac) == mac))
+            {
+                testitemModel.IsPass = true;
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_Print_2"), 2);
+                return true;
+            }
+            isPrinting = true;
+            try
+            {
+                testitemModel.IsPass = Locator.MoreView.PrintData(tag, testitemModel);
+            }
+            finally
+            {
+                isPrinting = false;
+            }
+            DevTestInfo(testitemModel);
+            return testitemModel.IsPass;
         }
 
         /// <summary>

@@ -349,7 +349,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         /// <param name="tagDeviceProbeConfigV2Exp"></param>
         /// <param name="testitemModel"></param>
-        private Boolean PrintData(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
+        internal Boolean PrintData(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
         {
             Boolean isOK = false;
             // Units whose handle is -1 are not logged in and are skipped with a false result;
