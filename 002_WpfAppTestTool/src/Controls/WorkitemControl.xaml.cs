@@ -143,6 +143,18 @@ namespace WpfAppTestTool.Controls
             }
         }
 
+        /// <summary>
+        /// The UID file (text, one record a line) that item 00000027 takes UIDs from; setting it reads it.
+        /// </summary>
+        private void btx_UidFile_Click(object sender, RoutedEventArgs e)
+        {
+            Microsoft.Win32.OpenFileDialog dialog = new Microsoft.Win32.OpenFileDialog { Filter = "UID (*.txt)|*.txt" };
+            if (dialog.ShowDialog() == true)
+            {
+                Locator.Main.UidFile = dialog.FileName;
+            }
+        }
+
         private void btx_PTZSpeed_Click(object sender, RoutedEventArgs e)
         {
             // Device HTTP: sent on a task, as the test flow does, so the window does not hang on a slow device.
