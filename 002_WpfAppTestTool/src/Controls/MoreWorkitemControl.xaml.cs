@@ -63,6 +63,17 @@ namespace WpfAppTestTool.Controls
         }
 
         /// <summary>
+        /// Probes (DevType 0) while the batch screen shows, as the calibrate tab does; Home stops it.
+        /// </summary>
+        private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if ((bool)e.NewValue)
+            {
+                Locator.MoreView.SDeviceProbeTimerReset0();
+            }
+        }
+
+        /// <summary>
         /// Leaves the test page: closes the video of the logged-in devices and stops probing.
         /// </summary>
         private void btx_Home_Click(object sender, RoutedEventArgs e)
