@@ -1837,8 +1837,11 @@ namespace ToolCore
                 string url = string.Format("http://{0}:80{1}?FileType={2}", strDevIP, "/System/DeviceConfigFile", transferFileType);
                 string strjson = HttpRequestHelper.HttpGetRequest(url, userName, password, ContentType.octetstream, GB2312Code);
                 // A configuration file is accepted only when the reply contains both the [system]
-                // and [end] markers. Otherwise it is logged and -1 is returned.
-                if (!string.IsNullOrEmpty(strjson) && strjson.Contains("[system]") && strjson.Contains("[end]"))
+                // and [end] markers; the NVR parameter file (eTransferFileTypeCustomConfigFileAll,
+                // NVRSetParameterControl1.WriteData) has neither and is known by its [NVR] section.
+                // Otherwise it is logged and -1 is returned.
+                bool isNVRFile = eTransferFileType == VideoNetSDK.eTransferFileType.eTransferFileTypeCustomConfigFileAll;
+                if (!string.IsNullOrEmpty(strjson) && (isNVRFile ? strjson.Contains("[NVR]") : strjson.Contains("[system]") && strjson.Contains("[end]")))
                 {
                     strFile = strjson;
                     i = 0;

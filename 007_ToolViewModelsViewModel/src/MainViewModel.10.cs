@@ -392,16 +392,8 @@ namespace ToolViewModels.ViewModel
             int ret = -1;
             if (ClassAppConfig.DevType == 2)
             {
-                tagZWP2P_USER_LOGIN_PARAM login = new tagZWP2P_USER_LOGIN_PARAM();
-                login.sDeviceUID = tag.m_bytP2PUUID.Split(',')[0];
-                login.sUName = "admin";
-                login.sUPass = DevPssw;
-                login.dwReserve = "";
-                login.sRole = "";
-                login.sRoleEncInfo = "";
-                login.bUseEnableSearch = 1;
-                login.bEnableLanSearch = 94;
-                ret = ZWP2PVNClient_UserLogin(ref hUser, login);
+                ret = DeviceLogin(tag);
+                hUser = tag.hUser;
                 if (ret != 0)
                 {
                     return ret;
@@ -420,17 +412,12 @@ namespace ToolViewModels.ViewModel
                     ret = WaitUpgradeUpload(hFile, fileLen);
                     ZWP2PVNClient_FileUploadDisconnect(hFile);
                 }
-                ZWP2PVNClient_UserLogout(hUser);
+                DeviceLogout(tag);
             }
             else if (ClassAppConfig.DevType == 0)
             {
-                tagUserLoginPara login = new tagUserLoginPara();
-                login.sServerIP = Encoding.UTF8.GetString(tag.m_bytDevIP).Replace("\0", "").Trim();
-                login.dwCommandPort = tag.m_wCmdPort;
-                login.sUName = "admin";
-                login.sUPass = DevPssw;
-                login.dwReserve = new uint[3];
-                ret = GlobalMembersVNCIU.VNCIU_UserLogin(out hUser, ref login);
+                ret = DeviceLogin(tag);
+                hUser = tag.hUser;
                 if (ret != 0)
                 {
                     return ret;
@@ -449,7 +436,7 @@ namespace ToolViewModels.ViewModel
                     ret = WaitUpgradeUpload(hFile, fileLen);
                     GlobalMembersVNCIU.VNCIU_FileUploadDisconnect(hFile);
                 }
-                GlobalMembersVNCIU.VNCIU_UserLogout(hUser);
+                DeviceLogout(tag);
             }
             lock (uPGRADE_PACKAGEDic) { uPGRADE_PACKAGEDic.Remove(hFile); }
             return ret;
@@ -614,7 +601,7 @@ namespace ToolViewModels.ViewModel
         {
             if (ClassAppConfig.DevType == 0 && isDeviceProbeStart)
             {
-                GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeStopV2();
+                DeviceProbeFlags.Stop();
                 isDeviceProbeStart = false;
             }
         }

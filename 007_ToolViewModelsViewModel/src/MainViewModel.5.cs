@@ -411,7 +411,7 @@ namespace ToolViewModels.ViewModel
         object lockObj1 = new object();
         object lockObjPrint = new object();
         public bool islockObj1 = false;
-        private bool isDeviceProbeStart = false;
+        private bool isDeviceProbeStart { get => DeviceProbeFlags.Get(this); set => DeviceProbeFlags.Set(this, value); }
 
         private int nExistDevice = 0;//之前是否存在设备，主要是做先添加设备，后发现设备
 

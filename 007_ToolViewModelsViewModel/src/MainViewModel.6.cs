@@ -315,7 +315,7 @@ namespace ToolViewModels.ViewModel
                         // Status 1 triggers a stop, so the next call can start probing again
                         // cleanly.
                         if (Status == 1)
-                            GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeStopV2();
+                            DeviceProbeFlags.Stop();
                         Logger.Info($"VideoNetClient_DeviceProbeStartV2（）错误码{Status}");
                     }
                 }
@@ -522,7 +522,7 @@ namespace ToolViewModels.ViewModel
                 // The native probe is stopped only for DevType 0, but the started flag is cleared
                 // for every type.
                 if (ClassAppConfig.DevType == 0)
-                    GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeStopV2();
+                    DeviceProbeFlags.Stop();
                 isDeviceProbeStart = false;
             }
             catch (Exception ex)

@@ -713,6 +713,56 @@ namespace ToolViewModels.ViewModel
 
             return nRetCode;
         }
+
+        /// <summary>
+        /// Logs a probed device in for one job with DevPssw: by its DID over P2P for DevType 2, else
+        /// by its IP (VNCIU). The device's hUser holds the session (-1 when the login failed); the
+        /// SDK status is returned. DeviceLogout ends the session.
+        /// </summary>
+        public int DeviceLogin(VideoNetSDK.tagDeviceProbeConfigV2Ex device)
+        {
+            IntPtr hUser = new IntPtr(-1);
+            int ret;
+            if (DevType == 2)
+            {
+                VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM login = new VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM();
+                login.sDeviceUID = (device.m_bytP2PUUID ?? "").Split(',')[0];
+                login.sUName = "admin";
+                login.sUPass = DevPssw;
+                login.dwReserve = "";
+                login.sRole = "";
+                login.sRoleEncInfo = "";
+                login.bUseEnableSearch = 1;
+                login.bEnableLanSearch = 94;
+                ret = ZWP2PVNClient_UserLogin(ref hUser, login);
+            }
+            else
+            {
+                VideoNetSDK.tagUserLoginPara login = new VideoNetSDK.tagUserLoginPara();
+                login.sServerIP = Encoding.UTF8.GetString(device.m_bytDevIP).Replace("\0", "").Trim();
+                login.dwCommandPort = device.m_wCmdPort;
+                login.sUName = "admin";
+                login.sUPass = DevPssw;
+                login.dwReserve = new uint[3];
+                ret = VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogin(out hUser, ref login);
+            }
+            TestItemHTTPHeler.Instance.SetUesr("admin", DevPssw);
+            device.hUser = ret == 0 ? hUser : new IntPtr(-1);
+            if (ret != 0)
+                Logger.Info($"登录设备失败 {device.m_szSerialNum} Status {ret}");
+            return ret;
+        }
+
+        public void DeviceLogout(VideoNetSDK.tagDeviceProbeConfigV2Ex device)
+        {
+            if (device.hUser == new IntPtr(-1))
+                return;
+            if (DevType == 2)
+                ZWP2PVNClient_UserLogout(device.hUser);
+            else
+                VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogout(device.hUser);
+            device.hUser = new IntPtr(-1);
+        }
         #endregion
     }
 }

@@ -132,7 +132,7 @@ namespace ToolViewModels.ViewModel
 		/// <summary>
 		/// 设备监听服务开启
 		/// </summary>
-		bool isDeviceProbeStart = false;
+		private bool isDeviceProbeStart { get => DeviceProbeFlags.Get(this); set => DeviceProbeFlags.Set(this, value); }
 		/// <summary>
 		/// 一个次数
 		/// </summary>

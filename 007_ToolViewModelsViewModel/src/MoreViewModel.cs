@@ -1092,7 +1092,7 @@ namespace ToolViewModels.ViewModel
             {
                 StopSDeviceProbeTimer();
 
-                GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeStopV2();
+                DeviceProbeFlags.Stop();
                 isDeviceProbeStart = false;
 
 

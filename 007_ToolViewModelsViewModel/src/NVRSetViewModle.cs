@@ -73,7 +73,6 @@ namespace ToolViewModels.ViewModel
             m.channelCountSet = INI.ReadIni(IniSection, "channelCountSet", file);
             m.POECountSet = INI.ReadIni(IniSection, "POECountSet", file);
             m.setParameterPtah = INI.ReadIni(IniSection, "setParameterPtah", file);
-            m.isDefaultImage = INI.ReadIni(IniSection, "isDefaultImage", file) == "1";
             nVRSetDataMode = m;
         }
 
@@ -89,7 +88,6 @@ namespace ToolViewModels.ViewModel
             INI.WriteIni(IniSection, "channelCountSet", m.channelCountSet ?? "", file);
             INI.WriteIni(IniSection, "POECountSet", m.POECountSet ?? "", file);
             INI.WriteIni(IniSection, "setParameterPtah", m.setParameterPtah ?? "", file);
-            INI.WriteIni(IniSection, "isDefaultImage", m.isDefaultImage == true ? "1" : "0", file);
         }
 
         #region 搜索设备

@@ -42,7 +42,7 @@ namespace ToolViewModels.ViewModel
         }
 
         #region 搜索设备
-        private bool isDeviceProbeStart = false;
+        private bool isDeviceProbeStart { get => DeviceProbeFlags.Get(this); set => DeviceProbeFlags.Set(this, value); }
         /// <summary>
         /// Static, so the delegate handed to native code stays reachable.
         /// </summary>
@@ -138,7 +138,7 @@ namespace ToolViewModels.ViewModel
             try
             {
                 StopSDeviceProbeTimer();
-                VideoNetClient_DeviceProbeStopV2();
+                DeviceProbeFlags.Stop();
                 isDeviceProbeStart = false;
             }
             catch (Exception ex)
@@ -170,7 +170,28 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         public int DownLoadINIFile(tagDeviceProbeConfigV2Ex device, string fileName)
         {
-            return Locator.Main.DownLoadINIFile(device, fileName, eTransferFileType.eConfigInf1024);
+            return LoggedIn(device, () => Locator.Main.DownLoadINIFile(device, fileName, eTransferFileType.eConfigInf1024));
+        }
+
+        /// <summary>
+        /// Runs job on the device. The P2P transfer of DevType 2 goes through the device's hUser,
+        /// which the LAN probe leaves at -1, so the device is logged in by its DID for the job.
+        /// </summary>
+        private int LoggedIn(tagDeviceProbeConfigV2Ex device, Func<int> job)
+        {
+            if (Locator.Main.DevType != 2)
+                return job();
+            int ret = Locator.Main.DeviceLogin(device);
+            if (ret != 0)
+                return ret;
+            try
+            {
+                return job();
+            }
+            finally
+            {
+                Locator.Main.DeviceLogout(device);
+            }
         }
 
         /// <summary>
@@ -185,7 +206,7 @@ namespace ToolViewModels.ViewModel
                 if (string.IsNullOrEmpty(fileData))
                     return -2;
                 if (Locator.Main.DevType == 2)
-                    return TestItemHTTPHeler.Instance.ConfigurationUIDeviceConfigFileUploadP2P(device, eTransferFileType.eConfigInf1024, fileData);
+                    return LoggedIn(device, () => TestItemHTTPHeler.Instance.ConfigurationUIDeviceConfigFileUploadP2P(device, eTransferFileType.eConfigInf1024, fileData));
                 return TestItemHTTPHeler.Instance.ConfigurationUIDeviceConfigFileUpload(device, eTransferFileType.eConfigInf1024, fileData);
             }
             catch (Exception ex)

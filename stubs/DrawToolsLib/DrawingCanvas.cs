@@ -205,7 +205,7 @@ namespace DrawToolsLib
             redo.Clear();
             zoom = 1;
             if (helper.Graphics != null)
-                graphics.AddRange(helper.Graphics.Select(GraphicsBase.FromProperties));
+                graphics.AddRange(helper.Graphics.Select(p => GraphicsBase.FromProperties(p, Path.GetDirectoryName(Path.GetFullPath(fileName)))));
             FileDPI = helper.FileDPI;
             Width = helper.CanvasW;
             Height = helper.CanvasH;

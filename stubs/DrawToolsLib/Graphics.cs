@@ -35,7 +35,8 @@ namespace DrawToolsLib
             return (GraphicsBase)MemberwiseClone();
         }
 
-        internal static GraphicsBase FromProperties(PropertiesGraphicsBase p)
+        /// <summary>dir: the template's folder, where a fixed picture's file name is looked up.</summary>
+        internal static GraphicsBase FromProperties(PropertiesGraphicsBase p, string dir)
         {
             GraphicsBase g;
             if (p is PropertiesGraphicsLine l)
@@ -51,7 +52,7 @@ namespace DrawToolsLib
             else
             {
                 var i = (PropertiesGraphicsImage)p;
-                g = new GraphicsImage { _imagePath = i.ImagePath, _isQRcode = i.IsQRcode, _isTIME = i.IsTIME, isFixed = i.IsFixed, Source = i.IsFixed ? GraphicsImage.LoadImage(i.ImagePath) : null };
+                g = new GraphicsImage { _imagePath = i.ImagePath, _isQRcode = i.IsQRcode, _isTIME = i.IsTIME, isFixed = i.IsFixed, Source = i.IsFixed ? GraphicsImage.LoadImage(Path.Combine(dir, i.ImagePath ?? "")) : null };
             }
             var r = (GraphicsRectangleBase)g;
             r.Left = p.Left; r.Top = p.Top; r.Right = p.Right; r.Bottom = p.Bottom;
@@ -199,9 +200,11 @@ namespace DrawToolsLib
             dc.DrawText(ft, r.TopLeft);
         }
 
+        /// <summary>A fixed picture is handed over by its file name: the printer (GDIBMPHelper) looks
+        /// it up in the work order's folders (INI.GetnewDetectDirOperate), where the designer copies it.</summary>
         internal override PropertiesGraphicsBase CreateProperties()
         {
-            return Fill(new PropertiesGraphicsImage { ImagePath = _imagePath, IsQRcode = _isQRcode, IsTIME = _isTIME, IsFixed = isFixed });
+            return Fill(new PropertiesGraphicsImage { ImagePath = isFixed ? Path.GetFileName(_imagePath) : _imagePath, IsQRcode = _isQRcode, IsTIME = _isTIME, IsFixed = isFixed });
         }
     }
 

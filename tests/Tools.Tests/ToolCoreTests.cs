@@ -107,6 +107,30 @@ namespace Tools.Tests
             }
             Assert.Equal(-1, TestItemHTTPHeler.Instance.GetFactoryDefaultV2("127.0.0.1"));
         }
+
+        [Fact]
+        public void NvrParameterFileReadsBackWhatWasUploadedAndAnErrorReplyIsRefused()
+        {
+            const string nvrFile = "[NVR]\r\nDevName=NVR\r\n[FunctionCustomized]\r\nChnMaxNum=16\r\nPOEPortNum=8\r\n";
+            string stored = "<ResponseStatus><statusCode>4</statusCode></ResponseStatus>";
+            using (new FakeDevice((req, body) =>
+            {
+                if (req.HttpMethod == "PUT")
+                    stored = body.Substring(body.IndexOf('&') + 1);
+                return Reply(200, req.HttpMethod == "PUT" ? "<ResponseStatus><statusCode>0</statusCode></ResponseStatus>" : stored);
+            }))
+            {
+                const eTransferFileType type = eTransferFileType.eTransferFileTypeCustomConfigFileAll;
+                Assert.Equal(-1, TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(Device(), type, out string refused));
+                Assert.Equal("", refused);
+
+                Assert.Equal(0, TestItemHTTPHeler.Instance.ConfigurationUIDeviceConfigFileUpload(Device(), type, nvrFile));
+                Assert.Equal(0, TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(Device(), type, out string read));
+                Assert.Equal(nvrFile, read);
+                // The device configuration file still needs its [system] ... [end] frame.
+                Assert.Equal(-1, TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(Device(), eTransferFileType.eConfigInf1024, out read));
+            }
+        }
     }
 
     public class ToolCoreCodeTests

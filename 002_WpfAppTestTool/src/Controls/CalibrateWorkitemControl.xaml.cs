@@ -48,14 +48,14 @@ namespace WpfAppTestTool.Controls
         }
 
         /// <summary>
-        /// Probes while the tab is shown; the items are those of the loaded work order that name a file.
+        /// Probes while the tab is shown; the items are the calibration items (00000036) of the loaded work order.
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             MoreViewModel more = Locator.MoreView;
             if ((bool)e.NewValue)
             {
-                lb_Testitem.ItemsSource = Locator.Main.TestitemModelCollection?.Where(t => !string.IsNullOrEmpty(t.FileName)).ToList();
+                lb_Testitem.ItemsSource = Locator.Main.TestitemModelCollection?.Where(t => t.NO == "00000036").ToList();
                 more.SDeviceProbeTimerReset0();
             }
             else
@@ -79,8 +79,15 @@ namespace WpfAppTestTool.Controls
                 return;
             }
             MoreViewModel more = Locator.MoreView;
-            string data = Locator.Main._CalibrateData;
-            Task.Factory.StartNew(() => more.Set_CalibrateData(dev, item, data));
+            MainViewModel main = Locator.Main;
+            string data = main._CalibrateData;
+            // The probe leaves the device logged out (hUser -1), which the device calls refuse.
+            Task.Factory.StartNew(() =>
+            {
+                main.DeviceLogin(dev);
+                more.Set_CalibrateData(dev, item, data);
+                main.DeviceLogout(dev);
+            });
         }
     }
 }

@@ -389,6 +389,9 @@ namespace ToolWPFControl
                     ToolCore.INI.WriteIni("PTZ_Advance", "PTZ_MotorCruiseTime", cb_RoundTime.SelectedValue.ToString(), strFileName);
             }
 
+            if (cb_CloudStorageMode.SelectedValue != null && !string.IsNullOrEmpty(cb_CloudStorageMode.SelectedValue.ToString()) && wp_CloudStorage.Visibility == Visibility.Visible)
+                ToolCore.INI.WriteIni("CloudStorageCfg", "ForceCloudStorageMode", cb_CloudStorageMode.SelectedValue.ToString(), strFileName);
+
             //默认密码  
             if (wp_Pssw.Visibility == Visibility.Visible)
             {

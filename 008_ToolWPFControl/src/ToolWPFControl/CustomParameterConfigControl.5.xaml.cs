@@ -250,7 +250,7 @@ namespace ToolWPFControl
                 cb_AF002.SelectedValue = INI.ReadIni("PTZ_Set_0", "Baudrate", strFileName);//AF
                 // Any non-empty SrvMaintenance value ticks the OTA box. An empty value does not
                 // untick it, so clearDate is what resets it.
-                string OTAValue = INI.ReadIni("P6SMessage", "SrvMaintenance", strFileName);
+                string OTAValue = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
                 if (!string.IsNullOrEmpty(OTAValue))
                 {
                     cb_OTASvr.IsChecked = true;

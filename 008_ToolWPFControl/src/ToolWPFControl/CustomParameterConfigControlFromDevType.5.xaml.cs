@@ -299,7 +299,7 @@ namespace ToolWPFControl
 
                     // The OTA box is only ever checked here, when the key has any value, and never
                     // unchecked. clearDate is what resets it.
-                    string _pyfjf = INI.ReadIni("P6SMessage", "SrvMaintenance", strFileName);
+                    string _pyfjf = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
                     if (!String.IsNullOrEmpty(_pyfjf))
                     {
                         cb_OTASvr.IsChecked = true;

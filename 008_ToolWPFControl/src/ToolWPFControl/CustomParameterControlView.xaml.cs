@@ -411,6 +411,9 @@ namespace ToolWPFControl
                     INI.WriteIni("PTZ_Advance", "PTZ_MotorCruiseTime", cb_RoundTime.SelectedValue.ToString(), strFileName);
             }
 
+            if (cb_CloudStorageMode.SelectedValue != null && !string.IsNullOrEmpty(cb_CloudStorageMode.SelectedValue.ToString()) && wp_CloudStorage.Visibility == Visibility.Visible)
+                INI.WriteIni("CloudStorageCfg", "ForceCloudStorageMode", cb_CloudStorageMode.SelectedValue.ToString(), strFileName);
+
             // The password is written whenever its panel is visible, including an empty value, and
             // it is stored as plain text in the INI file.
             if (wp_Pssw.Visibility == Visibility.Visible)
