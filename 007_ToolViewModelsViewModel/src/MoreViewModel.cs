@@ -1098,7 +1098,7 @@ namespace ToolViewModels.ViewModel
             {
                 StopSDeviceProbeTimer();
 
-                GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeStopV2();
+                DeviceProbeFlags.Stop();
                 isDeviceProbeStart = false;
 
 
