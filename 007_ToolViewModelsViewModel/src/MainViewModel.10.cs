@@ -716,6 +716,18 @@ namespace ToolViewModels.ViewModel
                         FaceLock_OTA(deviceConfig, testitemModel);
                         DevTestInfo(testitemModel);
                         break;
+                    case "04010004":
+                        FaceLock_FactoryTest(testitemModel);
+                        DevTestInfo(testitemModel);
+                        break;
+                    case "04010005":
+                        testitemModel.IsPass = isNSAvailable(wHDevInfo.DevSN) && videoRenderer.SendCommandSN(wHDevInfo.DevSN);
+                        DevTestInfo(testitemModel);
+                        break;
+                    case "00000027":
+                        testitemModel.IsPass = WriteUidData();
+                        DevTestInfo(testitemModel);
+                        break;
                     default:
                         Get_DevTestWHEx(deviceConfig, testitemModel);
                         break;
@@ -1563,6 +1575,8 @@ namespace ToolViewModels.ViewModel
             int index = devs.FindIndex(d => d.test_uid != isOldtest_uid);
             if (index < 0)
             {
+                // Only the unit just passed is listed: it leaves the list, so the renderer searches again.
+                videoRenderer.RemoveDevFormDev(isOldtest_uid);
                 return false;
             }
             BelnoLix.tagDeviceInfo dev = devs[index];
@@ -1580,16 +1594,11 @@ namespace ToolViewModels.ViewModel
                     tuya_uuid = dev.tuya_uuid,
                     tuya_pid = dev.tuya_pid,
                 };
-                videoRenderer.classECLoginInfo.user = "admin";
-                videoRenderer.classECLoginInfo.pssw = DevPssw;
-                bLogin = videoRenderer.LoginDevEx(dev);
+                bLogin = LoginWHDevEx(dev);
                 ClassECLoginInfo info = videoRenderer.classECLoginInfo;
                 if (bLogin && info != null)
                 {
                     CurDeviceConfigV2.p6s_uuid = info.p6s_uid;
-                    CurDeviceConfigV2.DevMac = info.Mac;
-                    CurDeviceConfigV2.m_bytDevType = info.boardId;
-                    if (!string.IsNullOrEmpty(info.Version)) CurDeviceConfigV2.DeviceVersion = info.Version;
                     if (!string.IsNullOrEmpty(info.tuya_uuid)) CurDeviceConfigV2.tuya_uuid = info.tuya_uuid;
                     if (!string.IsNullOrEmpty(info.tuya_pid)) CurDeviceConfigV2.tuya_pid = info.tuya_pid;
                     wHDevInfo.DevUUID = dev.uid;
@@ -1604,6 +1613,16 @@ namespace ToolViewModels.ViewModel
             }
             isloginWHDev = false;
             return bLogin;
+        }
+
+        /// <summary>
+        /// Logs in to a DevType 1 device with the test flow's user and password ("admin", DevPssw).
+        /// </summary>
+        public bool LoginWHDevEx(BelnoLix.tagDeviceInfo dev)
+        {
+            videoRenderer.classECLoginInfo.user = "admin";
+            videoRenderer.classECLoginInfo.pssw = DevPssw;
+            return videoRenderer.LoginDevEx(dev);
         }
 
         /// <summary>

@@ -176,6 +176,11 @@ namespace ToolViewModels.ViewModel
 
             if (testitemModel.NO == "00000000")
             {
+                // The unit's MAC, board and version come from this item's answer.
+                ClassECLoginInfo info = videoRenderer.classECLoginInfo;
+                tagDeviceProbeConfigV2Exp.DevMac = info.Mac;
+                tagDeviceProbeConfigV2Exp.m_bytDevType = info.boardId;
+                if (!string.IsNullOrEmpty(info.Version)) tagDeviceProbeConfigV2Exp.DeviceVersion = info.Version;
             }
             else if (testitemModel.IsArtificial && testitemModel.NO != "00000007")
             {
@@ -628,9 +633,9 @@ namespace ToolViewModels.ViewModel
             }
         }
         /// <summary>
-        /// Maps a lock message to nL4KTest. The value 2 means done: command 0x21 or either
-        /// completion text. The value 1 means other success, and -2 means failure. nL4KTestTime is
-        /// reset on every message.
+        /// Maps a lock message to nL4KTest. The value 2 means done: command 0x21, either
+        /// completion text or the OTA result OTA成功. The value 1 means other success, and -2
+        /// means failure (also the OTA result OTA失败). nL4KTestTime is reset on every message.
         /// </summary>
         private void FaceLock_RegsiterMessageShow(CmdResultInfo Message)
         {
@@ -646,9 +651,14 @@ namespace ToolViewModels.ViewModel
                         {
                             nL4KTest = 2;
                         }
-                        else if (strResult == LangHelper.GetResource("ToolViewModels_Main_MG_Test_106") || strResult == LangHelper.GetResource("ToolViewModels_Main_MG_Test_107"))
+                        else if (strResult == LangHelper.GetResource("ToolViewModels_Main_MG_Test_106") || strResult == LangHelper.GetResource("ToolViewModels_Main_MG_Test_107")
+                            || strResult.Trim() == e_OTA_STATE.OTA成功.ToString())
                         {
                             nL4KTest = 2;
+                        }
+                        else if (strResult.Trim() == e_OTA_STATE.OTA失败.ToString())
+                        {
+                            nL4KTest = -2;
                         }
                         else
                         {
@@ -692,28 +702,44 @@ namespace ToolViewModels.ViewModel
             
         }
         /// <summary>
-        /// Starts the OTA and polls up to 3000 × 10 ms = 30 s for nL4KTest to reach 2. IsPass is
-        /// set only on that value; otherwise it keeps its earlier value. State 1 at timeout is
-        /// logged as an error. The state is reset to 0 afterwards.
+        /// Starts the OTA and waits for the module's OTA result (WaitL4KTest). State 1 at timeout
+        /// is logged as an error. The state is reset to 0 afterwards.
         /// </summary>
         private void FaceLock_OTA(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
         {
             nL4KTest = 0;
             videoRenderer.SendOTA(testitemModel.FileName);
-            for (int i = 0; i < 3000; i++)
-            {
-                Thread.Sleep(10);
-                if (nL4KTest == 2)
-                {
-                    testitemModel.IsPass = true;
-                    break;
-                }
-            }
+            testitemModel.IsPass = WaitL4KTest();
             if (nL4KTest == 1)
             {
                 SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_108"), 3);
             }
             nL4KTest = 0;
+        }
+
+        /// <summary>
+        /// Item 04010004: the module's factory test (enrol, verify, delete all); its frames go out
+        /// as 04010004 (FaceLock_UartSendData) and it ends with the delete-all text.
+        /// </summary>
+        private void FaceLock_FactoryTest(TestitemModel testitemModel)
+        {
+            nL4KTest = 0;
+            faceLock.FactoryTestStart(false);
+            testitemModel.IsPass = WaitL4KTest();
+            nL4KTest = 0;
+        }
+
+        /// <summary>
+        /// Polls up to 3000 × 10 ms = 30 s for the module's end: true on nL4KTest 2, false on -2 or
+        /// at timeout.
+        /// </summary>
+        private bool WaitL4KTest()
+        {
+            for (int i = 0; i < 3000 && nL4KTest != 2 && nL4KTest != -2; i++)
+            {
+                Thread.Sleep(10);
+            }
+            return nL4KTest == 2;
         }
         #endregion
 
@@ -849,6 +875,21 @@ namespace ToolViewModels.ViewModel
         public CUUIDinfo GetUUIDdataFromUid(string Uid)
         {
             return CTxtFile.Instance.GetUUIDdataFromUid(Uid);
+        }
+
+        /// <summary>
+        /// Item 00000027: the next unused record of the uid file goes to the device; once the device
+        /// has written it, the record is marked used.
+        /// </summary>
+        private bool WriteUidData()
+        {
+            CUUIDinfo info = CTxtFile.Instance.GetUUIDdata();
+            if (info == null || !videoRenderer.SendCommandFactoryData(info))
+            {
+                return false;
+            }
+            CTxtFile.Instance.SetUUIDdata(info);
+            return true;
         }
 
         public void SetWIFI()

@@ -413,8 +413,9 @@ namespace ToolViewModels.ViewModel
         }
 
         /// <summary>
-        /// Login, then the authorization command, then logout. strCommand must be set before
-        /// SetC2V, because the send handler reads it when the frame goes out.
+        /// Login, then the authorization exchange, kept in the session until it ends (SendUart),
+        /// then logout. strCommand must be set before SetC2V, because the send handler reads it
+        /// when the frame goes out.
         /// </summary>
         private void OneAuth(CTagDeviceInfoEx cTagDeviceInfoEx)
         {
@@ -433,10 +434,10 @@ namespace ToolViewModels.ViewModel
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
                 // The login result is not checked; the command is sent whether or not login
                 // succeeded.
-                bERR = Locator.Main.videoRenderer.LoginDevEx(devinfoEx);
+                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
                 strCommand = "04010001";
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_6");
-                SetC2V();
+                Locator.Main.videoRenderer.SendUart(SetC2V);
                 Locator.Main.videoRenderer.LogoutDevEx();
             }
         }
@@ -467,7 +468,7 @@ namespace ToolViewModels.ViewModel
                 else
                 {
                     cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                    bERR = Locator.Main.videoRenderer.LoginDevEx(devinfoEx);
+                    bERR = Locator.Main.LoginWHDevEx(devinfoEx);
                     int line = 0;
                     // Firmware is sent only after a successful login; otherwise line stays 0 and
                     // only logout follows.
@@ -475,7 +476,7 @@ namespace ToolViewModels.ViewModel
                     {
                         strCommand = "04010003";
                         cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
-                        line = Locator.Main.videoRenderer.SendOTA(ota_file_name);
+                        line = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
                         if (line == 0)
                         {
                             cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_9");
@@ -588,7 +589,7 @@ namespace ToolViewModels.ViewModel
                 devinfoEx.test_uid = cTagDeviceInfoEx.test_uid;
                 devinfoEx.uid = cTagDeviceInfoEx.Uid;
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                bERR = Locator.Main.videoRenderer.LoginDevEx(devinfoEx);
+                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_14");
                 Locator.Main.videoRenderer.SendCommandCleanuid();
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_15");
@@ -614,7 +615,7 @@ namespace ToolViewModels.ViewModel
                 devinfoEx.test_uid = cTagDeviceInfoEx.test_uid;
                 devinfoEx.uid = cTagDeviceInfoEx.Uid;
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                bERR = Locator.Main.videoRenderer.LoginDevEx(devinfoEx);
+                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
                 Locator.Main.videoRenderer.SendCommandSetPid(devinfoEx);
                 Locator.Main.videoRenderer.LogoutDevEx();
             }
@@ -880,13 +881,13 @@ namespace ToolViewModels.ViewModel
                                     else
                                     {
                                         item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                                        bool bERR = Locator.Main.videoRenderer.LoginDevEx(devinfoEx);
+                                        bool bERR = Locator.Main.LoginWHDevEx(devinfoEx);
                                         int line = 0;
                                         if (bERR)
                                         {
                                             strCommand = "04010003";
                                             item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
-                                            line = Locator.Main.videoRenderer.SendOTA(ota_file_name);
+                                            line = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
                                             if (line != 0)
                                             {
                                                 AutomaticTestBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;

@@ -48,6 +48,7 @@ namespace BelnoLix
         private int cmdSeq;
         private DateTime uartReplyTime;
         private AudioPlayer audioPlayer;
+        private Action<OTAState> otaState;
         // The SDK keeps pointers to these callbacks, so they stay referenced here.
         private tagEC_INIT_INFO initInfo;
 
@@ -128,6 +129,7 @@ namespace BelnoLix
                 classECLoginInfo.uid = devInfo.uid;
                 classECLoginInfo.tuya_uuid = devInfo.tuya_uuid;
                 classECLoginInfo.tuya_pid = devInfo.tuya_pid;
+                classECLoginInfo.p6s_uid = devInfo.uid;
                 // The previous device's info is not carried over; item 00000000 reads this one's.
                 classECLoginInfo.Version = "";
                 classECLoginInfo.Mac = "";
@@ -327,6 +329,35 @@ namespace BelnoLix
         }
 
         /// <summary>
+        /// Item 00000027: writes a record of the UID file (tuya uuid, pid, key); true when the
+        /// device answers that the factory data was written.
+        /// </summary>
+        public bool SendCommandFactoryData(ToolModels.CUUIDinfo info)
+        {
+            string json;
+            object obj = null;
+            return Request("00000027", ClassJson.Instance.SetFactoryData(info.strUuid, info.strPid, info.strKey, info.strLicense, out json), json, p =>
+            {
+                ClassJson.Instance.ResultSetFactoryData(p, ref obj);
+                return (string)obj == LangHelper.GetResource("BelnoLix_ClassJson_1");
+            });
+        }
+
+        /// <summary>
+        /// Item 04010005: writes the scanned SN; true when the device answers with that SN.
+        /// </summary>
+        public bool SendCommandSN(string SN)
+        {
+            string json;
+            object obj = null;
+            return Request("04010005", ClassJson.Instance.SetFactorySNData(SN, out json), json, p =>
+            {
+                ClassJson.Instance.ResultSetSN(p, ref obj);
+                return (string)obj == SN;
+            });
+        }
+
+        /// <summary>
         /// Face-lock UART frames go out as the byte-array command of their flow: "04010001"
         /// licence (EC_CMD_ID_SET_AUTH), "04010003" OTA (EC_CMD_ID_SET_OTA), "04010004" lock
         /// commands (EC_CMD_ID_CMD_LOCK). The module's answers come back through OnCmdResult.
@@ -354,9 +385,10 @@ namespace BelnoLix
         /// Upgrades the face-lock module with the file: FaceLock runs its OTA and its frames go out
         /// through the callers' UartSendData handler. The callers log out when this returns, so it
         /// waits until the whole package has gone out (0), or the OTA stopped, the session closed
-        /// or the module stayed silent for OtaReplyTimeoutMs (-1).
+        /// or the module stayed silent for OtaReplyTimeoutMs (-1). Meanwhile the device is asked
+        /// for its OTA status once a second and each answer is handed to state.
         /// </summary>
-        public int SendOTA(string file)
+        public int SendOTA(string file, Action<OTAState> state = null)
         {
             FaceLock faceLock = FaceLock.Instance;
             faceLock.ota_file_name = file;
@@ -366,12 +398,41 @@ namespace BelnoLix
             {
                 return -1;
             }
-            while (faceLock.ota_enbale && faceLock.ota_status == e_OTA_STATUS.OTA升级中 && classECLoginInfo.isLoginEc
-                && (DateTime.Now - uartReplyTime).TotalMilliseconds < OtaReplyTimeoutMs)
+            string json;
+            ClassJson.Instance.SetOTASTATUS(out json);
+            otaState = state;
+            for (int i = 0; faceLock.ota_enbale && faceLock.ota_status == e_OTA_STATUS.OTA升级中 && WaitUart(); i++)
             {
-                Thread.Sleep(100);
+                if (state != null && i % 10 == 0)
+                {
+                    GlobalMembersEasyCamDll.EC_SendCommandEx(classECLoginInfo.hander, json, Interlocked.Increment(ref cmdSeq));
+                }
             }
+            otaState = null;
             return faceLock.ota_status == e_OTA_STATUS.OTA升级包传输完成 || faceLock.ota_status == e_OTA_STATUS.OTA成功 ? 0 : -1;
+        }
+
+        /// <summary>
+        /// Runs a queued face-lock exchange (start queues it, as FaceLock.SetC2V) in the open session:
+        /// the callers log out when this returns, so it waits until the session closed or the
+        /// module stayed silent for OtaReplyTimeoutMs.
+        /// </summary>
+        public void SendUart(Action start)
+        {
+            uartReplyTime = DateTime.Now;
+            start();
+            while (WaitUart())
+            {
+            }
+        }
+
+        /// <summary>
+        /// Sleeps 100 ms; true while the session is open and the module answered within OtaReplyTimeoutMs.
+        /// </summary>
+        private bool WaitUart()
+        {
+            Thread.Sleep(100);
+            return classECLoginInfo.isLoginEc && (DateTime.Now - uartReplyTime).TotalMilliseconds < OtaReplyTimeoutMs;
         }
 
         /// <summary>
@@ -429,7 +490,13 @@ namespace BelnoLix
                     return;
                 }
                 JObject root = JObject.Parse(reply);
-                if (root["data"] != null && root["cmdId"] != null && UartCommands.ContainsValue((EC_SDK_CMD_ID)(int)root["cmdId"]))
+                OTAState state = null;
+                Action<OTAState> report = otaState;
+                if (report != null && (int?)root["cmdId"] == (int)EC_SDK_CMD_ID.EC_CMD_ID_CMD_OTA_STATUS && ClassJson.Instance.GetOTAState(data, ref state) == 0)
+                {
+                    report(state);
+                }
+                else if (root["data"] != null && root["cmdId"] != null && UartCommands.ContainsValue((EC_SDK_CMD_ID)(int)root["cmdId"]))
                 {
                     byte[] uart;
                     int len = ClassJson.Instance.GetSdArray(data, out uart);

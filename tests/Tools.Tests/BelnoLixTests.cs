@@ -185,6 +185,33 @@ namespace Tools.Tests
             }
         }
 
+        // Item 04010005 (VideoRenderer.SendCommandSN): the scanned SN goes out as DevSN and the item
+        // passes only when the device's answer echoes that SN.
+        [Fact]
+        public void ClassJson_SerialNumberWriteAndTheDevicesEcho()
+        {
+            string json;
+            Assert.Equal(EC_SDK_CMD_ID.EC_CMD_ID_SET_SN, ClassJson.Instance.SetFactorySNData("M0123456789ABCDEFG", out json));
+            Assert.Equal("{\"cmdId\":632,\"DevSN\":\"M0123456789ABCDEFG\"}", json);
+
+            Func<string, object> answer = text =>
+            {
+                IntPtr reply = Marshal.StringToHGlobalAnsi(text);
+                try
+                {
+                    object obj = null;
+                    ClassJson.Instance.ResultSetSN(reply, ref obj);
+                    return obj;
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(reply);
+                }
+            };
+            Assert.Equal("M0123456789ABCDEFG", answer("{\"cmdId\":632,\"result\":0,\"DevSN\":\"M0123456789ABCDEFG\"}"));
+            Assert.Equal("", answer("{\"cmdId\":632,\"result\":-1,\"DevSN\":\"M0123456789ABCDEFG\"}"));
+        }
+
         // The face-lock UART travels inside EasyCam commands: the frame goes out Base64 in "data"
         // (VideoRenderer.SendCommand("04010004", …)) and the module's answer comes back the same way.
         [Fact]

@@ -9,7 +9,7 @@ using ToolViewModels.ViewModel;
 namespace ToolWPFControl
 {
     /// <summary>
-    /// 人脸锁/基站批量设置：搜索、授权、OTA、清UID、设置PID、C2V、自动升级（PririLiaSetViewMode）
+    /// 人脸锁/基站批量设置：搜索、授权、OTA、清UID、设置PID、自动升级（PririLiaSetViewMode）
     /// </summary>
     public partial class PririLiaSetControl : UserControl
     {
@@ -34,9 +34,12 @@ namespace ToolWPFControl
             }
         }
 
+        /// <summary>
+        /// Each device keeps its session until its authorization exchange ends, so the batch runs off the UI thread.
+        /// </summary>
         private void btx_Auth_Click(object sender, RoutedEventArgs e)
         {
-            Locator.SetPririLiaSet.AllAuth();
+            System.Threading.Tasks.Task.Run(() => Locator.SetPririLiaSet.AllAuth());
         }
 
         private void btx_CleanUID_Click(object sender, RoutedEventArgs e)
@@ -52,11 +55,6 @@ namespace ToolWPFControl
                 return;
             }
             Locator.SetPririLiaSet.AllSetPidUID(tb_Pid.Text.Trim());
-        }
-
-        private void btx_C2V_Click(object sender, RoutedEventArgs e)
-        {
-            Locator.SetPririLiaSet.SetC2V();
         }
 
         private void btx_OTAFile_Click(object sender, RoutedEventArgs e)
