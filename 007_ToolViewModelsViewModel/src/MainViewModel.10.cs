@@ -698,6 +698,10 @@ namespace ToolViewModels.ViewModel
                     case "00000013":
                         GetPTZWH(deviceConfig, testitemModel, false);
                         break;
+                    case "00000011":
+                        // Speaker: audio opened at full volume, the operator answers (as TestVoiceSpeak on the other types).
+                        TestVoiceSpeakEx(testitemModel);
+                        break;
                     case "04010003":
                         if (string.IsNullOrEmpty(testitemModel.FileName))
                         {

@@ -725,16 +725,7 @@ namespace ToolViewModels.ViewModel
             int ret;
             if (DevType == 2)
             {
-                VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM login = new VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM();
-                login.sDeviceUID = (device.m_bytP2PUUID ?? "").Split(',')[0];
-                login.sUName = "admin";
-                login.sUPass = DevPssw;
-                login.dwReserve = "";
-                login.sRole = "";
-                login.sRoleEncInfo = "";
-                login.bUseEnableSearch = 1;
-                login.bEnableLanSearch = 94;
-                ret = ZWP2PVNClient_UserLogin(ref hUser, login);
+                ret = ZWP2PVNClient_UserLogin(ref hUser, P2PLoginParam(device.m_bytP2PUUID ?? "", DevPssw));
             }
             else
             {
@@ -751,6 +742,23 @@ namespace ToolViewModels.ViewModel
             if (ret != 0)
                 Logger.Info($"登录设备失败 {device.m_szSerialNum} Status {ret}");
             return ret;
+        }
+
+        /// <summary>
+        /// The P2P login of user "admin" to the device of the DID list's first entry.
+        /// </summary>
+        public static VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM P2PLoginParam(string did, string pssw)
+        {
+            VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM login = new VideoNetSDK.tagZWP2P_USER_LOGIN_PARAM();
+            login.sDeviceUID = did.Split(',')[0];
+            login.sUName = "admin";
+            login.sUPass = pssw;
+            login.dwReserve = "";
+            login.sRole = "";
+            login.sRoleEncInfo = "";
+            login.bUseEnableSearch = 1;
+            login.bEnableLanSearch = 94;
+            return login;
         }
 
         public void DeviceLogout(VideoNetSDK.tagDeviceProbeConfigV2Ex device)

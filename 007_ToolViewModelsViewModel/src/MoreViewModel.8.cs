@@ -438,15 +438,7 @@ namespace ToolViewModels.ViewModel
             {
                 return -1;
             }
-            tagZWP2P_USER_LOGIN_PARAM cloginfo = default(tagZWP2P_USER_LOGIN_PARAM);
-            cloginfo.sDeviceUID = tagDevice.m_bytP2PUUID.Split(',')[0];
-            cloginfo.sUName = "admin";
-            cloginfo.sUPass = Pssw;
-            cloginfo.dwReserve = "";
-            cloginfo.sRole = "";
-            cloginfo.sRoleEncInfo = "";
-            cloginfo.bUseEnableSearch = 1;
-            cloginfo.bEnableLanSearch = 94;
+            tagZWP2P_USER_LOGIN_PARAM cloginfo = MainViewModel.P2PLoginParam(tagDevice.m_bytP2PUUID, Pssw);
             IntPtr hUser = new IntPtr(-1);
             int Status = Locator.Main.ZWP2PVNClient_UserLogin(ref hUser, cloginfo);
             TestItemHTTPHeler.Instance.SetUesr(cloginfo.sUName, cloginfo.sUPass);
