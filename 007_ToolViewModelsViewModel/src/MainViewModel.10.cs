@@ -392,8 +392,7 @@ namespace ToolViewModels.ViewModel
             int ret = -1;
             if (ClassAppConfig.DevType == 2)
             {
-                ret = DeviceLogin(tag);
-                hUser = tag.hUser;
+                ret = DeviceLogin(tag, out hUser);
                 if (ret != 0)
                 {
                     return ret;
@@ -412,12 +411,11 @@ namespace ToolViewModels.ViewModel
                     ret = WaitUpgradeUpload(hFile, fileLen);
                     ZWP2PVNClient_FileUploadDisconnect(hFile);
                 }
-                DeviceLogout(tag);
+                DeviceLogout(hUser);
             }
             else if (ClassAppConfig.DevType == 0)
             {
-                ret = DeviceLogin(tag);
-                hUser = tag.hUser;
+                ret = DeviceLogin(tag, out hUser);
                 if (ret != 0)
                 {
                     return ret;
@@ -436,7 +434,7 @@ namespace ToolViewModels.ViewModel
                     ret = WaitUpgradeUpload(hFile, fileLen);
                     GlobalMembersVNCIU.VNCIU_FileUploadDisconnect(hFile);
                 }
-                DeviceLogout(tag);
+                DeviceLogout(hUser);
             }
             lock (uPGRADE_PACKAGEDic) { uPGRADE_PACKAGEDic.Remove(hFile); }
             return ret;

@@ -721,27 +721,31 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         public int DeviceLogin(VideoNetSDK.tagDeviceProbeConfigV2Ex device)
         {
-            IntPtr hUser = new IntPtr(-1);
-            int ret;
-            if (DevType == 2)
-            {
-                ret = ZWP2PVNClient_UserLogin(ref hUser, P2PLoginParam(device.m_bytP2PUUID ?? "", DevPssw));
-            }
-            else
-            {
-                VideoNetSDK.tagUserLoginPara login = new VideoNetSDK.tagUserLoginPara();
-                login.sServerIP = Encoding.UTF8.GetString(device.m_bytDevIP).Replace("\0", "").Trim();
-                login.dwCommandPort = device.m_wCmdPort;
-                login.sUName = "admin";
-                login.sUPass = DevPssw;
-                login.dwReserve = new uint[3];
-                ret = VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogin(out hUser, ref login);
-            }
+            int ret = DeviceLogin(device, out IntPtr hUser);
             TestItemHTTPHeler.Instance.SetUesr("admin", DevPssw);
             device.hUser = ret == 0 ? hUser : new IntPtr(-1);
             if (ret != 0)
                 Logger.Info($"登录设备失败 {device.m_szSerialNum} Status {ret}");
             return ret;
+        }
+
+        /// <summary>
+        /// The login itself: the session's handle comes back in hUser and the device is left as it is.
+        /// </summary>
+        private int DeviceLogin(VideoNetSDK.tagDeviceProbeConfigV2Ex device, out IntPtr hUser)
+        {
+            hUser = new IntPtr(-1);
+            if (DevType == 2)
+            {
+                return ZWP2PVNClient_UserLogin(ref hUser, P2PLoginParam(device.m_bytP2PUUID ?? "", DevPssw));
+            }
+            VideoNetSDK.tagUserLoginPara login = new VideoNetSDK.tagUserLoginPara();
+            login.sServerIP = Encoding.UTF8.GetString(device.m_bytDevIP).Replace("\0", "").Trim();
+            login.dwCommandPort = device.m_wCmdPort;
+            login.sUName = "admin";
+            login.sUPass = DevPssw;
+            login.dwReserve = new uint[3];
+            return VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogin(out hUser, ref login);
         }
 
         /// <summary>
@@ -765,11 +769,16 @@ namespace ToolViewModels.ViewModel
         {
             if (device.hUser == new IntPtr(-1))
                 return;
-            if (DevType == 2)
-                ZWP2PVNClient_UserLogout(device.hUser);
-            else
-                VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogout(device.hUser);
+            DeviceLogout(device.hUser);
             device.hUser = new IntPtr(-1);
+        }
+
+        private void DeviceLogout(IntPtr hUser)
+        {
+            if (DevType == 2)
+                ZWP2PVNClient_UserLogout(hUser);
+            else
+                VideoNetSDK.GlobalMembersVNCIU.VNCIU_UserLogout(hUser);
         }
         #endregion
     }
