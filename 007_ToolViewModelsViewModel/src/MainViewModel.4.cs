@@ -254,10 +254,12 @@ namespace ToolViewModels.ViewModel
                 {
                     break;
                 }
-                // While no device is listed, probing is restarted only when it is not already
-                // active. The loop then polls once per second.
-                if (!(videoRenderer.devList.Count > 0))
+                // While no device but the one just passed is listed, probing is restarted only when
+                // it is not already active. The passed unit leaves the list, so the renderer searches
+                // again and a new unit is found; its results stay shown. The loop polls once per second.
+                if (!GetDevListEx().Exists(d => d.test_uid != isOldtest_uid))
                 {
+                    videoRenderer.RemoveDevFormDev(isOldtest_uid);
                     if (!isProbe)
                     {
                         SDeviceProbeTimerReset();

@@ -483,17 +483,13 @@ namespace ToolViewModels.ViewModel
         public void ClearTagDeviceProbeLogingV2S()
         {
             isStopAll = true;
-            // The list is cleared on the UI dispatcher while lockObj is held, so threads that take
-            // the same lock do not see it part-way cleared.
+            // The list is cleared while lockObj is held, so threads that take the same lock do not
+            // see it part-way cleared; nothing binds it, so no UI thread call is waited on here.
             lock (lockObj)
             {
                 try
                 {
-                    Application.Current.Dispatcher.Invoke(() =>
-                    {
-                        TagDeviceProbeLogingV2S.Clear();
-
-                    });
+                    TagDeviceProbeLogingV2S.Clear();
                 }
                 catch (Exception ex)
                 {

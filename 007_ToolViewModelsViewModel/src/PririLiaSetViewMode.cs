@@ -223,15 +223,17 @@ namespace ToolViewModels.ViewModel
         {
             bOTA = false; bSearch = bOTA;
             faceLock.m_idTestL2K = true;
+            // As FaceLock's own starters do, the module counts as connected, so its queue sends the request.
+            faceLock.board_connect_status = true;
             foreach (CTagDeviceInfoEx item in this.devExList)
             {
                 if (item.IsCheck)
                 {
-                    this.OneAuth(item);
-                    // Pointing MCTagDeviceInfoEx at the item routes later FaceLock messages into
-                    // that item's row.
+                    // Pointing MCTagDeviceInfoEx at the item routes the exchange's FaceLock messages
+                    // into that item's row.
                     MCTagDeviceInfoEx = item;
                     item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_1");
+                    this.OneAuth(item);
                     isAuthOrOTA = 0;
                 }
             }

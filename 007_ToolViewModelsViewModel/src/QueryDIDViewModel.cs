@@ -364,8 +364,29 @@ namespace ToolViewModels.ViewModel
                                     progress?.Invoke(str);
                                     Logger.Info(str);
                                 }
+                                // A mark takes a record off the list and moves every later page, so
+                                // the pages after the first are walked from the last one back to 2,
+                                // and page 1, read above, is handled last.
+                                ObservableCollection<TestResultModel> firstPage = TestResultModelSNoCloud;
+                                for (int i = PageInfoNoCloud.Pages; i >= 2; i--)
+                                {
+                                    GetTestResultModelNoCloud(i);
+                                    foreach (TestResultModel testResultModel in TestResultModelSNoCloud)
+                                    {
+                                        if (!string.IsNullOrWhiteSpace(testResultModel.DID))
+                                        {
+                                            string cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
+
+                                            if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
+                                            {
+                                                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
+                                            }
+                                        }
+                                    }
+                                    Thread.Sleep(5);
+                                }
                                 //导出数据
-                                foreach (TestResultModel testResultModel in TestResultModelSNoCloud)
+                                foreach (TestResultModel testResultModel in firstPage)
                                 {
                                     if (!string.IsNullOrWhiteSpace(testResultModel.DID))
                                     {
@@ -410,26 +431,6 @@ namespace ToolViewModels.ViewModel
                                     break;
                                 }
                                 Thread.Sleep(10);
-                                // The remaining pages of the same day start at 2, since page 1 was
-                                // handled above. Pages is read again on every pass, after each
-                                // page load.
-                                for (int i = 2; PageInfoNoCloud != null && i <= PageInfoNoCloud.Pages; i++)
-                                {
-                                    GetTestResultModelNoCloud(i);
-                                    foreach (TestResultModel testResultModel in TestResultModelSNoCloud)
-                                    {
-                                        if (!string.IsNullOrWhiteSpace(testResultModel.DID))
-                                        {
-                                            string cloudUser = StorageHTTPHeler.Instance.GetDevInfoFormDID(Locator.Main.storage4GUserCloud, testResultModel.DID, testResultModel.CloudUser);
-
-                                            if (!string.IsNullOrWhiteSpace(cloudUser) && cloudUser == testResultModel.CloudUser)
-                                            {
-                                                DBHelper.Instance.uploadTestResultModelNoCloud(testResultModel, Locator.Main.UserModel);
-                                            }
-                                        }
-                                    }
-                                    Thread.Sleep(5);
-                                }
 
                                 // The day moves on before the stop check, so after a stop the next
                                 // day is never queried.

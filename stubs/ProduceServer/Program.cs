@@ -142,12 +142,12 @@ namespace ProduceServerStandIn
                 ["POST " + P + "/equipment-type/list"] = (b, _) => Table("equipmentTypes"),
                 ["POST " + P + "/equipment/list"] = (b, _) => new JArray(Rows("equipment").Where(e => Str(b["ids"]) == null || In(b["ids"], e["ID"]))),
                 // By NOs; else the items named (StrTestitem) by the equipment of the type with that ID, whose
-                // StrType holds the type's NO; no type: all.
+                // StrType holds the type's NO; no type: all; a type that is unknown or has no NO: none.
                 ["POST " + P + "/testitem/list"] = (b, _) =>
                 {
                     string typeNo = Str(Find("equipmentTypes", "ID", b["equipmentTypeId"])?["NO"]);
                     return new JArray(Rows("testitems").Where(t => Str(b["nos"]) != null ? In(b["nos"], t["NO"])
-                        : Int(b["equipmentTypeId"]) <= 0 || Rows("equipment").Any(e => Str(e["StrType"]) == typeNo && In(e["StrTestitem"], t["NO"]))));
+                        : Int(b["equipmentTypeId"]) <= 0 || !string.IsNullOrEmpty(typeNo) && Rows("equipment").Any(e => Str(e["StrType"]) == typeNo && In(e["StrTestitem"], t["NO"]))));
                 },
                 ["POST " + P + "/testitem/edit"] = (b, _) => Edit("testitems", "NO", Int(b["isEdit"]), (JObject)b["testitem"]),
                 ["POST " + P + "/devtype-parameter/get"] = (b, _) => Find("devtypeParameters", "DevTypeID", b["devTypeId"]) ?? throw new Refused(404, "no parameters for this device type"),

@@ -63,13 +63,19 @@ namespace WpfAppTestTool.Controls
         }
 
         /// <summary>
-        /// Probes (DevType 0) while the batch screen shows, as the calibrate tab does; Home stops it.
+        /// Probes (DevType 0) while the batch screen shows and stops when it hides, as the calibrate tab does.
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            MoreViewModel more = Locator.MoreView;
             if ((bool)e.NewValue)
             {
-                Locator.MoreView.SDeviceProbeTimerReset0();
+                more.SDeviceProbeTimerReset0();
+            }
+            else
+            {
+                more.StopSDeviceProbeTimerReset0();
+                more.DeviceProbeStopV2();
             }
         }
 

@@ -411,7 +411,7 @@ namespace ToolWPFControl
                     INI.WriteIni("PTZ_Advance", "PTZ_MotorCruiseTime", cb_RoundTime.SelectedValue.ToString(), strFileName);
             }
 
-            if (cb_CloudStorageMode.SelectedValue != null && !string.IsNullOrEmpty(cb_CloudStorageMode.SelectedValue.ToString()) && wp_CloudStorage.Visibility == Visibility.Visible)
+            if (cb_CloudStorageMode.SelectedValue != null && !string.IsNullOrEmpty(cb_CloudStorageMode.SelectedValue.ToString()) && cb_CloudStorageMode.SelectedValue.ToString() != "-1" && wp_CloudStorage.Visibility == Visibility.Visible)
                 INI.WriteIni("CloudStorageCfg", "ForceCloudStorageMode", cb_CloudStorageMode.SelectedValue.ToString(), strFileName);
 
             // The password is written whenever its panel is visible, including an empty value, and
