@@ -50,6 +50,11 @@ namespace WpfAppTestTool.Controls
             this.cb_Box_More.DisplayMemberPath = "Name";
             this.cb_Box_More.SelectedValuePath = "Value";
             this.cb_Box_More.SelectedIndex = 0;
+            if (isLoadFile && Locator.Main.nDevChan > 0)
+            {
+                this.cb_Box_More.SelectedValue = Locator.Main.nDevChan;
+                Locator.Main.nMore = Locator.Main.nDevChan;
+            }
 
             CustomTypeList.Clear();
             CustomTypeList.Add(new CategoryInfo { Name = LangHelper.GetResource("WpfAppTestTool_SetingAppInfo_cs_1"), Value = "0" });
