@@ -137,6 +137,11 @@ namespace WpfAppTestTool.Controls
                 MessageboxShow("FTP: " + ex.Message);
                 Logger.Error(ex,"FTP");
             }
+            catch (InvalidCastException ex)
+            {
+                MessageboxShow("FTP: " + ex.Message);
+                Logger.Error(ex,"FTP");
+            }
             return ReturnValue;
         }
 
