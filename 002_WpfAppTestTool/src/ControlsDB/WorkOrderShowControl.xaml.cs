@@ -33,7 +33,7 @@ namespace WpfAppTestTool.ControlsDB
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            if (this.Visibility == Visibility.Visible)
+            if ((bool)e.NewValue)
             {
                 Locator.QueryDIDView.StartProbeTimerReset();
                 Locator.QueryDIDView.GetTaday();
