@@ -531,6 +531,9 @@ namespace ToolControls
                 {
                     if (ToolStatics.SrtAIOTRQAll.Contains(PropertiesGraphicsImage.ImagePath))
                     {
+                        string qrcodeData = GetQRcodeDataAIOT(deviceConfigV2Ex, PropertiesGraphicsImage.ImagePath,
+                            PropertiesGraphicsImage, ref nOK);
+                        bitmapEx = CodeHelper.CreateCode_Simple(qrcodeData, "");
                     }
                     else
                     {
@@ -669,7 +672,7 @@ namespace ToolControls
                             string dataStr = deviceConfigV2Ex.m_istr4GICCID;
                             result = result.Replace("^ICCID^", dataStr);
                         }
-                        else
+                        else if (!string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID))
                         {
                             string[] dataStrs = deviceConfigV2Ex.m_istr4GICCID.Split(',');
                             if (dataStrs.Length > num)
@@ -691,7 +694,7 @@ namespace ToolControls
                             string dataStr = deviceConfigV2Ex.DevMac;
                             result = result.Replace("^MAC^", dataStr);
                         }
-                        else
+                        else if (!string.IsNullOrEmpty(deviceConfigV2Ex.DevMac))
                         {
                             string[] dataStrs = deviceConfigV2Ex.DevMac.Split(',');
                             if (dataStrs.Length > num)
@@ -1267,7 +1270,7 @@ namespace ToolControls
                         image.Arrange(new Rect(new Point(0, 0), capacity1));
                         bool b0 = false;
                         // The label is sent up to 10 times until PrintVisual succeeds. If all
-                        // attempts fail, no error is reported for this label.
+                        // attempts fail, an error tip is returned for this label.
                         for (int i = 0; i < 10; i++)
                         {
                             if (b0 == true) break;
@@ -1282,6 +1285,11 @@ namespace ToolControls
                             {
                                 b0 = false;
                             }
+                        }
+
+                        if (!b0)
+                        {
+                            strTips = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
                         }
                     }
                     catch (Exception exp)
@@ -1423,8 +1431,7 @@ namespace ToolControls
                     if (f != null && f.Extension.ToLower() == ".xml")
                     {
                         // Each file is parsed fully here and parsed again when printed. A file
-                        // that fails to parse throws out of this loop, so the whole listing
-                        // returns null.
+                        // that fails to parse is skipped.
                         if (isXmlEffective(f.FullName))
                         {
                             strs.Add(f.FullName);
@@ -1452,9 +1459,17 @@ namespace ToolControls
             newDpi = LocalPrinter.DefaultPrinterDPI;
             var FreeSerializer = new XmlSerializer(typeof(DrawToolsLib.SerializationHelper));
             DrawToolsLib.SerializationHelper hlp = null;
-            using (Stream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            try
             {
-                hlp = (DrawToolsLib.SerializationHelper)FreeSerializer.Deserialize(stream);
+                using (Stream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    hlp = (DrawToolsLib.SerializationHelper)FreeSerializer.Deserialize(stream);
+                }
+            }
+            catch (InvalidOperationException exp)
+            {
+                Logger.Error(exp, "isXmlEffective");
+                return false;
             }
 
             // Only a file that cannot be deserialised or gives null is rejected. A template with
