@@ -252,9 +252,9 @@ namespace ToolControls
 
                     text = ToolStatics.StringReplace(PropertiesGraphicsText.Text, "^BRDNAME^", deviceConfigV2Ex.DeviceName);
                 }
-                else if (PropertiesGraphicsText.Text.Contains("^BRDTYPE^") && !string.IsNullOrEmpty(deviceConfigV2Ex.DeviceName))
+                else if (PropertiesGraphicsText.Text.Contains("^BRDTYPE^") && !string.IsNullOrEmpty(deviceConfigV2Ex.TypeName))
                 {
-                    text = ToolStatics.StringReplace(PropertiesGraphicsText.Text, "^BRDTYPE^", deviceConfigV2Ex.DeviceName);
+                    text = ToolStatics.StringReplace(PropertiesGraphicsText.Text, "^BRDTYPE^", deviceConfigV2Ex.TypeName);
                 }
                 else if (PropertiesGraphicsText.Text.Contains("^VERSION^") && !string.IsNullOrEmpty(deviceConfigV2Ex.DeviceVersion))
                 {
@@ -1292,6 +1292,7 @@ namespace ToolControls
                         System.Windows.Size sz = new System.Windows.Size(printDialog2.PrintableAreaWidth, printDialog2.PrintableAreaHeight);
                         image.Measure(sz);
                         image.Arrange(new System.Windows.Rect(new System.Windows.Point(0, 0), sz));//要打钱的内容的大小
+                        printDialog2.PrintVisual(image, "labelFile");
                     }
                     nOK = 0;
 
