@@ -189,7 +189,8 @@ namespace ToolControls
                         CloseResult = true;
                         // This path uses testitemModel, which only the TestitemModel constructor
                         // sets.
-                        testitemModel.IsPass = true;
+                        if (testitemModel != null)
+                            testitemModel.IsPass = true;
                         EventHandlerPTZClose(testitemModel, null);
                     }
                     this.Close();
@@ -310,7 +311,8 @@ namespace ToolControls
                 if (EventHandlerPTZClose != null)
                 {
                     CloseResult = true;
-                    testitemModel.IsPass = true;
+                    if (testitemModel != null)
+                        testitemModel.IsPass = true;
                     EventHandlerPTZClose(testitemModel, null);
                 }
                 this.Close();
@@ -328,7 +330,8 @@ namespace ToolControls
                 if (EventHandlerPTZClose != null)
                 {
                     CloseResult = false;
-                    testitemModel.IsPass = false;
+                    if (testitemModel != null)
+                        testitemModel.IsPass = false;
                     EventHandlerPTZClose(testitemModel, null);
                 }
                 this.Close();
