@@ -140,7 +140,7 @@ namespace ToolCore
             //创建byte数组
             byte[] bytes = new byte[iSize];
             //从内存空间拷到byte数组
-            RtlMoveMemory(System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(bytes, 0), intPtr, iSize);
+            System.Runtime.InteropServices.Marshal.Copy(intPtr, bytes, 0, iSize);
             //释放内存空间
             System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
             //返回byte数组
