@@ -59,14 +59,14 @@ namespace ToolCore
             System.Security.Cryptography.TripleDESCryptoServiceProvider des = new System.Security.Cryptography.TripleDESCryptoServiceProvider();
             Byte[] inputByteArray = System.Text.Encoding.Unicode.GetBytes(data);
             string strRes = Convert.ToString(key);
-            while (strRes.Length < 9)
+            while (strRes.Length < 24)
             {
                 strRes += strRes;
             }
-            string keyNew = strRes.Substring(0, 8);
+            string keyNew = strRes.Substring(0, 24);
 
             var arrKey = System.Text.Encoding.UTF8.GetBytes(keyNew);
-            Byte[] IV = System.Text.Encoding.UTF8.GetBytes(keyNew);
+            Byte[] IV = System.Text.Encoding.UTF8.GetBytes(keyNew.Substring(0, 8));
 
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
             {
@@ -167,13 +167,13 @@ namespace ToolCore
 
             byte[] inputByteArray = new byte[pToDecrypt.Length];
 
-            byte[] key = new byte[16];
-            byte[] b = Encoding.UTF8.GetBytes(pToDecrypt);
+            byte[] key = new byte[8];
+            byte[] b = Convert.FromBase64String(pToDecrypt);
             byte[] SS = Encoding.UTF8.GetBytes(sKey);
 
             for (int i = 0; i < SS.Length; i++)
             {
-                if (i >= 16)
+                if (i >= 8)
                 {
                     break;
                 }
