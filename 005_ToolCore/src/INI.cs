@@ -143,7 +143,7 @@ namespace ToolCore
               .SkipWhile(l => !l.TrimStart().StartsWith($"[{section}]"))
               .Skip(1)//移除[section]
               .TakeWhile(l => !string.IsNullOrWhiteSpace(l) && !l.TrimStart().StartsWith("["))
-              .ToList().FirstOrDefault(l => l.Split('=')[0].Trim() == key)?.Split('=')[1]?.Trim();
+              .ToList().FirstOrDefault(l => l.Contains("=") && l.Split(new char[] { '=' }, 2)[0].Trim() == key)?.Split(new char[] { '=' }, 2)[1]?.Trim();
             return text;
         }
         /// <summary>
@@ -450,9 +450,9 @@ namespace ToolCore
             string[] tmp = Encoding.Default.GetString(buf).Trim('\0').Split('\0');
             foreach (string entry in tmp)
             {
-                // Splitting on every '=' keeps only the text up to the second '=', so "k=a=b" maps
-                // k to "a". A repeated key makes Add throw.
-                string[] kv = entry.Split('=');
+                // Splitting on the first '=' only keeps the rest as the value, so "k=a=b" maps
+                // k to "a=b". A repeated key makes Add throw.
+                string[] kv = entry.Split(new char[] { '=' }, 2);
                 if (kv.Length < 2)
                     continue;
                 map.Add(kv[0], kv[1]);
@@ -847,10 +847,9 @@ namespace ToolCore
 
             foreach (string filePath in Directory.GetFiles(sourceDir, "*.*", SearchOption.AllDirectories))
             {
-                // Every file, even from subfolders, lands flat in destinationDir by name alone, so
-                // files with the same name overwrite each other. The subfolders created above stay
-                // empty.
-                string destFilePath = Path.Combine(destinationDir, Path.GetFileName(filePath));
+                // Every file keeps its path relative to sourceDir, so files from subfolders land
+                // in the matching subfolders created above.
+                string destFilePath = Path.Combine(destinationDir, filePath.Substring(sourceDir.Length).TrimStart('\\', '/'));
                 File.Copy(filePath, destFilePath, true);
             }
         }
