@@ -75,7 +75,7 @@ namespace ToolCore
         public const string MotionPrecision00 = "MotionPrecision00";
 
         public const string CapturePicCfg = "CapturePicCfg";
-        public const string CapturePicCount = "CapturePicCfg";//图片抓拍数量
+        public const string CapturePicCount = "CapturePicCount";//图片抓拍数量
         public const string PUB = "PUB";//插件
         public const string Speech = "Speech";
         public const string SpeechLanguage = "SpeechLanguage";
