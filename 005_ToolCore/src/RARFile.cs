@@ -10,7 +10,7 @@ namespace ToolCore
     {
         /// <summary>
         /// The output directory is created, or has its files cleared, before extraction. All
-        /// exceptions are discarded, so the caller cannot tell whether extraction happened.
+        /// exceptions are logged; callers tell success by decoding the extracted file.
         /// </summary>
         public static void ExtractRarFile(string rarFilePath, string outputDirectory)
         {
@@ -36,6 +36,7 @@ namespace ToolCore
             }
             catch (Exception ex)
             {
+                Logger.Error(ex, "ExtractRarFile");
             }
         }
 
