@@ -708,8 +708,8 @@ namespace ToolCore
                     ContentType.applicationxml, GB2312Code, 15000);
                 var data1 = from t in XDocument.Parse(strxmlsource).Descendants("WiegandTestInfo")
                             select t;
-                // A query result is never null, so i becomes 0 whenever the reply parses as XML.
-                if (data1 != null)
+                // i becomes 0 only when the reply carries a WiegandTestInfo element.
+                if (data1.Any())
                 {
                     i = 0;
                 }
@@ -1647,6 +1647,7 @@ namespace ToolCore
             }
             catch (Exception e)
             {
+                rs = false;
                 Logger.Error(e, "Get_DevTestEx");
             }
             finally
@@ -3458,6 +3459,7 @@ namespace ToolCore
                 // device forwards the inner XML to that path.
                 string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoEnableConfig");
                 string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoEnableConfig>" + ANIMAL + "</AlgoEnableConfig></AlgoCustomXml></AlgoCustom>";
+                bb = false;
                 XDocument strxmlsource1 = XDocument.Parse(HttpRequestHelper.HttpPostRequest(url, strxmlsource, userName, password,
                   "PUT", ContentType.applicationxml, "UTF8", 15000));
 

@@ -131,6 +131,15 @@ namespace Tools.Tests
                 Assert.Equal(-1, TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(Device(), eTransferFileType.eConfigInf1024, out read));
             }
         }
+
+        [Fact]
+        public void FourGCardReplyWithoutImsiFailsTheCardCheck()
+        {
+            // The 4G card item (Get_DevTest4GCard) hands the device's AccessPoint JSON to this check.
+            var check = typeof(TestItemHTTPHeler).GetMethod("SstCard4GInfoEx", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object[] args = { "{\"IMEI\":\"861234567890123\",\"ICCID\":\"89860000000000000000\",\"ACT\":\"LTE\"}", 0, null };
+            Assert.False((bool)check.Invoke(TestItemHTTPHeler.Instance, args));
+        }
     }
 
     public class ToolCoreCodeTests
