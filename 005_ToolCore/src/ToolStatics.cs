@@ -393,7 +393,7 @@ namespace ToolCore
                             GatewayIPAddressInformationCollection gatewaycol = ip.GatewayAddresses;
                             foreach (UnicastIPAddressInformation iPAddressInformation in ip.UnicastAddresses)
                             {
-                                if (!string.IsNullOrWhiteSpace(strPublicIP) || strPublicIP == iPAddressInformation.Address.ToString())
+                                if (!string.IsNullOrWhiteSpace(strPublicIP) && strPublicIP == iPAddressInformation.Address.ToString())
                                 {
                                     if (iPAddressInformation.Address.AddressFamily == AddressFamily.InterNetwork)
                                     {
