@@ -247,6 +247,7 @@ namespace ToolViewModels.ViewModel
 							}
 							else
 							{
+								num = -1;
 								Logger.Info(LangHelper.GetResource("ToolViewModels_Main_MG_Test_83"));
 							}
 						}
@@ -278,6 +279,7 @@ namespace ToolViewModels.ViewModel
 			}
 			catch (Exception ex3)
 			{
+				num = -1;
 				Logger.Error(ex3, "P2P_UserLoginOne——1次");
 			}
 			try
@@ -534,11 +536,12 @@ namespace ToolViewModels.ViewModel
 								}
 								Thread.Sleep(20);
 							}
-							// A failed sound start fails the whole play, but the main player port
-							// stays open here. The caller closes it through StopnOne.
+							// A failed sound start fails the whole play, and the main player port
+							// is closed here, so no extra players are opened.
 							if (!flag2)
 							{
 								VideoPlay_StopSound();
+								StopnOne(nPort);
 								flag = false;
 								Logger.Info("音频打开失败！");
 							}
@@ -546,7 +549,7 @@ namespace ToolViewModels.ViewModel
 							{
 								tagDeviceProbeConfigV2Ex.m_PlayPort = m_nPort;
 							}
-							if (isMore || nMore > 1)
+							if (flag && (isMore || nMore > 1))
 							{
 								if (tagDeviceProbeConfigV2Ex.m_bytDevChan >= 2)
 								{
