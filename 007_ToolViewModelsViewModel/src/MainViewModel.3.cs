@@ -604,9 +604,8 @@ namespace ToolViewModels.ViewModel
                                         {
                                             var item1 = TagDeviceProbeConfigV2S[i];
 
-                                            // A null entry, or a device type that is not needed,
-                                            // stops the whole scan rather than skipping that
-                                            // entry.
+                                            // A null entry stops the whole scan; a device type
+                                            // that is not needed is skipped.
                                             if (item1 == null)
                                             {
                                                 break;
@@ -615,7 +614,7 @@ namespace ToolViewModels.ViewModel
                                             bool isneed = isNeedDeviceType(item1);
                                             if (!isneed)
                                             {
-                                                break;
+                                                continue;
                                             }
 
                                             // The previously tested device is skipped, but only
