@@ -722,6 +722,7 @@ namespace ToolViewModels.ViewModel
                             // If play fails, the stream is stopped, disconnected and logged out in
                             // that order, and both handles are set to -1 to mark the device
                             // closed.
+                            int playStatus = Status;
                             Status = GlobalMembersVNCIU.VNCIU_StreamStop(tagDeviceProbeConfigV2Exp.hStream);
                             if (Status != 0)
                             {
@@ -736,6 +737,7 @@ namespace ToolViewModels.ViewModel
 
                             tagDeviceProbeConfigV2Exp.hStream = new System.IntPtr(-1);
                             tagDeviceProbeConfigV2Exp.hUser = new System.IntPtr(-1);
+                            Status = playStatus;
                             Logger.Info($"打开失败VNCIU_StreamPlay {Status}");
                         }
                     }
@@ -743,7 +745,7 @@ namespace ToolViewModels.ViewModel
                 else  //流链接失败
                 {
                     SendLog($"VNCIU_RealStreamConnect Status={Status}", 2);
-                    Status = GlobalMembersVNCIU.VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
+                    GlobalMembersVNCIU.VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
 
                     tagDeviceProbeConfigV2Exp.hUser = new System.IntPtr(-1);
                 }
