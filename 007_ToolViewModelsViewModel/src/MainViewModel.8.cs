@@ -423,9 +423,10 @@ namespace ToolViewModels.ViewModel {
                                 // ends.
                                 this.AddStrorageDeviceInfos(this.CurtagDeviceConfigV2, this.tagHK_4G_CARD_INFO, this.tagHKWhichNetcard);
                                 if (PassCount % 10 == 0 && PassCount > 0) {
-                                    if (!string.IsNullOrWhiteSpace(testItemPathFile)) {
-                                        SaveXml(testItemPathFile);
+                                    if (string.IsNullOrWhiteSpace(testItemPathFile)) {
+                                        testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
                                     }
+                                    SaveXml(testItemPathFile);
                                 }
                                 SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_6")}{testItemPathFile}", (int)LogType.Ftpinfo);
 
