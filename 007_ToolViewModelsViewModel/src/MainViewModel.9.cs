@@ -354,12 +354,14 @@ namespace ToolViewModels.ViewModel
                             else
                             {//SD卡个数过少
                                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
+                                testitemModel.IsPass = false;
                                 SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                             }
                         }
                         else
                         {
                             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
+                            testitemModel.IsPass = false;
                             SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                         }
                         // The storage item returns here, so none of the later steps run for it.
