@@ -430,6 +430,8 @@ namespace ToolViewModels.ViewModel
                         {
                             SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") + ",IMEI:" + tagDeviceProbeConfigV2Exp.OEMCEXI, 3);
                             testitemModel.IsPass = false;
+                            isOK = false;
+                            return isOK;
                         }
                         else
                         {
