@@ -157,6 +157,7 @@ namespace ToolViewModels.ViewModel
                     toast = null;
                 }
 
+                bool isManualFail = false;
                 //设置结果
                 foreach (tagDeviceProbeConfigV2Ex tagDeviceProbeV1Exitem in TagDeviceProbeLogingV2S)
                 {
@@ -187,12 +188,21 @@ namespace ToolViewModels.ViewModel
 
                             if (result == true)
                             {
-                                testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                                testitemModel.IsPass = true;
+                                // An earlier "no" answer keeps the item failed.
+                                if (!isManualFail)
+                                {
+                                    testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
+                                    testitemModel.IsPass = true;
+                                }
+                                else
+                                {
+                                    testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
+                                }
                                 SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
                             }
                             else
                             {
+                                isManualFail = true;
                                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                                 testitemModel.IsPass = false;
                                 SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
@@ -218,8 +228,14 @@ namespace ToolViewModels.ViewModel
             }
             catch (Exception ex)
             {
-                // Any exception ends the whole test without a result, and it is only logged.
+                // Any exception ends the whole test as failed, and it is logged.
                 Logger.Error(ex, "MainViewModel");
+                testitemModel.IsPass = false;
+                if (null != toast)
+                {
+                    toast.CloseWin();
+                    toast = null;
+                }
             }
         }
 
