@@ -126,9 +126,9 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    // In the branches below only isSuccss is changed, not testitemModel.IsPass.
-                    // The colour and log follow isSuccss, but the IsPass check at the end of the
-                    // method still sees the device result.
+                    // In the branches below only isSuccss is changed. It is copied to
+                    // testitemModel.IsPass after them, so the colour, the log and the IsPass check
+                    // at the end of the method all see the same result.
                     if (testitemModel.NO == "00000033")
                     {
                         if (olog!=null)
@@ -202,6 +202,7 @@ namespace ToolViewModels.ViewModel
                             tagDeviceProbeConfigV2Exp.printtQRcodeInfo = olog as PrinttQRcodeInfo;
                         }
                     }
+                    testitemModel.IsPass = isSuccss;
                     // This "if" is not chained to the ones above, so it is checked for every
                     // non-manual item, including the numbered ones already handled.
                     if (testitemModel.NO == "00000056")
@@ -275,8 +276,8 @@ namespace ToolViewModels.ViewModel
                             return;
                         }
                     }
-                    // With no disk list, or an empty one, the item fails in colour and log, but
-                    // IsPass is left true.
+                    // With no disk list, or an empty one, the item fails in IsPass, colour and log.
+                    testitemModel.IsPass = false;
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                     SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), (int)RunLoginType.redMsg);
                 }
