@@ -115,6 +115,9 @@ namespace ToolViewModels.ViewModel
                         isPlay = Locator.Main.VideoPlay_Play(nPort, PlayPtr);
                         if (!isPlay)
                         { 
+                            Locator.Main.VideoPlay_Stop(nPort);
+                            Locator.Main.VideoPlay_CloseStream(nPort);
+                            Locator.Main.VideoPlay_UnlockPort(nPort);
                             Logger.Info(string.Format("创建PlayPort,{0}VideoPlay_Play ；nPort： {1}失败", PlayPort, nPort));
                         }
                     }
@@ -238,8 +241,8 @@ namespace ToolViewModels.ViewModel
                 else
                 {
                     // S is 0 whenever this branch is reached, since the outer check required it,
-                    // so the disconnect here is skipped.
-                    if (S != 0)
+                    // so the connected stream is disconnected here.
+                    if (S == 0)
                     {
                         Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
                         S = 0;
