@@ -1053,9 +1053,11 @@ namespace ToolViewModels.ViewModel
                 {
                     byte[] ipBytes = Encoding.UTF8.GetBytes(curIP);
 
+                    Array.Clear(tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevIP, 0, tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevIP.Length);
                     Array.Copy(ipBytes, tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevIP, ipBytes.Length);
                     //2020-10-15 修改设置IP时设置网关为当前网关，避免当IP与原网关不同时导致设置IP失败 
                     byte[] gatewayBytes = Encoding.UTF8.GetBytes(ToolStatics.curGateway);
+                    Array.Clear(tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevGateway, 0, tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevGateway.Length);
                     Array.Copy(gatewayBytes, tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytDevGateway, gatewayBytes.Length);
 
                     tempVIDEONETCLIENT_PROBE_NET_CFG.m_cInterface[i].m_bytGetIPMode = 1;
