@@ -853,6 +853,7 @@ namespace ToolViewModels.ViewModel
                         }
                         try
                         {
+                            List<CTagDeviceInfoEx> doneList = new List<CTagDeviceInfoEx>(devExList);
                             foreach (CTagDeviceInfoEx item in devExList)
                             {
                                 // A fresh OTAState per device keeps an earlier device's last
@@ -929,15 +930,17 @@ namespace ToolViewModels.ViewModel
                                     bo = false;
                                 }
                             }
-                            // Only CurTagDeviceInfoEx, which after the loop is the last item
-                            // visited, is removed. Removal happens on the UI thread because the
-                            // list is bound.
+                            // Every item of this pass's snapshot is removed. Removal happens on the
+                            // UI thread because the list is bound.
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
-                                var line = devExList.Remove(CurTagDeviceInfoEx);
-                                if (!line)
+                                foreach (CTagDeviceInfoEx done in doneList)
                                 {
-                                    Logger.Info("删除设备失败！");
+                                    var line = devExList.Remove(done);
+                                    if (!line)
+                                    {
+                                        Logger.Info("删除设备失败！");
+                                    }
                                 }
                             }));
                         }
