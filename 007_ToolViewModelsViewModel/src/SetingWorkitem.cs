@@ -601,7 +601,8 @@ namespace ToolViewModels.ViewModel
                         }
                     }
                 }
-                // Each tail move breaks out of the loop right after Move. Continuing to enumerate
+                // Each tail move breaks out of the loop right after Move, unless the loop walks a
+                // copy. Continuing to enumerate
                 // an ObservableCollection after changing it throws. When the item is already last,
                 // no Move is made, so the loop just runs on.
                 foreach (var ti in TestitemModelCollectionNew)
@@ -632,7 +633,7 @@ namespace ToolViewModels.ViewModel
                 // Parameter defaults are applied before saving. For 00000020 with Parameter1Max
                 // above 1, a threshold under 50 becomes 75, and an empty name gets the resource
                 // text. The item then moves to the end.
-                foreach (var ti in TestitemModelCollectionNew)
+                foreach (var ti in TestitemModelCollectionNew.ToList())
                 {
                     //产测结果
                     if (ti.NO == "00000020")
@@ -652,7 +653,6 @@ namespace ToolViewModels.ViewModel
                         if (indexMax1 != TestitemModelCollectionNew.Count - 1)
                         {
                             TestitemModelCollectionNew.Move(indexMax1, TestitemModelCollectionNew.Count - 1);
-                            break;
                         }
                     }
                     else
@@ -740,6 +740,7 @@ namespace ToolViewModels.ViewModel
                 // without it.
                 if (index1 >= 0)
                 {
+                    indexMax1 = -1;
                     foreach (var ti in TestitemModelCollectionNew)
                     {
                         if (ti.NO == "00000007")
@@ -1089,7 +1090,7 @@ namespace ToolViewModels.ViewModel
                         }
                     }
                 }
-                foreach (var ti in TestitemModelCollectionNew)
+                foreach (var ti in TestitemModelCollectionNew.ToList())
                 {
                     //产测结果
                     if (ti.NO == "00000020")
@@ -1109,7 +1110,6 @@ namespace ToolViewModels.ViewModel
                         if (indexMax1 != TestitemModelCollectionNew.Count - 1)
                         {
                             TestitemModelCollectionNew.Move(indexMax1, TestitemModelCollectionNew.Count - 1);
-                            break;
                         }
                     }
                     else
@@ -1188,6 +1188,7 @@ namespace ToolViewModels.ViewModel
                 }
                 if (index1 >= 0)
                 {
+                    indexMax1 = -1;
                     foreach (var ti in TestitemModelCollectionNew)
                     {
                         if (ti.NO == "00000007")
