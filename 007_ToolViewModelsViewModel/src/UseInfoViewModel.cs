@@ -635,6 +635,7 @@ namespace ToolViewModels.ViewModel
             userModel.FactoryID = FactoryID;
             DBHelper.Instance.GetUserRelation(Locator.Main.UserModel, ref userModel);
 
+            SetUserModelEquipmentIDS();
             SetEditEquipmentModelCheck();
             // Only copies data when a factory ID was resolved above 0; otherwise the edited
             // account keeps its current credentials and equipment list.
