@@ -82,10 +82,8 @@ namespace ToolViewModels.ViewModel
                     Status = GlobalMembersVNCIU.VNCIU_StreamPlay(hstreamTemp, this.IntPtrs);
                     if (Status != 0)
                     {
-                        // The status of StreamStop overwrites the failing play status. The method
-                        // can then return 0 even though play failed; only the log line shows the
-                        // real cause.
-                        Status = GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
+                        // The failing play status is kept and returned; the stop result is not used.
+                        GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
                         hstreamTemp = (IntPtr)(-1);
                         Logger.Info(string.Format("解码通道{0} VNCIU_StreamPlay , Status={1}", Index, Status));
                     }
@@ -167,9 +165,12 @@ namespace ToolViewModels.ViewModel
                         Marshal.Copy(tagZWP2P_STREAMMEDIA_FRAME_HEADER.pBuffer, tagdata, 0, (int)tagZWP2P_STREAMMEDIA_FRAME_HEADER.dwBufferLen);
 
                         ZWP2P_STREAMMEDIA_FRAME_HEADER tagdataVideo = new ZWP2P_STREAMMEDIA_FRAME_HEADER(tagZWP2P_STREAMMEDIA_FRAME_HEADER,tagdata);
-                        // Queue<T> is not thread-safe. This callback enqueues while TaskInputData
-                        // dequeues on another thread.
-                        m_VideoDataQueueP2P.Enqueue(tagdataVideo);
+                        // Queue<T> is not thread-safe, so this callback and TaskInputData both
+                        // use it under a lock.
+                        lock (m_VideoDataQueueP2P)
+                        {
+                            m_VideoDataQueueP2P.Enqueue(tagdataVideo);
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -313,10 +314,9 @@ namespace ToolViewModels.ViewModel
                     else
                     {
                         var cts = new CancellationToken(false);
-                        Task taskTest = Task.Factory.StartNew(TaskInputData, tagDeviceProbeConfigV2Ex, cts);
-                        // isrLogin is set after the task starts. If the task checks its loop
-                        // before this line it may exit at once, leaving no consumer for the queue.
+                        // isrLogin is set before the task starts, so its loop sees it as true.
                         isrLogin = true;
+                        Task taskTest = Task.Factory.StartNew(TaskInputData, tagDeviceProbeConfigV2Ex, cts);
                     }
                 }
                 catch (Exception ex)
@@ -408,7 +408,11 @@ namespace ToolViewModels.ViewModel
                         {
                             continue;
                         }
-                        ZWP2P_STREAMMEDIA_FRAME_HEADER cFrameData = m_VideoDataQueueP2P.Dequeue();
+                        ZWP2P_STREAMMEDIA_FRAME_HEADER cFrameData;
+                        lock (m_VideoDataQueueP2P)
+                        {
+                            cFrameData = m_VideoDataQueueP2P.Dequeue();
+                        }
                         if (null == cFrameData)
                         {
                             continue;
