@@ -460,11 +460,18 @@ namespace ToolWPFControl
 
         private bool CreateFile(string strFileName)
         {
-            // File.Create overwrites an existing file and throws if the path cannot be written.
+            // File.Create overwrites an existing file; a path that cannot be written returns false.
             // The stream is closed at once so that SaveFile can open the same file.
-            System.IO.FileStream fs = System.IO.File.Create(strFileName);
-            fs.Close();
-            return true;
+            try
+            {
+                System.IO.FileStream fs = System.IO.File.Create(strFileName);
+                fs.Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
 
         }
         #endregion
