@@ -41,10 +41,10 @@ namespace ToolWPFControl
                 ToolCore.INI.WriteIni("PUB", "TimeZone", cb_Datatime.SelectedValue.ToString(), strFileName);
 
             //获取是否IPC类型
-            string ty = cb_CustomType1.SelectedItem.ToString();
+            string ty = cb_CustomType1.SelectedItem?.ToString() ?? string.Empty;
             // The device family is decided by whether the primary type's display text contains
             // "IPC", ignoring case. This choice decides which INI sections the language, light
-            // board and PTZ step keys go to. This line throws if no primary type is selected.
+            // board and PTZ step keys go to. With no primary type selected, the non-IPC sections are used.
             if (!ty.ToUpper().Contains("IPC"))
             {
                 //语言--两路IPC 没有这个参数
