@@ -185,6 +185,7 @@ namespace ToolWPFControl
                     if (String.IsNullOrWhiteSpace(_vSplitSwitch))
                     {
                         _vSplitSwitch = INI.ReadIni("UI", "IsSupportSplitCh0123To2", strFileName);
+                        _splitTag = "IsSupportSplitCh0123To2";
                     }
                 }
                 if (!String.IsNullOrWhiteSpace(_vSplitSwitch) && !String.IsNullOrWhiteSpace(_splitTag))
