@@ -234,6 +234,11 @@ namespace ToolWPFControl
                     tb_UI001.Text = UI001List_1[0].Name;
                     tb_UI001.Visibility = Visibility.Visible;
                 }
+                else
+                {
+                    cb_UI001_1.Visibility = Visibility.Visible;
+                    tb_UI001.Visibility = Visibility.Collapsed;
+                }
                 cb_UI001_1.ItemsSource = UI001List_1;
                 cb_UI001_1.DisplayMemberPath = "Name";
                 cb_UI001_1.SelectedValuePath = "Value";
@@ -294,7 +299,7 @@ namespace ToolWPFControl
                 if (File.Exists(strDevTypePath))
                 {
                     string strDevTypeID = INI.ReadIni("TypeS", "TypeID", strDevTypePath);
-                    if (strDevTypeID == Locator.SetWorkitem.parameterFromDevTypeMGModel.DevTypeID)
+                    if (Locator.SetWorkitem.parameterFromDevTypeMGModel != null && strDevTypeID == Locator.SetWorkitem.parameterFromDevTypeMGModel.DevTypeID)
                     {
                         ReadFile(strDevTypePath);
                     }
