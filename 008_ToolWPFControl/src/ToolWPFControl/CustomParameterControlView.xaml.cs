@@ -583,9 +583,10 @@ namespace ToolWPFControl
                 int FontSize = 1;
                 if (wp_OsdV2Text00_Size.Visibility == Visibility.Visible)
                 {
-                    // This throws if nothing is selected, because SelectedValue would be null.
+                    // With nothing selected the default is kept.
                     // Values at or below 0, or above 5, become 2.
-                    FontSize = FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
+                    if (tb_FontSize.SelectedValue != null)
+                        FontSize = FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
                     if (FontSize <= 0 || (FontSize > 5))
                     {
                         FontSize = 2;
