@@ -883,8 +883,9 @@ namespace ToolWPFControl
                     cb_DiskInfoCustom.SelectedValue = strvalue;
                 }
 
-                // This only ever sets boxes to checked. Boxes that are checked but not named in
-                // the file stay checked, and ClearData does not reset them.
+                // All boxes are unchecked first, so only the languages named in the file end up
+                // checked. ClearData does not reset them.
+                SetDefaultLanguage(WrapPanel_Lang_1, false);
                 strvalue = "";
                 strvalue = INI.ReadIni("DefaultValue", "DefaultLanguageOpt", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
@@ -932,8 +933,8 @@ namespace ToolWPFControl
 
         /// <summary>
         /// Resets the combos to no selection, empties the text boxes and puts the sliders back to
-        /// the same numbers the XAML starts with. The language check boxes, the output image
-        /// switch, the device model box and several later combos are left untouched.
+        /// the same numbers the XAML starts with. The language check boxes and the output image
+        /// switch are left untouched.
         /// </summary>
         private void ClearData()
         {
@@ -991,6 +992,18 @@ namespace ToolWPFControl
 
             cb_ONVIF.SelectedItem = (-1);
             cb_ONVIF.SelectedValue = null;
+
+            cb_SwitchMode.SelectedValue = null;
+            cb_AudioDiscard.SelectedValue = null;
+            cb_ForgotPwTips.SelectedValue = null;
+            cb_RemotePbCap.SelectedValue = null;
+            cb_RetrievePwModeKey.SelectedValue = null;
+            cb_DiskInfoCustom.SelectedValue = null;
+            cb_SunStream.SelectedValue = null;
+            cb_AISeting.SelectedValue = null;
+            cb_NVRAI.SelectedValue = null;
+            cb_BuzzerAlarm.SelectedValue = null;
+            tb_Devicemodel.Text = "";
 
 
             tb_Pssw.Text = "";
