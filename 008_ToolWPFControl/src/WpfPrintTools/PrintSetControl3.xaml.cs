@@ -1041,11 +1041,10 @@ namespace WpfPrintTools
                 {
                     Directory.CreateDirectory(ToolCore.INI.newDetectDirTemp);
                 }
-                // CreateFile either returns true or throws, so the failure message is reached only
-                // if that changes.
-                if (CreateFile(_path))
+                // CreateFile either returns true or throws, so the failure message is reached when
+                // the canvas save fails.
+                if (CreateFile(_path) && this.Save(_path))
                 {
-                    this.Save(_path);                    
                     this.tb_file.Text = _path;
                     MessageBoxShowOKButton(_path + ToolCore.LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
                 }
