@@ -727,8 +727,12 @@ namespace WpfPrintTools
                     return;
                 }
             }
-            // These lines run even when the dialog is cancelled. In that case they reread the
-            // current canvas DPI and size, and tb_file is set to an empty file name.
+            else
+            {
+                return;
+            }
+            // These lines run only after a successful load. They reread the current canvas DPI
+            // and size, and tb_file is set to the loaded file name.
             DPI = drawingCanvas.FileDPI;
             MMscale = ToolCore.ToolStatics.CmToDip(DPI);
 
@@ -991,10 +995,11 @@ namespace WpfPrintTools
                 // reached from a false return.
                 if (CreateFile(filePath))
                 {
-                    // The return value of Save is not checked here. A save failure is only logged,
-                    // yet the success message still appears.
-                    Save(filePath);
-                    MessageBoxShowOKButton(filePath + ToolCore.LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
+                    // A save failure is logged by Save and reported with the failure message.
+                    if (Save(filePath))
+                        MessageBoxShowOKButton(filePath + ToolCore.LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
+                    else
+                        MessageBoxShowOKButton(filePath + ToolCore.LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_54"));
                 }
                 else
                     MessageBoxShowOKButton(filePath + ToolCore.LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_54"));
