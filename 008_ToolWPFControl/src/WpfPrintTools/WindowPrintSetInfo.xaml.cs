@@ -232,9 +232,9 @@ namespace WpfPrintTools {
                 return;
             }
             if (!string.IsNullOrEmpty(str)) {
-                // A code is accepted only if ToolStatics.SrtAIOTRQAll contains it and it holds no
-                // comma, so a comma-joined fragment of the allowed list cannot pass as one code.
-                if (ToolStatics.SrtAIOTRQAll.Contains(str) && !str.Contains(",")) {
+                // A code is accepted only if it equals one whole entry of ToolStatics.SrtAIOTRQAll
+                // (separated by '，' or ','), so no fragment of the list can pass.
+                if (ToolStatics.SrtAIOTRQAll.Split(',', '，').Select(s => s.Trim()).Contains(str)) {
                     SrtRQ = str;
                     isV3 = true;
                     DialogResult = true;
