@@ -530,11 +530,13 @@ namespace VideoNetSDK
 
 
 		/// <summary>
-		/// This overload binds the same entry point without a callback and uses the Cdecl
-		/// convention, unlike every other import here.
+		/// This overload calls the same entry point without a callback, passing a null
+		/// delegate through the two-argument import.
 		/// </summary>
-		[DllImport("VideoNetClient.dll", EntryPoint = "VideoNetClient_DeviceProbeStartV2", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-		public static extern int VideoNetClient_DeviceProbeStartV2(ref tagDeviceProbeParameter cParameter);
+		public static int VideoNetClient_DeviceProbeStartV2(ref tagDeviceProbeParameter cParameter)
+		{
+			return VideoNetClient_DeviceProbeStartV2(ref cParameter, null);
+		}
 
 
 		[DllImport("VideoNetClient.dll", EntryPoint = "VideoNetClient_DeviceProbeRefreshV2", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
