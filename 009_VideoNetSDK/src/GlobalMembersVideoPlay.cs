@@ -109,7 +109,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDecCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SetDecCallBack(int nPort, DecCBFun decCBFun);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDecCallBackUser", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetDecCallBackUser(int nPort, DecCBFun decCBFun, long lUser);
+			public static extern bool VideoPlay_SetDecCallBackUser(int nPort, DecCBFun decCBFun, int lUser);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDisplayCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SetDisplayCallBack(int nPort, DisplayCBFun displayCBFun);
 			/// <summary>
@@ -120,7 +120,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SnapBMP", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SnapBMP(int nPort, System.IntPtr pBuf, ref int nSize, ref int nWidth, ref int nHeight, ref int nType);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_ConvertToBmpFile", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_ConvertToBmpFile(string pBuf, int nSize, int nWidth, int nHeight, int nType, string sFileName);
+			public static extern bool VideoPlay_ConvertToBmpFile(System.IntPtr pBuf, int nSize, int nWidth, int nHeight, int nType, string sFileName);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetFileTotalFrames", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern uint VideoPlay_GetFileTotalFrames(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetCurrentFrameRate", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -162,7 +162,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_WaterMarkIsRight", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_WaterMarkIsRight(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetOverlayMode", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern long VideoPlay_GetOverlayMode(int nPort);
+			public static extern int VideoPlay_GetOverlayMode(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetColorKey", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern uint VideoPlay_GetColorKey(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetVolume", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -193,7 +193,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_OneByOneBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_OneByOneBack(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetFileRefCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetFileRefCallBack(int nPort, DisplayCBFun displayCBFun, uint nUser);
+			public static extern bool VideoPlay_SetFileRefCallBack(int nPort, pFileRefDone displayCBFun, uint nUser);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetCurrentFrameNum", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SetCurrentFrameNum(int nPort, uint nFrameNum);
 			/// <summary>
@@ -213,7 +213,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetFilePos", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern ulong VideoPlay_GetFilePos(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetAudioCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetAudioCallBack(long nPort, funAudio funAudioF, System.IntPtr nUser);
+			public static extern bool VideoPlay_SetAudioCallBack(int nPort, funAudio funAudioF, System.IntPtr nUser);
 			/// <summary>
 			/// nUser is handed back to DrawFun as its nUser argument. The hDc it receives is valid
 			/// only during that callback and must not be stored.
@@ -228,7 +228,7 @@ namespace VideoNetSDK
 			/// separate display regions.
 			/// </summary>
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDisplayRegion", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetDisplayRegion(long nPort, uint nRegionNum, ref Rect pSrcRect, System.IntPtr hDestWnd, bool bEnable);
+			public static extern bool VideoPlay_SetDisplayRegion(int nPort, uint nRegionNum, ref Rect pSrcRect, System.IntPtr hDestWnd, bool bEnable);
 			/// <summary>
 			/// pBuffer is passed as a reference to a single byte, so only that byte's address
 			/// reaches the native side. To pass a larger buffer, give the first element of a pinned
@@ -266,9 +266,9 @@ namespace VideoNetSDK
 		/// with the platform default convention, which is StdCall on Windows. This matches the
 		/// exports declared above.
 		/// </summary>
-		public delegate void DecCBFun(int nPort, ref string pBuf, int nSize, FRAME_INFO pFrameInfo, int nReserved1, int nReserved2);
+		public delegate void DecCBFun(int nPort, IntPtr pBuf, int nSize, FRAME_INFO pFrameInfo, int nReserved1, int nReserved2);
 
-		public delegate void DisplayCBFun(int nPort, ref string pBuf, int nSize, int nWidth, int nHeight, int nStamp, int nType, int nReserved);
+		public delegate void DisplayCBFun(int nPort, IntPtr pBuf, int nSize, int nWidth, int nHeight, int nStamp, int nType, int nReserved);
 
 		/// <summary>
 		/// dwUser receives the value that was passed to VideoPlay_SetSourceBufCallBack.
@@ -282,7 +282,7 @@ namespace VideoNetSDK
 
 	public delegate void DrawFunEx(int nPort, IntPtr hDc, IntPtr nUser);
 
-		public delegate void funAudio(int nPort, ref string pAudioBuf, int nSize, int nStamp, int nType, IntPtr nUser);
+		public delegate void funAudio(int nPort, IntPtr pAudioBuf, int nSize, int nStamp, int nType, IntPtr nUser);
 		public delegate void pFileRefDone(uint nPort, uint nUser);
 		public delegate void funEncChange(int nPort, IntPtr nUser);
 		public delegate void funGetOrignalFrame(int nPort, FRAME_TYPE frameType, System.IntPtr nUser);
