@@ -461,6 +461,7 @@ namespace VideoNetSDK
 		public byte[] m_bytPadding1 = new byte[2];                 // 预留字段 二字节对齐
 		public uint m_bytDevType;               // 设备类型,0编码器(包含VGA输出),1解码器
 		public uint m_bytBoardID;               // 板卡ID,0编码板卡,1VGA输出板卡(SV-DVGA),2解码器(SV-DCDR),3HDMI输出板卡(SV-DHDMI),4DIPC
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
 		public byte[] m_bytDevMac = new byte[6];              // mac地址
 		/// <summary>
 		/// Like the other IPv4 text fields, 16 characters hold 15 characters of dotted address plus
