@@ -17,9 +17,9 @@ namespace BelnoLix
             // that layout.
             _bufferedWaveProvider = new BufferedWaveProvider(new WaveFormat());
             _waveOut = new WaveOutEvent();
-            // Device 1 is the second output device, not the default one; this throws if only one
-            // exists.
-            _waveOut.DeviceNumber = 1;
+            // Device 1 is the second output device; with only one output the default device (-1,
+            // the wave mapper) is used instead.
+            _waveOut.DeviceNumber = WaveOut.DeviceCount > 1 ? 1 : -1;
             _waveOut.Init(_bufferedWaveProvider);
             _waveOut.Play();
         }
