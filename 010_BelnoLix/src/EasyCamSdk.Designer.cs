@@ -106,7 +106,7 @@ namespace BelnoLix
 
         public void GetData(byte[] datap, int len)
         {
-            if (datap!=null&& datap.Length>len)
+            if (datap!=null&& datap.Length>=len)
             {
                 data = Marshal.AllocHGlobal(len);
                 Marshal.Copy(datap, 0, data, len);
