@@ -596,6 +596,7 @@ namespace BelnoLix
                                     LangHelper.GetResource("BelnoLix_FaceLock_13"), factory_test_encrypt, factory_test_camera, factory_test_exposure, factory_test_calibrate, factory_test_readable, factory_test_lock);
                                 // Passing isOK = 0 makes MessageShow clear the queue and stop the
                                 // factory test.
+                                is_factory_test_Enroll_pass = false;
                                 MessageShow(message_info, 0);
                             }
                             break;
@@ -762,6 +763,10 @@ namespace BelnoLix
                     if (data is rs_msg_getstatus_data)
                     {
                         enCommandID = e_CommandID.FLK_GETSTATUS;
+                    }
+                    else if (data is rs_msg_reset_data)
+                    {
+                        enCommandID = e_CommandID.FLK_RESET;
                     }
                     else if (data is rs_msg_verify_data)
                     {
@@ -970,7 +975,7 @@ namespace BelnoLix
         {
             Thread CommandResetThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_reset = true;
-            CommandResetThread.Start(Msg_Data.msg_Face_Reset_Data);
+            CommandResetThread.Start(Msg_Data.msg_Reset_Data);
         }
 
         /// <summary>
@@ -1322,7 +1327,8 @@ namespace BelnoLix
             Msg_Data.msg_config_baudrate = true;
             Msg_Data.msg_Config_Baudrate_Data.baudrate_index = (byte)(ota_baudrate_index + 1);
             CommandConfigBaudrateThread.Start(Msg_Data.msg_Config_Baudrate_Data);
-            // The host port is switched right after the command thread starts. The module index is
+            CommandConfigBaudrateThread.Join();
+            // The host port is switched once the command thread has sent its frame. The module index is
             // 1-based while the list index is 0-based, for example list index 0 is sent as 1.
             BaudrateSet(Convert.ToInt32(ota_baudrate[ota_baudrate_index]));
         }
@@ -1383,9 +1389,17 @@ namespace BelnoLix
         {
             Thread CommandFeatureEnrollThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_feature_enroll = true;
-            byte[] data = FeatureFileReadFile();
-            // An empty feature file is reported as an error, which also aborts the queue via
-            // MessageShow. A missing file throws from FeatureFileReadFile instead.
+            byte[] data;
+            try
+            {
+                data = FeatureFileReadFile();
+            }
+            catch (IOException)
+            {
+                data = new byte[0];
+            }
+            // An empty or missing feature file is reported as an error, which also aborts the queue via
+            // MessageShow.
             if (data.Length == 0)
             {
                 MessageShow(LangHelper.GetResource("BelnoLix_FaceLock_18"),0);
