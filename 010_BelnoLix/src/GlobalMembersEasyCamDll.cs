@@ -55,10 +55,15 @@ namespace BelnoLix
         public static extern int EC_StopDevSearchEx();
 
         /// <summary>
-        /// The array is passed by reference with its element count in devInfoSize.
+        /// The array is passed as an in/out C array with its element count in devInfoSize.
         /// </summary>
+        public static int EC_GetDevListEx( ref tagDeviceInfo [] pDevInfo,  int devInfoSize)
+        {
+            return EC_GetDevListExNative(pDevInfo, devInfoSize);
+        }
+
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_GetDevListEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern int EC_GetDevListEx( ref tagDeviceInfo [] pDevInfo,  int devInfoSize);
+        private static extern int EC_GetDevListExNative([In, Out] tagDeviceInfo [] pDevInfo,  int devInfoSize);
 
 
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_SendCommandEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
