@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using ToolModels;
 using ToolCore;
 
@@ -22,7 +23,7 @@ namespace BelnoLix
         [DllImport(EInkIteAPI_PATH, EntryPoint = "test", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern void test();
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_GetVersion", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern void EC_GetVersion(string version);
+        public static extern void EC_GetVersion(StringBuilder version);
 
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_Initialize", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_Initialize(ref tagEC_INIT_INFO init);
