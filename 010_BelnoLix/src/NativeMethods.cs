@@ -31,7 +31,7 @@ namespace BelnoLix
       {
             public SByte type;
             public int rectNum;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.ByValArray)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10, ArraySubType = UnmanagedType.Struct)]
             public tagIVPRect[] rect;
       }
 
@@ -95,11 +95,11 @@ namespace BelnoLix
             public delegate void lpPBCamera_RecvData(int handle, IntPtr data, int len, int payloadType, long timestamp, int seq, int pbSessionNo, int frameType, int videoWidth, int videoHeight, ref tagIVPObjInfo pIVPObjInfo, IntPtr uid);
 
             /// <summary>
-            /// The IVP info is an out parameter here, while the live video callback passes a raw
+            /// The IVP info is a ref parameter here, while the live video callback passes a raw
             /// pointer; read each according to its own signature.
             /// </summary>
             [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-            public delegate void lpPBVideo_RecvData(int hanlde, IntPtr data, int len, int payloadType, long timestamp, int seq, int frameType, int videoWidth, int videoHeight, int pbSessionNo, out tagIVPObjInfo pIVPObjInfo, IntPtr uid);
+            public delegate void lpPBVideo_RecvData(int hanlde, IntPtr data, int len, int payloadType, long timestamp, int seq, int frameType, int videoWidth, int videoHeight, int pbSessionNo, ref tagIVPObjInfo pIVPObjInfo, IntPtr uid);
 
             public delegate void lpCamera_RecvDataBroken(int sessionHandle, int sockHandle, int issue);
 
