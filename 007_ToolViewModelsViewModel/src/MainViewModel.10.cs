@@ -971,8 +971,12 @@ namespace ToolViewModels.ViewModel
                         else
                         {
                             AddStrorageDeviceInfos(cur, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
-                            if (PassCount % 10 == 0 && !string.IsNullOrWhiteSpace(testItemPathFile))
+                            if (PassCount % 10 == 0)
                             {
+                                if (string.IsNullOrWhiteSpace(testItemPathFile))
+                                {
+                                    testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
+                                }
                                 SaveXml(testItemPathFile);
                             }
                             SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_6")}{testItemPathFile}", (int)LogType.Ftpinfo);

@@ -416,11 +416,11 @@ namespace ToolViewModels.ViewModel
                                     AddStrorageDeviceInfos(CurtagDeviceConfigV2, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
                                     if (PassCount % 10 == 0 && PassCount > 0)
                                     {
-                                        if (!string.IsNullOrWhiteSpace(testItemPathFile))
+                                        if (string.IsNullOrWhiteSpace(testItemPathFile))
                                         {
-                                            SaveXml(testItemPathFile);
+                                            testItemPathFile = ToolCore.INI.UserOfflinePath + "\\" + LangHelper.GetResource("ToolViewModels_INI_File_1") + DateTime.Now.ToString("yyyyMMddhhmm") + ".xml";
                                         }
-
+                                        SaveXml(testItemPathFile);
                                     }
                                     SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_6") + testItemPathFile, 2);
                                 }
