@@ -106,7 +106,7 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
-                        st = VNCIU_StreamStop(hStream);
+                        VNCIU_StreamStop(hStream);
                         hStream = new IntPtr(-1);
                         Logger.Info(string.Format("解码通道{0} VNCIU_StreamPlay , Status={1}", Index, st));
 
@@ -118,7 +118,7 @@ namespace ToolViewModels.ViewModel
                 Logger.Info(string.Format("解码通道{0}  Status={1}", Index, st));
                 try
                 {
-                    st = VNCIU_StreamStop(hStream);
+                    VNCIU_StreamStop(hStream);
                     hStream = new IntPtr(-1);
                 }
                 catch
@@ -685,6 +685,7 @@ namespace ToolViewModels.ViewModel
                             // Playback failed, so the stream is stopped, disconnected and logged
                             // out in that order. Both handles are reset to -1 so later checks
                             // treat the device as closed.
+                            int playSt = st;
                             st = VNCIU_StreamStop(tagDeviceProbeConfigV2Exp.hStream);
                             if (st != 0)
                             {
@@ -700,6 +701,7 @@ namespace ToolViewModels.ViewModel
                             st = VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
                             tagDeviceProbeConfigV2Exp.hStream = new IntPtr(-1);
                             tagDeviceProbeConfigV2Exp.hUser = new IntPtr(-1);
+                            st = playSt;
                             Logger.Info(string.Format("打开失败VNCIU_StreamPlay {0}", st));
 
                         }
@@ -707,7 +709,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    st = VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
+                    VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
                     tagDeviceProbeConfigV2Exp.hUser = new IntPtr(-1);
 
                     Logger.Info(string.Format("打开失败VNCIU_StreamOpenEx {0}", st));

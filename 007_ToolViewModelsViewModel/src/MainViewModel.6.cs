@@ -843,7 +843,7 @@ namespace ToolViewModels.ViewModel
 
                     if (status != 0)
                     {
-                        status = GlobalMembersVNCIU.VNCIU_StreamStop(hStreamPtr);
+                        GlobalMembersVNCIU.VNCIU_StreamStop(hStreamPtr);
                         hStreamPtr = new System.IntPtr(-1);
                         Logger.Info($"解码通道{Index} VNCIU_StreamPlay , Status={status}");
                         SendLog($"{Index}{LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")}", 3);
@@ -855,7 +855,7 @@ namespace ToolViewModels.ViewModel
                 Logger.Info($"解码通道{Index}  Status={status}");
                 try
                 {
-                    status = GlobalMembersVNCIU.VNCIU_StreamStop(hStreamPtr);
+                    GlobalMembersVNCIU.VNCIU_StreamStop(hStreamPtr);
                     hStreamPtr = new System.IntPtr(-1);
                 }
                 catch { }

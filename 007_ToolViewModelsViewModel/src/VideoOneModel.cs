@@ -94,7 +94,7 @@ namespace ToolViewModels.ViewModel
                 Logger.Info(string.Format("解码通道{0}  Status={1}", Index, Status));
                 try
                 {
-                    Status = GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
+                    GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
                     hstreamTemp = (IntPtr)(-1);
                 }
                 catch
