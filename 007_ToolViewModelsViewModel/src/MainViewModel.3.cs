@@ -223,7 +223,11 @@ namespace ToolViewModels.ViewModel
                         {
                             continue;
                         }
-                        var hFrameBuffer = m_VideoDataQueueP2P.Dequeue();
+                        ZWP2P_STREAMMEDIA_FRAME_HEADER hFrameBuffer;
+                        lock (m_VideoDataQueueP2P)
+                        {
+                            hFrameBuffer = m_VideoDataQueueP2P.Dequeue();
+                        }
                         if (hFrameBuffer == null)
                         {
                             continue;

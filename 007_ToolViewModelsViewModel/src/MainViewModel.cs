@@ -768,7 +768,10 @@ namespace ToolViewModels.ViewModel
                         Marshal.Copy(StreamMedia.pBuffer, arrByte, 0, (int)StreamMedia.dwBufferLen);
                         ZWP2P_STREAMMEDIA_FRAME_HEADER mediaHeade = new ZWP2P_STREAMMEDIA_FRAME_HEADER(StreamMedia, arrByte);
 
-                        m_VideoDataQueueP2P.Enqueue(mediaHeade);
+                        lock (m_VideoDataQueueP2P)
+                        {
+                            m_VideoDataQueueP2P.Enqueue(mediaHeade);
+                        }
 
 
                     }

@@ -185,7 +185,11 @@ namespace ToolViewModels.ViewModel
 
 					if (m_VideoDataQueueP2PS.ContainsKey(config.hStream) && m_VideoDataQueueP2PS[config.hStream].m_VideoDataQueueP2P != null && m_VideoDataQueueP2PS[config.hStream].m_VideoDataQueueP2P.Count > 0)
 					{
-						var queData = m_VideoDataQueueP2PS[config.hStream].m_VideoDataQueueP2P.Dequeue();
+						ZWP2P_STREAMMEDIA_FRAME_HEADER queData;
+						lock (m_VideoDataQueueP2PS)
+						{
+							queData = m_VideoDataQueueP2PS[config.hStream].m_VideoDataQueueP2P.Dequeue();
+						}
 						if (queData == null)
 							continue;
 						// The play port defaults to channel 0's port; a channel outside 0 to 3
@@ -319,7 +323,11 @@ namespace ToolViewModels.ViewModel
 					}
 					else if (m_VideoDataQueueP2PS.ContainsKey(config.hStream1) && m_VideoDataQueueP2PS[config.hStream1].m_VideoDataQueueP2P != null && m_VideoDataQueueP2PS[config.hStream1].m_VideoDataQueueP2P.Count > 0)
 					{
-						var queData = m_VideoDataQueueP2PS[config.hStream1].m_VideoDataQueueP2P.Dequeue();
+						ZWP2P_STREAMMEDIA_FRAME_HEADER queData;
+						lock (m_VideoDataQueueP2PS)
+						{
+							queData = m_VideoDataQueueP2PS[config.hStream1].m_VideoDataQueueP2P.Dequeue();
+						}
 						if (queData == null)
 							continue;
 						int Index = config.m_PlayPort;
@@ -430,7 +438,11 @@ namespace ToolViewModels.ViewModel
 					}
 					else if (m_VideoDataQueueP2PS.ContainsKey(config.hStream2) && m_VideoDataQueueP2PS[config.hStream2].m_VideoDataQueueP2P != null && m_VideoDataQueueP2PS[config.hStream2].m_VideoDataQueueP2P.Count > 0)
 					{
-						var queData = m_VideoDataQueueP2PS[config.hStream2].m_VideoDataQueueP2P.Dequeue();
+						ZWP2P_STREAMMEDIA_FRAME_HEADER queData;
+						lock (m_VideoDataQueueP2PS)
+						{
+							queData = m_VideoDataQueueP2PS[config.hStream2].m_VideoDataQueueP2P.Dequeue();
+						}
 						if (queData == null)
 							continue;
 						int Index = config.m_PlayPort;
@@ -541,7 +553,11 @@ namespace ToolViewModels.ViewModel
 					}
 					else if (m_VideoDataQueueP2PS.ContainsKey(config.hStream3) && m_VideoDataQueueP2PS[config.hStream3].m_VideoDataQueueP2P != null && m_VideoDataQueueP2PS[config.hStream3].m_VideoDataQueueP2P.Count > 0)
 					{
-						var queData = m_VideoDataQueueP2PS[config.hStream3].m_VideoDataQueueP2P.Dequeue();
+						ZWP2P_STREAMMEDIA_FRAME_HEADER queData;
+						lock (m_VideoDataQueueP2PS)
+						{
+							queData = m_VideoDataQueueP2PS[config.hStream3].m_VideoDataQueueP2P.Dequeue();
+						}
 						if (queData == null)
 							continue;
 						// Unlike the other branches, this default is channel 3's port.
