@@ -381,13 +381,21 @@ namespace ToolWPFControl
 
         /// <summary>
         /// File.Create truncates an existing file to zero length. Every save therefore starts from
-        /// an empty file, and no keys from an earlier file survive.
+        /// an empty file, and no keys from an earlier file survive. A path that cannot be
+        /// written returns false.
         /// </summary>
         private bool CreateFile(string strFileName)
         {
-            FileStream fs = System.IO.File.Create(strFileName);
-            fs.Close();
-            return true;
+            try
+            {
+                FileStream fs = System.IO.File.Create(strFileName);
+                fs.Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
