@@ -546,9 +546,9 @@ namespace ToolWPFControl
                 int _FontSize = 1;
                 if (wp_OsdV2Text00_Size.Visibility == Visibility.Visible)
                 {
-                    // This throws if the size combo has no selection while its row is visible, so
-                    // a size must be chosen before saving.
-                    _FontSize = _FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
+                    // With nothing selected the default is kept.
+                    if (tb_FontSize.SelectedValue != null)
+                        _FontSize = _FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
                     // Sizes outside 1 to 5 fall back to 2. When the size row is hidden, the size
                     // stays 1 and the limit stays 30.
                     if (_FontSize <= 0 || _FontSize > 5)

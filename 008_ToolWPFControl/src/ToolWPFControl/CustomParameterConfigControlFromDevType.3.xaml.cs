@@ -818,7 +818,7 @@ namespace ToolWPFControl
                     string typeNow = INI.ReadIni("TypeS", "TypeID", filePath);
                     // This is an exact string match on the device type ID. A type stored under
                     // another form, or a missing TypeID key, leaves the cached values unused.
-                    if (typeNow == Locator.SetWorkitem.parameterFromDevTypeMGModel.DevTypeID) //说明机型一致
+                    if (Locator.SetWorkitem.parameterFromDevTypeMGModel != null && typeNow == Locator.SetWorkitem.parameterFromDevTypeMGModel.DevTypeID) //说明机型一致
                     {
                         //读取一般通用参数下发ini文件里面的数据
                         ReadFile(filePath);
