@@ -182,8 +182,8 @@ namespace ToolViewModels.ViewModel
                 else
                 {
                     // Value-checked items. isPass still holds the result of the query made at the
-                    // start of the method. The branches below may override it before the result is
-                    // logged.
+                    // start of the method. The branches below may override it, and it is copied to
+                    // IsPass before the result is logged.
                     if (testitemModel.NO == "00000033")
                     {//获取电池伏特数
                         // A null value means nothing was read, and that counts as a fail.
@@ -279,6 +279,7 @@ namespace ToolViewModels.ViewModel
                             }
                         }
                     }
+                    testitemModel.IsPass = isPass;
 
                     // This item's log line puts Parameter1 in front of the item name.
                     if (testitemModel.NO == "00000056")
