@@ -317,10 +317,10 @@ namespace ToolControls
                         deviceConfigV2Ex.DeviceName);
                 }
                 else if (PropertiesGraphicsText.Text.Contains("^BRDTYPE^") &&
-                         !string.IsNullOrEmpty(deviceConfigV2Ex.DeviceName))
+                         !string.IsNullOrEmpty(deviceConfigV2Ex.TypeName))
                 {
                     sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, "^BRDTYPE^",
-                        deviceConfigV2Ex.DeviceName);
+                        deviceConfigV2Ex.TypeName);
                 }
                 else if (PropertiesGraphicsText.Text.Contains("^VERSION^") &&
                          !string.IsNullOrEmpty(deviceConfigV2Ex.DeviceVersion))
@@ -1383,6 +1383,7 @@ namespace ToolControls
                         Size capacity1 = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                         image.Measure(capacity1);
                         image.Arrange(new Rect(new Point(0, 0), capacity1));
+                        printDialog.PrintVisual(image, "labelFile");
                     }
 
                     nOK = 0;
