@@ -54,6 +54,10 @@ namespace ToolCore
             {
                 Logger.Error(ex, "FTP");
             }
+            catch (System.InvalidCastException ex)
+            {
+                Logger.Error(ex, "FTP");
+            }
 
             return isExision;
 
