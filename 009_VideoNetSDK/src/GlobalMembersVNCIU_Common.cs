@@ -15,7 +15,7 @@ namespace VideoNetSDK
 		/// </summary>
 		public delegate int AIOverlayCallback(IntPtr hStream, ushort nType, string cBuffer, int nLength, int nUser);
 		public delegate void CB_Decode(tagDecodedFrameHeader pDecodedFrame, uint inUserData);
-		public delegate void CB_Nettalk(IntPtr hStream, tagAudioCodecParam inCodecParam, eVoiceStreamSource inDataSource, ref string inBuffer, uint inBufLen, uint inUserData);
+		public delegate void CB_Nettalk(IntPtr hStream, tagAudioCodecParam inCodecParam, eVoiceStreamSource inDataSource, IntPtr inBuffer, uint inBufLen, uint inUserData);
 		/// <summary>
 		/// inbComplete is an int used as a flag. pFileName is passed by ref so the callee can
 		/// supply the name, and indwWrittedSize is the byte count written so far.

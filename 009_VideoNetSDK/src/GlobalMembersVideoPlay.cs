@@ -152,7 +152,7 @@ namespace VideoNetSDK
 			/// returns true.
 			/// </summary>
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetPictureSize", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetPictureSize(int nPort, ref long pWidth, ref long pHeight);
+			public static extern bool VideoPlay_GetPictureSize(int nPort, ref int pWidth, ref int pHeight);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetPicQuality", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SetPicQuality(int nPort, bool bHighQuality);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_PlaySoundShare", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -209,7 +209,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetPlaySpeed", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_SetPlaySpeed(int nPort, int nSpeed);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetStreamOpenMode", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern long VideoPlay_GetStreamOpenMode(int nPort);
+			public static extern int VideoPlay_GetStreamOpenMode(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetFilePos", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern ulong VideoPlay_GetFilePos(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetAudioCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -221,7 +221,7 @@ namespace VideoNetSDK
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_RigisterDrawFun", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 			public static extern bool VideoPlay_RigisterDrawFun(int nPort, DrawFun drawFun, System.IntPtr nUser);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_RigisterDrawFun_Ex", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_RigisterDrawFun_Ex(long nPort, DrawFunEx drawFun, System.IntPtr nUser);
+			public static extern bool VideoPlay_RigisterDrawFun_Ex(int nPort, DrawFunEx drawFun, System.IntPtr nUser);
 			/// <summary>
 			/// The region rectangle is passed by reference. Its layout must match the native
 			/// structure, and the call can be repeated with different nRegionNum values to address
@@ -235,31 +235,31 @@ namespace VideoNetSDK
 			/// array. pSize is both passed in and read back.
 			/// </summary>
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetRefValue", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetRefValue(long nPort, ref byte pBuffer, ref uint pSize);
+			public static extern bool VideoPlay_GetRefValue(int nPort, ref byte pBuffer, ref uint pSize);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetRefValue", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetRefValue(long nPort, ref byte pBuffer, uint nSize);
+			public static extern bool VideoPlay_SetRefValue(int nPort, ref byte pBuffer, uint nSize);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetEncChangeMsg", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetEncChangeMsg(long nPort, System.IntPtr hWnd, uint nMsg);
+			public static extern bool VideoPlay_SetEncChangeMsg(int nPort, System.IntPtr hWnd, uint nMsg);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetEncTypeChangeCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetEncTypeChangeCallBack(long nPort, funEncChange funEncChangef, long nUser);
+			public static extern bool VideoPlay_SetEncTypeChangeCallBack(int nPort, funEncChange funEncChangef, int nUser);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetColor", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetColor(long nPort, uint nRegionNum, int nBrightness, int nContrast, int nSaturation, int nHue);
+			public static extern bool VideoPlay_SetColor(int nPort, uint nRegionNum, int nBrightness, int nContrast, int nSaturation, int nHue);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetColor", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetColor(long nPort, uint nRegionNum, ref int pBrightness, ref int pContrast, ref int pSaturation, ref int pHue);
+			public static extern bool VideoPlay_GetColor(int nPort, uint nRegionNum, ref int pBrightness, ref int pContrast, ref int pSaturation, ref int pHue);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDecCBStream", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetDecCBStream(long nPort, uint nStream);
+			public static extern bool VideoPlay_SetDecCBStream(int nPort, uint nStream);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetOriginalFrameCallBack", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetOriginalFrameCallBack(long nPort, bool bIsChange, bool bNormalSpeed, long nStartFrameNum, long nStartStamp, long nFileHeader, funGetOrignalFrame funGetOrignalFramef, long nUser);
+			public static extern bool VideoPlay_GetOriginalFrameCallBack(int nPort, bool bIsChange, bool bNormalSpeed, int nStartFrameNum, int nStartStamp, int nFileHeader, funGetOrignalFrame funGetOrignalFramef, int nUser);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetFileSpecialAttr", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetFileSpecialAttr(long nPort, ref uint pTimeStamp, ref uint pFileNum, ref uint nFileHeader);
+			public static extern bool VideoPlay_GetFileSpecialAttr(int nPort, ref uint pTimeStamp, ref uint pFileNum, ref uint nFileHeader);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetDisplayType", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetDisplayType(long nPort, long nType);
+			public static extern bool VideoPlay_SetDisplayType(int nPort, int nType);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetDisplayType", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern long VideoPlay_GetDisplayType(long nPort);
+			public static extern int VideoPlay_GetDisplayType(int nPort);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_SetAIOverlayEnable", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_SetAIOverlayEnable(long nPort, bool bEnable);
+			public static extern bool VideoPlay_SetAIOverlayEnable(int nPort, bool bEnable);
 			[DllImport("VideoPlay.dll", EntryPoint = "VideoPlay_GetAIOverlayEnable", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-			public static extern bool VideoPlay_GetAIOverlayEnable(long nPort);
+			public static extern bool VideoPlay_GetAIOverlayEnable(int nPort);
 
 		/// <summary>
 		/// None of the delegates below carries UnmanagedFunctionPointer, so they are marshalled

@@ -15,7 +15,7 @@ namespace BelnoLix
         private static int handle = -1;
         private EC_GetVersion eC_GetVersio;
 
-        private delegate void EC_GetVersion(string version);
+        private delegate void EC_GetVersion(System.Text.StringBuilder version);
 
         private EasyCamDll()
         {
@@ -54,7 +54,7 @@ namespace BelnoLix
             }
         }
 
-        public void GetVersion(string version)
+        public void GetVersion(System.Text.StringBuilder version)
         {
             eC_GetVersio = (EC_GetVersion)DLLWrapper.GetFunctionAddress(handle, "EC_GetVersionEx", typeof(EC_GetVersion));
             eC_GetVersio(version);

@@ -21,7 +21,7 @@ namespace BelnoLix
 
 
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_GetVersionEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern int EC_GetVersionEx(string version);
+        public static extern int EC_GetVersionEx(System.Text.StringBuilder version);
 
         [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_InitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_InitializeEx(ref tagEC_INIT_INFO init);

@@ -107,13 +107,13 @@ namespace BelnoLix
             public delegate void lpPBEnd(int hanlde, int pbSessionNo, IntPtr uid);
 
             [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-            public delegate void lpFileDownload_RecvData(int handle, ref string data, int len, int sessionNo);
+            public delegate void lpFileDownload_RecvData(int handle, IntPtr data, int len, int sessionNo);
 
             [UnmanagedFunctionPointer(CallingConvention.StdCall)]
             public delegate void lpPIRData_RecvData(int handle, Int64 timeMS, Int16 adc);
 
             [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-            public delegate void lpMsgThumbnail_RecvData(int handle, UInt64 fileId, UInt32 fileSize, ref string data, string uid);
+            public delegate void lpMsgThumbnail_RecvData(int handle, UInt64 fileId, UInt32 fileSize, IntPtr data, string uid);
 
 
 
