@@ -181,8 +181,8 @@ namespace WpfAppTestTool.Controls
                 case "3":
                     Locator.SetWorkitem.SetEquipmentTypeCollection();
                     Locator.SetWorkitem.SetAddTestitemModelS();
-                    // Called from the background task, so this touches a UI control outside the
-                    // dispatcher thread.
+                    // Called from the background task; setcb_equipmentType moves onto the
+                    // dispatcher thread itself.
                     this.SetingWorkitemControl1.setcb_equipmentType();
                     break;
                 case "4":
