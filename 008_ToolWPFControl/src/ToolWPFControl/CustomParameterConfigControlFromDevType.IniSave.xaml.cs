@@ -10,7 +10,7 @@ using ToolModels;
 namespace ToolWPFControl
 {
     /// <summary>
-    /// CustomParameterControlView.xaml 的交互逻辑
+    /// CustomParameterConfigControlFromDevType.xaml 的交互逻辑
     /// </summary>
     public partial class CustomParameterConfigControlFromDevType : UserControl
     {
