@@ -1008,12 +1008,12 @@ namespace ToolCore
                     {
                         data = atest["data"]["AccessPoint"].ToString();
 
-                        tagHK_4G_CARD_INFO wIFIAccessModel = Card4GInfoModels(data);
-                        if (wIFIAccessModel != null && !string.IsNullOrEmpty(wIFIAccessModel.szIMEI) && wIFIAccessModel.szIMEI != "No Sim Card")
+                        tagHK_4G_CARD_INFO cardInfo = Card4GInfoModels(data);
+                        if (cardInfo != null && !string.IsNullOrEmpty(cardInfo.szIMEI) && cardInfo.szIMEI != "No Sim Card")
                         {
                             strb = true;
-                            obj = wIFIAccessModel;
-                            tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = wIFIAccessModel.s4GModuleVersion;
+                            obj = cardInfo;
+                            tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = cardInfo.s4GModuleVersion;
                         }
                         else  //3.0以上才有多一个参数
                         {
@@ -1027,14 +1027,14 @@ namespace ToolCore
                             if (card4GInfo != null && !string.IsNullOrEmpty(card4GInfo.strIMEI) && card4GInfo.strIMEI != "No Sim Card")
                             {
                                 strb = true;
-                                wIFIAccessModel.szIMEI = card4GInfo.strIMEI;
-                                wIFIAccessModel.szIMSI = card4GInfo.strIMSI;
-                                if (string.IsNullOrWhiteSpace(wIFIAccessModel.strICCID))
+                                cardInfo.szIMEI = card4GInfo.strIMEI;
+                                cardInfo.szIMSI = card4GInfo.strIMSI;
+                                if (string.IsNullOrWhiteSpace(cardInfo.strICCID))
                                 {
-                                    wIFIAccessModel.strICCID = card4GInfo.strICCID;
+                                    cardInfo.strICCID = card4GInfo.strICCID;
                                 }
                                 
-                                obj = wIFIAccessModel;
+                                obj = cardInfo;
                             }
                         }
                     }
@@ -1253,14 +1253,14 @@ namespace ToolCore
                     {
                         data = atest["data"]["AccessPoint"].ToString();
 
-                        tagHK_4G_CARD_INFO wIFIAccessModel = Card4GInfoModels(data);
+                        tagHK_4G_CARD_INFO cardInfo = Card4GInfoModels(data);
                         // Non-displayable characters are stripped before the empty check, so an
                         // IMEI made only of control bytes counts as missing.
-                        if (wIFIAccessModel != null && !string.IsNullOrEmpty(ToolStatics.RemoveNonDisplayableChars(wIFIAccessModel.szIMEI)) && wIFIAccessModel.szIMEI != "No Sim Card")
+                        if (cardInfo != null && !string.IsNullOrEmpty(ToolStatics.RemoveNonDisplayableChars(cardInfo.szIMEI)) && cardInfo.szIMEI != "No Sim Card")
                         {
                             strb = true;
-                            obj = wIFIAccessModel;
-                            tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = wIFIAccessModel.s4GModuleVersion;
+                            obj = cardInfo;
+                            tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = cardInfo.s4GModuleVersion;
                         }
                         else  //3.0以上才有多一个参数
                         {
@@ -1274,13 +1274,13 @@ namespace ToolCore
                             if (card4GInfo != null && !string.IsNullOrEmpty(ToolStatics.RemoveNonDisplayableChars(card4GInfo.strIMEI)) && card4GInfo.strIMEI != "No Sim Card")
                             {
                                 strb = true;
-                                wIFIAccessModel.szIMEI = card4GInfo.strIMEI;
-                                wIFIAccessModel.szIMSI = card4GInfo.strIMSI;
+                                cardInfo.szIMEI = card4GInfo.strIMEI;
+                                cardInfo.szIMSI = card4GInfo.strIMSI;
                                 // This direct-HTTP path always overwrites ICCID from the second
                                 // query. The tunnel path copies ICCID only when the first reply
                                 // left it blank.
-                                wIFIAccessModel.strICCID = card4GInfo.strICCID;
-                                obj = wIFIAccessModel;
+                                cardInfo.strICCID = card4GInfo.strICCID;
+                                obj = cardInfo;
                             }
                         }
                     }
