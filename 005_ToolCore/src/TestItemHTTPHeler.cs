@@ -366,7 +366,7 @@ namespace ToolCore
         /// </summary>
         public List<tagHK_4G_CARD_CFG> Get4GCardConfig(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            List<tagHK_4G_CARD_CFG> observableCollections = new List<tagHK_4G_CARD_CFG>();
+            List<tagHK_4G_CARD_CFG> cardConfigs = new List<tagHK_4G_CARD_CFG>();
             try
             {
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
@@ -410,7 +410,7 @@ namespace ToolCore
                         tagHK_4G_CARD_CFG.strEnableModWander = element.EnableModWander;
 
 
-                        observableCollections.Add(tagHK_4G_CARD_CFG);
+                        cardConfigs.Add(tagHK_4G_CARD_CFG);
                     }
                 }
             }
@@ -418,7 +418,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return observableCollections;
+            return cardConfigs;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace ToolCore
         /// </summary>
         public tagHKWhichNetcard GetNetworkCard(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            tagHKWhichNetcard observableCollections = new tagHKWhichNetcard();
+            tagHKWhichNetcard netcard = new tagHKWhichNetcard();
             try
             {
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
@@ -456,8 +456,8 @@ namespace ToolCore
                         {
                             // nValid 0 is set together with the first NetcardType found. With no
                             // match, the default model is returned.
-                            observableCollections.nValid = 0;
-                            observableCollections.strNetcardType = element;
+                            netcard.nValid = 0;
+                            netcard.strNetcardType = element;
                             break;
                         }
                     }
@@ -468,7 +468,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return observableCollections;
+            return netcard;
         }
         /// <summary>
         /// DVR格式化硬盘
@@ -2092,7 +2092,7 @@ namespace ToolCore
 
         public tagHKWhichNetcard GetNetworkCardP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            tagHKWhichNetcard observableCollections = new tagHKWhichNetcard();
+            tagHKWhichNetcard netcard = new tagHKWhichNetcard();
             try
             {
 
@@ -2132,8 +2132,8 @@ namespace ToolCore
                         {
                             foreach (var element in elements)
                             {
-                                observableCollections.nValid = 0;
-                                observableCollections.strNetcardType = element;
+                                netcard.nValid = 0;
+                                netcard.strNetcardType = element;
                                 break;
                             }
                         }
@@ -2147,7 +2147,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return observableCollections;
+            return netcard;
         }
 
         /// <summary>
@@ -2440,7 +2440,7 @@ namespace ToolCore
         /// </summary>
         public DeviceInfoHttp GetDeviceInfo(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            DeviceInfoHttp observableCollections = new DeviceInfoHttp();
+            DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
 
@@ -2448,7 +2448,7 @@ namespace ToolCore
                 string strjson = HttpRequestHelper.HttpGetRequest(string.Format("http://{0}:80{1}", strDevIP, "/System/DeviceInfo"), userName, password, ContentType.octetstream, GB2312Code);
                 if (!string.IsNullOrEmpty(strjson))
                 {
-                    observableCollections = GetDeviceInfoHttp(strjson);
+                    deviceInfo = GetDeviceInfoHttp(strjson);
                 }
             }
             catch (Exception e)
@@ -2463,21 +2463,21 @@ namespace ToolCore
                 DeviceCapA deviceCapA = GetDeviceCapInfo(tagDeviceProbeConfigV2Exp);
                 if (deviceCapA != null)
                 {
-                    observableCollections.AlgorithmWarehouse = deviceCapA.AlgorithmWarehouse;
-                    observableCollections.CloudStorage_Support = deviceCapA.CloudStorage_Support;
-                    observableCollections.DeviceShared = deviceCapA.DeviceShared;
-                    observableCollections.INTCloudStorage_Support = deviceCapA.INTCloudStorage_Support;
-                    observableCollections.P6SMessageV2_Support = deviceCapA.P6SMessageV2_Support;
-                    observableCollections.P6SOperations_Support = deviceCapA.P6SOperations_Support;
-                    observableCollections.Push = deviceCapA.Push;
-                    observableCollections.MaxChannel = deviceCapA.MaxChannel;
+                    deviceInfo.AlgorithmWarehouse = deviceCapA.AlgorithmWarehouse;
+                    deviceInfo.CloudStorage_Support = deviceCapA.CloudStorage_Support;
+                    deviceInfo.DeviceShared = deviceCapA.DeviceShared;
+                    deviceInfo.INTCloudStorage_Support = deviceCapA.INTCloudStorage_Support;
+                    deviceInfo.P6SMessageV2_Support = deviceCapA.P6SMessageV2_Support;
+                    deviceInfo.P6SOperations_Support = deviceCapA.P6SOperations_Support;
+                    deviceInfo.Push = deviceCapA.Push;
+                    deviceInfo.MaxChannel = deviceCapA.MaxChannel;
                 }
             }
             catch (Exception e)
             {
                 Logger.Error(e, "TestItemHTTPHeler——2");
             }
-            return observableCollections;
+            return deviceInfo;
         }
         /// <summary>
         /// GetDeviceInfoEx
@@ -2486,7 +2486,7 @@ namespace ToolCore
         /// <returns></returns>
         public DeviceInfoHttp GetDeviceInfoEx(string IP)
         {
-            DeviceInfoHttp observableCollections = new DeviceInfoHttp();
+            DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
 
@@ -2494,21 +2494,21 @@ namespace ToolCore
                 string strjson = HttpRequestHelper.HttpGetRequest(string.Format("http://{0}:80{1}", strDevIP, "/System/DeviceInfo"), userName, password, ContentType.octetstream, GB2312Code);
                 if (!string.IsNullOrEmpty(strjson))
                 {
-                    observableCollections = GetDeviceInfoHttp(strjson);
+                    deviceInfo = GetDeviceInfoHttp(strjson);
                 }
             }
             catch (Exception e)
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return observableCollections;
+            return deviceInfo;
         }
         /// <summary>
         /// 解析设备信息
         /// </summary>
         private DeviceInfoHttp GetDeviceInfoHttp(string strjson)
         {
-            DeviceInfoHttp observableCollections = new DeviceInfoHttp();
+            DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
 
             var CapApp = XDocument.Parse(strjson);
             try
@@ -2532,17 +2532,17 @@ namespace ToolCore
 
                     foreach (var element in data)
                     {
-                        observableCollections.DeviceName = element.DeviceName;
-                        observableCollections.DeviceTypeName = element.DeviceTypeName;
-                        observableCollections.SerialNum = element.SerialNum;
+                        deviceInfo.DeviceName = element.DeviceName;
+                        deviceInfo.DeviceTypeName = element.DeviceTypeName;
+                        deviceInfo.SerialNum = element.SerialNum;
                         // HardWareVersion is cleared here and filled from MCUVersion below.
                         // Devices without MCUVersion report it as empty.
-                        observableCollections.HardWareVersion = "";
-                        observableCollections.SoftWareVersion = element.SoftWareVersion;
-                        observableCollections.ChipID = element.ChipID;
+                        deviceInfo.HardWareVersion = "";
+                        deviceInfo.SoftWareVersion = element.SoftWareVersion;
+                        deviceInfo.ChipID = element.ChipID;
 
-                        observableCollections.BoardType = element.BoardType;
-                        observableCollections.VideoInputChannels = element.VideoInputChannels;
+                        deviceInfo.BoardType = element.BoardType;
+                        deviceInfo.VideoInputChannels = element.VideoInputChannels;
                         break;
                     }
                 }
@@ -2567,7 +2567,7 @@ namespace ToolCore
 
                     foreach (var element in products)
                     {
-                        observableCollections.BoardID = element.BoardId;
+                        deviceInfo.BoardID = element.BoardId;
 
                         break;
                     }
@@ -2591,7 +2591,7 @@ namespace ToolCore
 
                     foreach (var element in udids)
                     {
-                        observableCollections.HardWareVersion = element.MCUVersion;
+                        deviceInfo.HardWareVersion = element.MCUVersion;
                         break;
                     }
                 }
@@ -2600,7 +2600,7 @@ namespace ToolCore
             {
             }
 
-            return observableCollections;
+            return deviceInfo;
 
         }
 
@@ -2803,7 +2803,7 @@ namespace ToolCore
         /// </summary>
         public DeviceInfoHttp GetDeviceInfoP2PVersion(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            DeviceInfoHttp observableCollections = new DeviceInfoHttp();
+            DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
                 string redr = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
@@ -2828,7 +2828,7 @@ namespace ToolCore
                 if (n >= 0)
                 {
                     tStr = strjson.Substring(n);
-                    observableCollections = GetDeviceInfoHttp(tStr);
+                    deviceInfo = GetDeviceInfoHttp(tStr);
 
                     ZWP2P_DEVICE_INFO info;
                     info = new ZWP2P_DEVICE_INFO();
@@ -2837,8 +2837,8 @@ namespace ToolCore
                     ZWP2PVNClient_GetDeviceInfoBlock(tagDeviceProbeConfigV2Exp.hUser, out info);
                     if (!string.IsNullOrWhiteSpace(info.cVersion))
                     {
-                        observableCollections.IsCustom = info.nIsCustom.ToString();
-                        observableCollections.CustomVersion = info.cCustomVersion;
+                        deviceInfo.IsCustom = info.nIsCustom.ToString();
+                        deviceInfo.CustomVersion = info.cCustomVersion;
                     }
                     ZWP2PVNClient_ReleaseTransferCGIBuf(ppOutData);
                 }
@@ -2846,22 +2846,22 @@ namespace ToolCore
                 {
                     // In this Version variant, a reply without XML or any error returns null
                     // instead of an empty model. Callers must check for null.
-                    observableCollections = null;
+                    deviceInfo = null;
                 }
 
             }
             catch (Exception e)
             {
                 Logger.Error(e, "TestItemHTTPHeler");
-                observableCollections = null;
+                deviceInfo = null;
             }
-            return observableCollections;
+            return deviceInfo;
         }
 
 
         public DeviceInfoHttp GetDeviceInfoP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            DeviceInfoHttp observableCollections = new DeviceInfoHttp();
+            DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
                 string redr = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
@@ -2886,15 +2886,15 @@ namespace ToolCore
                 if (n >= 0)
                 {
                     tStr = strjson.Substring(n);
-                    observableCollections = GetDeviceInfoHttp(tStr);
+                    deviceInfo = GetDeviceInfoHttp(tStr);
 
                     ZWP2P_DEVICE_INFO info;
                     info = new ZWP2P_DEVICE_INFO();
                     ZWP2PVNClient_GetDeviceInfoBlock(tagDeviceProbeConfigV2Exp.hUser, out info);
                     if (!string.IsNullOrWhiteSpace(info.cVersion))
                     {
-                        observableCollections.IsCustom = info.nIsCustom.ToString();
-                        observableCollections.CustomVersion = info.cCustomVersion;
+                        deviceInfo.IsCustom = info.nIsCustom.ToString();
+                        deviceInfo.CustomVersion = info.cCustomVersion;
                     }
                     ZWP2PVNClient_ReleaseTransferCGIBuf(ppOutData);
                 }
@@ -2912,14 +2912,14 @@ namespace ToolCore
                 DeviceCapA deviceCapA = GetDeviceCapP2P(tagDeviceProbeConfigV2Exp.hUser);
                 if (deviceCapA != null)
                 {
-                    observableCollections.AlgorithmWarehouse = deviceCapA.AlgorithmWarehouse;
-                    observableCollections.CloudStorage_Support = deviceCapA.CloudStorage_Support;
-                    observableCollections.DeviceShared = deviceCapA.DeviceShared;
-                    observableCollections.INTCloudStorage_Support = deviceCapA.INTCloudStorage_Support;
-                    observableCollections.P6SMessageV2_Support = deviceCapA.P6SMessageV2_Support;
-                    observableCollections.P6SOperations_Support = deviceCapA.P6SOperations_Support;
-                    observableCollections.Push = deviceCapA.Push;
-                    observableCollections.MaxChannel = deviceCapA.MaxChannel;
+                    deviceInfo.AlgorithmWarehouse = deviceCapA.AlgorithmWarehouse;
+                    deviceInfo.CloudStorage_Support = deviceCapA.CloudStorage_Support;
+                    deviceInfo.DeviceShared = deviceCapA.DeviceShared;
+                    deviceInfo.INTCloudStorage_Support = deviceCapA.INTCloudStorage_Support;
+                    deviceInfo.P6SMessageV2_Support = deviceCapA.P6SMessageV2_Support;
+                    deviceInfo.P6SOperations_Support = deviceCapA.P6SOperations_Support;
+                    deviceInfo.Push = deviceCapA.Push;
+                    deviceInfo.MaxChannel = deviceCapA.MaxChannel;
                 }
             }
             catch (Exception e)
@@ -2927,7 +2927,7 @@ namespace ToolCore
                 Logger.Error(e, "TestItemHTTPHeler——2");
             }
 
-            return observableCollections;
+            return deviceInfo;
         }
 
         /// <summary>
@@ -3756,7 +3756,7 @@ namespace ToolCore
 
         public DeviceCapA GetDeviceCapInfo(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            DeviceCapA observableCollections = new DeviceCapA();
+            DeviceCapA deviceCap = new DeviceCapA();
             try
             {
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
@@ -3766,19 +3766,19 @@ namespace ToolCore
                     XDocument CapApp = XDocument.Parse(strjson);
                     // The reply is parsed here once to validate it, and parsed again inside
                     // GetDeviceCapA.
-                    observableCollections = GetDeviceCapA(strjson);
+                    deviceCap = GetDeviceCapA(strjson);
                 }
             }
             catch (Exception e)
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return observableCollections;
+            return deviceCap;
         }
 
         public DeviceCapA GetDeviceCapP2P(IntPtr hUser)
         {
-            DeviceCapA observableCollections = null;
+            DeviceCapA deviceCap = null;
             try
             {
                 string data = "Get " + "/System/DeviceCap" + " HTTP/1.1\r\n" +
@@ -3804,7 +3804,7 @@ namespace ToolCore
                 if (n >= 0)
                 {
                     sct = strjson.Substring(n);
-                    observableCollections = GetDeviceCapA(sct);
+                    deviceCap = GetDeviceCapA(sct);
                 }
             }
             catch (Exception e)
@@ -3812,12 +3812,12 @@ namespace ToolCore
                 Logger.Error(e, "TestItemHTTPHeler");
 
             }
-            return observableCollections;
+            return deviceCap;
         }
 
         private DeviceCapA GetDeviceCapA(string strjson)
         {
-            DeviceCapA observableCollections = new DeviceCapA();
+            DeviceCapA deviceCap = new DeviceCapA();
 
             XDocument CapApp = XDocument.Parse(strjson);
             try
@@ -3840,12 +3840,12 @@ namespace ToolCore
                         {
                             if (element.CloudStorageSupport == "true")
                             {
-                                observableCollections.CloudStorage_Support = "1";
+                                deviceCap.CloudStorage_Support = "1";
                                 break;
                             }
                             else if (element.CloudStorageSupport == "false")
                             {
-                                observableCollections.CloudStorage_Support = "0";
+                                deviceCap.CloudStorage_Support = "0";
                                 break;
                             }
 
@@ -3854,7 +3854,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.CloudStorage_Support = "0";
+                    deviceCap.CloudStorage_Support = "0";
                 }
 
                 try
@@ -3871,12 +3871,12 @@ namespace ToolCore
                         {
                             if (element.INTCloudStorageSupport == "true")
                             {
-                                observableCollections.INTCloudStorage_Support = "1";
+                                deviceCap.INTCloudStorage_Support = "1";
                                 break;
                             }
                             else if (element.INTCloudStorageSupport == "false")
                             {
-                                observableCollections.INTCloudStorage_Support = "0";
+                                deviceCap.INTCloudStorage_Support = "0";
                                 break;
                             }
 
@@ -3885,7 +3885,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.INTCloudStorage_Support = "0";
+                    deviceCap.INTCloudStorage_Support = "0";
                 }
 
 
@@ -3903,12 +3903,12 @@ namespace ToolCore
                         {
                             if (element.DeviceShared == "true")
                             {
-                                observableCollections.DeviceShared = "1";
+                                deviceCap.DeviceShared = "1";
                                 break;
                             }
                             else if (element.DeviceShared == "false")
                             {
-                                observableCollections.DeviceShared = "0";
+                                deviceCap.DeviceShared = "0";
                                 break;
                             }
                         }
@@ -3916,7 +3916,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.DeviceShared = "0";
+                    deviceCap.DeviceShared = "0";
                 }
 
                 try
@@ -3935,12 +3935,12 @@ namespace ToolCore
                         {
                             if (element.V != null)
                             {
-                                observableCollections.Push = "1";
+                                deviceCap.Push = "1";
                                 break;
                             }
                             else
                             {
-                                observableCollections.Push = "0";
+                                deviceCap.Push = "0";
                                 break;
                             }
                         }
@@ -3948,7 +3948,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.Push = "0";
+                    deviceCap.Push = "0";
                 }
 
                 try
@@ -3966,12 +3966,12 @@ namespace ToolCore
                         {
                             if (element.V == "true")
                             {
-                                observableCollections.P6SMessageV2_Support = "1";
+                                deviceCap.P6SMessageV2_Support = "1";
                                 break;
                             }
                             else if (element.V == "false")
                             {
-                                observableCollections.P6SMessageV2_Support = "0";
+                                deviceCap.P6SMessageV2_Support = "0";
                                 break;
                             }
 
@@ -3980,7 +3980,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.P6SMessageV2_Support = "0";
+                    deviceCap.P6SMessageV2_Support = "0";
                 }
 
                 try
@@ -3997,12 +3997,12 @@ namespace ToolCore
                         {
                             if (element.V == "true")
                             {
-                                observableCollections.P6SOperations_Support = "1";
+                                deviceCap.P6SOperations_Support = "1";
                                 break;
                             }
                             else if (element.V == "false")
                             {
-                                observableCollections.P6SOperations_Support = "0";
+                                deviceCap.P6SOperations_Support = "0";
                                 break;
                             }
 
@@ -4011,7 +4011,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.P6SOperations_Support = "0";
+                    deviceCap.P6SOperations_Support = "0";
                 }
 
                 try
@@ -4028,12 +4028,12 @@ namespace ToolCore
                         {
                             if (element.V == "true")
                             {
-                                observableCollections.AlgorithmWarehouse = "1";
+                                deviceCap.AlgorithmWarehouse = "1";
                                 break;
                             }
                             else if (element.V == "false")
                             {
-                                observableCollections.AlgorithmWarehouse = "0";
+                                deviceCap.AlgorithmWarehouse = "0";
                                 break;
                             }
 
@@ -4042,7 +4042,7 @@ namespace ToolCore
                 }
                 catch (Exception)
                 {
-                    observableCollections.AlgorithmWarehouse = "0";
+                    deviceCap.AlgorithmWarehouse = "0";
                 }
 
                 try
@@ -4056,7 +4056,7 @@ namespace ToolCore
                     {
                         foreach (var element in data)
                         {
-                            observableCollections.MaxChannel = element.CloudStorageMaxChannel;
+                            deviceCap.MaxChannel = element.CloudStorageMaxChannel;
                             break;
 
                         }
@@ -4066,18 +4066,18 @@ namespace ToolCore
                 {
                     // When MaxChannel is missing, this catch sets CloudStorage_Support to "1",
                     // overriding the value read earlier, and MaxChannel stays unset.
-                    observableCollections.CloudStorage_Support = "1";
+                    deviceCap.CloudStorage_Support = "1";
                 }
             }
             catch (Exception e)
             {
                 // Only an unexpected error outside the per-field blocks makes this return null. A
                 // malformed document throws before the try, at the parse.
-                observableCollections = null;
+                deviceCap = null;
                 Logger.Error(e, "GetDeviceCapA," + strjson);
             }
 
-            return observableCollections;
+            return deviceCap;
         }
         /// <summary>
         ///  设置音频输入音量
