@@ -754,7 +754,7 @@ namespace ToolCore
 
         public bool Get_DevTest(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out object obj)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
             try
             {
@@ -763,7 +763,7 @@ namespace ToolCore
 
                 if (tagDeviceProbeConfigV2Exp == null || (tagDeviceProbeConfigV2Exp != null && tagDeviceProbeConfigV2Exp.m_bytDevIP == null))
                 {
-                    return strb;
+                    return success;
                 }
 
 
@@ -772,7 +772,7 @@ namespace ToolCore
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP);
                 if (string.IsNullOrEmpty(strDevIP))
                 {
-                    return strb;
+                    return success;
                 }
 
                 // The default direct HTTP timeout is 8 s. Test item 00000021 alone is given 120 s
@@ -789,7 +789,7 @@ namespace ToolCore
                 // is returned before any network traffic.
                 if (tagDeviceProbeConfigV2Exp.hUser == new System.IntPtr(-1))
                 {
-                    return strb;
+                    return success;
                 }
                 string strjson = HttpRequestHelper.HttpPostRequest(redr, data, userName, password,
                     "POST", ContentType.json, "Default", nTimeout);
@@ -800,8 +800,8 @@ namespace ToolCore
                     // The JSON reply is interpreted per test item by GetDevTestData. Any exception
                     // there is logged here together with the raw reply, and the result stays
                     // false.
-                    strb = GetDevTestData(strjson, tagDeviceProbeConfigV2Exp, testitemModel, out obj);
-                    if (!strb)
+                    success = GetDevTestData(strjson, tagDeviceProbeConfigV2Exp, testitemModel, out obj);
+                    if (!success)
                     {
                         Logger.Info(strjson + "," + redr + " ++" + testitemModel.NO);
 
@@ -816,11 +816,11 @@ namespace ToolCore
             {
                 Logger.Error(e, "Get_DevTest : " + testitemModel.NO);
             }
-            return strb;
+            return success;
         }
         public bool Get_DevTestNVR(ToolModels.DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out object obj)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
             try
             {
@@ -862,14 +862,14 @@ namespace ToolCore
 
                 if (tagDeviceProbeConfigV2Exp == null || (tagDeviceProbeConfigV2Exp != null && string.IsNullOrEmpty(tagDeviceProbeConfigV2Exp.DevIP)))
                 {
-                    return strb;
+                    return success;
                 }
 
 
                 string strDevIP = tagDeviceProbeConfigV2Exp.DevIP;
                 if (string.IsNullOrEmpty(strDevIP))
                 {
-                    return strb;
+                    return success;
                 }
 
                 int nTimeout = 8000;
@@ -882,16 +882,16 @@ namespace ToolCore
                 string redr = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
                 if (tagDeviceProbeConfigV2Exp.hUser == new System.IntPtr(-1))
                 {
-                    return strb;
+                    return success;
                 }
-                // The reply is only logged. strb is never set after this point, so the method
+                // The reply is only logged. success is never set after this point, so the method
                 // returns false on every path and obj stays null.
                 string strjson = HttpRequestHelper.HttpPostRequest(redr, dataStr, userName, password,
                     "POST", ContentType.json, "Default", nTimeout);
 
                 try
                 {
-                    if (!strb)
+                    if (!success)
                     {
                         Logger.Info(strjson + "," + redr + " ++" + testitemModel.NO);
 
@@ -906,7 +906,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "Get_DevTest : " + testitemModel.NO);
             }
-            return strb;
+            return success;
         }
         /// <summary>
         /// This builds the DevTest request body, with Operate fixed to GET and MainCmd set to the
@@ -963,7 +963,7 @@ namespace ToolCore
             // This is the tunnel twin of GetDevTestData. It differs in that the 4G retry goes
             // through the tunnel, ICCID is filled only if blank, IMEI is not stripped of control
             // characters, there is no null check on the type name, and a non-200 reply is logged.
-            bool strb = false;
+            bool success = false;
             obj = null;
             JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
             if (atest == null) { return false; }
@@ -972,7 +972,7 @@ namespace ToolCore
             {
                 if (testitemModel.NO == "00000012" || testitemModel.NO == "00000016" || testitemModel.NO == "00000000")
                 {
-                    strb = true;
+                    success = true;
                 }
                 else if (testitemModel.NO == "00000005")
                 {
@@ -982,7 +982,7 @@ namespace ToolCore
                         ObservableCollection<DiskModel> diskModels = DiskModels(data);
                         if (diskModels != null && diskModels.Count > 0)
                         {
-                            strb = true;
+                            success = true;
                             obj = diskModels;
                         }
                     }
@@ -996,14 +996,14 @@ namespace ToolCore
                         if (!string.IsNullOrEmpty(data))
                         {
                             wIFIAccessModel.MACAddress = data;
-                            strb = true;
+                            success = true;
                             obj = wIFIAccessModel;
                         }
                     }
                 }
                 else if (testitemModel.NO == "00000017")
                 {
-                    strb = false;
+                    success = false;
                     if (atest["data"]["AccessPoint"] != null)
                     {
                         data = atest["data"]["AccessPoint"].ToString();
@@ -1011,7 +1011,7 @@ namespace ToolCore
                         tagHK_4G_CARD_INFO cardInfo = Card4GInfoModels(data);
                         if (cardInfo != null && !string.IsNullOrEmpty(cardInfo.szIMEI) && cardInfo.szIMEI != "No Sim Card")
                         {
-                            strb = true;
+                            success = true;
                             obj = cardInfo;
                             tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = cardInfo.s4GModuleVersion;
                         }
@@ -1023,10 +1023,10 @@ namespace ToolCore
                             int nCode;
                             // This fallback goes through the tunnel, calling the P2P 4G query as
                             // the first request did.
-                            strb = Instance.Get_DevTest4GCardP2P(tagDeviceProbeConfigV2Exp, t2, out card4GInfo, out nCode, 1);
+                            success = Instance.Get_DevTest4GCardP2P(tagDeviceProbeConfigV2Exp, t2, out card4GInfo, out nCode, 1);
                             if (card4GInfo != null && !string.IsNullOrEmpty(card4GInfo.strIMEI) && card4GInfo.strIMEI != "No Sim Card")
                             {
-                                strb = true;
+                                success = true;
                                 cardInfo.szIMEI = card4GInfo.strIMEI;
                                 cardInfo.szIMSI = card4GInfo.strIMSI;
                                 if (string.IsNullOrWhiteSpace(cardInfo.strICCID))
@@ -1043,7 +1043,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["ePowerVoltage"] != null)
                     {
@@ -1054,7 +1054,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["ePowerVoltage"] != null)
                     {
@@ -1065,7 +1065,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["chipid"] != null)
                     {
@@ -1076,7 +1076,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["info"] != null)
                     {
@@ -1084,17 +1084,17 @@ namespace ToolCore
                         obj = strinfo;
                         if (!strinfo.Contains(".com"))
                         {
-                            strb = false;
+                            success = false;
                         }
                     }
                     else
                     {
-                        strb = false;
+                        success = false;
                     }
                 }
                 else if (testitemModel.NO == "00020001")
                 {
-                    strb = true;
+                    success = true;
                     PrinttQRcodeInfo printtQRcodeInfoNew = new PrinttQRcodeInfo();
                     if (atest["data"]["Bluetooth"] != null)
                     {
@@ -1140,20 +1140,20 @@ namespace ToolCore
                     }
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     obj = AlgorithmInfo;
 
                 }
                 else if (testitemModel.NO == "00000023" && tagDeviceProbeConfigV2Exp.m_szTypeName.Length > 3 && tagDeviceProbeConfigV2Exp.m_szTypeName.Substring(0, 3).ToUpper() == "T4C")
                 {// 测试TF卡 读写
-                    strb = true;
+                    success = true;
                 }
                 else if (testitemModel.NO == "00000052")  // 平台信息检测 已接入的平台信息
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["AccessPoint"] != null)
                     {
@@ -1169,7 +1169,7 @@ namespace ToolCore
                                     string strPlatformName = (myAccessPoint["PlatformName"]).ToString();
                                     if (!strPlatformName.Contains(tagDeviceProbeConfigV2Exp.m_bytP2PUUID.Substring(0, 4)))
                                     {
-                                        strb = false;
+                                        success = false;
                                         Logger.Info("平台信息与设备DID不匹配, PlatformName" + strPlatformName + ",UID:" + tagDeviceProbeConfigV2Exp.m_bytP2PUUID);
 
                                     }
@@ -1182,23 +1182,23 @@ namespace ToolCore
                 }
                 else if (atest["data"]["isPass"] != null)
                 {
-                    strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                 }
             }
             else
             {
                 if (testitemModel.NO == "00020001")
                 {
-                    strb = true;
+                    success = true;
                 }
                 Logger.Info(string.Format("{0},{1},{2}，++{3}", atest["code"], atest["message"], strjson, testitemModel.NO));
             }
-            return strb;
+            return success;
         }
 
         private bool GetDevTestData(string strjson, tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out object obj)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
 
             JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
@@ -1211,7 +1211,7 @@ namespace ToolCore
                 // For these items a 200 reply is itself the pass; no data fields are inspected.
                 if (testitemModel.NO == "00000012" || testitemModel.NO == "00000016" || testitemModel.NO == "00000000")
                 {
-                    strb = true;
+                    success = true;
                 }
                 else if (testitemModel.NO == "00000005")
                 {
@@ -1223,7 +1223,7 @@ namespace ToolCore
                         ObservableCollection<DiskModel> diskModels = DiskModels(data);
                         if (diskModels != null && diskModels.Count > 0)
                         {
-                            strb = true;
+                            success = true;
                             obj = diskModels;
                         }
                     }
@@ -1239,7 +1239,7 @@ namespace ToolCore
                         if (!string.IsNullOrEmpty(data))
                         {
                             wIFIAccessModel.MACAddress = data;
-                            strb = true;
+                            success = true;
                             obj = wIFIAccessModel;
                         }
                     }
@@ -1248,7 +1248,7 @@ namespace ToolCore
                 {
                     // The 4G check passes only with a non-blank, displayable IMEI that is not the
                     // literal text "No Sim Card".
-                    strb = false;
+                    success = false;
                     if (atest["data"]["AccessPoint"] != null)
                     {
                         data = atest["data"]["AccessPoint"].ToString();
@@ -1258,7 +1258,7 @@ namespace ToolCore
                         // IMEI made only of control bytes counts as missing.
                         if (cardInfo != null && !string.IsNullOrEmpty(ToolStatics.RemoveNonDisplayableChars(cardInfo.szIMEI)) && cardInfo.szIMEI != "No Sim Card")
                         {
-                            strb = true;
+                            success = true;
                             obj = cardInfo;
                             tagDeviceProbeConfigV2Exp.sz4GmoduleVersion = cardInfo.s4GModuleVersion;
                         }
@@ -1270,10 +1270,10 @@ namespace ToolCore
                             int nCode;
                             // Get_DevTest4GCard retries itself up to its limit. Its own return
                             // value is overwritten below whenever a valid IMEI arrives.
-                            strb = Instance.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, t2, out card4GInfo, out nCode, 1);
+                            success = Instance.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, t2, out card4GInfo, out nCode, 1);
                             if (card4GInfo != null && !string.IsNullOrEmpty(ToolStatics.RemoveNonDisplayableChars(card4GInfo.strIMEI)) && card4GInfo.strIMEI != "No Sim Card")
                             {
-                                strb = true;
+                                success = true;
                                 cardInfo.szIMEI = card4GInfo.strIMEI;
                                 cardInfo.szIMSI = card4GInfo.strIMSI;
                                 // This direct-HTTP path always overwrites ICCID from the second
@@ -1289,7 +1289,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["ePowerVoltage"] != null)
                     {
@@ -1300,7 +1300,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["ePowerVoltage"] != null)
                     {
@@ -1311,7 +1311,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["chipid"] != null)
                     {
@@ -1322,7 +1322,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["info"] != null)
                     {
@@ -1333,19 +1333,19 @@ namespace ToolCore
                         // well.
                         if (!strinfo.Contains(".com"))
                         {
-                            strb = false;
+                            success = false;
                         }
                     }
                     else
                     {
-                        strb = false;
+                        success = false;
                     }
                 }
                 else if (testitemModel.NO == "00020001")
                 {
                     // Item 00020001 always counts as passed, including on a non-200 code. Its
                     // fields are only collected for the QR-code record.
-                    strb = true;
+                    success = true;
                     PrinttQRcodeInfo printtQRcodeInfoNew = new PrinttQRcodeInfo();
                     if (atest["data"]["Bluetooth"] != null)
                     {
@@ -1393,7 +1393,7 @@ namespace ToolCore
                     }
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     obj = AlgorithmInfo;
 
@@ -1404,13 +1404,13 @@ namespace ToolCore
                     tagDeviceProbeConfigV2Exp.m_szTypeName.Length > 3 &&
                     tagDeviceProbeConfigV2Exp.m_szTypeName.Substring(0, 3).ToUpper() == "T4C")
                 {// 测试TF卡 读写
-                    strb = true;
+                    success = true;
                 }
                 else if (testitemModel.NO == "00000052")  // 平台信息检测 已接入的平台信息
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["AccessPoint"] != null)
                     {
@@ -1428,7 +1428,7 @@ namespace ToolCore
                                     // below swallows that, leaving the isPass result in place.
                                     if (!strPlatformName.Contains(tagDeviceProbeConfigV2Exp.m_bytP2PUUID.Substring(0, 4)))
                                     {
-                                        strb = false;
+                                        success = false;
                                         Logger.Info("平台信息与设备DID不匹配, PlatformName" + strPlatformName + ",UID:" + tagDeviceProbeConfigV2Exp.m_bytP2PUUID);
 
                                     }
@@ -1440,18 +1440,18 @@ namespace ToolCore
                 }
                 else if (atest["data"]["isPass"] != null)
                 {
-                    strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                 }
             }
             else
             {
                 if (testitemModel.NO == "00020001")
                 {
-                    strb = true;
+                    success = true;
                 }
 
             }
-            return strb;
+            return success;
         }
         private string SetDevTestJion(TestitemModel testitemModel)
         {
@@ -1473,7 +1473,7 @@ namespace ToolCore
         /// </summary>
         public bool Get_DevTestEx(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, string wifiName, string wifiPass)
         {
-            bool strb = false;
+            bool success = false;
             JObject data = new JObject();
             data["Operate"] = "SET";
             data["MainCmd"] = testitemModel.NO;
@@ -1497,21 +1497,21 @@ namespace ToolCore
                 // The status code is parsed but not used. Only isPass decides the result, and a
                 // missing field throws into the catch, which returns false.
                 int i = ToolStatics.stringToInt(atest["code"].ToString());
-                strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
             }
             catch (Exception e)
             {
                 Logger.Error(e, "Get_DevTestEx");
             }
 
-            return strb;
+            return success;
         }
         /// <summary>
         /// 获取设备4G卡测试信息
         /// </summary>
         public bool Get_DevTest4GCard(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out ToolModels.Card4GInfo obj, out int code, int times = 1)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
             code = 0;
 
@@ -1546,12 +1546,12 @@ namespace ToolCore
                         {
                             if (atest["data"]["isPass"] != null)
                             {
-                                strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
-                                if (strb)
+                                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                                if (success)
                                 {
                                     // Parameter1 is passed as workSignal. The parser returns false
                                     // when IMEI or ICCID is missing, even though isPass was true.
-                                    strb = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
+                                    success = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
                                 }
                                 else
                                 {
@@ -1566,7 +1566,7 @@ namespace ToolCore
                                         code = -2;
                                         return false;
                                     }
-                                    // The recursive call's result is not assigned to strb, so this
+                                    // The recursive call's result is not assigned to success, so this
                                     // call returns false even when the retry succeeds; only obj
                                     // and code carry the retry's outcome.
                                     Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel, out obj, out code, times);
@@ -1601,7 +1601,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "Get_DevTestEx001");
             }
-            return strb;
+            return success;
         }
 
         private bool SstCard4GInfoEx(string str, int workSignal, out ToolModels.Card4GInfo obj)
@@ -1904,7 +1904,7 @@ namespace ToolCore
         /// </summary>
         public bool Get_WIFINetworkIPAddress(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, out object obj)
         {
-            bool strb = false;
+            bool success = false;
             obj = "";
             try
             {
@@ -1919,7 +1919,7 @@ namespace ToolCore
                         foreach (var element in elements)
                         {
                             obj = element.MacAddress;
-                            strb = true;
+                            success = true;
                             break;
                         }
                     }
@@ -1933,7 +1933,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return strb;
+            return success;
         }
 
         /// <summary>
@@ -1989,7 +1989,7 @@ namespace ToolCore
 
         public bool Get_DevTestP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out object obj)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
 
             try
@@ -1998,7 +1998,7 @@ namespace ToolCore
 
                 if (tagDeviceProbeConfigV2Exp == null || (tagDeviceProbeConfigV2Exp != null && tagDeviceProbeConfigV2Exp.m_bytDevIP == null))
                 {
-                    return strb;
+                    return success;
                 }
 
                 if (testitemModel.NO == "00000021")
@@ -2027,7 +2027,7 @@ namespace ToolCore
                 IntPtr ppOutData = new IntPtr(-1);
                 if (tagDeviceProbeConfigV2Exp.hUser == new IntPtr(-1))
                 {
-                    return strb;
+                    return success;
                 }
                 // The command length passed here is the string length with no terminator. Other
                 // tunnel calls in this class pass Length + 1, so keep each call's convention as it
@@ -2061,9 +2061,9 @@ namespace ToolCore
 
                     try
                     {
-                        strb = GetDevTestDataP2P(tStr, tagDeviceProbeConfigV2Exp, testitemModel, out obj);
+                        success = GetDevTestDataP2P(tStr, tagDeviceProbeConfigV2Exp, testitemModel, out obj);
 
-                        if (!strb)
+                        if (!success)
                         {
                             Logger.Info(tStr + "," + redr + " ++" + testitemModel.NO);
 
@@ -2087,7 +2087,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "Get_DevTestP2P : " + testitemModel.NO);
             }
-            return strb;
+            return success;
         }
 
         public tagHKWhichNetcard GetNetworkCardP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
@@ -2369,11 +2369,11 @@ namespace ToolCore
         /// </summary>
         public bool GetDevice4GP2P(string MACaddress, out List<CDeviceInfoEx4GP2P> cTagDeviceInfoEx4Gs, UserModel userModel)
         {
-            bool strb = false;
+            bool success = false;
             cTagDeviceInfoEx4Gs = new List<CDeviceInfoEx4GP2P>();
             if (userModel == null || string.IsNullOrEmpty(userModel.Name))
             {
-                return strb;
+                return success;
             }
             try
             {
@@ -2419,7 +2419,7 @@ namespace ToolCore
                             }
                             // Success means the query itself succeeded. The list may still be
                             // empty when no entry matches the given MAC.
-                            strb = true;
+                            success = true;
 
                         }
                     }
@@ -2433,7 +2433,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return strb;
+            return success;
         }
         /// <summary>
         /// 获取设备信息及能力集
@@ -2935,7 +2935,7 @@ namespace ToolCore
         /// </summary>
         public bool Get_DevTestExP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, string wifiName, string wifiPass)
         {
-            bool strb = false;
+            bool success = false;
             JObject data = new JObject();
             data["Operate"] = "SET";
             data["MainCmd"] = testitemModel.NO;
@@ -2978,7 +2978,7 @@ namespace ToolCore
                     int i = ToolStatics.stringToInt(atest["code"].ToString());
                     // Only isPass is checked. A missing data field throws into the catch, and the
                     // buffer is still released in finally.
-                    strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                 }
                 catch (Exception e)
                 {
@@ -2993,14 +2993,14 @@ namespace ToolCore
                 }
             }
 
-            return strb;
+            return success;
         }
         /// <summary>
         /// 获取设备4G卡测试信息
         /// </summary>
         public bool Get_DevTest4GCardP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, out ToolModels.Card4GInfo obj, out int code, int times = 1)
         {
-            bool strb = false;
+            bool success = false;
             obj = null;
 
             code = 0;
@@ -3053,11 +3053,11 @@ namespace ToolCore
 
                             if (atest["data"]["isPass"] != null)
                             {
-                                strb = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
 
-                                if (strb)
+                                if (success)
                                 {
-                                    strb = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
+                                    success = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
                                 }
                                 else
                                 {
@@ -3106,7 +3106,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "Get_DevTest4GCardP2P001");
             }
-            return strb;
+            return success;
         }
 
 
@@ -3411,15 +3411,15 @@ namespace ToolCore
         /// </summary>
         public bool AlgoEnableConfig(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
         {
-            bool bb = false;
+            bool success = false;
 
 
             try
             {
                 // The server URL is set first and retried once on failure. Its result is then
                 // overwritten by the AlgoEnableConfig status below.
-                bb = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp);
-                if (!bb) { bb = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp); }
+                success = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp);
+                if (!success) { success = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp); }
 
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
                 string url = string.Format("http://{0}:80{1}", strDevIP, "/System/AlgoCustom");
@@ -3459,7 +3459,7 @@ namespace ToolCore
                 // device forwards the inner XML to that path.
                 string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoEnableConfig");
                 string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoEnableConfig>" + ANIMAL + "</AlgoEnableConfig></AlgoCustomXml></AlgoCustom>";
-                bb = false;
+                success = false;
                 XDocument strxmlsource1 = XDocument.Parse(HttpRequestHelper.HttpPostRequest(url, strxmlsource, userName, password,
                   "PUT", ContentType.applicationxml, "UTF8", 15000));
 
@@ -3473,7 +3473,7 @@ namespace ToolCore
                         // with other codes do not clear it.
                         if (a.statusCode == "0")
                         {
-                            bb = true;
+                            success = true;
                         }
                     }
                 }
@@ -3482,14 +3482,14 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return bb;
+            return success;
         }
         /// <summary>
         /// 设置报警图片 绑定透明通道 eg:算法商城服务器URL
         /// </summary>
         public bool AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            bool bb = false;
+            bool success = false;
 
 
             try
@@ -3511,7 +3511,7 @@ namespace ToolCore
                     {
                         if (a.statusCode == "0")
                         {
-                            bb = true;
+                            success = true;
                         }
                     }
                 }
@@ -3521,22 +3521,22 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return bb;
+            return success;
         }
         /// <summary>
         /// 透明通道
         /// </summary>
         public bool AlgoEnableConfigP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
         {
-            bool bb = false;
+            bool success = false;
 
 
             try
             {
-                bb = AlgoEnableConfigSvrUrlP2P(tagDeviceProbeConfigV2Exp);
+                success = AlgoEnableConfigSvrUrlP2P(tagDeviceProbeConfigV2Exp);
                 // The tunnel attempt falls back to the direct HTTP version, which needs the device
                 // IP to be reachable.
-                if (!bb) { bb = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp); }
+                if (!success) { success = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp); }
 
                 string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoMallServerURL");
                 // This method resends the mall server URL through the tunnel. It does not send the
@@ -3576,7 +3576,7 @@ namespace ToolCore
                         {
                             if (a.statusCode == "0")
                             {
-                                bb = true;
+                                success = true;
                             }
                             break;
                         }
@@ -3588,14 +3588,14 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return bb;
+            return success;
         }
         /// <summary>
         /// 设置报警图片 绑定透明通道 eg:算法商城服务器URL
         /// </summary>
         public bool AlgoEnableConfigSvrUrlP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
-            bool bb = false;
+            bool success = false;
 
 
             try
@@ -3641,7 +3641,7 @@ namespace ToolCore
                         {
                             if (a.statusCode == "0")
                             {
-                                bb = true;
+                                success = true;
                             }
                             break;
                         }
@@ -3653,7 +3653,7 @@ namespace ToolCore
             {
                 Logger.Error(e, "TestItemHTTPHeler");
             }
-            return bb;
+            return success;
         }
 
         /// <summary>
