@@ -2017,7 +2017,7 @@ namespace ToolCore
                 // headers and the body are joined here by hand with CRLF. Content-Length is the
                 // body's character count, which equals its byte count only while the body stays
                 // ASCII.
-                string redr = string.Format("POST {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("POST {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "application/json{1}{1}" +
                     "{3}", "/System/DevTest", "\r\n", data.Length, data);
@@ -2032,13 +2032,13 @@ namespace ToolCore
                 // The command length passed here is the string length with no terminator. Other
                 // tunnel calls in this class pass Length + 1, so keep each call's convention as it
                 // stands.
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
                 // The reply buffer belongs to the tunnel client. Its bytes are copied into managed
                 // memory first, so the text can still be parsed after the buffer is released.
-                byte[] dedc = new byte[datacount];
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
-                strjson = Encoding.ASCII.GetString(dedc);
+                byte[] replyBytes = new byte[datacount];
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
 
                 // Tunnel replies begin with HTTP status and header text. The JSON body is taken
@@ -2065,7 +2065,7 @@ namespace ToolCore
 
                         if (!success)
                         {
-                            Logger.Info(tStr + "," + redr + " ++" + testitemModel.NO);
+                            Logger.Info(tStr + "," + request + " ++" + testitemModel.NO);
 
                         }
                     }
@@ -2097,7 +2097,7 @@ namespace ToolCore
             {
 
 
-                string redr = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "Content-Type: text/html,charset=utf-8{1}{1}", "/Network/WhichNetworkCard", "\r\n", 0);
                 string strjson = "";
@@ -2105,14 +2105,14 @@ namespace ToolCore
                 int datacount = 0;
                 IntPtr ppOutData = new IntPtr(-1);
                 // The buffer is released only when no exception occurs before line 1985.
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
 
                 int n = strjson.IndexOf("<?xml");
@@ -2178,7 +2178,7 @@ namespace ToolCore
                     return i;
                 }
                 // Content-Length counts the characters of data, as in the other tunnel requests.
-                string redr = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "Content-Type:application/json{1}{1}" +
                     "{3}", "/System/DeviceConfigFile", "\r\n", data.Length, data);
@@ -2192,26 +2192,26 @@ namespace ToolCore
                 // reply replaces the first.
                 if (eTransferFileType.TFT_BMPWATERMARK == eTransferFileType)
                 {
-                    ZWP2PVNClient_TransferCGICommandV2(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                    ZWP2PVNClient_TransferCGICommandV2(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
-                    byte[] dedc = new byte[datacount];
-                    Marshal.Copy(ppOutData, dedc, 0, datacount);
-                    string kStr = System.Text.Encoding.ASCII.GetString(dedc);
+                    byte[] replyBytes = new byte[datacount];
+                    Marshal.Copy(ppOutData, replyBytes, 0, datacount);
+                    string kStr = System.Text.Encoding.ASCII.GetString(replyBytes);
 
                     if (kStr.Contains("the data is invalid"))
                     {
-                        ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                        ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
                     }
                 }
                 else
                 {
-                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
                 }
                 // Only the last reply is parsed. For watermarks with no fallback, that is the V2
                 // reply; its buffer is copied again here and is not released in this method.
-                byte[] dedc1 = new byte[datacount];
-                Marshal.Copy(ppOutData, dedc1, 0, datacount);
-                strjson = Encoding.ASCII.GetString(dedc1);
+                byte[] finalReplyBytes = new byte[datacount];
+                Marshal.Copy(ppOutData, finalReplyBytes, 0, datacount);
+                strjson = Encoding.ASCII.GetString(finalReplyBytes);
 
 
                 // Replies to this PUT are XML, so parsing starts at the XML declaration. A reply
@@ -2267,7 +2267,7 @@ namespace ToolCore
                 // The file type goes in the query string, so this GET carries no body.
                 string requestUri = string.Format("{0}?FileType={1}", "/System/DeviceConfigFile", transferFileType);
 
-                string redr = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "Content-Type:application/json{1}{1}", requestUri, "\r\n", 0);
 
@@ -2276,10 +2276,10 @@ namespace ToolCore
                 IntPtr ppOutData = new IntPtr(-1);
                 // Get requests in this class are sent in mixed case, such as "Get" and "put", and
                 // the device is relied on to accept them.
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
-                byte[] dedc = new byte[datacount];
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
-                strjson = Encoding.ASCII.GetString(dedc);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
+                byte[] replyBytes = new byte[datacount];
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
 
                 // A configuration file is INI text, so it is cut from the first '['. It is
@@ -2299,7 +2299,7 @@ namespace ToolCore
                     }
                     else
                     {
-                        Logger.Info("uri:" + redr + " \n -----strjson:" + kStr + " ----GetConfigurationUIDeviceConfigFileUpload");
+                        Logger.Info("uri:" + request + " \n -----strjson:" + kStr + " ----GetConfigurationUIDeviceConfigFileUpload");
                     }
 
                 }
@@ -2325,17 +2325,17 @@ namespace ToolCore
 
                 string requestUri = string.Format("{0}?FileType={1}", "/System/DeviceConfigFile", transferFileType);
 
-                string redr = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("Get {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "Content-Type:application/json{1}{1}", requestUri, "\r\n", 0);
 
                 string strjson = "";
                 int datacount = 0;
                 IntPtr ppOutData = new IntPtr(-1);
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
-                byte[] dedc = new byte[datacount];
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
-                strjson = Encoding.ASCII.GetString(dedc);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
+                byte[] replyBytes = new byte[datacount];
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
 
                 int n = strjson.IndexOf("[");
@@ -2352,7 +2352,7 @@ namespace ToolCore
                     }
                     else
                     {
-                        Logger.Info("uri:" + redr + " \n -----strjson:" + kStr + " ----GetConfigurationUIDeviceConfigFileUpload");
+                        Logger.Info("uri:" + request + " \n -----strjson:" + kStr + " ----GetConfigurationUIDeviceConfigFileUpload");
                     }
 
                 }
@@ -2647,7 +2647,7 @@ namespace ToolCore
             try
             {
                 string data = "";
-                string redr = string.Format("GET {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("GET {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                    "Content-Length:{2}{1}" +
                    "application/json{1}" +
                    "{1}" +
@@ -2658,14 +2658,14 @@ namespace ToolCore
                 int datacount = 0;
                 // Length + 1 passes one character beyond the string. The tunnel client is given
                 // that count as written.
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson1 = Encoding.ASCII.GetString(dedc);
+                strjson1 = Encoding.ASCII.GetString(replyBytes);
                 int n = strjson1.IndexOf("<?xml");
                 string tStr = "";
                 if (n >= 0)
@@ -2696,13 +2696,13 @@ namespace ToolCore
                     // This short pause lets the device settle between reading the mode and writing
                     // it back.
                     Thread.Sleep(500);
-                    redr = string.Format("put {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                    request = string.Format("put {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                       "Content-Length:{2}{1}" +
                       "application/json{1}" +
                       "{1}" +
                       "{3}", "/Images/1/IrCutFilter", "\r\n", strxmlsource.Length, strxmlsource);
 
-                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
                 }
             }
             catch (Exception e)
@@ -2734,11 +2734,11 @@ namespace ToolCore
                 ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, strxmlsource, strxmlsource.Length + 1, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
                 int n = strjson.IndexOf("<?xml");
 
@@ -2766,7 +2766,7 @@ namespace ToolCore
             {
                 //设置数据
                 string data = "";
-                string redr = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "application/json{1}{1}" +
                     "{3}", "/System/Reboot", "\r\n", data.Length, data);
@@ -2774,14 +2774,14 @@ namespace ToolCore
                 string strjson = "";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
                 int n = strjson.IndexOf("<?xml");
 
@@ -2806,7 +2806,7 @@ namespace ToolCore
             DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
-                string redr = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
+                string request = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
                              "Connection: Keep-Alive\r\n" +
                              "Content-Length:0\r\n" +
                              "Content-Type: text/html,charset=utf-8";
@@ -2814,14 +2814,14 @@ namespace ToolCore
 
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
                 int n = strjson.IndexOf("<?xml");
                 string tStr = "";
 
@@ -2864,7 +2864,7 @@ namespace ToolCore
             DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
             try
             {
-                string redr = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
+                string request = "Get /System/DeviceInfo" + " HTTP/1.1\r\n" +
                              "Connection: Keep-Alive\r\n" +
                              "Content-Length:0\r\n" +
                              "Content-Type: text/html,charset=utf-8";
@@ -2872,14 +2872,14 @@ namespace ToolCore
 
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
                 int n = strjson.IndexOf("<?xml");
                 string tStr = "";
 
@@ -2943,7 +2943,7 @@ namespace ToolCore
             data["Param2"] = wifiPass;
             string dataStr = Newtonsoft.Json.JsonConvert.SerializeObject(data);
 
-            string redr = string.Format("Post {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+            string request = string.Format("Post {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                   "Content-Length:{2}{1}" +
                   "application/json{1}{1}" +
                   "{3}", "/System/DevTest", "\r\n", dataStr.Length, dataStr);
@@ -2954,14 +2954,14 @@ namespace ToolCore
             IntPtr ppOutData = new IntPtr(-1);
             // The transfer runs outside any try. Errors from the tunnel call or from copying the
             // buffer reach the caller.
-            ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+            ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
-            byte[] dedc = new byte[datacount];
+            byte[] replyBytes = new byte[datacount];
 
-            Marshal.Copy(ppOutData, dedc, 0, datacount);
+            Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-            strjson = Encoding.ASCII.GetString(dedc);
+            strjson = Encoding.ASCII.GetString(replyBytes);
             int n = strjson.IndexOf("{");
             string tStr = "";
 
@@ -3012,7 +3012,7 @@ namespace ToolCore
                 data["MainCmd"] = testitemModel.NO;
                 data["Param1"] = testitemModel.Parameter1;
                 string dataStr = Newtonsoft.Json.JsonConvert.SerializeObject(data);
-                string redr = string.Format("Post {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("Post {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "application/json{1}{1}" +
                     "{3}", "/System/DevTest", "\r\n", dataStr.Length, dataStr);
@@ -3022,14 +3022,14 @@ namespace ToolCore
                 IntPtr ppOutData = new IntPtr(-1);
                 // This call and the GET below copy and parse the reply but release the buffer only
                 // when a '{' is found.
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson = Encoding.ASCII.GetString(dedc);
+                strjson = Encoding.ASCII.GetString(replyBytes);
 
                 int n = strjson.IndexOf("{");
                 string tStr = "";
@@ -3121,20 +3121,20 @@ namespace ToolCore
             {
                 // The stream number is appended directly to the path, for example /Streams/1/2 for
                 // StreamID 2.
-                string redr = string.Format("Get {0}{1} HTTP/1.1{2}Connection: Keep-Alive{2}" +
+                string request = string.Format("Get {0}{1} HTTP/1.1{2}Connection: Keep-Alive{2}" +
                 "Content-Length:{3}{2}" +
                 "Content-Type: text/html,charset=utf-8{2}{2}", "/Streams/1/", StreamID, "\r\n", 0);
 
                 string cdata = "";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                cdata = Encoding.ASCII.GetString(dedc);
+                cdata = Encoding.ASCII.GetString(replyBytes);
 
                 int n = cdata.IndexOf("<?xml");
 
@@ -3253,21 +3253,21 @@ namespace ToolCore
                 string strjson1 = "";
                 // This request ends without a blank line. Other tunnel GETs in the class end with
                 // CRLF CRLF.
-                string redr = "Get /PTZ/1/Config" + " HTTP/1.1\r\n" +
+                string request = "Get /PTZ/1/Config" + " HTTP/1.1\r\n" +
                               "Connection: Keep-Alive\r\n" +
                               "Content-Length:0\r\n" +
                               "Content-Type:application/json";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson1 = Encoding.ASCII.GetString(dedc);
+                strjson1 = Encoding.ASCII.GetString(replyBytes);
 
                 int n = strjson1.IndexOf("<?xml");
 
@@ -3350,7 +3350,7 @@ namespace ToolCore
                     }
 
                     // The header labels the body as JSON although it is the XML read above.
-                    string redr = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                    string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                      "Content-Length:{2}{1}" +
                      "Content-Type:application/json{1}{1}" +
                      "{3}", "/PTZ/1/Config", "\r\n", taa.Length, taa);
@@ -3358,15 +3358,15 @@ namespace ToolCore
                     string cdata = "";
                     int datacount = 0;
                     IntPtr ppOutData = new IntPtr(-1);
-                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
 
-                    byte[] dedc = new byte[datacount];
+                    byte[] replyBytes = new byte[datacount];
 
-                    Marshal.Copy(ppOutData, dedc, 0, datacount);
+                    Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                    cdata = Encoding.ASCII.GetString(dedc);
+                    cdata = Encoding.ASCII.GetString(replyBytes);
 
                     int n = cdata.IndexOf("<?xml");
                     string tStr = "";
@@ -3543,7 +3543,7 @@ namespace ToolCore
                 // algorithm-enable tag that its HTTP counterpart sends.
                 string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoMallServerURL Version = \"1.0\"><AlgoMallServerAddress>" + StorageHTTPHeler.Instance.AlgoIPport + "</AlgoMallServerAddress></AlgoMallServerURL> </AlgoCustomXml></AlgoCustom>";
 
-                string redr = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                       "Content-Length:{2}{1}" +
                       "Content-Type:application/json{1}{1}" +
                       "{3}", "/System/AlgoCustom", "\r\n", strxmlsource.Length, strxmlsource);
@@ -3551,15 +3551,15 @@ namespace ToolCore
 
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                var satrjson = Encoding.ASCII.GetString(dedc);
+                var satrjson = Encoding.ASCII.GetString(replyBytes);
 
                 int n = satrjson.IndexOf("<?xml");
 
@@ -3607,7 +3607,7 @@ namespace ToolCore
                 // the direct version.
                 string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoMallServerInfo Version = \"1.0\"><AlgoMallUploadServerAddress>" + StorageHTTPHeler.Instance.AlgoIPport + "</AlgoMallUploadServerAddress ></AlgoMallServerInfo> </AlgoCustomXml></AlgoCustom>";
 
-                string redr = string.Format("PUT {0} HTTP/1.1{1}" +
+                string request = string.Format("PUT {0} HTTP/1.1{1}" +
                         "Connection: Keep-Alive{1}" +
                         "Content-Length:{2}{1}" +
                         "Content-Type:application/json{1}{1}" +
@@ -3616,15 +3616,15 @@ namespace ToolCore
                 string satrjson = "";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                satrjson = Encoding.ASCII.GetString(dedc);
+                satrjson = Encoding.ASCII.GetString(replyBytes);
 
                 int n = satrjson.IndexOf("<?xml");
 
@@ -3792,11 +3792,11 @@ namespace ToolCore
                 // The buffer is never released here.
                 ZWP2PVNClient_TransferCGICommand(hUser, data, data.Length, out ppOutData, out datacount);
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                string strjson = Encoding.ASCII.GetString(dedc);
+                string strjson = Encoding.ASCII.GetString(replyBytes);
 
 
                 int n = strjson.IndexOf("<?xml");
@@ -4154,20 +4154,20 @@ namespace ToolCore
             try
             {
                 string strjson1 = "";
-                string redr = "Get /Streams/AudioStream" + " HTTP/1.1\r\n" +
+                string request = "Get /Streams/AudioStream" + " HTTP/1.1\r\n" +
                               "Connection: Keep-Alive\r\n" +
                               "Content-Length:0\r\n" +
                               "Content-Type:application/json";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
-                byte[] dedc = new byte[datacount];
+                byte[] replyBytes = new byte[datacount];
 
-                Marshal.Copy(ppOutData, dedc, 0, datacount);
+                Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                strjson1 = Encoding.ASCII.GetString(dedc);
+                strjson1 = Encoding.ASCII.GetString(replyBytes);
 
                 int n = strjson1.IndexOf("<?xml");
 
@@ -4208,7 +4208,7 @@ namespace ToolCore
                         }
                     }
 
-                    string redr = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                    string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                      "Content-Length:{2}{1}" +
                      "Content-Type:application/json{1}{1}" +
                      "{3}", "/Streams/AudioStream", "\r\n", taa.Length, taa);
@@ -4216,15 +4216,15 @@ namespace ToolCore
                     string cdata = "";
                     int datacount = 0;
                     IntPtr ppOutData = new IntPtr(-1);
-                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, redr, redr.Length, out ppOutData, out datacount);
+                    ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
 
 
 
-                    byte[] dedc = new byte[datacount];
+                    byte[] replyBytes = new byte[datacount];
 
-                    Marshal.Copy(ppOutData, dedc, 0, datacount);
+                    Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                    cdata = Encoding.ASCII.GetString(dedc);
+                    cdata = Encoding.ASCII.GetString(replyBytes);
 
                     int n = cdata.IndexOf("<?xml");
 
