@@ -1541,8 +1541,8 @@ namespace ToolCore
                             code = -4;
                             return false;
                         }
-                        int i = ToolStatics.stringToInt(atest["code"].ToString());
-                        if (i == 200)
+                        int replyCode = ToolStatics.stringToInt(atest["code"].ToString());
+                        if (replyCode == 200)
                         {
                             if (atest["data"]["isPass"] != null)
                             {
@@ -1578,7 +1578,7 @@ namespace ToolCore
                         }
                         else
                         {
-                            code = i;
+                            code = replyCode;
                             Logger.Info("Get_DevTest4GCard::url:" + redr + ":card4GInfo. isPass " + strjson);
                             // A non-200 code yields an empty Card4GInfo rather than null, and code
                             // carries the device's status code.
@@ -3047,8 +3047,8 @@ namespace ToolCore
                             code = -4;
                             return false;
                         }
-                        int i = ToolStatics.stringToInt(atest["code"].ToString());
-                        if (i == 200)
+                        int replyCode = ToolStatics.stringToInt(atest["code"].ToString());
+                        if (replyCode == 200)
                         {
 
                             if (atest["data"]["isPass"] != null)
@@ -3081,7 +3081,7 @@ namespace ToolCore
                         }
                         else
                         {
-                            code = i;
+                            code = replyCode;
                             obj = new ToolModels.Card4GInfo();
 
                         }
