@@ -508,7 +508,6 @@ namespace ToolCore
         public int GetDayorNight(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
             int i = -1;
-            tagHKImageChannelIrCutFilter tagHK = new tagHKImageChannelIrCutFilter();
             try
             {
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
@@ -758,8 +757,7 @@ namespace ToolCore
             obj = null;
             try
             {
-                var data = "";
-                data = TestitemModelToStr(testitemModel);
+                string data = TestitemModelToStr(testitemModel);
 
                 if (tagDeviceProbeConfigV2Exp == null || (tagDeviceProbeConfigV2Exp != null && tagDeviceProbeConfigV2Exp.m_bytDevIP == null))
                 {
@@ -2643,7 +2641,6 @@ namespace ToolCore
         public int GetDayorNightP2P(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
             int i = -1;
-            tagHKImageChannelIrCutFilter tagHK = new tagHKImageChannelIrCutFilter();
             try
             {
                 string data = "";
@@ -2744,7 +2741,6 @@ namespace ToolCore
 
                 if (n >= 0)
                 {
-                    var tsr = strjson.Substring(n);
                     // Any XML reply counts as success. Its status code is not read.
                     i = 0;
                 }
@@ -2787,7 +2783,6 @@ namespace ToolCore
 
                 if (n >= 0)
                 {
-                    var tsr = strjson.Substring(n);
                     i = 0;
                 }
 
@@ -2831,7 +2826,6 @@ namespace ToolCore
                     deviceInfo = GetDeviceInfoHttp(tStr);
 
                     ZWP2P_DEVICE_INFO info;
-                    info = new ZWP2P_DEVICE_INFO();
                     // Custom flags come from the tunnel's own device-info block, which is used
                     // only when it reports a version string.
                     ZWP2PVNClient_GetDeviceInfoBlock(tagDeviceProbeConfigV2Exp.hUser, out info);
@@ -2889,7 +2883,6 @@ namespace ToolCore
                     deviceInfo = GetDeviceInfoHttp(tStr);
 
                     ZWP2P_DEVICE_INFO info;
-                    info = new ZWP2P_DEVICE_INFO();
                     ZWP2PVNClient_GetDeviceInfoBlock(tagDeviceProbeConfigV2Exp.hUser, out info);
                     if (!string.IsNullOrWhiteSpace(info.cVersion))
                     {
@@ -3162,10 +3155,8 @@ namespace ToolCore
                         {
                             int _ws = 1920;
                             int _ys = 1080;
-                            string a = t.ws;
-                            string b = t.ys;
-                            int.TryParse(a, out _ws);
-                            int.TryParse(b, out _ys);
+                            int.TryParse(t.ws, out _ws);
+                            int.TryParse(t.ys, out _ys);
                             if (_ws > 0)
                             {
                                 Uiws = _ws;
@@ -3219,10 +3210,8 @@ namespace ToolCore
                     {
                         int _ws = 1920;
                         int _ys = 1080;
-                        string a = t.ws;
-                        string b = t.ys;
-                        int.TryParse(a, out _ws);
-                        int.TryParse(b, out _ys);
+                        int.TryParse(t.ws, out _ws);
+                        int.TryParse(t.ys, out _ys);
                         if (_ws > 0)
                         {
                             Uiws = _ws;
@@ -3291,62 +3280,52 @@ namespace ToolCore
                     if (taa.Contains("<Speed>1</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>1</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>1</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>2</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>2</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>2</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>3</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>3</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>3</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>4</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>4</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>4</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>5</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>5</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>5</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>6</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>6</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>6</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>7</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>7</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>7</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>8</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>8</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>8</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>9</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>9</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>9</Speed>", Rep);
                     }
                     else if (taa.Contains("<Speed>10</Speed>"))
                     {
                         string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        string ta = taa.Replace("<Speed>10</Speed>", Rep);
-                        taa = ta;
+                        taa = taa.Replace("<Speed>10</Speed>", Rep);
                     }
 
                     // The header labels the body as JSON although it is the XML read above.
@@ -3719,11 +3698,8 @@ namespace ToolCore
                 string strDevIP = tagDeviceProbeConfigV2Exp.DevIP.Replace("\0", "");
                 string url = string.Format("http://{0}:80{1}", strDevIP, "/System/DeviceCustomFunction");
 
-                string data = "";
-                data = Data;
-
                 //设置数据
-                string strxmlsource = HttpRequestHelper.HttpPostRequest(url, data, userName, password, "PUT",
+                string strxmlsource = HttpRequestHelper.HttpPostRequest(url, Data, userName, password, "PUT",
                     ContentType.json, "Default", 15000);
                 var data1 = from t in XDocument.Parse(strxmlsource).Descendants("ResponseStatus")
                             select new { statusCode = t.Element("statusCode").Value, };
