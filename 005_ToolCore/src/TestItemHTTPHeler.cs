@@ -1074,7 +1074,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["info"] != null)
                     {
@@ -1320,7 +1320,7 @@ namespace ToolCore
                 {
                     if (atest["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool((string)atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
                     }
                     if (atest["data"]["info"] != null)
                     {
