@@ -2102,7 +2102,7 @@ namespace ToolCore
 
                 int datacount = 0;
                 IntPtr ppOutData = new IntPtr(-1);
-                // The buffer is released only when no exception occurs before line 1985.
+                // The buffer is released only when no exception occurs before the release call below.
                 ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
