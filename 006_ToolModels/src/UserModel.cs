@@ -90,21 +90,15 @@ namespace ToolModels
             get { return _flowPssw; }
             set { Set(ref _flowPssw, value); }
         }
-        /// <summary>
-        /// This property is backed by _flowNameSave, not by a field with a matching name.
-        /// </summary>
         public string account4g
         {
-            get { return _flowNameSave; }
-            set { Set(ref _flowNameSave, value); }
+            get { return _account4g; }
+            set { Set(ref _account4g, value); }
         }
-        /// <summary>
-        /// This property is backed by _flowPsswSave.
-        /// </summary>
         public string password4g
         {
-            get { return _flowPsswSave; }
-            set { Set(ref _flowPsswSave, value); }
+            get { return _password4g; }
+            set { Set(ref _password4g, value); }
         }
 
         public string algoName
@@ -152,8 +146,8 @@ namespace ToolModels
         private string _serviceName;
         private string _flowName;
         private string _flowPssw;
-        private string _flowNameSave;
-        private string _flowPsswSave;
+        private string _account4g;
+        private string _password4g;
         private string _algoName;
         private string _algoPssw;
         private string _steEquipmentIDS;
