@@ -40,15 +40,15 @@ namespace ToolModels
             set { Set("IsCheck", ref isCheck, value); }
         }
        
-        private int bytNO = 0;
+        private int m_NO = 0;
 
         /// <summary>
         /// NO is the row number shown in the device list and has no effect on the device itself.
         /// </summary>
         public int NO
         {
-            get { return bytNO; }
-            set { Set("NO", ref bytNO, value); }
+            get { return m_NO; }
+            set { Set("NO", ref m_NO, value); }
         }
 
 		/// <summary>
@@ -239,11 +239,11 @@ namespace ToolModels
             set { Set("str4GICCID", ref m_istr4GICCID, value); }
         }
 
-        private string atomg = "";
+        private string m_OTAMG = "";
         public string OTAMG
         {
-            get { return atomg; }
-            set { Set("OTAMG", ref atomg, value); }
+            get { return m_OTAMG; }
+            set { Set("OTAMG", ref m_OTAMG, value); }
         }
 
 		public int m_nTimeZone;
