@@ -10,7 +10,7 @@ namespace VideoNetSDK
         /// with the application directory. Because it is a public const, other assemblies also bake
         /// the string in at compile time.
         /// </summary>
-        public const string EInkIteAPI_PATH = "configuration_ui_based_zwallinone.dll";
+        public const string DllName = "configuration_ui_based_zwallinone.dll";
 
         /// <summary>
         /// Both arguments are raw native function pointers. If they come from
@@ -19,7 +19,7 @@ namespace VideoNetSDK
         /// call lands on freed memory. SetLastError = true makes Marshal.GetLastWin32Error
         /// meaningful right after the call.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+        [DllImport(DllName, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern void InitLowLevelFunction(IntPtr CGICommandTransfer, IntPtr ReleaseTransferCGIBuffer);
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace VideoNetSDK
         /// Characters outside that code page are replaced before the native side sees them. Passing
         /// null sends a null pointer.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+        [DllImport(DllName, CallingConvention = CallingConvention.StdCall, SetLastError = true)]
         public static extern int CGITimeZoneStringToSeconds([MarshalAs(UnmanagedType.LPStr)] string TimeZone);
     }
 

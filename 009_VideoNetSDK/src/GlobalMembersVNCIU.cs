@@ -14,7 +14,7 @@ namespace VideoNetSDK
     /// </summary>
     public static class GlobalMembersVNCIU
     {
-        public const string EInkIteAPI_PATH = @"VNetCIU.dll";
+        public const string DllName = @"VNetCIU.dll";
         /// <summary>
         /// This is the only entry point here that returns void, so no status can be checked.
         /// </summary>

@@ -18,7 +18,7 @@ namespace VideoNetSDK
         /// The DllImport attributes below repeat the literal file name instead of using this
         /// constant. Renaming the library means changing both.
         /// </summary>
-        public const string TelroToIteAPI_PATH = "VideoNetClient.dll";
+        public const string DllName = "VideoNetClient.dll";
         /// <summary>
         /// Every other import that takes a user handle or starts a task is declared after this one,
         /// so applications normally call it first and pair it with VideoNetClient_Stop.

@@ -11,11 +11,10 @@ namespace VideoNetSDK
 	{
 
 			/// <summary>
-			/// Every DllImport below names the library with a literal string, because attribute
-			/// arguments must be compile-time constants. Renaming the DLL means changing each
-			/// attribute, not only this constant.
+			/// Every DllImport below names the library with a literal string rather than this
+			/// constant. Renaming the DLL means changing each attribute, not only this constant.
 			/// </summary>
-			public const string EInkIteAPI_PATH = "VideoPlay.dll";
+			public const string DllName = "VideoPlay.dll";
 
 			/// <summary>
 			/// SetLastError = true makes the runtime save the Win32 last-error value after each

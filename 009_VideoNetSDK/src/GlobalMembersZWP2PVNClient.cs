@@ -9,7 +9,7 @@ namespace VideoNetSDK
 		/// constant. Renaming or changing the constant alone does not change which library is
 		/// loaded.
 		/// </summary>
-		public const string TelroToIteAPI_PATH = "ZWP2PVNClient.dll";
+		public const string DllName = "ZWP2PVNClient.dll";
 
 		/// <summary>
 		/// Every import uses StdCall. The native exports must match it, or the stack is left
