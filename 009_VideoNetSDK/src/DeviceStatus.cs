@@ -4,7 +4,7 @@ namespace VideoNetSDK;
 /// Device connection status codes, numbered from zero upward. DEV_STATUS_BASE and DEV_STATUS_END
 /// bracket the real statuses, so a valid status lies strictly between them.
 /// </summary>
-public enum AnonymousEnum
+public enum DeviceStatus
 {
     DEV_STATUS_BASE,
     DEV_STATUS_CONNECTING,
