@@ -566,10 +566,7 @@ namespace VideoNetSDK
         public uint dwFrontDeviceChannel;//IPC Device channel number
         public uint dwActionState;//IPC Devic manual operation status, add or delete
         public String cReserve1 = new String(new char[2]);		//Reserver
-        /// <summary>
-        /// The (int)(64) cast yields a plain 64-character buffer.
-        /// </summary>
-        public String strDevUID = new String(new char[(int)(64)]); //IPC Device ID
+        public String strDevUID = new String(new char[64]); //IPC Device ID
         public String cReserve = new String(new char[192]);  /*Extend 192byte IPC Device ID*/
     }
 
