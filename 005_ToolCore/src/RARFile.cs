@@ -40,7 +40,7 @@ namespace ToolCore
             }
         }
 
-        public static void CompressFolderToZip(string sourceDir, string outputPath)
+        public static void CompressFolderToRar(string sourceDir, string outputPath)
         {
            
 

@@ -376,7 +376,7 @@ namespace WpfAppTestTool.Controls
 
                 //选中文件 保存为压缩包
 
-                RARFile.CompressFolderToZip(INI.newDetectDirTemp, dialog.FileName);
+                RARFile.CompressFolderToRar(INI.newDetectDirTemp, dialog.FileName);
                 // The copy goes temp to operate, the reverse of GetInfo. The following DecodeXML
                 // then reads the file that was just saved.
                 INI.CopyDirectory(INI.newDetectDirTemp, INI.newDetectDirOperate, false);
