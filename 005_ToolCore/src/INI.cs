@@ -792,7 +792,7 @@ namespace ToolCore
         /// </summary>
         /// <param name="sourceFileName"></param>
         /// <param name="FileName"></param>
-        public static void CopyFileEx(string sourceFileName, string FileName)
+        public static void DeleteFile(string sourceFileName, string FileName)
         {
             try
             {
