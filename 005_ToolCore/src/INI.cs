@@ -155,26 +155,25 @@ namespace ToolCore
         /// <param name="value">文件段落 修改 的键值 </param>
         public static void UpdateValueManual(string _path, string section, string key, string value)
         {
-            var sections = new Dictionary<string, Dictionary<string, string>>();
             // A missing file throws here, because this method does not create it. Lines are read
             // and written back in the system default code page, and the whole file is rewritten.
-            var ss = File.ReadAllLines(_path, System.Text.Encoding.Default).ToList();
-            bool flag = false;
-            if (ss.Count == 0) // 如果列表为空
+            var lines = File.ReadAllLines(_path, System.Text.Encoding.Default).ToList();
+            bool sectionFound = false;
+            if (lines.Count == 0) // 如果列表为空
             {
                 // 直接添加段落和键值对
-                ss.Add($"[{section}]");
-                ss.Add($"{key}={value}");
+                lines.Add($"[{section}]");
+                lines.Add($"{key}={value}");
             }
             else
             {
-                for (int i = 0; i < ss.Count; i++)
+                for (int i = 0; i < lines.Count; i++)
                 {
                     // The match is by prefix, so a line such as "[Name]x" also counts as section
                     // "Name".
-                    if (ss[i].Trim().StartsWith($"[{section}]"))////如果这一行是我们想要的段落
+                    if (lines[i].Trim().StartsWith($"[{section}]"))////如果这一行是我们想要的段落
                     {
-                        flag = true;
+                        sectionFound = true;
                         // 初始化一个标志来检查是否找到了匹配的键
                         bool keyFound = false;
                         // 遍历该段落的下一行直到遇到另一个段落或结束字符串
@@ -182,14 +181,14 @@ namespace ToolCore
                         // The scan stops at the first blank line or the next section header, so a
                         // key placed after a blank line inside the section is not found and a
                         // duplicate is inserted at the blank line instead.
-                        for (; j < ss.Count && !string.IsNullOrWhiteSpace(ss[j]) && !ss[j].Trim().StartsWith("["); j++)
+                        for (; j < lines.Count && !string.IsNullOrWhiteSpace(lines[j]) && !lines[j].Trim().StartsWith("["); j++)
                         {
                             // 获取当前行的键
-                            if (ss[j].Split('=')[0].Trim() == key)
+                            if (lines[j].Split('=')[0].Trim() == key)
                             {
                                 keyFound = true;
                                 // 改变该键的值
-                                ss[j] = $"{key}={value}";
+                                lines[j] = $"{key}={value}";
                                 break;//只改变一次值
                             }
                         }
@@ -199,20 +198,20 @@ namespace ToolCore
                             // j points at the blank line, the next header, or the end of the list,
                             // so the new key is placed right after the section's last contiguous
                             // key.
-                            ss.Insert(j, $"{key}={value}");
+                            lines.Insert(j, $"{key}={value}");
                         }
                         break;
                     }
                 }
                 // If the section is absent, it and the key are appended at the end with no blank
                 // line in front.
-                if (!flag)
+                if (!sectionFound)
                 {
-                    ss.Add($"[{section}]");
-                    ss.Add($"{key}={value}");  
+                    lines.Add($"[{section}]");
+                    lines.Add($"{key}={value}");  
                 }
             }
-            File.WriteAllLines(_path, ss, System.Text.Encoding.Default); 
+            File.WriteAllLines(_path, lines, System.Text.Encoding.Default); 
         }
 
         /// <summary>
@@ -238,7 +237,6 @@ namespace ToolCore
         public static List<string> ReadIniFileSections(string filePath)
         {
             List<string> sectionNames = new List<string>();
-            var inidata = new Dictionary<string, Dictionary<string, string>>();
             string currentSection = "";
 
             if (File.Exists(filePath))
@@ -273,27 +271,27 @@ namespace ToolCore
 
             if (File.Exists(filePath))
             {
-                bool tmpb = false;
-                bool tmpBreak = false;
+                bool inSection = false;
+                bool pastSection = false;
                 foreach (var line in File.ReadAllLines(filePath, System.Text.Encoding.Default))
                 {
                     var newline = line.Trim();
-                    // Once the wanted section has been seen and another section starts, tmpBreak
+                    // Once the wanted section has been seen and another section starts, pastSection
                     // makes every later line be skipped, even if the same section name appears
                     // again later.
                     if (newline.Trim().StartsWith("["))
                     {
                         if (newline.Trim().StartsWith("[" + SectionName + "]"))
                         {
-                            tmpb = true;
-                            tmpBreak = false;
+                            inSection = true;
+                            pastSection = false;
                         }
                         else
                         {
-                            if (tmpb)
+                            if (inSection)
                             {
-                                tmpBreak = true;
-                                tmpb = false;
+                                pastSection = true;
+                                inSection = false;
                             }
                         }
                     }
@@ -303,11 +301,11 @@ namespace ToolCore
                             continue;
                         else
                         {
-                            if (tmpBreak)
+                            if (pastSection)
                                 continue;
                             else
                             {
-                                if (tmpb)
+                                if (inSection)
                                 {
                                     // The split is at the first '=' only, so values may contain
                                     // '='. Lines without '=' and lines starting with ';' are
@@ -338,8 +336,8 @@ namespace ToolCore
 
             if (File.Exists(filePath))
             {
-                bool tmpb = false;
-                bool tmpBreak = false;
+                bool inSection = false;
+                bool pastSection = false;
                 foreach (var line in File.ReadAllLines(filePath, System.Text.Encoding.Default))
                 {
                     var newline = line.Trim();
@@ -347,15 +345,15 @@ namespace ToolCore
                     {
                         if (newline.Trim().StartsWith("[" + SectionName + "]"))
                         {
-                            tmpb = true;
-                            tmpBreak = false;
+                            inSection = true;
+                            pastSection = false;
                         }
                         else
                         {
-                            if (tmpb)
+                            if (inSection)
                             {
-                                tmpBreak = true;
-                                tmpb = false;
+                                pastSection = true;
+                                inSection = false;
                             }
                         }
                     }
@@ -365,11 +363,11 @@ namespace ToolCore
                             continue;
                         else
                         {
-                            if (tmpBreak)
+                            if (pastSection)
                                 continue;
                             else
                             {
-                                if (tmpb)
+                                if (inSection)
                                 {
                                     string[] s = newline.Split(new char[] { '=' }, 2);
                                     // Dictionary.Add throws on a repeated key inside the section,
@@ -514,12 +512,12 @@ namespace ToolCore
         public static string ReadIni(string section, string key, string iniFilePath)
         {
             StringBuilder sb = new StringBuilder(65535);
-            bool bl = false;
-            // An exception leaves the loop after one try anyway, because bl is set to true after
+            bool done = false;
+            // An exception leaves the loop after one try anyway, because done is set to true after
             // the catch too. A missing key or file returns "".
             for (int i = 0; i < 4; i++)
             {
-                if (bl)
+                if (done)
                     break;
                 try
                 {
@@ -530,7 +528,7 @@ namespace ToolCore
                     Logger.Error(exp, "ReadIni");//关键代码存在热插拔并发导致删除修改重建文件错误处理
                     Thread.Sleep(10);
                 }
-                bl = true;
+                done = true;
             }
             return sb.ToString();
         }
@@ -551,13 +549,13 @@ namespace ToolCore
             int length = GetPrivateProfileString(section, key, "", getword, 1024 * 2, iniFilePath);
             // The bytes come from the ANSI API but are decoded as UTF-8, so only ASCII digits
             // decode reliably.
-            string swidth = Encoding.GetEncoding(Encoding.UTF8.CodePage).GetString(getword, 0, length);
-            if (!string.IsNullOrEmpty(swidth))
+            string valueText = Encoding.GetEncoding(Encoding.UTF8.CodePage).GetString(getword, 0, length);
+            if (!string.IsNullOrEmpty(valueText))
             {
                 // A value that does not parse, such as "abc", leaves value at 0, which is then
                 // changed to -1. An empty value or missing key also gives -1, so -1 cannot be told
                 // apart from a stored "-1".
-                if (!int.TryParse(swidth, out value))
+                if (!int.TryParse(valueText, out value))
                 {
                     if (value == 0)
                         value = -1;
@@ -575,10 +573,10 @@ namespace ToolCore
         /// <param name="Path"></param>
         public static void WriteIni(string section, string key, string value, string iniFilePath)
         {
-            bool bl = false;
+            bool done = false;
             for (int i = 0; i < 4; i++)
             {
-                if (bl)
+                if (done)
                     break;
                 try
                 {
@@ -619,7 +617,7 @@ namespace ToolCore
                     Thread.Sleep(10);
                     continue;
                 }
-                bl = true;
+                done = true;
                 break;
             }
 
@@ -996,7 +994,6 @@ namespace ToolCore
             {
                 DirectoryInfo fileInfo = new DirectoryInfo(directory);
                 System.IO.FileInfo[] infos = fileInfo.GetFiles();
-                int count = infos.Length;
                 foreach (var item in infos)
                 {
                     FileAttributes att = item.Attributes;
