@@ -374,8 +374,7 @@ namespace ToolCore
         public static List<NetworkInterface> GetPublicIPAddress(out string ipaddr, out string Mask, out string Gateway)
         {
             List<NetworkInterface> networkInterfaces = null;
-            string strPublicIP = "";
-            strPublicIP = GetPublicIP();
+            string strPublicIP = GetPublicIP();
 
             ipaddr = Mask = Gateway = "";
             try
@@ -965,7 +964,7 @@ namespace ToolCore
 
         public static int GetServerValue(string Name)
         {
-            int num = -1;
+            int serverValue = -1;
             string Value = "";
             GetServerList();
              if(!string.IsNullOrEmpty(Name))
@@ -983,11 +982,11 @@ namespace ToolCore
                 int intVal = -1;
                 if(int.TryParse(Value, out intVal))
                 {
-                    num = intVal;
+                    serverValue = intVal;
                 }
             }
 
-            return num;
+            return serverValue;
         }
 
 
@@ -1080,18 +1079,18 @@ namespace ToolCore
         public static string ConvertStrtobytes(string str, int stCont)
         {
             string newStr = "";
-            int num = 0;
+            int charCount = 0;
             foreach (char ch in str)
             {
-                if (num >= stCont) break;
+                if (charCount >= stCont) break;
                 int intVal = ch;
                 newStr += string.Format("{0}:", intVal);
 
-                num++;
+                charCount++;
             }
-            if (num < stCont)
+            if (charCount < stCont)
             {
-                for (int i = num; i < stCont; i++)
+                for (int i = charCount; i < stCont; i++)
                 {
                     newStr += "0:";
 
@@ -1104,24 +1103,24 @@ namespace ToolCore
 
         public static int ConvertStrtobytesCont(string str, int stCont)
         {
-            int num = 0;
+            int byteCount = 0;
             
             foreach (char ch in str)
             {
-                if (num >= stCont) break;
+                if (byteCount >= stCont) break;
                 if (ch > 255)
                 {
-                    num += 2;
+                    byteCount += 2;
                 }
                 else
                 {
-                    num += 1;
+                    byteCount += 1;
 
                 }
                 
             }
 
-            return num;
+            return byteCount;
         }
         /// <summary>
         /// 转变
