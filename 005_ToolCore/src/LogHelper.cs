@@ -156,13 +156,10 @@ namespace ToolCore
         /// <summary>
         /// 功能是写日志
         /// </summary>
-        /// <param name="meg_p"></param>
-        /// <param name="level_p"></param>
-        private void WriteLogBasic(string meg_p, LogLevel level_p)
+        /// <param name="message"></param>
+        /// <param name="level"></param>
+        private void WriteLogBasic(string message, LogLevel level)
         {
-            //引用方法形参
-            string meg = meg_p;
-            LogLevel level = level_p;
             Encoding code = System.Text.Encoding.UTF8;
             string ID = "";
             string tempName = System.IO.Path.GetFileName(Assembly.GetEntryAssembly().GetName().Name);
@@ -229,7 +226,7 @@ namespace ToolCore
 
                     // Info writes with LogLevel.Debug, so its entries are tagged [Debug].
                     sw.Write("[" + Enum.GetName(typeof(LogLevel), level) + "]");
-                    sw.Write(meg);
+                    sw.Write(message);
                     sw.WriteLine("\r\n------------------------");
 
                 }
@@ -289,8 +286,7 @@ namespace ToolCore
                 {
                     try
                     {
-                        LogMessages tempLog = log;
-                        WriteLogBasic(tempLog.meg, tempLog.level);
+                        WriteLogBasic(log.meg, log.level);
                     }
                     catch (Exception) //异常不作处理
                     {
