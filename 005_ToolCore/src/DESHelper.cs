@@ -129,7 +129,6 @@ namespace ToolCore
 
                 string san;
                 System.Security.Cryptography.ICryptoTransform desxc = des.CreateDecryptor(); //使用3des解密对象
-                san = "";
                 byte[] toEncryptArray = Convert.FromBase64String(aStrString);
                 byte[] resultArray = desxc.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
                 var len = resultArray.Length;
