@@ -84,7 +84,7 @@ namespace ToolCore
                 binaryWriter.Write(Encoding.UTF8.GetBytes(Data));
                 memoryStream.Position = 0;
                 System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
-                T result = (T)((object)xmlSerializer.Deserialize(memoryStream));
+                T result = (T)xmlSerializer.Deserialize(memoryStream);
                 binaryWriter.Close();
                 memoryStream.Close();
                 t = result;
@@ -108,7 +108,6 @@ namespace ToolCore
             var obj = default(T);
             try
             {
-                var name = typeof(T).FullName;
                 if (!File.Exists(fileName))
                 {
                     return default(T);
