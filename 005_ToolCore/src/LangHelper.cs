@@ -108,13 +108,12 @@ namespace ToolCore
                     if (!string.IsNullOrWhiteSpace(sheetName[i][cellIndex]))
                     {
                         //创建子节点
-                        XmlNode xnl = doc.CreateElement("System", "String", "clr-namespace:System;assembly=mscorlib");
-                        XmlAttribute xn2 = null;
-                        xn2 = doc.CreateAttribute("x", "Key", "http://schemas.microsoft.com/winfx/2006/xaml");
-                        xn2.Value = sheetName[i][0];
-                        xnl.Attributes.SetNamedItem(xn2);
-                        xnl.InnerText = sheetName[i][cellIndex];
-                        rootE.AppendChild(xnl);
+                        XmlNode stringNode = doc.CreateElement("System", "String", "clr-namespace:System;assembly=mscorlib");
+                        XmlAttribute keyAttribute = doc.CreateAttribute("x", "Key", "http://schemas.microsoft.com/winfx/2006/xaml");
+                        keyAttribute.Value = sheetName[i][0];
+                        stringNode.Attributes.SetNamedItem(keyAttribute);
+                        stringNode.InnerText = sheetName[i][cellIndex];
+                        rootE.AppendChild(stringNode);
                     } 
                 }
 
