@@ -94,7 +94,7 @@ namespace ToolCore
                         {
                             // Centers the text vertically. With HeightPx 32 and FontH 20, the
                             // offset is 6 and the rectangle is 26 high.
-                            hiehtTem = (int)( HeightPx - FontH) / 2;
+                            hiehtTem = (HeightPx - FontH) / 2;
                             FontH += hiehtTem;
                         }
 
@@ -126,7 +126,7 @@ namespace ToolCore
                         int hiehtTem = 1;
                         if (HeightPx > FontH)
                         {
-                            hiehtTem = (int)(HeightPx - FontH) / 2;
+                            hiehtTem = (HeightPx - FontH) / 2;
                             FontH += hiehtTem;
                         }
 
