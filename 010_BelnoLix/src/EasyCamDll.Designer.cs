@@ -7,8 +7,8 @@ namespace BelnoLix
 {
     public class EasyCamDll
     {
-        public const string EInkIteAPI_PATH = "EasyCamDll.dll";
-        public const string EInkIteAPI_PATH1 = @"D:\devuser\src\SelriBexSDK\WpfSELRIBEXApp1\bin\EasyCamDSK.dll";
+        public const string DllName = "EasyCamDll.dll";
+        public const string DllName1 = @"D:\devuser\src\SelriBexSDK\WpfSELRIBEXApp1\bin\EasyCamDSK.dll";
 
         private static object _sLock = new object();
         private static EasyCamDll _instance = null;
@@ -42,7 +42,7 @@ namespace BelnoLix
 
         public int LoadLibrary()
         {
-            handle = DLLWrapper.LoadLibrary(EInkIteAPI_PATH);
+            handle = DLLWrapper.LoadLibrary(DllName);
             return handle;
         }
        

@@ -8,7 +8,7 @@ namespace BelnoLix
         /// <summary>
         /// Unused by the imports below, which repeat the file name; change both together.
         /// </summary>
-        public const string EInkIteAPI_PATH = "fsAudio.dll";
+        public const string DllName = "fsAudio.dll";
 
         /// <summary>
         /// pData is passed by reference to the first byte, so the callback sees only the first byte

@@ -11,29 +11,29 @@ namespace BelnoLix
     /// </summary>
     public class GlobalMembersEasyCamDll
     {
-        public const string EInkIteAPI_PATH = "EasyCamDll.dll";
+        public const string DllName = "EasyCamDll.dll";
 
         /// <summary>
         /// Only this entry is declared Cdecl; the rest use StdCall.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH,EntryPoint = "test", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+        [DllImport(DllName,EntryPoint = "test", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         public static extern void test();
 
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_GetVersionEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_GetVersionEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_GetVersionEx(System.Text.StringBuilder version);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_InitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_InitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_InitializeEx(ref tagEC_INIT_INFO init);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_DeInitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_DeInitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern void EC_DeInitializeEx();
 
         /// <summary>
         /// The callback delegate must stay referenced on the managed side for as long as native
         /// code may call it, or the garbage collector can collect it.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_QueryOnlineStatusEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_QueryOnlineStatusEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_QueryOnlineStatusEx(string uid, OnlineQueryResultCallback callback);
 
 
@@ -41,17 +41,17 @@ namespace BelnoLix
         /// The return value is the handle passed to EC_SendCommandEx, EC_SendTalkDataEx and
         /// EC_LogoutEx; compare it against the LOGIN_RESULT_* values.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_LoginEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_LoginEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_LoginEx(string uid, string usrName, string password, string broadcastAddr, int seq, int needVideo, int needAudio, int streamType, int connectType, int timeout);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_LogoutEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_LogoutEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_LogoutEx(int handle);
 
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StartSearchDevEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StartSearchDevEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_StartSearchDevEx(int timeoutMS, string bCastAddr);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StopDevSearchEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StopDevSearchEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_StopDevSearchEx();
 
         /// <summary>
@@ -62,50 +62,50 @@ namespace BelnoLix
             return EC_GetDevListExNative(pDevInfo, devInfoSize);
         }
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_GetDevListEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_GetDevListEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         private static extern int EC_GetDevListExNative([In, Out] tagDeviceInfo [] pDevInfo,  int devInfoSize);
 
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_SendCommandEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_SendCommandEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_SendCommandEx(int handle, string command, int seq );
 
         /// <summary>
         /// dataLen gives the length the native side is told to read from data.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_SendTalkDataEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_SendTalkDataEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_SendTalkDataEx(int handle, string data, int dataLen, int payloadType, int seq);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_Detect_Network_TypeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_Detect_Network_TypeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_Detect_Network_TypeEx(string uid);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_SubscribeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_SubscribeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_SubscribeEx(string uid, string appName, string agName, string phoneToken, string devName, uint eventCh);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_UnSubscribeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_UnSubscribeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_UnSubscribeEx(string uid, string appName, string agName, string phoneToken,  uint eventCh);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_ResetBadgeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_ResetBadgeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_ResetBadgeEx(string uid, string appName, string agName, string phoneToken, uint eventCh);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_ChkSubEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_ChkSubEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_ChkSubEx(string uid, string appName, string agName,	string phoneToken, uint eventCh);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StationStartConfigEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StationStartConfigEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_StationStartConfigEx(string password, int timeZone, string bCastAddr);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StationStopConfigEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StationStopConfigEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern void EC_StationStopConfigEx();
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StationLoginEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StationLoginEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_StationLoginEx(string uid, string devMacAddr, string usrName, string password, int seq, int needVideo, int needAudio, int streamType, int connectType, int timeout);
 
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_StationLogoutEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_StationLogoutEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_StationLogoutEx(int handle);
 
         /// <summary>
         /// A managed bool is marshalled as a 4-byte Win32 BOOL by default.
         /// </summary>
-        [DllImport(EInkIteAPI_PATH, EntryPoint = "EC_SetRecordSuspendedEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        [DllImport(DllName, EntryPoint = "EC_SetRecordSuspendedEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_SetRecordSuspendedEx(int handle, bool isStop);
 
         /// <summary>
