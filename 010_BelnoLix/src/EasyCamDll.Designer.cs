@@ -13,7 +13,7 @@ namespace BelnoLix
         private static object _sLock = new object();
         private static EasyCamDll _instance = null;
         private static int handle = -1;
-        private EC_GetVersion eC_GetVersio;
+        private EC_GetVersion getVersion;
 
         private delegate void EC_GetVersion(System.Text.StringBuilder version);
 
@@ -56,8 +56,8 @@ namespace BelnoLix
 
         public void GetVersion(System.Text.StringBuilder version)
         {
-            eC_GetVersio = (EC_GetVersion)DLLWrapper.GetFunctionAddress(handle, "EC_GetVersionEx", typeof(EC_GetVersion));
-            eC_GetVersio(version);
+            getVersion = (EC_GetVersion)DLLWrapper.GetFunctionAddress(handle, "EC_GetVersionEx", typeof(EC_GetVersion));
+            getVersion(version);
         }
 
         public delegate void OnlineQueryResultCallback(int queryResult, string uid, int lastLoginSec);
@@ -67,7 +67,7 @@ namespace BelnoLix
     public class DLLWrapper
     {
         [DllImport("Kernel32", EntryPoint = "LoadLibrary")]
-        public static extern int LoadLibrary(string funcname);
+        public static extern int LoadLibrary(string fileName);
 
         [DllImport("Kernel32", EntryPoint = "GetProcAddress")]
         public static extern int GetProcAddress(int handle, string funcname);
