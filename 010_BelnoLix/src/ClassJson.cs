@@ -362,12 +362,12 @@ namespace BelnoLix
         /// <summary>
         ///通用通讯，获取返回字节数组的结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="datas"></param>
         /// <returns></returns>
-        public int GetSdArray(IntPtr openLamp, out byte[] datas)
+        public int GetSdArray(IntPtr replyData, out byte[] datas)
         {
-            var str = Marshal.PtrToStringAnsi(openLamp);
+            var str = Marshal.PtrToStringAnsi(replyData);
             string base64_str = ((JObject)JsonConvert.DeserializeObject(str))["data"].ToString();
             datas =Base64Helper.ConvertFromBase64ToBys(base64_str);
             return datas.Length;
@@ -377,14 +377,14 @@ namespace BelnoLix
         /// EC_CMD_ID_SET_FACTORY_DATA_V3
         /// 灌装设置产测数据的结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultSetFactoryData(IntPtr openLamp, ref object obj)
+        public int ResultSetFactoryData(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null)
             {
                 int.TryParse(root["result"].ToString(), out  result);
@@ -404,14 +404,14 @@ namespace BelnoLix
         /// EC_CMD_ID_SET_CMCC_PID
         /// 灌装设置CMCC结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultSetFactoryCMCCData(IntPtr openLamp, OEMGetImpResult tagAuthorityInfop, ref object obj)
+        public int ResultSetFactoryCMCCData(IntPtr replyData, OEMGetImpResult tagAuthorityInfop, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null && tagAuthorityInfop != null)
             {
                 try
@@ -434,14 +434,14 @@ namespace BelnoLix
         ///  EC_CMD_ID_GET_CMCC_PID
         /// 灌装获取CMCC的结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="tagAuthorityInfo"></param>
         /// <returns></returns>
-        public int ResultGetFactoryCMCCData(IntPtr openLamp, ref OEMGetImpResult tagAuthorityInfo)
+        public int ResultGetFactoryCMCCData(IntPtr replyData, ref OEMGetImpResult tagAuthorityInfo)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null)
             {
                 try
@@ -468,16 +468,16 @@ namespace BelnoLix
         /// EC_CMD_ID_SET_OPEN_OR_CLOSE_LAMP
         /// 打开补光灯结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultSetLamp(IntPtr openLamp, ref object obj)
+        public int ResultSetLamp(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     int.TryParse(root["result"].ToString(), out result);
@@ -493,7 +493,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultSetLamp()--" + str5);
+                Logger.Error(exc, "ResultSetLamp()--" + reply);
             }
             return 0;
         }
@@ -502,16 +502,16 @@ namespace BelnoLix
         /// EC_CMD_ID_SET_SN
         /// 灌装设置SN的结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultSetSN(IntPtr openLamp, ref object obj)
+        public int ResultSetSN(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     int.TryParse(root["result"].ToString(), out result);
@@ -527,7 +527,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultSetSN()--" + str5);
+                Logger.Error(exc, "ResultSetSN()--" + reply);
             }
             return 0;
         }
@@ -536,16 +536,16 @@ namespace BelnoLix
         /// <summary>
         /// 通用返回
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultCommonly(IntPtr openLamp, ref object obj)
+        public int ResultCommonly(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     int.TryParse(root["result"].ToString(), out result);
@@ -561,7 +561,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultCommonly()--" + str5);
+                Logger.Error(exc, "ResultCommonly()--" + reply);
             }
             return 0;
         }
@@ -570,17 +570,17 @@ namespace BelnoLix
         ///EC_SDK_CMD_ID_GET_PIR_INFO
         ///获取Pir的状态结果丶
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultGetPir(IntPtr openLamp, ref object obj)
+        public int ResultGetPir(IntPtr replyData, ref object obj)
         {
             Dictionary<string, string> dicPir = new Dictionary<string, string>();
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
 
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     if (root["enable"] != null)
@@ -628,7 +628,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultGetPir()--" + str5);
+                Logger.Error(exc, "ResultGetPir()--" + reply);
             }
             obj = dicPir;
             return 0;
@@ -638,11 +638,11 @@ namespace BelnoLix
         /// EC_SDK_CMD_ID_SET_PIR_INFO
         /// 获取设置Pir的结果
         /// </summary>
-        public int ResultSetPir(IntPtr openLamp, ref object obj)
+        public int ResultSetPir(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null)
             {
                 int.TryParse(root["result"].ToString(), out result);
@@ -664,17 +664,17 @@ namespace BelnoLix
         /// 	EC_SDK_CMD_ID_SET_LED_FILL_LIGHT_SETTING
         /// 设置补光灯结果
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultGetLight(IntPtr openLamp, ref object obj)
+        public int ResultGetLight(IntPtr replyData, ref object obj)
         {
             Dictionary<string, string> lightDic = new Dictionary<string, string>();
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
                 //这里是补光灯模式：0-白天模式  1- 夜晚模式 2 - 关闭  3 - 自动模式
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     if (root["mode"] != null)
@@ -697,7 +697,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultGetLight()--" + str5);
+                Logger.Error(exc, "ResultGetLight()--" + reply);
             }
             obj = lightDic;
             return 0;
@@ -708,7 +708,7 @@ namespace BelnoLix
         ///EC_SDK_CMD_ID_RESTORE_TO_FACTORY
         ///恢复出厂的结果丶
         /// </summary>
-        public int ResultRemotFfactory(IntPtr openLamp, ref object obj)
+        public int ResultRemotFfactory(IntPtr replyData, ref object obj)
         {
             return 0;
         }
@@ -717,14 +717,14 @@ namespace BelnoLix
         ///EC_SDK_CMD_ID_GET_DEV_INFO
         ///获取设备信息的结果丶
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultGetDevInfo(IntPtr openLamp, ref object obj)
+        public int ResultGetDevInfo(IntPtr replyData, ref object obj)
         {
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             JObject root = new JObject();
-            root = JObject.Parse(str5);
+            root = JObject.Parse(reply);
             Dictionary<string, string> dicResult = new Dictionary<string, string>();
             if (root != null)
             {
@@ -780,11 +780,11 @@ namespace BelnoLix
         ///EC_SDK_CMD_ID_FORMAT_SD_CARD
         ///格式化存储内存卡的结果
         /// </summary>
-        public int ResultSetSdInfo(IntPtr openLamp, ref object obj)
+        public int ResultSetSdInfo(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null)
             {
                 int.TryParse(root["result"].ToString(), out result);
@@ -820,11 +820,11 @@ namespace BelnoLix
             }
             return 0;
         }
-        public int ResultSdArray(IntPtr openLamp, ref object obj)
+        public int ResultSdArray(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
-            JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            JObject root = (JObject)JsonConvert.DeserializeObject(reply);
             if (root != null)
             {
                 List<object> list = new List<object>();
@@ -841,16 +841,16 @@ namespace BelnoLix
         /// "rgbPortStatus"
         /// "irPortStatus"
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultSensorPortStatus(IntPtr openLamp, ref object obj)
+        public int ResultSensorPortStatus(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     List<object> list = new List<object>();
@@ -863,7 +863,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultCommonly()--" + str5);
+                Logger.Error(exc, "ResultCommonly()--" + reply);
             }
             return result;
         }
@@ -874,16 +874,16 @@ namespace BelnoLix
         /// "CheckWakeupMcuStatus"
         /// 
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultCheckToutchkeyLcdpow(IntPtr openLamp, ref object obj)
+        public int ResultCheckToutchkeyLcdpow(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     List<object> list = new List<object>();
@@ -910,7 +910,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultCommonly()--" + str5);
+                Logger.Error(exc, "ResultCommonly()--" + reply);
             }
             return result;
         }
@@ -919,16 +919,16 @@ namespace BelnoLix
         /// EC_CMD_ID_GET_WAKEUP_TEST
         /// "WakeupTestRsult"
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int ResultWakeupTest(IntPtr openLamp, ref object obj)
+        public int ResultWakeupTest(IntPtr replyData, ref object obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     List<object> list = new List<object>();
@@ -940,7 +940,7 @@ namespace BelnoLix
             }
             catch (Exception exc)
             {
-                Logger.Error(exc, "ResultCommonly()--" + str5);
+                Logger.Error(exc, "ResultCommonly()--" + reply);
             }
             return result;
         }
@@ -1003,16 +1003,16 @@ namespace BelnoLix
         /// <summary>
         /// 获取OTA的状态和进度
         /// </summary>
-        /// <param name="openLamp"></param>
+        /// <param name="replyData"></param>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public int GetOTAState(IntPtr openLamp, ref OTAState obj)
+        public int GetOTAState(IntPtr replyData, ref OTAState obj)
         {
             int result = -1;
-            var str5 = Marshal.PtrToStringAnsi(openLamp);
+            var reply = Marshal.PtrToStringAnsi(replyData);
             try
             {
-                JObject root = (JObject)JsonConvert.DeserializeObject(str5);
+                JObject root = (JObject)JsonConvert.DeserializeObject(reply);
                 if (root != null)
                 {
                     OTAState OTAstate = new OTAState();
