@@ -151,7 +151,7 @@ namespace BelnoLix
         public EC_SDK_CMD_ID SetLamp(int openLamp, out string strroot)
         {
             JObject json = new JObject();
-            json["cmdId"] = 532; //灯的开关控制
+            json["cmdId"] = (int)EC_SDK_CMD_ID.EC_CMD_ID_SET_OPEN_OR_CLOSE_LAMP; //灯的开关控制
             json["onoff"] = openLamp;
             strroot = JsonConvert.SerializeObject(json);
             return EC_SDK_CMD_ID.EC_CMD_ID_SET_OPEN_OR_CLOSE_LAMP;//灯的开关控制
