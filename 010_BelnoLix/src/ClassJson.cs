@@ -264,12 +264,11 @@ namespace BelnoLix
             json["loiteringTime"] = videoPir.pirLoteringTime;
             json["aiDetType"] = videoPir.pirAIDetType;
             json["aiDetSensitivity"] = videoPir.pirAIDetSensitivity;
-            JArray jarray = new JArray();
             for (int i = 0; i < videoPir.pirAIDetRoi.Length; i++)
             {
                 videoPir.pirAIDetRoi[i] = 0;
             }
-            jarray = JArray.FromObject(videoPir.pirAIDetRoi);
+            JArray jarray = JArray.FromObject(videoPir.pirAIDetRoi);
             json["aiDetRoi"] = jarray;
             strroot = JsonConvert.SerializeObject(json);
             return EC_SDK_CMD_ID.EC_SDK_CMD_ID_SET_PIR_INFO;
@@ -723,8 +722,7 @@ namespace BelnoLix
         public int ResultGetDevInfo(IntPtr replyData, ref object obj)
         {
             var reply = Marshal.PtrToStringAnsi(replyData);
-            JObject root = new JObject();
-            root = JObject.Parse(reply);
+            JObject root = JObject.Parse(reply);
             Dictionary<string, string> dicResult = new Dictionary<string, string>();
             if (root != null)
             {
