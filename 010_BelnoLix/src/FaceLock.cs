@@ -478,7 +478,7 @@ namespace BelnoLix
                                 // users_id holds big-endian pairs, two bytes per user. With 200
                                 // bytes the array covers at most 100 users. Indexing is driven by
                                 // user_counts from the module.
-                                user_id = (int)(Msg_Data.msg_Reply_All_Userid_Data.users_id[i * 2] << 8) + Msg_Data.msg_Reply_All_Userid_Data.users_id[i * 2 + 1];
+                                user_id = (Msg_Data.msg_Reply_All_Userid_Data.users_id[i * 2] << 8) + Msg_Data.msg_Reply_All_Userid_Data.users_id[i * 2 + 1];
                                 strUserIdList = strUserIdList + " " + user_id.ToString();
                             }
                             MessageShow(LangHelper.GetResource("BelnoLix_FaceLock_8") + strUserIdList);
@@ -700,7 +700,7 @@ namespace BelnoLix
                     MessageShow(Note_Data_Ota.ota_result.ToString());
                     // Any OTA result other than success counts as failure. OTA is then ended,
                     // which queues STOP_OTA and REBOOT.
-                    if ((byte)Note_Data_Ota.ota_result == (byte)e_OTA_STATE.OTA成功)
+                    if (Note_Data_Ota.ota_result == e_OTA_STATE.OTA成功)
                     {
                         ota_status = e_OTA_STATUS.OTA成功;
                     }
