@@ -289,8 +289,8 @@ namespace BelnoLix
             {
                 if (e_CommandID.FLK_GETSTATUS != ReplayData.flk)
                 {
-                    e_CommandID_STRING tempEmu = (e_CommandID_STRING)ReplayData.flk;
-                    MessageShow(tempEmu.ToString() + LangHelper.GetResource("ToolCore_ToolStatics_Success"));
+                    e_CommandID_STRING commandName = (e_CommandID_STRING)ReplayData.flk;
+                    MessageShow(commandName.ToString() + LangHelper.GetResource("ToolCore_ToolStatics_Success"));
                 }
                 try
                 {
@@ -652,8 +652,8 @@ namespace BelnoLix
             {
                 try
                 {
-                    e_ResultCode_STRING tempEmu = (e_ResultCode_STRING)ReplayData.result;
-                    MessageShow(tempEmu.ToString(), 0);
+                    e_ResultCode_STRING resultName = (e_ResultCode_STRING)ReplayData.result;
+                    MessageShow(resultName.ToString(), 0);
                     is_factory_test_Enroll_pass = false;
                     FactoryTestStop();
                 }
@@ -691,8 +691,8 @@ namespace BelnoLix
                 case e_NID.NID_FACE_STATE:
                     rs_note_data_face Note_Data_Face=new rs_note_data_face();
                     Note_Data_Face = (rs_note_data_face)math.BytesToStruct(NoteData.data, Marshal.SizeOf(Note_Data_Face), Note_Data_Face.GetType());
-                    e_FACE_STATE_STRING tempEmu = (e_FACE_STATE_STRING)Note_Data_Face.state;
-                    MessageShow(tempEmu.ToString());
+                    e_FACE_STATE_STRING faceStateName = (e_FACE_STATE_STRING)Note_Data_Face.state;
+                    MessageShow(faceStateName.ToString());
                     break;
                 case e_NID.NID_OTA_DONE:
                     rs_note_data_ota Note_Data_Ota = new rs_note_data_ota();
