@@ -1067,12 +1067,11 @@ namespace BelnoLix
         /// </summary>
         private void CommandUploadImage()
         {
-            UInt32 upload_image_offset = 0x00000000;
             UInt32 upload_image_size = (UInt32)sendCount;
             PhotoShowDefault();
             Thread CommandUploadImageThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_upload_image = true;
-            upload_image_offset = (UInt32)Image_buffer.Count;
+            UInt32 upload_image_offset = (UInt32)Image_buffer.Count;
             // The chunk is clipped to the bytes still missing. With Image_length 1000 and 800
             // bytes received, the size becomes 200 instead of sendCount.
             if ((upload_image_offset + upload_image_size) > Image_length)
@@ -1277,14 +1276,13 @@ namespace BelnoLix
         /// </summary>
         private void CommandOTAPacket()
         {
-            Int16 pkt_id = 0;
             Int16 data_length = (Int16)sendCount;
             Thread OTAPacketThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_ota_packet = true;
             // The packet id is 1-based and derived from bytes already sent: with a 1000-byte file
             // and 400-byte packets, the first call gives (1000-1000)/400+1 = 1, the second
             // (1000-600)/400+1 = 2, and the third (1000-200)/400+1 = 3.
-            pkt_id = (Int16)((OTA_File_length - OTA_File_buffer.Count) / data_length + 1);
+            Int16 pkt_id = (Int16)((OTA_File_length - OTA_File_buffer.Count) / data_length + 1);
             // The last packet carries only what is left. In the 1000-byte example it holds 200
             // bytes, not 400.
             data_length = (data_length < OTA_File_buffer.Count) ? data_length : (Int16)OTA_File_buffer.Count;
@@ -1369,11 +1367,10 @@ namespace BelnoLix
         /// </summary>
         private void CommandUploadLogFile()
         {
-            UInt32 upload_log_file_offset = 0x00000000;
             UInt32 upload_log_file_size = (UInt32)sendCount;
             Thread CommandUploadLogFileThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_upload_log_file = true;
-            upload_log_file_offset = (UInt32)Log_File_Uploaded_Length;
+            UInt32 upload_log_file_offset = (UInt32)Log_File_Uploaded_Length;
             // The request size is min(remaining, sendCount). The offset is the running uploaded
             // count, so every request continues where the previous reply ended.
             upload_log_file_size = ((UInt32)Log_File_Length - (UInt32)Log_File_Uploaded_Length) > upload_log_file_size ? upload_log_file_size : (UInt32)Log_File_Length - (UInt32)Log_File_Uploaded_Length;
@@ -1493,11 +1490,10 @@ namespace BelnoLix
 
         private void CommandUploadDebugInfo()
         {
-            UInt32 upload_debug_info_offset = 0x00000000;
             UInt32 upload_debug_info_size = (UInt32)sendCount;
             Thread CommandUploadDebugInfoThread = new Thread(new ParameterizedThreadStart(ThreadCMD));
             Msg_Data.msg_upload_debug_info = true;
-            upload_debug_info_offset = (UInt32)Debug_Info_Uploaded_Length;
+            UInt32 upload_debug_info_offset = (UInt32)Debug_Info_Uploaded_Length;
             // This is the same min(remaining, sendCount) rule as the log upload. The offset comes
             // from Debug_Info_Uploaded_Length, which the reply handler advances.
             upload_debug_info_size = ((UInt32)Debug_Info_Length - (UInt32)Debug_Info_Uploaded_Length) > upload_debug_info_size ? upload_debug_info_size : (UInt32)Debug_Info_Length - (UInt32)Debug_Info_Uploaded_Length;
