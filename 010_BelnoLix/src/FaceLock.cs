@@ -39,8 +39,8 @@ namespace BelnoLix
         private const string FeatureFilePath = "Data\\\\feature.dat";
         public bool m_idTestL2K;
         public bool isNOEnroll;
-        private DateTime SDT;
-        private long lDt;
+        private DateTime otaPacketsStartTime;
+        private long otaElapsedMs;
         public rs_msg_data Msg_Data;
         private CommomMathFuncion math = new CommomMathFuncion();
         private FaceLockCommand cmd = new FaceLockCommand();
@@ -1301,8 +1301,8 @@ namespace BelnoLix
             {
                 CommandQueue.Enqueue(e_CommandID.FLK_OTA_PACKET);
                 DateTime now = DateTime.Now;
-                lDt = (now.Ticks - SDT.Ticks) / 10000;
-                Logger.Info(LangHelper.GetResource("BelnoLix_FaceLock_17") + lDt.ToString());
+                otaElapsedMs = (now.Ticks - otaPacketsStartTime.Ticks) / 10000;
+                Logger.Info(LangHelper.GetResource("BelnoLix_FaceLock_17") + otaElapsedMs.ToString());
             }
         }
 
@@ -2176,7 +2176,7 @@ namespace BelnoLix
                     CommandQueue.Enqueue(e_CommandID.FLK_GET_OTA_STATUS);
                     CommandQueue.Enqueue(e_CommandID.FLK_OTA_HEADER);
                     CommandQueue.Enqueue(e_CommandID.FLK_OTA_PACKET);
-                    SDT = DateTime.Now;
+                    otaPacketsStartTime = DateTime.Now;
                 }
                 else
                 {
