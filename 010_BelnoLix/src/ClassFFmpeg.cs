@@ -62,7 +62,7 @@ namespace BelnoLix
         /// <summary>
         /// 图像缩放算法标志
         /// </summary>
-        public int ScalerFlags { get; internal set; } = 16;
+        public int ScalerFlags { get; internal set; } = ffmpeg.SWS_POINT;
 
         // 视频像素格式输出类型
         private AVPixelFormat aVPixelFormat = AVPixelFormat.AV_PIX_FMT_BGRA;
@@ -134,7 +134,7 @@ namespace BelnoLix
             // The buffer holds at least 512 KB, and more when len * 2 bytes plus FFmpeg's input
             // padding is larger; for example, len = 1000 gives 2000 + padding bytes, which is
             // still below the 512 KB floor.
-            IntPtr mIntptr = Marshal.AllocHGlobal((IntPtr)Math.Max(1024L * 512, (long)len * sizeof(char) + ffmpeg.AV_INPUT_BUFFER_PADDING_SIZE));
+            IntPtr packetBuffer = Marshal.AllocHGlobal((IntPtr)Math.Max(1024L * 512, (long)len * sizeof(char) + ffmpeg.AV_INPUT_BUFFER_PADDING_SIZE));
             try
             {
                 lock (_sLock)
@@ -142,10 +142,10 @@ namespace BelnoLix
                     ffmpeg.av_new_packet(&packet, len);
                     // Marshal.Copy from a char[] writes 2 bytes per element, so the copied region
                     // is 2 * len bytes while the packet is sized as len.
-                    Marshal.Copy(videoData, 0, mIntptr, len);
+                    Marshal.Copy(videoData, 0, packetBuffer, len);
                     // packet.data is repointed to the unmanaged buffer, so the decoder reads from
-                    // mIntptr, which stays alive until the finally block frees it.
-                    packet.data = (byte*)mIntptr;
+                    // packetBuffer, which stays alive until the finally block frees it.
+                    packet.data = (byte*)packetBuffer;
 
                     int gotPicture = -1;
                     int ret = -1;
@@ -163,11 +163,9 @@ namespace BelnoLix
                     if (gotPicture> 0)
                     {
                         // sws_getCachedContext reuses Scaler while the frame size and formats are
-                        // unchanged and returns a new context when they change, so Scaler always
-                        // ends up equal to tempScaler.
-                        SwsContext* tempScaler = ffmpeg.sws_getCachedContext(Scaler, frame->width, frame->height, NormalizePixelFormat((AVPixelFormat)frame->format), frame->width, frame->height, VideoPixelFormat, ScalerFlags, null, null, null);
-                        if (Scaler == null) { Scaler = tempScaler; }
-                        if (Scaler != tempScaler) { Scaler = tempScaler;}
+                        // unchanged and returns a new context when they change; either way the
+                        // result becomes Scaler.
+                        Scaler = ffmpeg.sws_getCachedContext(Scaler, frame->width, frame->height, NormalizePixelFormat((AVPixelFormat)frame->format), frame->width, frame->height, VideoPixelFormat, ScalerFlags, null, null, null);
                         VideoBlock videoBlock = new VideoBlock();
                         Allocate(frame, VideoPixelFormat, ref videoBlock);
                         int[] bufferStride = { videoBlock.PictureBufferStride };
@@ -176,12 +174,12 @@ namespace BelnoLix
                         // Converts the decoded frame into the single BGRA plane; the destination
                         // stride comes from av_image_get_linesize with no alignment, which matches
                         // the stride used for the Bitmap.
-                        int sendFlags = ffmpeg.sws_scale(Scaler, frame->data, frame->linesize, 0, frame->height, data, bufferStride);
+                        int scaledRows = ffmpeg.sws_scale(Scaler, frame->data, frame->linesize, 0, frame->height, data, bufferStride);
                         if (isShow)
                         {
                             //将RGB数据转化成Bitmap types
                             Bitmap bitmap = new Bitmap(frame->width, frame->height, ffmpeg.av_image_get_linesize(VideoPixelFormat, frame->width, 0), PixelFormat.Format32bppArgb, videoBlock.Buffer);
-                            if (sendFlags > 0 && bitmap != null && frameEventHandler != null)
+                            if (scaledRows > 0 && bitmap != null && frameEventHandler != null)
                             {
                                 frameEventHandler(bitmap, null);
                             }
@@ -198,9 +196,9 @@ namespace BelnoLix
             {
                 try
                 {
-                    if (mIntptr != IntPtr.Zero)
+                    if (packetBuffer != IntPtr.Zero)
                     {
-                        Marshal.FreeHGlobal(mIntptr);
+                        Marshal.FreeHGlobal(packetBuffer);
                     }
                     if (frame != null)
                     {
@@ -214,9 +212,8 @@ namespace BelnoLix
             }
         }
 
-        private static AVPixelFormat NormalizePixelFormat(AVPixelFormat currentFormatp)
+        private static AVPixelFormat NormalizePixelFormat(AVPixelFormat currentFormat)
         {
-            AVPixelFormat currentFormat = currentFormatp;
             // The JPEG full-range YUVJ formats are mapped to their plain YUV equivalents before
             // being passed to swscale, which keeps the same layout and plane count.
             if (currentFormat == AVPixelFormat.AV_PIX_FMT_YUVJ420P)
@@ -289,7 +286,7 @@ namespace BelnoLix
 
             try
             {
-                System.Buffer.MemoryCopy(((IntPtr)block.Buffer).ToPointer(), imgPtr.ToPointer(), iNumBytes, iNumBytes);
+                System.Buffer.MemoryCopy(block.Buffer.ToPointer(), imgPtr.ToPointer(), iNumBytes, iNumBytes);
 
                 if (resultBuffer == null || resultBuffer.Scan0 != imgPtr)
                 {
