@@ -277,8 +277,8 @@ namespace BelnoLix
         {
             // For 32-bit BGRA, 8294400 bytes is exactly one 1920x1080 frame, and any larger block
             // is truncated to that many bytes.
-            int oneHundredPercent = 8294400;   // number of pixels in a 4k frame -- 3840 x 2160.
-            int iNumBytes = Math.Min(block.BufferLength, oneHundredPercent);
+            int maxFrameBytes = 8294400;   // bytes in one 1920 x 1080 BGRA frame.
+            int iNumBytes = Math.Min(block.BufferLength, maxFrameBytes);
 
             IntPtr imgPtr = Marshal.AllocHGlobal(iNumBytes);
 
