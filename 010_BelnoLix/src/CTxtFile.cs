@@ -80,36 +80,36 @@ namespace BelnoLix
                             if (!string.IsNullOrEmpty(aLine))
                             {
                                 CUUIDinfo cUUIDinfo = null;
-                                string[] UUIDdata = aLine.Split(',');
+                                string[] fields = aLine.Split(',');
                                 // A 4-field line is taken only when its last field is not the
                                 // "used" marker text, so lines copied from the companion file are
                                 // not reloaded as fresh records.
-                                if (UUIDdata.Length == 4 && UUIDdata[3] != LangHelper.GetResource("BelnoLix_CTxtFile_1"))
+                                if (fields.Length == 4 && fields[3] != LangHelper.GetResource("BelnoLix_CTxtFile_1"))
                                 {
                                     cUUIDinfo = new CUUIDinfo();
                                     // Lines whose ID starts with "lkwl" keep the product code in
                                     // the fourth field; the third field is ignored and no licence
                                     // is set.
-                                    if (UUIDdata[0].Substring(0, 4) == "lkwl")
+                                    if (fields[0].Substring(0, 4) == "lkwl")
                                     {
-                                        cUUIDinfo.strUuid = UUIDdata[0];
-                                        cUUIDinfo.strKey = UUIDdata[1];
-                                        cUUIDinfo.strPid = UUIDdata[3];
+                                        cUUIDinfo.strUuid = fields[0];
+                                        cUUIDinfo.strKey = fields[1];
+                                        cUUIDinfo.strPid = fields[3];
                                     }
                                     else
                                     {
-                                        cUUIDinfo.strUuid = UUIDdata[0];
-                                        cUUIDinfo.strKey = UUIDdata[1];
-                                        cUUIDinfo.strPid = UUIDdata[2];
-                                        cUUIDinfo.strLicense = UUIDdata[3];
+                                        cUUIDinfo.strUuid = fields[0];
+                                        cUUIDinfo.strKey = fields[1];
+                                        cUUIDinfo.strPid = fields[2];
+                                        cUUIDinfo.strLicense = fields[3];
                                     }
                                 }
-                                else if (UUIDdata.Length == 3)
+                                else if (fields.Length == 3)
                                 {
                                     cUUIDinfo = new CUUIDinfo();
-                                    cUUIDinfo.strUuid = UUIDdata[0];
-                                    cUUIDinfo.strKey = UUIDdata[1];
-                                    cUUIDinfo.strPid = UUIDdata[2];
+                                    cUUIDinfo.strUuid = fields[0];
+                                    cUUIDinfo.strKey = fields[1];
+                                    cUUIDinfo.strPid = fields[2];
                                 }
                                 if (cUUIDinfo != null)
                                 {
@@ -120,23 +120,23 @@ namespace BelnoLix
                     }
                     // Companion name is the path minus its last four characters plus "已用.txt",
                     // e.g. "ids.txt" becomes "ids已用.txt".
-                    string uuidDataoldstr = strPath.Remove(strPath.Length - 4, 4) + "已用.txt";
-                    if (File.Exists(uuidDataoldstr))
+                    string usedFilePath = strPath.Remove(strPath.Length - 4, 4) + "已用.txt";
+                    if (File.Exists(usedFilePath))
                     {
-                        using (StreamReader sr = new StreamReader(uuidDataoldstr))
+                        using (StreamReader sr = new StreamReader(usedFilePath))
                         {
                             string aLine;
                             while ((aLine = sr.ReadLine()) != null)
                             {
                                 if (!string.IsNullOrEmpty(aLine))
                                 {
-                                    string[] UUIDdata = aLine.Split(',');
+                                    string[] fields = aLine.Split(',');
 
                                     // Only the first record with a matching ID is marked; later
                                     // duplicates stay unused.
                                     foreach (CUUIDinfo u in uUIDdatas)
                                     {
-                                        if (u.strUuid == UUIDdata[0])
+                                        if (u.strUuid == fields[0])
                                         {
                                             u.strResult = LangHelper.GetResource("BelnoLix_CTxtFile_1");
                                             break;
@@ -190,15 +190,13 @@ namespace BelnoLix
             CUUIDinfo cUUIDinfo = null;
             if (uUIDdatas.Count > 0)
             {
-                int i = 0;
                 foreach (CUUIDinfo c in uUIDdatas)
                 {
                     if (c.strUuid == Uid)
                     {
-                        cUUIDinfo = uUIDdatas[i];
+                        cUUIDinfo = c;
                         break;
                     }
-                    i++;
                 }
             }
             return cUUIDinfo;
@@ -250,17 +248,17 @@ namespace BelnoLix
             // The passed object is marked as well, even when it is not the list instance or its ID
             // is not in the list.
             cUUIDinfo.strResult = LangHelper.GetResource("BelnoLix_CTxtFile_1");
-            string t = "";
+            string usedLine;
             if (string.IsNullOrWhiteSpace(cUUIDinfo.strLicense))
             {
-                t = cUUIDinfo.strUuid + "," + cUUIDinfo.strKey + "," + cUUIDinfo.strPid;
+                usedLine = cUUIDinfo.strUuid + "," + cUUIDinfo.strKey + "," + cUUIDinfo.strPid;
             }
             else
             {
                 // The licence and product code are joined with no comma between them.
-                t = cUUIDinfo.strUuid + "," + cUUIDinfo.strKey + "," + cUUIDinfo.strLicense + cUUIDinfo.strPid;
+                usedLine = cUUIDinfo.strUuid + "," + cUUIDinfo.strKey + "," + cUUIDinfo.strLicense + cUUIDinfo.strPid;
             }
-            SetFile(strPath, t, "已用");
+            SetFile(strPath, usedLine, "已用");
         }
     }
 }

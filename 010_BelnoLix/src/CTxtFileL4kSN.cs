@@ -70,17 +70,17 @@ namespace BelnoLix
                         {
                             if (!string.IsNullOrEmpty(aLine))
                             {
-                                L4KSNKey cUUIDinfo = null;
-                                string[] UUIDdata = aLine.Split(',');
+                                L4KSNKey snKey = null;
+                                string[] fields = aLine.Split(',');
                                 // Lines with at least two fields are accepted; fields after the
                                 // second are ignored.
-                                if (UUIDdata.Length >= 2)
+                                if (fields.Length >= 2)
                                 {
-                                    cUUIDinfo = new L4KSNKey();
-                                    cUUIDinfo.SNHead = UUIDdata[0];
+                                    snKey = new L4KSNKey();
+                                    snKey.SNHead = fields[0];
                                     // The second field is converted by the stringToInt extension.
-                                    cUUIDinfo.SNLong = UUIDdata[1].stringToInt();
-                                    uUIDdatas.Add(cUUIDinfo);
+                                    snKey.SNLong = fields[1].stringToInt();
+                                    uUIDdatas.Add(snKey);
                                 }
                             }
                         }
