@@ -631,15 +631,15 @@ namespace BelnoLix
                 if (Count == 0)
                 {
 
-                    var _IRow = sheet.CreateRow(0);
+                    var headerRow = sheet.CreateRow(0);
 
-                    _IRow.CreateCell(0).SetCellValue("DID");
+                    headerRow.CreateCell(0).SetCellValue("DID");
 
-                    _IRow.CreateCell(1).SetCellValue("MAC地址");
+                    headerRow.CreateCell(1).SetCellValue("MAC地址");
 
-                    _IRow.CreateCell(2).SetCellValue("序列号");
+                    headerRow.CreateCell(2).SetCellValue("序列号");
 
-                    _IRow.CreateCell(3).SetCellValue("版型ID");
+                    headerRow.CreateCell(3).SetCellValue("版型ID");
 
                 }
 
@@ -648,16 +648,16 @@ namespace BelnoLix
                 // 1.
                 Count++;
 
-                var __IRow = sheet.CreateRow(Count);
+                var dataRow = sheet.CreateRow(Count);
                 
 
-                __IRow.CreateCell(0).SetCellValue(data.did);
+                dataRow.CreateCell(0).SetCellValue(data.did);
 
-                __IRow.CreateCell(1).SetCellValue(data.mac);
+                dataRow.CreateCell(1).SetCellValue(data.mac);
 
-                __IRow.CreateCell(2).SetCellValue(data.deviceSn);              
+                dataRow.CreateCell(2).SetCellValue(data.deviceSn);              
 
-                __IRow.CreateCell(3).SetCellValue(data.deviceType);
+                dataRow.CreateCell(3).SetCellValue(data.deviceType);
 
                 // The value returned is one past the row just written, that is, the row count
                 // including the header.
@@ -719,15 +719,15 @@ namespace BelnoLix
                 if (rowCount == 0)
                 {
 
-                    var _IRow = sheet.CreateRow(0);
+                    var headerRow = sheet.CreateRow(0);
 
-                    _IRow.CreateCell(0).SetCellValue("DID");
+                    headerRow.CreateCell(0).SetCellValue("DID");
 
-                    _IRow.CreateCell(1).SetCellValue("MAC地址");
+                    headerRow.CreateCell(1).SetCellValue("MAC地址");
 
-                    _IRow.CreateCell(2).SetCellValue("序列号");
+                    headerRow.CreateCell(2).SetCellValue("序列号");
 
-                    _IRow.CreateCell(3).SetCellValue("版型ID");
+                    headerRow.CreateCell(3).SetCellValue("版型ID");
 
                 }
 
@@ -735,16 +735,16 @@ namespace BelnoLix
 
                 for (Count = 0; Count < data.Count; Count++)
                 {
-                    var __IRow = sheet.CreateRow(rowCount);
+                    var dataRow = sheet.CreateRow(rowCount);
                     
 
-                    __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                    dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
-                    __IRow.CreateCell(1).SetCellValue(data[Count].mac);
+                    dataRow.CreateCell(1).SetCellValue(data[Count].mac);
 
-                    __IRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
+                    dataRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
 
-                    __IRow.CreateCell(3).SetCellValue(data[Count].deviceType);
+                    dataRow.CreateCell(3).SetCellValue(data[Count].deviceType);
 
                     rowCount++;
                 }
@@ -805,11 +805,11 @@ namespace BelnoLix
                 int count = sheet.LastRowNum;
                 if (count == 0)
                 {
-                    var _IRow = sheet.CreateRow(0);
-                    _IRow.CreateCell(0).SetCellValue("did");
-                    _IRow.CreateCell(1).SetCellValue("mac");
-                    _IRow.CreateCell(2).SetCellValue("deviceSn");
-                    _IRow.CreateCell(3).SetCellValue("deviceType");
+                    var headerRow = sheet.CreateRow(0);
+                    headerRow.CreateCell(0).SetCellValue("did");
+                    headerRow.CreateCell(1).SetCellValue("mac");
+                    headerRow.CreateCell(2).SetCellValue("deviceSn");
+                    headerRow.CreateCell(3).SetCellValue("deviceType");
                     for (int j = 0; j < 4; j++)
                     {
                         sheet.SetColumnWidth(j, 7000);
@@ -889,31 +889,31 @@ namespace BelnoLix
                 if (rowCount == 0)
                 {
 
-                    IRow _IRow = sheet.CreateRow(0);
+                    IRow headerRow = sheet.CreateRow(0);
 
-                    _IRow.CreateCell(0).SetCellValue("DID");
+                    headerRow.CreateCell(0).SetCellValue("DID");
 
-                    _IRow.CreateCell(1).SetCellValue("MAC地址");
+                    headerRow.CreateCell(1).SetCellValue("MAC地址");
 
-                    _IRow.CreateCell(2).SetCellValue("序列号(SN)");
+                    headerRow.CreateCell(2).SetCellValue("序列号(SN)");
 
-                    _IRow.CreateCell(3).SetCellValue("版型ID");
+                    headerRow.CreateCell(3).SetCellValue("版型ID");
 
-                    _IRow.CreateCell(4).SetCellValue("产品型号");
+                    headerRow.CreateCell(4).SetCellValue("产品型号");
 
-                    _IRow.CreateCell(5).SetCellValue("IMEI");
+                    headerRow.CreateCell(5).SetCellValue("IMEI");
 
-                    _IRow.CreateCell(6).SetCellValue("ICCID1(内置卡)");
+                    headerRow.CreateCell(6).SetCellValue("ICCID1(内置卡)");
 
-                    _IRow.CreateCell(7).SetCellValue("ICCID2(外置卡)");
+                    headerRow.CreateCell(7).SetCellValue("ICCID2(外置卡)");
 
-                    _IRow.CreateCell(8).SetCellValue("OPS账号");
+                    headerRow.CreateCell(8).SetCellValue("OPS账号");
 
-                    _IRow.CreateCell(9).SetCellValue("产测账号");
+                    headerRow.CreateCell(9).SetCellValue("产测账号");
 
-                    _IRow.CreateCell(10).SetCellValue("测试时间");
+                    headerRow.CreateCell(10).SetCellValue("测试时间");
 
-                    _IRow.CreateCell(11).SetCellValue("产测文件");
+                    headerRow.CreateCell(11).SetCellValue("产测文件");
 
                 }
 
@@ -921,19 +921,19 @@ namespace BelnoLix
 
                 for (Count = 0; Count < data.Count; Count++)
                 {
-                    var __IRow = sheet.CreateRow(rowCount);
+                    var dataRow = sheet.CreateRow(rowCount);
 
-                    __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                    dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
-                    __IRow.CreateCell(1).SetCellValue(data[Count].mac);
+                    dataRow.CreateCell(1).SetCellValue(data[Count].mac);
 
-                    __IRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
+                    dataRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
 
-                    __IRow.CreateCell(3).SetCellValue(data[Count].deviceType);
+                    dataRow.CreateCell(3).SetCellValue(data[Count].deviceType);
 
-                    __IRow.CreateCell(4).SetCellValue(data[Count].deviceTypeName);
+                    dataRow.CreateCell(4).SetCellValue(data[Count].deviceTypeName);
 
-                    __IRow.CreateCell(5).SetCellValue(data[Count].cmei);
+                    dataRow.CreateCell(5).SetCellValue(data[Count].cmei);
 
                     // isICCID19 decides whether the ICCID is cut to its first 19 characters; the
                     // cut also changes the caller's object, not only the written cell.
@@ -942,22 +942,22 @@ namespace BelnoLix
                         data[Count].ICCID1 = data[Count].ICCID1.Substring(0, 19);
                     }
 
-                    __IRow.CreateCell(6).SetCellValue(data[Count].ICCID1);
+                    dataRow.CreateCell(6).SetCellValue(data[Count].ICCID1);
 
                     if (ToolStatics.isICCID19(data[Count].ICCID2))
                     {
                         data[Count].ICCID2 = data[Count].ICCID2.Substring(0, 19);
                     }
 
-                    __IRow.CreateCell(7).SetCellValue(data[Count].ICCID2);
+                    dataRow.CreateCell(7).SetCellValue(data[Count].ICCID2);
 
-                    __IRow.CreateCell(8).SetCellValue(data[Count].SvrUser);
+                    dataRow.CreateCell(8).SetCellValue(data[Count].SvrUser);
 
-                    __IRow.CreateCell(9).SetCellValue(data[Count].User);
+                    dataRow.CreateCell(9).SetCellValue(data[Count].User);
 
-                    __IRow.CreateCell(10).SetCellValue(DateTime.Now.ToString("G"));
+                    dataRow.CreateCell(10).SetCellValue(DateTime.Now.ToString("G"));
 
-                    __IRow.CreateCell(11).SetCellValue(data[Count].TestFileName);
+                    dataRow.CreateCell(11).SetCellValue(data[Count].TestFileName);
 
                     rowCount++;
                 }
@@ -1011,14 +1011,14 @@ namespace BelnoLix
                 int count = sheet.LastRowNum;
                 if (count == 0)
                 {
-                    var _IRow = sheet.CreateRow(0);
-                    _IRow.CreateCell(0).SetCellValue("did");
-                    _IRow.CreateCell(1).SetCellValue("mac");
-                    _IRow.CreateCell(2).SetCellValue("deviceSn");
-                    _IRow.CreateCell(3).SetCellValue("deviceType");
-                    _IRow.CreateCell(4).SetCellValue("cmei");
-                    _IRow.CreateCell(5).SetCellValue("ICCID");
-                    _IRow.CreateCell(6).SetCellValue("SN");
+                    var headerRow = sheet.CreateRow(0);
+                    headerRow.CreateCell(0).SetCellValue("did");
+                    headerRow.CreateCell(1).SetCellValue("mac");
+                    headerRow.CreateCell(2).SetCellValue("deviceSn");
+                    headerRow.CreateCell(3).SetCellValue("deviceType");
+                    headerRow.CreateCell(4).SetCellValue("cmei");
+                    headerRow.CreateCell(5).SetCellValue("ICCID");
+                    headerRow.CreateCell(6).SetCellValue("SN");
                     // The header has 7 cells, but column widths are set for 17, matching the 17
                     // columns Info4GPassDataTableToExcelExDBFail writes.
                     for (int j = 0; j < 17; j++)
@@ -1091,41 +1091,41 @@ namespace BelnoLix
                 if (rowCount == 0)
                 {
 
-                    IRow _IRow = sheet.CreateRow(0);
+                    IRow headerRow = sheet.CreateRow(0);
 
-                    _IRow.CreateCell(0).SetCellValue("DID");
+                    headerRow.CreateCell(0).SetCellValue("DID");
 
-                    _IRow.CreateCell(1).SetCellValue("MAC地址");
+                    headerRow.CreateCell(1).SetCellValue("MAC地址");
 
-                    _IRow.CreateCell(2).SetCellValue("序列号(SN)");
+                    headerRow.CreateCell(2).SetCellValue("序列号(SN)");
 
-                    _IRow.CreateCell(3).SetCellValue("版型ID");
+                    headerRow.CreateCell(3).SetCellValue("版型ID");
 
-                    _IRow.CreateCell(4).SetCellValue("产品型号");
+                    headerRow.CreateCell(4).SetCellValue("产品型号");
 
-                    _IRow.CreateCell(5).SetCellValue("IMEI");
+                    headerRow.CreateCell(5).SetCellValue("IMEI");
 
-                    _IRow.CreateCell(6).SetCellValue("ICCID1(内置卡)");
+                    headerRow.CreateCell(6).SetCellValue("ICCID1(内置卡)");
 
-                    _IRow.CreateCell(7).SetCellValue("ICCID2(外置卡)");
+                    headerRow.CreateCell(7).SetCellValue("ICCID2(外置卡)");
 
-                    _IRow.CreateCell(8).SetCellValue("OPS账号");
+                    headerRow.CreateCell(8).SetCellValue("OPS账号");
 
-                    _IRow.CreateCell(9).SetCellValue("产测账号");
+                    headerRow.CreateCell(9).SetCellValue("产测账号");
 
-                    _IRow.CreateCell(10).SetCellValue("测试时间");
+                    headerRow.CreateCell(10).SetCellValue("测试时间");
 
-                    _IRow.CreateCell(11).SetCellValue("产测文件");
+                    headerRow.CreateCell(11).SetCellValue("产测文件");
 
-                    _IRow.CreateCell(12).SetCellValue("OPS账号ID");
+                    headerRow.CreateCell(12).SetCellValue("OPS账号ID");
 
-                    _IRow.CreateCell(13).SetCellValue("云存通道数");
+                    headerRow.CreateCell(13).SetCellValue("云存通道数");
 
-                    _IRow.CreateCell(14).SetCellValue("ChipID");
+                    headerRow.CreateCell(14).SetCellValue("ChipID");
 
-                    _IRow.CreateCell(15).SetCellValue("BoardId");
+                    headerRow.CreateCell(15).SetCellValue("BoardId");
 
-                    _IRow.CreateCell(16).SetCellValue("FactoryID");
+                    headerRow.CreateCell(16).SetCellValue("FactoryID");
 
                 }
 
@@ -1133,51 +1133,51 @@ namespace BelnoLix
 
                 for (Count = 0; Count < data.Count; Count++)
                 {
-                    var __IRow = sheet.CreateRow(rowCount);
+                    var dataRow = sheet.CreateRow(rowCount);
 
-                    __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                    dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
-                    __IRow.CreateCell(1).SetCellValue(data[Count].mac);
+                    dataRow.CreateCell(1).SetCellValue(data[Count].mac);
 
-                    __IRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
+                    dataRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
 
-                    __IRow.CreateCell(3).SetCellValue(data[Count].deviceType);
+                    dataRow.CreateCell(3).SetCellValue(data[Count].deviceType);
 
-                    __IRow.CreateCell(4).SetCellValue(data[Count].deviceTypeName);
+                    dataRow.CreateCell(4).SetCellValue(data[Count].deviceTypeName);
 
-                    __IRow.CreateCell(5).SetCellValue(data[Count].cmei);
+                    dataRow.CreateCell(5).SetCellValue(data[Count].cmei);
 
                     if (ToolStatics.isICCID19(data[Count].ICCID1))
                     {
                         data[Count].ICCID1 = data[Count].ICCID1.Substring(0, 19);
                     }
 
-                    __IRow.CreateCell(6).SetCellValue(data[Count].ICCID1);
+                    dataRow.CreateCell(6).SetCellValue(data[Count].ICCID1);
 
                     if (ToolStatics.isICCID19(data[Count].ICCID2))
                     {
                         data[Count].ICCID2 = data[Count].ICCID2.Substring(0, 19);
                     }
 
-                    __IRow.CreateCell(7).SetCellValue(data[Count].ICCID2);
+                    dataRow.CreateCell(7).SetCellValue(data[Count].ICCID2);
 
-                    __IRow.CreateCell(8).SetCellValue(data[Count].SvrUser);
+                    dataRow.CreateCell(8).SetCellValue(data[Count].SvrUser);
 
-                    __IRow.CreateCell(9).SetCellValue(data[Count].User);
+                    dataRow.CreateCell(9).SetCellValue(data[Count].User);
 
-                    __IRow.CreateCell(10).SetCellValue(DateTime.Now.ToString("G"));
+                    dataRow.CreateCell(10).SetCellValue(DateTime.Now.ToString("G"));
 
-                    __IRow.CreateCell(11).SetCellValue(data[Count].TestFileName);
+                    dataRow.CreateCell(11).SetCellValue(data[Count].TestFileName);
 
-                    __IRow.CreateCell(12).SetCellValue(data[Count].DealerId);
+                    dataRow.CreateCell(12).SetCellValue(data[Count].DealerId);
 
-                    __IRow.CreateCell(13).SetCellValue(data[Count].MaxChannel);
+                    dataRow.CreateCell(13).SetCellValue(data[Count].MaxChannel);
 
-                    __IRow.CreateCell(14).SetCellValue(data[Count].ChipID);
+                    dataRow.CreateCell(14).SetCellValue(data[Count].ChipID);
 
-                    __IRow.CreateCell(15).SetCellValue(data[Count].BoardId);
+                    dataRow.CreateCell(15).SetCellValue(data[Count].BoardId);
 
-                    __IRow.CreateCell(16).SetCellValue(data[Count].FactoryID);
+                    dataRow.CreateCell(16).SetCellValue(data[Count].FactoryID);
 
                     rowCount++;
                 }
@@ -1231,14 +1231,14 @@ namespace BelnoLix
                 int count = sheet.LastRowNum;
                 if (count == 0)
                 {
-                    var _IRow = sheet.CreateRow(0);
-                    _IRow.CreateCell(0).SetCellValue("did");
-                    _IRow.CreateCell(1).SetCellValue("mac");
-                    _IRow.CreateCell(2).SetCellValue("deviceSn");
-                    _IRow.CreateCell(3).SetCellValue("deviceType");
-                    _IRow.CreateCell(4).SetCellValue("cmei");
-                    _IRow.CreateCell(5).SetCellValue("ICCID");
-                    _IRow.CreateCell(6).SetCellValue("SN");
+                    var headerRow = sheet.CreateRow(0);
+                    headerRow.CreateCell(0).SetCellValue("did");
+                    headerRow.CreateCell(1).SetCellValue("mac");
+                    headerRow.CreateCell(2).SetCellValue("deviceSn");
+                    headerRow.CreateCell(3).SetCellValue("deviceType");
+                    headerRow.CreateCell(4).SetCellValue("cmei");
+                    headerRow.CreateCell(5).SetCellValue("ICCID");
+                    headerRow.CreateCell(6).SetCellValue("SN");
                     for (int j = 0; j < 12; j++)
                     {
                         sheet.SetColumnWidth(j, 7000);
@@ -1305,77 +1305,77 @@ namespace BelnoLix
                     {
                         try 
                         {
-                            ToolModels.TestResultModel cuUIDinfo = new ToolModels.TestResultModel();
+                            ToolModels.TestResultModel record = new ToolModels.TestResultModel();
 
                             IRow row = sheet.GetRow(Count);
 
                             if (row.GetCell(0) != null)
                             {
-                                cuUIDinfo.DID = row.GetCell(0).ToString();
+                                record.DID = row.GetCell(0).ToString();
                             }
                             if (row.GetCell(1) != null)
                             {
-                                cuUIDinfo.MAC = row.GetCell(1).ToString();
+                                record.MAC = row.GetCell(1).ToString();
                             }
                             if (row.GetCell(2) != null)
                             {
-                                cuUIDinfo.Devicesn = row.GetCell(2).ToString();
+                                record.Devicesn = row.GetCell(2).ToString();
                             }
                             if (row.GetCell(3) != null)
                             {
-                                cuUIDinfo.DeviceType = row.GetCell(3).ToString();
+                                record.DeviceType = row.GetCell(3).ToString();
                             }
                             if (row.GetCell(4) != null)
                             {
-                                cuUIDinfo.DeviceTypeName = row.GetCell(4).ToString();
+                                record.DeviceTypeName = row.GetCell(4).ToString();
                             }
                             if (row.GetCell(5) != null)
                             {
-                                cuUIDinfo.IMEI = row.GetCell(5).ToString();
+                                record.IMEI = row.GetCell(5).ToString();
                             }
                             if (row.GetCell(6) != null)
                             {
-                                cuUIDinfo.ICCID = row.GetCell(6).ToString();
+                                record.ICCID = row.GetCell(6).ToString();
                             }
                             if (row.GetCell(7) != null)
                             {
-                                cuUIDinfo.ICCID2 = row.GetCell(7).ToString();
+                                record.ICCID2 = row.GetCell(7).ToString();
                             }
                             if (row.GetCell(8) != null)
                             {
-                                cuUIDinfo.CloudUser = row.GetCell(8).ToString();
+                                record.CloudUser = row.GetCell(8).ToString();
                             }
                             if (row.GetCell(9) != null)
                             {
-                                cuUIDinfo.User = row.GetCell(9).ToString();
+                                record.User = row.GetCell(9).ToString();
                             }
                             
                             if (row.GetCell(12) != null)
                             {
-                                cuUIDinfo.DealerId = row.GetCell(12).ToString();
+                                record.DealerId = row.GetCell(12).ToString();
                             }
                             if (row.GetCell(13) != null)
                             {
-                                cuUIDinfo.MaxChannel = row.GetCell(13).ToString();
+                                record.MaxChannel = row.GetCell(13).ToString();
                             }
                             if (row.GetCell(14) != null)
                             {
-                                cuUIDinfo.ChipID = row.GetCell(14).ToString();
+                                record.ChipID = row.GetCell(14).ToString();
                             }
                             if (row.GetCell(15) != null)
                             {
-                                cuUIDinfo.BoardId = row.GetCell(15).ToString();
+                                record.BoardId = row.GetCell(15).ToString();
                             }
                             if (row.GetCell(16) != null)
                             {
-                                cuUIDinfo.FactoryID = row.GetCell(16).ToString();
+                                record.FactoryID = row.GetCell(16).ToString();
                             }
                             // A row is kept only when the first cell is exactly 19 characters long
                             // and column 12 is filled, so the header row and rows missing that
                             // column are dropped.
-                            if (!String.IsNullOrEmpty(cuUIDinfo.DID)&& cuUIDinfo.DID.Length == 19&& !String.IsNullOrEmpty(cuUIDinfo.DealerId))
+                            if (!String.IsNullOrEmpty(record.DID)&& record.DID.Length == 19&& !String.IsNullOrEmpty(record.DealerId))
                             {
-                                data.Add(cuUIDinfo);
+                                data.Add(record);
                             }
                         }
                         catch 
@@ -1440,19 +1440,19 @@ namespace BelnoLix
                     {
                         try 
                         {
-                            Info4GPassSave cuUIDinfo = new Info4GPassSave();
+                            Info4GPassSave record = new Info4GPassSave();
 
                             IRow row = sheet.GetRow(Count);
 
-                            cuUIDinfo.deviceSn = row.GetCell(0).ToString();
+                            record.deviceSn = row.GetCell(0).ToString();
                            
 
-                            cuUIDinfo.ICCID = row.GetCell(1).ToString();
+                            record.ICCID = row.GetCell(1).ToString();
 
 
-                            if (!String.IsNullOrEmpty(cuUIDinfo.deviceSn) && !String.IsNullOrEmpty(cuUIDinfo.ICCID))
+                            if (!String.IsNullOrEmpty(record.deviceSn) && !String.IsNullOrEmpty(record.ICCID))
                             {
-                                data.Add(cuUIDinfo);
+                                data.Add(record);
                             }
                         }
                         catch 
@@ -1529,33 +1529,33 @@ namespace BelnoLix
                         {
                             try
                             {
-                                Info4GPassSave cuUIDinfo = new Info4GPassSave();
+                                Info4GPassSave record = new Info4GPassSave();
 
                                 IRow row = sheet.GetRow(i);
                                 if (row.GetCell(0) != null)
                                 {
-                                    cuUIDinfo.did = row.GetCell(0).ToString();
+                                    record.did = row.GetCell(0).ToString();
                                 }
                                 if (row.GetCell(1) != null)
                                 {
-                                    cuUIDinfo.ICCID = row.GetCell(1).ToString();
+                                    record.ICCID = row.GetCell(1).ToString();
                                 }
                                 if (row.GetCell(2) != null)
                                 {
-                                    cuUIDinfo.deviceSn = row.GetCell(2).ToString();
+                                    record.deviceSn = row.GetCell(2).ToString();
                                 }
                                 if (row.GetCell(3) != null)
                                 {
-                                    cuUIDinfo.deviceType = row.GetCell(3).ToString();
+                                    record.deviceType = row.GetCell(3).ToString();
                                 }
                                 if (row.GetCell(4) != null)
                                 {
-                                    cuUIDinfo.cmei = row.GetCell(4).ToString();
+                                    record.cmei = row.GetCell(4).ToString();
                                 }
                                 
-                                if (!String.IsNullOrEmpty(cuUIDinfo.did))
+                                if (!String.IsNullOrEmpty(record.did))
                                 {
-                                    data.Add(cuUIDinfo);
+                                    data.Add(record);
                                 }
                             }
                             catch
@@ -1719,8 +1719,7 @@ namespace BelnoLix
                 {
                     // File.Create leaves an empty file, which the header writer then overwrites
                     // through OpenOrCreate.
-                    var File = System.IO.File.Create(sourceAllFile);
-                    File.Close();
+                    System.IO.File.Create(sourceAllFile).Close();
                     this.BoxInfoDataTableToExcelHead(sourceAllFile);
                 }
                 filePath = sourceAllFile;
@@ -1770,34 +1769,34 @@ namespace BelnoLix
                 if (rowCount == 0)
                 {
 
-                    var _IRow = sheet.CreateRow(0);
+                    var headerRow = sheet.CreateRow(0);
                     // isICCID must match the value the file was created with, or the data columns
                     // will not line up with the header.
                     if(isICCID)
                     {
-                        _IRow.CreateCell(0).SetCellValue("did");
+                        headerRow.CreateCell(0).SetCellValue("did");
 
-                        _IRow.CreateCell(1).SetCellValue("ICCID");
+                        headerRow.CreateCell(1).SetCellValue("ICCID");
 
-                        _IRow.CreateCell(2).SetCellValue("箱号");
+                        headerRow.CreateCell(2).SetCellValue("箱号");
 
-                        _IRow.CreateCell(3).SetCellValue("数量");
+                        headerRow.CreateCell(3).SetCellValue("数量");
 
-                        _IRow.CreateCell(4).SetCellValue("时间");
+                        headerRow.CreateCell(4).SetCellValue("时间");
 
-                        _IRow.CreateCell(5).SetCellValue("类型");
+                        headerRow.CreateCell(5).SetCellValue("类型");
                     }
                     else
                     {
-                        _IRow.CreateCell(0).SetCellValue("did");
+                        headerRow.CreateCell(0).SetCellValue("did");
 
-                        _IRow.CreateCell(1).SetCellValue("箱号");
+                        headerRow.CreateCell(1).SetCellValue("箱号");
 
-                        _IRow.CreateCell(2).SetCellValue("数量");
+                        headerRow.CreateCell(2).SetCellValue("数量");
 
-                        _IRow.CreateCell(3).SetCellValue("时间");
+                        headerRow.CreateCell(3).SetCellValue("时间");
 
-                        _IRow.CreateCell(4).SetCellValue("类型");
+                        headerRow.CreateCell(4).SetCellValue("类型");
 
                     }
                 }
@@ -1806,33 +1805,33 @@ namespace BelnoLix
 
                 for (Count = 0; Count < data.Count; Count++)
                 {
-                    var __IRow = sheet.CreateRow(rowCount);
+                    var dataRow = sheet.CreateRow(rowCount);
                     if (isICCID)
                     {
-                        __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                        dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
-                        __IRow.CreateCell(1).SetCellValue(data[Count].ICCID);
+                        dataRow.CreateCell(1).SetCellValue(data[Count].ICCID);
 
-                        __IRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
+                        dataRow.CreateCell(2).SetCellValue(data[Count].deviceSn);
 
-                        __IRow.CreateCell(3).SetCellValue(data[Count].cmei);
+                        dataRow.CreateCell(3).SetCellValue(data[Count].cmei);
 
-                        __IRow.CreateCell(4).SetCellValue(data[Count].testTime);
+                        dataRow.CreateCell(4).SetCellValue(data[Count].testTime);
 
-                        __IRow.CreateCell(5).SetCellValue(data[Count].deviceType);
+                        dataRow.CreateCell(5).SetCellValue(data[Count].deviceType);
 
                     }
                     else
                     {
-                        __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                        dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
-                        __IRow.CreateCell(1).SetCellValue(data[Count].deviceSn);
+                        dataRow.CreateCell(1).SetCellValue(data[Count].deviceSn);
 
-                        __IRow.CreateCell(2).SetCellValue(data[Count].cmei);
+                        dataRow.CreateCell(2).SetCellValue(data[Count].cmei);
 
-                        __IRow.CreateCell(3).SetCellValue(data[Count].testTime);
+                        dataRow.CreateCell(3).SetCellValue(data[Count].testTime);
 
-                        __IRow.CreateCell(4).SetCellValue(data[Count].deviceType);
+                        dataRow.CreateCell(4).SetCellValue(data[Count].deviceType);
 
                     }
                     rowCount++;
@@ -1888,33 +1887,33 @@ namespace BelnoLix
                 int count = sheet.LastRowNum;
                 if (count == 0)
                 {
-                    var _IRow = sheet.CreateRow(0);
+                    var headerRow = sheet.CreateRow(0);
                     if (isICCID)
                     {
-                        _IRow.CreateCell(0).SetCellValue("did");
+                        headerRow.CreateCell(0).SetCellValue("did");
 
-                        _IRow.CreateCell(1).SetCellValue("ICCID");
+                        headerRow.CreateCell(1).SetCellValue("ICCID");
 
-                        _IRow.CreateCell(2).SetCellValue("箱号");
+                        headerRow.CreateCell(2).SetCellValue("箱号");
 
-                        _IRow.CreateCell(3).SetCellValue("数量");
+                        headerRow.CreateCell(3).SetCellValue("数量");
 
-                        _IRow.CreateCell(4).SetCellValue("时间");
+                        headerRow.CreateCell(4).SetCellValue("时间");
 
-                        _IRow.CreateCell(5).SetCellValue("类型");
+                        headerRow.CreateCell(5).SetCellValue("类型");
 
                     }
                     else
                     {
-                        _IRow.CreateCell(0).SetCellValue("did");
+                        headerRow.CreateCell(0).SetCellValue("did");
 
-                        _IRow.CreateCell(1).SetCellValue("箱号");
+                        headerRow.CreateCell(1).SetCellValue("箱号");
 
-                        _IRow.CreateCell(2).SetCellValue("数量");
+                        headerRow.CreateCell(2).SetCellValue("数量");
 
-                        _IRow.CreateCell(3).SetCellValue("时间");
+                        headerRow.CreateCell(3).SetCellValue("时间");
 
-                        _IRow.CreateCell(4).SetCellValue("类型");
+                        headerRow.CreateCell(4).SetCellValue("类型");
                     }
 
                     // Six widths are set whether or not the ICCID column is present.
@@ -1973,14 +1972,14 @@ namespace BelnoLix
                     // The bound is `<` LastRowNum, so the last row of the sheet is not read.
                     for (int i = 0; i < rowCount; i++)
                     {
-                        IRow __IRow = sheet.GetRow(i);
+                        IRow dataRow = sheet.GetRow(i);
                         if(i==0)
                         {
                             // The column count is fixed by the header row; later rows are padded
                             // with "" when they have fewer cells. Cells lists only the cells that
                             // exist, so a blank cell in a row shifts the values after it one place
                             // to the left.
-                            colCount = __IRow.Cells.Count;
+                            colCount = dataRow.Cells.Count;
                         }
                         List<string> strlist = new List<string>();
                         for (int j = 0; j < colCount; j++)
@@ -1988,7 +1987,7 @@ namespace BelnoLix
                             string value = "";
                             try
                             {
-                                value = __IRow.Cells[j].ToString();
+                                value = dataRow.Cells[j].ToString();
                             }
                             catch { }
                             strlist.Add(value);
@@ -2027,8 +2026,7 @@ namespace BelnoLix
                 string sourceAllFile = sourceAllFileDir + "\\" + FileName + ".xlsx";
                 if (!System.IO.File.Exists(sourceAllFile))
                 {
-                    var File = System.IO.File.Create(sourceAllFile);
-                    File.Close();
+                    System.IO.File.Create(sourceAllFile).Close();
                     this.DIDInfoDataTableToExcelHead(sourceAllFile);
                 }
                 filePath = sourceAllFile;
@@ -2108,8 +2106,8 @@ namespace BelnoLix
                         // New rows start at LastRowNum, not LastRowNum + 1, and the scan above
                         // starts at LastRowNum - 1, so the last existing row is never compared and
                         // is overwritten by the first appended DID.
-                        var __IRow = sheet.CreateRow(rowCount);
-                        __IRow.CreateCell(0).SetCellValue(data[Count].did);
+                        var dataRow = sheet.CreateRow(rowCount);
+                        dataRow.CreateCell(0).SetCellValue(data[Count].did);
 
                         rowCount++;
                     }
@@ -2202,8 +2200,7 @@ namespace BelnoLix
                 string sourceAllFile = FileName ?? "";
                 if (!System.IO.File.Exists(sourceAllFile))
                 {
-                    var File = System.IO.File.Create(sourceAllFile);
-                    File.Close();
+                    System.IO.File.Create(sourceAllFile).Close();
                     this.DIDInfoDataTableToExcelHeadFDB(sourceAllFile);
                 }
                 filePath = sourceAllFile;
@@ -2255,17 +2252,17 @@ namespace BelnoLix
                     if (rowCount == 0)
                     {
 
-                        var _IRow = sheet.CreateRow(0);
+                        var headerRow = sheet.CreateRow(0);
 
-                        _IRow.CreateCell(0).SetCellValue("did");
-                        _IRow.CreateCell(1).SetCellValue("mac");
-                        _IRow.CreateCell(2).SetCellValue("imei");
-                        _IRow.CreateCell(3).SetCellValue("iccid");
-                        _IRow.CreateCell(4).SetCellValue("iccid2");
-                        _IRow.CreateCell(5).SetCellValue("deviceTypeName");
-                        _IRow.CreateCell(6).SetCellValue("user");
-                        _IRow.CreateCell(7).SetCellValue("cloudUser");
-                        _IRow.CreateCell(8).SetCellValue("testTime");
+                        headerRow.CreateCell(0).SetCellValue("did");
+                        headerRow.CreateCell(1).SetCellValue("mac");
+                        headerRow.CreateCell(2).SetCellValue("imei");
+                        headerRow.CreateCell(3).SetCellValue("iccid");
+                        headerRow.CreateCell(4).SetCellValue("iccid2");
+                        headerRow.CreateCell(5).SetCellValue("deviceTypeName");
+                        headerRow.CreateCell(6).SetCellValue("user");
+                        headerRow.CreateCell(7).SetCellValue("cloudUser");
+                        headerRow.CreateCell(8).SetCellValue("testTime");
 
 
                         for (int j = 0; j < 9; j++)
@@ -2280,17 +2277,17 @@ namespace BelnoLix
                     
                     for (Count = 0; Count < data.Count; Count++)
                     {
-                        var __IRow = sheet.CreateRow(rowCount);
+                        var dataRow = sheet.CreateRow(rowCount);
 
-                        __IRow.CreateCell(0).SetCellValue(data[Count].DID);
-                        __IRow.CreateCell(1).SetCellValue(data[Count].MAC);
-                        __IRow.CreateCell(2).SetCellValue(data[Count].IMEI);
-                        __IRow.CreateCell(3).SetCellValue(data[Count].ICCID);
-                        __IRow.CreateCell(4).SetCellValue(data[Count].ICCID2);
-                        __IRow.CreateCell(5).SetCellValue(data[Count].DeviceTypeName);
-                        __IRow.CreateCell(6).SetCellValue(data[Count].User);
-                        __IRow.CreateCell(7).SetCellValue(data[Count].CloudUser);
-                        __IRow.CreateCell(8).SetCellValue(data[Count].TestTime.ToString("G"));
+                        dataRow.CreateCell(0).SetCellValue(data[Count].DID);
+                        dataRow.CreateCell(1).SetCellValue(data[Count].MAC);
+                        dataRow.CreateCell(2).SetCellValue(data[Count].IMEI);
+                        dataRow.CreateCell(3).SetCellValue(data[Count].ICCID);
+                        dataRow.CreateCell(4).SetCellValue(data[Count].ICCID2);
+                        dataRow.CreateCell(5).SetCellValue(data[Count].DeviceTypeName);
+                        dataRow.CreateCell(6).SetCellValue(data[Count].User);
+                        dataRow.CreateCell(7).SetCellValue(data[Count].CloudUser);
+                        dataRow.CreateCell(8).SetCellValue(data[Count].TestTime.ToString("G"));
                         rowCount++;
                     }
                     fs = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite);
@@ -2350,17 +2347,17 @@ namespace BelnoLix
                 int count = sheet.LastRowNum;
                 if (count == 0)
                 {
-                    var _IRow = sheet.CreateRow(0);
+                    var headerRow = sheet.CreateRow(0);
 
-                    _IRow.CreateCell(0).SetCellValue("did");
-                    _IRow.CreateCell(1).SetCellValue("mac");
-                    _IRow.CreateCell(2).SetCellValue("imei");
-                    _IRow.CreateCell(3).SetCellValue("iccid");
-                    _IRow.CreateCell(4).SetCellValue("iccid2");
-                    _IRow.CreateCell(5).SetCellValue("deviceTypeName");
-                    _IRow.CreateCell(6).SetCellValue("user");
-                    _IRow.CreateCell(7).SetCellValue("cloudUser");
-                    _IRow.CreateCell(8).SetCellValue("testTime");
+                    headerRow.CreateCell(0).SetCellValue("did");
+                    headerRow.CreateCell(1).SetCellValue("mac");
+                    headerRow.CreateCell(2).SetCellValue("imei");
+                    headerRow.CreateCell(3).SetCellValue("iccid");
+                    headerRow.CreateCell(4).SetCellValue("iccid2");
+                    headerRow.CreateCell(5).SetCellValue("deviceTypeName");
+                    headerRow.CreateCell(6).SetCellValue("user");
+                    headerRow.CreateCell(7).SetCellValue("cloudUser");
+                    headerRow.CreateCell(8).SetCellValue("testTime");
 
                     for (int j = 0; j < 9; j++)
                     {
@@ -2427,7 +2424,7 @@ namespace BelnoLix
                     {
                         try
                         {
-                            ToolModels.TestResultModel cuUIDinfo = new ToolModels.TestResultModel();
+                            ToolModels.TestResultModel record = new ToolModels.TestResultModel();
 
                             IRow row = sheet.GetRow(Count);
 
@@ -2439,17 +2436,17 @@ namespace BelnoLix
                                 // skips it while the loop still starts at row 0.
                                 if (row.GetCell(0).ToString().ToLower() != "did")
                                 {
-                                    cuUIDinfo.DID = row.GetCell(0).ToString();
+                                    record.DID = row.GetCell(0).ToString();
 
                                     // A row is added only when columns 0, 6 and 7 all exist;
                                     // column 8 is optional, and a row without it keeps TestTime at
                                     // its default.
                                     if (row.GetCell(6) != null)
                                     {
-                                        cuUIDinfo.User = row.GetCell(6).ToString();
+                                        record.User = row.GetCell(6).ToString();
                                         if (row.GetCell(7) != null)
                                         {
-                                            cuUIDinfo.CloudUser = row.GetCell(7).ToString();
+                                            record.CloudUser = row.GetCell(7).ToString();
                                             if (row.GetCell(8) != null)
                                             {
                                                 DateTime testDateTime = DateTime.Today;
@@ -2459,9 +2456,9 @@ namespace BelnoLix
                                                 // TryParse leaves testDateTime at DateTime.MinValue,
                                                 // not Today.
                                                 DateTime.TryParse(row.GetCell(8).ToString().Split(' ')[0], out testDateTime);
-                                                cuUIDinfo.TestTime = testDateTime;
+                                                record.TestTime = testDateTime;
                                             }
-                                            data.Add(cuUIDinfo);
+                                            data.Add(record);
                                         }
                                     }
                                 }
