@@ -834,13 +834,11 @@ namespace BelnoLix
 
         public static int DataTableToExcelEx(string fileName, MemoryStream stream)
         {
-            int Count = 0;
             try
             {
-                IWorkbook workbook = null;
-                // The stream must hold a complete workbook; it is written out unchanged. Count is
-                // never changed, so success always returns 0.
-                workbook = WorkbookFactory.Create(stream);
+                // The stream must hold a complete workbook; it is written out unchanged. Success
+                // always returns 0.
+                IWorkbook workbook = WorkbookFactory.Create(stream);
                 FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                 workbook.Write(fs);
                 fs.Close();
@@ -850,7 +848,7 @@ namespace BelnoLix
                 Console.WriteLine("Exception: " + ext.Message);
                 return -1;
             }
-            return Count;
+            return 0;
         }
         /// <summary>
         /// 数据表导出到Excel
@@ -1938,7 +1936,7 @@ namespace BelnoLix
             
         }
 
-        public static int ReadDataTableFromExcelEx(string fileName, out List<List<string>> sheetName)
+        public static int ReadDataTableFromExcelEx(string fileName, out List<List<string>> rows)
         {
             int rowCount = 0;
 
@@ -1949,7 +1947,7 @@ namespace BelnoLix
             fs.Close();
 
             sheet = workbook.GetSheetAt(0);//读取第一个工作薄
-            sheetName = null;
+            rows = null;
             try
             {
                 if (workbook != null)
@@ -1958,7 +1956,7 @@ namespace BelnoLix
                 }
                 else
                 {
-                    sheetName = null;
+                    rows = null;
                     return -1;
                 }
 
@@ -1968,7 +1966,7 @@ namespace BelnoLix
                 if (rowCount > 0)
                 {
                     int colCount = 0;
-                    sheetName = new List<List<string>>();
+                    rows = new List<List<string>>();
                     // The bound is `<` LastRowNum, so the last row of the sheet is not read.
                     for (int i = 0; i < rowCount; i++)
                     {
@@ -1992,7 +1990,7 @@ namespace BelnoLix
                             catch { }
                             strlist.Add(value);
                         }
-                        sheetName.Add(strlist);
+                        rows.Add(strlist);
                     }
                 }
 
