@@ -83,9 +83,9 @@ namespace BelnoLix
             public delegate void lpPBAudio_RecvData(int handle, IntPtr data, int len, int payloadType, long timestamp, int seq, int pbSessionNo, IntPtr uid);
 
             /// <summary>
-            /// This delegate and the ones at 703 and 708 carry no UnmanagedFunctionPointer
-            /// attribute, so they use the platform default convention instead of the explicit
-            /// StdCall of the others.
+            /// This delegate, lpPBCamera_RecvData and lpCamera_RecvDataBroken carry no
+            /// UnmanagedFunctionPointer attribute, so they use the platform default convention
+            /// instead of the explicit StdCall of the others.
             /// </summary>
             public delegate void lpCamera_RecvData(int handle, IntPtr data, int len, int payloadType, long timestamp, int seq, int frameType, int videoWidth, int videoHeight, uint wifiQuality, ref tagIVPObjInfo pIVPObjInfo, IntPtr uid);
 
