@@ -263,31 +263,31 @@ namespace ToolControls
                     }
                     else
                     {
-                        int num = -1;
+                        int tagIndex = -1;
                         // isContains turns an indexed tag into its zero-based position. For
                         // example, "^SN1_2^" gives the tag "^SN1_2^" and position 1.
-                        string str = isContains(PropertiesGraphicsText.Text, out num);
-                        if (!string.IsNullOrEmpty(str) && num >= 0)
+                        string tag = isContains(PropertiesGraphicsText.Text, out tagIndex);
+                        if (!string.IsNullOrEmpty(tag) && tagIndex >= 0)
                         {
                             string data = deviceConfigV2Ex.SerialNum;
                             if (!string.IsNullOrEmpty(deviceConfigV2Ex.SerialNum))
                             {
                                 string[] dataStrs = deviceConfigV2Ex.SerialNum.Split(',');
                                 // A position past the end of the list blanks the text.
-                                if (dataStrs.Length > num)
+                                if (dataStrs.Length > tagIndex)
                                 {
                                     // Serials are sorted before indexing, so "_n" picks the nth
                                     // serial in sorted order, not input order. The DID and ICCID
                                     // branches do not sort.
                                     Array.Sort(dataStrs);
-                                    data = dataStrs[num];
+                                    data = dataStrs[tagIndex];
                                     if (!string.IsNullOrEmpty(data))
                                     {
                                         data = data.Replace("\n", "");
                                     }
 
                                     if (!string.IsNullOrWhiteSpace(data))
-                                        sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, str, data);
+                                        sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, tag, data);
                                     else
                                     {
                                         sText = "";
@@ -410,24 +410,24 @@ namespace ToolControls
                     }
                     else
                     {
-                        int num = -1;
-                        string str = isContains(PropertiesGraphicsText.Text, out num);
-                        if (!string.IsNullOrEmpty(str) && num >= 0)
+                        int tagIndex = -1;
+                        string tag = isContains(PropertiesGraphicsText.Text, out tagIndex);
+                        if (!string.IsNullOrEmpty(tag) && tagIndex >= 0)
                         {
                             string data = deviceConfigV2Ex.P2PUUID;
                             if (!string.IsNullOrEmpty(deviceConfigV2Ex.P2PUUID))
                             {
                                 string[] dataStrs = deviceConfigV2Ex.P2PUUID.Split(',');
-                                if (dataStrs.Length > num)
+                                if (dataStrs.Length > tagIndex)
                                 {
-                                    data = dataStrs[num];
+                                    data = dataStrs[tagIndex];
                                     if (!string.IsNullOrEmpty(data))
                                     {
                                         data = data.Replace("\n", "");
                                     }
 
                                     if (!string.IsNullOrWhiteSpace(data))
-                                        sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, str, data);
+                                        sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, tag, data);
                                     else
                                     {
                                         sText = "";
@@ -461,21 +461,21 @@ namespace ToolControls
                     }
                     else
                     {
-                        int num = -1;
-                        string str = isContains(PropertiesGraphicsText.Text, out num);
+                        int tagIndex = -1;
+                        string tag = isContains(PropertiesGraphicsText.Text, out tagIndex);
                         // For indexed ICCID tags, an empty entry at a valid position leaves the
                         // literal tag text, while a position past the end blanks it.
-                        if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID) &&
-                            num >= 0)
+                        if (!string.IsNullOrEmpty(tag) && !string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID) &&
+                            tagIndex >= 0)
                         {
                             string[] dataStrs = deviceConfigV2Ex.m_istr4GICCID.Split(',');
-                            if (dataStrs.Length > num)
+                            if (dataStrs.Length > tagIndex)
                             {
-                                string data = dataStrs[num];
+                                string data = dataStrs[tagIndex];
                                 if (!string.IsNullOrEmpty(data))
                                 {
                                     data = data.Replace("\n", "");
-                                    sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, str, data);
+                                    sText = ToolStatics.StringReplace(PropertiesGraphicsText.Text, tag, data);
                                 }
                             }
                             else
@@ -550,8 +550,6 @@ namespace ToolControls
                     {
                         string[] dataStrs = deviceConfigV2Ex.P2PUUID.Split(',');
                         string data = dataStrs[0];
-                        string str = data;
-                        str = data;
                         bitmapEx = CodeHelper.CreateCode_Simple(data, "");
                     }
                     else bitmapEx = CodeHelper.CreateCode_Simple("12456789", "");
@@ -635,9 +633,9 @@ namespace ToolControls
             }
             else
             {
-                int num = -1;
-                string str = isContains(ImagePath, out num);
-                if (!string.IsNullOrEmpty(result) && num >= 0)
+                int tagIndex = -1;
+                string tag = isContains(ImagePath, out tagIndex);
+                if (!string.IsNullOrEmpty(result) && tagIndex >= 0)
                 {
                     if (ImagePath.Contains("^DID^".Remove("^DID^".Length - 1)))
                     {
@@ -653,10 +651,10 @@ namespace ToolControls
                             if (!string.IsNullOrEmpty(deviceConfigV2Ex.P2PUUID))
                             {
                                 string[] dataStrs = deviceConfigV2Ex.P2PUUID.Split(',');
-                                if (dataStrs.Length > num && num >= 0)
+                                if (dataStrs.Length > tagIndex && tagIndex >= 0)
                                 {
-                                    string sreial = dataStrs[num];
-                                    result = result.Replace(str, sreial);
+                                    string value = dataStrs[tagIndex];
+                                    result = result.Replace(tag, value);
                                 }
                                 else
                                 {
@@ -675,11 +673,11 @@ namespace ToolControls
                         else if (!string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID))
                         {
                             string[] dataStrs = deviceConfigV2Ex.m_istr4GICCID.Split(',');
-                            if (dataStrs.Length > num)
+                            if (dataStrs.Length > tagIndex)
                             {
-                                string sreial = dataStrs[num];
-                                sreial = sreial.Replace("\n", "");
-                                result = result.Replace(str, sreial);
+                                string value = dataStrs[tagIndex];
+                                value = value.Replace("\n", "");
+                                result = result.Replace(tag, value);
                             }
                             else
                             {
@@ -697,11 +695,11 @@ namespace ToolControls
                         else if (!string.IsNullOrEmpty(deviceConfigV2Ex.DevMac))
                         {
                             string[] dataStrs = deviceConfigV2Ex.DevMac.Split(',');
-                            if (dataStrs.Length > num)
+                            if (dataStrs.Length > tagIndex)
                             {
-                                string sreial = dataStrs[num];
-                                sreial = sreial.Replace("\n", "");
-                                result = result.Replace(str, sreial);
+                                string value = dataStrs[tagIndex];
+                                value = value.Replace("\n", "");
+                                result = result.Replace(tag, value);
                             }
                             else
                             {
@@ -730,11 +728,11 @@ namespace ToolControls
                                 // Indexed serials are chosen from the sorted list, matching the
                                 // text and barcode paths.
                                 Array.Sort(dataStrs);
-                                if (dataStrs.Length > num)
+                                if (dataStrs.Length > tagIndex)
                                 {
-                                    string sreial = dataStrs[num];
-                                    sreial = sreial.Replace("\n", "");
-                                    result = result.Replace(str, sreial);
+                                    string value = dataStrs[tagIndex];
+                                    value = value.Replace("\n", "");
+                                    result = result.Replace(tag, value);
                                 }
                                 else
                                 {
@@ -857,15 +855,15 @@ namespace ToolControls
                         }
                         else
                         {
-                            int guid = -1;
-                            string index = isContains(ImagePath, out guid);
+                            int tagIndex = -1;
+                            string tag = isContains(ImagePath, out tagIndex);
                             string[] dataStrs = deviceConfigV2Ex.SerialNum.Split(',');
                             Array.Sort(dataStrs);
-                            if (dataStrs.Length > guid && guid >= 0)
+                            if (dataStrs.Length > tagIndex && tagIndex >= 0)
                             {
-                                string sreial = dataStrs[guid];
-                                sreial = sreial.Replace("\n", "");
-                                result = result.Replace(index, sreial);
+                                string value = dataStrs[tagIndex];
+                                value = value.Replace("\n", "");
+                                result = result.Replace(tag, value);
                             }
                             else
                             {
@@ -929,14 +927,14 @@ namespace ToolControls
                         }
                         else
                         {
-                            int guid = -1;
-                            string index = isContains(ImagePath, out guid);
+                            int tagIndex = -1;
+                            string tag = isContains(ImagePath, out tagIndex);
                             string[] dataStrs = deviceConfigV2Ex.P2PUUID.Split(',');
-                            if (dataStrs.Length > guid && guid >= 0)
+                            if (dataStrs.Length > tagIndex && tagIndex >= 0)
                             {
-                                string sreial = dataStrs[guid];
-                                sreial = sreial.Replace("\n", "");
-                                result = result.Replace(index, sreial);
+                                string value = dataStrs[tagIndex];
+                                value = value.Replace("\n", "");
+                                result = result.Replace(tag, value);
                             }
                             else
                             {
@@ -962,14 +960,14 @@ namespace ToolControls
                         }
                         else
                         {
-                            int guid = -1;
-                            string index = isContains(ImagePath, out guid);
+                            int tagIndex = -1;
+                            string tag = isContains(ImagePath, out tagIndex);
                             string[] dataStrs = deviceConfigV2Ex.m_istr4GICCID.Split(',');
-                            if (dataStrs.Length > guid)
+                            if (dataStrs.Length > tagIndex)
                             {
-                                string sreial = dataStrs[guid];
-                                sreial = sreial.Replace("\n", "");
-                                result = result.Replace(index, sreial);
+                                string value = dataStrs[tagIndex];
+                                value = value.Replace("\n", "");
+                                result = result.Replace(tag, value);
                             }
                             else
                             {
@@ -992,12 +990,12 @@ namespace ToolControls
         /// </summary>
         /// <param name="strS"></param>
         /// <returns></returns>
-        private string isContains(string strS, out int n)
+        private string isContains(string strS, out int tagIndex)
         {
-            string str = "";
-            n = -1;
-            // Only these tag families are recognised. Other text returns "" with n = -1, which
-            // callers treat as no tag.
+            string tag = "";
+            tagIndex = -1;
+            // Only these tag families are recognised. Other text returns "" with tagIndex = -1,
+            // which callers treat as no tag.
             if (strS.Contains("^SN") || strS.Contains("^KS") || strS.Contains("^CXEI") || strS.Contains("^MAC") || strS.Contains("^DID") || strS.Contains("^ICCID"))
             {
                 // Only the first '^'...'^' pair is examined, so the first tag in the string
@@ -1013,22 +1011,22 @@ namespace ToolControls
                     string[] dataStrs = datas.Split('^', '_');
                     if (dataStrs.Length >= 3)
                     {
-                        int NN_NN = -1;
+                        int parsed = -1;
                         // A non-numeric or missing index parses as 0. For the plain form "^SN1^",
-                        // the third part is empty, so n is 0. "_0" and "_1" both give 0.
-                        Int32.TryParse(dataStrs[2], out NN_NN);
-                        if (NN_NN > 0)
+                        // the third part is empty, so tagIndex is 0. "_0" and "_1" both give 0.
+                        Int32.TryParse(dataStrs[2], out parsed);
+                        if (parsed > 0)
                         {
-                            NN_NN--;
+                            parsed--;
                         }
 
-                        n = NN_NN;
-                        str = datas;
+                        tagIndex = parsed;
+                        tag = datas;
                     }
                 }
             }
 
-            return str;
+            return tag;
         }
 
         /// <summary>
@@ -1268,26 +1266,26 @@ namespace ToolControls
                         // visual that was never laid out prints as empty.
                         image.Measure(capacity1);
                         image.Arrange(new Rect(new Point(0, 0), capacity1));
-                        bool b0 = false;
+                        bool printed = false;
                         // The label is sent up to 10 times until PrintVisual succeeds. If all
                         // attempts fail, an error tip is returned for this label.
                         for (int i = 0; i < 10; i++)
                         {
-                            if (b0 == true) break;
+                            if (printed == true) break;
                             try
                             {
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
                                 printDialog.PrintVisual(image, "labelFile");
-                                b0 = true;
+                                printed = true;
                             }
                             catch
                             {
-                                b0 = false;
+                                printed = false;
                             }
                         }
 
-                        if (!b0)
+                        if (!printed)
                         {
                             strTips = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
                         }
