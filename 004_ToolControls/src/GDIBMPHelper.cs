@@ -316,13 +316,9 @@ namespace ToolControls
                     string P2PUUID = deviceConfigV2Ex.P2PUUID;
                     if (!string.IsNullOrEmpty(deviceConfigV2Ex.P2PUUID))
                     {
-
-                        if (!string.IsNullOrEmpty(deviceConfigV2Ex.P2PUUID))
-                        {
-                            string[] strArr = deviceConfigV2Ex.P2PUUID.Split(',');
-                            string iotlab_id = strArr[0];
-                            P2PUUID = iotlab_id;
-                        }
+                        string[] strArr = deviceConfigV2Ex.P2PUUID.Split(',');
+                        string iotlab_id = strArr[0];
+                        P2PUUID = iotlab_id;
                     }
                     if (!string.IsNullOrEmpty(P2PUUID))
                         text = ToolStatics.StringReplace(PropertiesGraphicsText.Text, "^DID^", P2PUUID);
@@ -433,9 +429,7 @@ namespace ToolControls
                     {
                         string[] strArr = deviceConfigV2Ex.P2PUUID.Split(',');
                         string iotlab_id = strArr[0];
-                        string productkey = iotlab_id;
-                        productkey = iotlab_id;
-                        bitMap = CodeHelper.CreateCode_Simple(productkey);
+                        bitMap = CodeHelper.CreateCode_Simple(iotlab_id);
                     }
                     else
                     {
