@@ -51,10 +51,10 @@ namespace ToolControls
                         if (_instance == null)
                         {
                             _instance = new GDIBMPHelper();
-                            string handle = INI.ReadIni("WinActivation", "printing2", INI.WpfAppTestToolConfig);
-                            if (!string.IsNullOrEmpty(handle))
+                            string printing2Value = INI.ReadIni("WinActivation", "printing2", INI.WpfAppTestToolConfig);
+                            if (!string.IsNullOrEmpty(printing2Value))
                             {
-                                Printing2 = handle;
+                                Printing2 = printing2Value;
 
                             }
                         }
@@ -99,12 +99,12 @@ namespace ToolControls
         /// </summary>
         private void GetXml(string fileName)
         {
-            XmlSerializer pXmlAide2 = new XmlSerializer(typeof(SerializationHelper));
+            XmlSerializer serializer = new XmlSerializer(typeof(SerializationHelper));
             using (Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read,
                                                                  FileShare.Read))
             {
 
-                helper = ((SerializationHelper)pXmlAide2.Deserialize(stream));
+                helper = ((SerializationHelper)serializer.Deserialize(stream));
 
             }
             if (helper.Graphics == null)
@@ -185,13 +185,13 @@ namespace ToolControls
                 if (nS == 0) nS = 20;
                 double nSTip = ToolStatics.CmToDip(helper.FileDPI);
                 int ns = (int)(nS * nSTip);
-                Bitmap newbitmao = new Bitmap((int)(DPIChange(helper.CanvasW)) * 2 + ns, (int)(DPIChange(helper.CanvasH)));
-                Graphics gg = Graphics.FromImage(newbitmao);
+                Bitmap doubleRowBitmap = new Bitmap((int)(DPIChange(helper.CanvasW)) * 2 + ns, (int)(DPIChange(helper.CanvasH)));
+                Graphics gg = Graphics.FromImage(doubleRowBitmap);
                 Rectangle rectangles = new Rectangle(0, 0, (int)(DPIChange(helper.CanvasW)) * 2 + ns, (int)(DPIChange(helper.CanvasH)));
                 gg.FillRectangle(b, rectangles);
                 gg.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
                 gg.DrawImage(bitmap, bitmap.Width + ns, 0, bitmap.Width, bitmap.Height);
-                return newbitmao;
+                return doubleRowBitmap;
             }
 
             return bitmap;
@@ -1014,7 +1014,7 @@ namespace ToolControls
         /// </summary>
         public string Printing(DeviceConfigV2Ex deviceConfigV2Ex, string filePath, double newDPI)
         {
-            string ss = "";
+            string errorMessage = "";
             try
             {
                 // Drawing leaves large GDI+ bitmaps behind, so memory is reclaimed before the next
@@ -1023,9 +1023,9 @@ namespace ToolControls
 
                 if (!File.Exists(filePath))
                 {
-                    ss = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_1");
-                    Logger.Info(ss);
-                    return ss;
+                    errorMessage = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_1");
+                    Logger.Info(errorMessage);
+                    return errorMessage;
                 }
                 PrintDialog printDialog1 = new PrintDialog();
                 PrintQueueCollection printQueues = new LocalPrintServer().GetPrintQueues();
@@ -1036,7 +1036,7 @@ namespace ToolControls
                 }
                 catch (Exception ex)
                 {
-                    ss = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
+                    errorMessage = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
                     Logger.Error(ex, "Printing_0001");
                     // The default queue is fetched a second time after a short wait. If that also
                     // throws, the outer catch returns the print error.
@@ -1103,15 +1103,15 @@ namespace ToolControls
                 // general print error.
                 if (nok == -4)//型号不符
                 {
-                    ss = "二维码设置与设备不匹配，请检查二维码设置";
-                    Logger.Info(ss);
-                    return ss;
+                    errorMessage = "二维码设置与设备不匹配，请检查二维码设置";
+                    Logger.Info(errorMessage);
+                    return errorMessage;
                 }
                 else if (nok != 0)
                 {
-                    ss = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
-                    Logger.Info(string.Format("{0}+ok={1}", ss, nok));
-                    return ss;
+                    errorMessage = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
+                    Logger.Info(string.Format("{0}+ok={1}", errorMessage, nok));
+                    return errorMessage;
                 }
 
                 if (Printing2 != "1")
@@ -1126,8 +1126,8 @@ namespace ToolControls
                         image.Arrange(new System.Windows.Rect(new System.Windows.Point(0, 0), sz));//要打钱的内容的大小
                         bool isOK = false;
                         // PrintVisual is tried up to 10 times and the loop stops at the first
-                        // success. After 10 failures ss holds the print error, but the method
-                        // still returns normally.
+                        // success. After 10 failures errorMessage holds the print error, but the
+                        // method still returns normally.
                         for (int i = 0; i < 10; i++)
                         {
                             if (isOK)
@@ -1144,7 +1144,7 @@ namespace ToolControls
                             catch (Exception ex)
                             {
                                 isOK = false;
-                                ss = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
+                                errorMessage = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
                                 Logger.Error(ex, "Printing");
                             }
                         }
@@ -1205,10 +1205,10 @@ namespace ToolControls
             }
             catch (Exception ex)
             {
-                ss = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
+                errorMessage = LangHelper.GetResource("ToolControls_GDIBMPHelper_print_2");
                 Logger.Error(ex, "Printing");
             }
-            return ss;
+            return errorMessage;
         }
 
         /// <summary>
