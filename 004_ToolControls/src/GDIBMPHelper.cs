@@ -1268,7 +1268,7 @@ namespace ToolControls
 
             try
             {
-                System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                System.Windows.Application.Current.Dispatcher.Invoke(() =>
                 {
                     newDpi = LocalPrinter.DefaultPrinterDPI;
 
@@ -1290,7 +1290,7 @@ namespace ToolControls
                     }
                     nOK = 0;
 
-                }));
+                });
 
 
             }
