@@ -71,7 +71,7 @@ namespace ToolControls
             this.Closed += WinPrompt_Closed;
             // Paired with the removal in WinPrompt_Closed.
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
-            this.SourceInitialized += MainWindow_SourceInitialized;
+            this.SourceInitialized += WinPromptPTZ_SourceInitialized;
             isShowCentre = isCenter;
             //初始化构造器（数组） 
             PTZSetSpeet = new List<CategoryInfo>();
@@ -135,7 +135,7 @@ namespace ToolControls
             this.Owner = Application.Current.MainWindow;
             this.Closed += WinPrompt_Closed;
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
-            this.SourceInitialized += MainWindow_SourceInitialized;
+            this.SourceInitialized += WinPromptPTZ_SourceInitialized;
             isShowCentre = isCenter;
             //初始化构造器（数组） 
             PTZSetSpeet = new List<CategoryInfo>();
@@ -176,7 +176,7 @@ namespace ToolControls
             {
                 // A modal window reports through DialogResult; a modeless one reports through
                 // EventHandlerPTZClose and CloseResult instead, and is closed explicitly.
-                if (this.IsModel(this))
+                if (this.IsModal(this))
                 {
                     this.DialogResult = true;
                 }
@@ -198,7 +198,7 @@ namespace ToolControls
             }
         }
 
-        private void MainWindow_SourceInitialized(object sender, EventArgs e)
+        private void WinPromptPTZ_SourceInitialized(object sender, EventArgs e)
         {
             var hwnd = new WindowInteropHelper(this).Handle;
             this.handle = hwnd;
@@ -302,7 +302,7 @@ namespace ToolControls
 
         private void BtnConfirm_Click(object sender, RoutedEventArgs e)
         {
-            if (this.IsModel(this))
+            if (this.IsModal(this))
             {
                 this.DialogResult = true;
             }
@@ -321,7 +321,7 @@ namespace ToolControls
 
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            if (this.IsModel(this))
+            if (this.IsModal(this))
             {
                 this.DialogResult = false;
             }
@@ -502,7 +502,7 @@ namespace ToolControls
         /// window from a Show window. If the field cannot be found, the window is treated as
         /// modeless.
         /// </summary>
-        private bool IsModel(Window window)
+        private bool IsModal(Window window)
         {
             // 使用反射，通过检查 dialog._showingAsDialog 标记判断是否是模态窗体
             FieldInfo fieldInfo = typeof(Window).GetField("_showingAsDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
