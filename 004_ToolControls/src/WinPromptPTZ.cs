@@ -202,7 +202,6 @@ namespace ToolControls
         {
             var hwnd = new WindowInteropHelper(this).Handle;
             this.handle = hwnd;
-            var screenLeft = SystemParameters.WorkArea.Left;
             var screenHeight = SystemParameters.PrimaryScreenHeight;
             var screenWidth = SystemParameters.PrimaryScreenWidth;
             if (isShowCentre)
@@ -349,7 +348,7 @@ namespace ToolControls
 
                 string nPTZStr = nPTZ.ToString();
                 nPTZPRESETCALL = 0;
-                int.TryParse(tb_PTZ_01.Text.ToString(), out nPTZPRESETCALL);
+                int.TryParse(tb_PTZ_01.Text, out nPTZPRESETCALL);
                 // Tags 40, 41 and 42 are the buttons that take a preset number, so only these get
                 // the "tag#number" form; every other button sends its tag alone.
                 if ((nPTZ == 42) || (nPTZ == 41) || (nPTZ == 40))
