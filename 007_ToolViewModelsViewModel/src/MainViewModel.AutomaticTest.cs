@@ -117,12 +117,12 @@ namespace ToolViewModels.ViewModel {
                             try {
                                 Logger.Info("自动产测前清理数-----0001");
                                 try {
-                                    // Attribute type 3 is set to 1000 while the stale P2P device
+                                    // The command timeout is set to 1000 while the stale P2P device
                                     // is deleted, then restored to 5000. The restore sits in the
                                     // same try, so an exception during deletion leaves it at 1000.
-                                    VideoNetSDK.GlobalMembersZWP2PVNClient.ZWP2PVNClient_SetAttribute((VideoNetSDK.tageZWP2P_SDK_ATTRIBUTE_TYPE)3, 1000u);
+                                    VideoNetSDK.GlobalMembersZWP2PVNClient.ZWP2PVNClient_SetAttribute(VideoNetSDK.tageZWP2P_SDK_ATTRIBUTE_TYPE.ZWP2P_SA_NETCOMMAND_TIMEOUT, 1000u);
                                     this.DelTagDeviceProbeLogingV2SP2P(CurtagDeviceConfigV2);
-                                    VideoNetSDK.GlobalMembersZWP2PVNClient.ZWP2PVNClient_SetAttribute((VideoNetSDK.tageZWP2P_SDK_ATTRIBUTE_TYPE)3, 5000u);
+                                    VideoNetSDK.GlobalMembersZWP2PVNClient.ZWP2PVNClient_SetAttribute(VideoNetSDK.tageZWP2P_SDK_ATTRIBUTE_TYPE.ZWP2P_SA_NETCOMMAND_TIMEOUT, 5000u);
                                 } catch { }
                             } catch { }
 

@@ -64,7 +64,7 @@ namespace ToolViewModels.ViewModel
 					}
 					else
 					{
-						ZWP2PVNClient_SetAttribute((tageZWP2P_SDK_ATTRIBUTE_TYPE)3, 15000u);
+						ZWP2PVNClient_SetAttribute(tageZWP2P_SDK_ATTRIBUTE_TYPE.ZWP2P_SA_NETCOMMAND_TIMEOUT, 15000u);
 						tagZWP2P_USER_LOGIN_PARAM tagZWP2P_USER_LOGIN_PARAM = default(tagZWP2P_USER_LOGIN_PARAM);
 						// Only the first comma-separated entry of the UUID field is used as the
 						// device UID.
