@@ -637,9 +637,7 @@ namespace ToolViewModels.ViewModel
                 // reads of a device do not overwrite each other.
                 var filenew = $"Logs\\{System.DateTime.Now.ToString("yyyyMMddHHmmss")}_{tagDeviceProbeConfigV2Exp.m_bytP2PUUID}.ini";
 
-                // File type 3 is passed as a raw number cast to the enum.
-                int FileType = 3;
-                int nRetCode = DownLoadINIFile(tagDeviceProbeConfigV2Exp, filenew, (VideoNetSDK.eTransferFileType)FileType);
+                int nRetCode = DownLoadINIFile(tagDeviceProbeConfigV2Exp, filenew, VideoNetSDK.eTransferFileType.eDeviceConfig);
                 if (nRetCode == 0)
                 {
                     var HorizontalAngle = INI.ReadIni("PTZ_Set_0", "HorizontalAngle", filenew);
