@@ -652,7 +652,7 @@ namespace ToolViewModels.ViewModel
                 // returned to the caller.
                 if (Status == 21 || Status == 22)//密码不匹配密保认证失败
                 {
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), MessageType3.MsgRed);
                 }
                 return Status;//登录失败
             }
@@ -744,7 +744,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else  //流链接失败
                 {
-                    SendLog($"VNCIU_RealStreamConnect Status={Status}", 2);
+                    SendLog($"VNCIU_RealStreamConnect Status={Status}", MessageType3.Pass);
                     GlobalMembersVNCIU.VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
 
                     tagDeviceProbeConfigV2Exp.hUser = new System.IntPtr(-1);
@@ -772,7 +772,7 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
-                        SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Channel_3") ?? ""}", 3);
+                        SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Channel_3") ?? ""}", MessageType3.MsgRed);
                     }
                 }
                 // Status holds the last channel's result, so one failed extra channel skips the
@@ -788,7 +788,7 @@ namespace ToolViewModels.ViewModel
                         {
                             tagDeviceProbeConfigV2Exp.m_bytP2PUUID = P2PUUID;
                             Logger.Info("设备UUID修改为" + P2PUUID + "，可能是IP重复导致打开错误！");
-                            SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_4") + P2PUUID, 2);
+                            SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_4") + P2PUUID, MessageType3.Pass);
                         }
                         DeviceIsOnlineTimerTimerReset();
 
@@ -846,7 +846,7 @@ namespace ToolViewModels.ViewModel
                         GlobalMembersVNCIU.VNCIU_StreamStop(hStreamPtr);
                         hStreamPtr = new System.IntPtr(-1);
                         Logger.Info($"解码通道{Index} VNCIU_StreamPlay , Status={status}");
-                        SendLog($"{Index}{LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")}", 3);
+                        SendLog($"{Index}{LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")}", MessageType3.MsgRed);
                     }
                 }
             }

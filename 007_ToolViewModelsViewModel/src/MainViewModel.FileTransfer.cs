@@ -425,17 +425,17 @@ namespace ToolViewModels.ViewModel
                                     var iRet = ConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, tagFileUploadPara1, FileData1);
                                     if (iRet == 0)
                                     {
-                                        SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_7") ?? "", 2);
+                                        SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_7") ?? "", MessageType3.Pass);
                                         System.Threading.Thread.Sleep(100);
                                     }
                                     else
                                     {
-                                        SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_5") ?? "", 3);
+                                        SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_5") ?? "", MessageType3.MsgRed);
                                     }
                                 }
                                 else
                                 {
-                                    SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_4") ?? "", 3);
+                                    SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_4") ?? "", MessageType3.MsgRed);
                                 }
                             }
                             catch (Exception ex)
@@ -509,7 +509,7 @@ namespace ToolViewModels.ViewModel
 
                         if (nRetCode == 0)
                         {
-                            SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_5"), 2);
+                            SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_5"), MessageType3.Pass);
                             System.Threading.Thread.Sleep(1000);
                         }
                     }
@@ -542,7 +542,7 @@ namespace ToolViewModels.ViewModel
 
                     if (nRetCode == 0)
                     {
-                        SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_5"), 2);
+                        SendLog(LangHelper.GetResource("ToolViewModels_Factory_MG_5"), MessageType3.Pass);
                         System.Threading.Thread.Sleep(1000);
                     }
                 }
@@ -642,7 +642,7 @@ namespace ToolViewModels.ViewModel
                 {
                     var HorizontalAngle = INI.ReadIni("PTZ_Set_0", "HorizontalAngle", filenew);
                     var VerticalAngle = INI.ReadIni("PTZ_Set_0", "VerticalAngle", filenew);
-                    SendLog("当前 HorizontalAngle=" + HorizontalAngle + "，VerticalAngle=" + VerticalAngle, 2);
+                    SendLog("当前 HorizontalAngle=" + HorizontalAngle + "，VerticalAngle=" + VerticalAngle, MessageType3.Pass);
                 }
             }
         }
@@ -655,7 +655,7 @@ namespace ToolViewModels.ViewModel
             string fileData = "";
             if (!File.Exists(strFilenew))
             {
-                SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_26"), 3);
+                SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_26"), MessageType3.MsgRed);
                 return -3;
             }
 

@@ -886,7 +886,7 @@ namespace ToolViewModels.ViewModel
                                     
 
                                 }
-                                SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_86")}", 2);
+                                SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_86")}", MessageType3.Pass);
                             }
                             else if (ret1 == 0)
                             {
@@ -899,14 +899,14 @@ namespace ToolViewModels.ViewModel
                                 };
                                 Get_DevTest(CurtagDeviceConfigV2, cModel);
 
-                                SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_87")}", 2);
+                                SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_87")}", MessageType3.Pass);
                             }
 
                         }
                     }
                     else
                     {
-                        SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_88")}", 2);
+                        SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_88")}", MessageType3.Pass);
                         Logger.Info("CurtagDeviceConfigV2 == null");
                     }
 

@@ -92,7 +92,7 @@ namespace ToolViewModels.ViewModel
 						OutTimeS = 0;
 						if (num == 21 || num == 22)
 						{
-							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), 3);
+							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), MessageType3.MsgRed);
 						}
 						// Success needs both a zero status and a non-negative user handle.
 						if (num == 0 && !((int)intPtr < 0))
@@ -260,7 +260,7 @@ namespace ToolViewModels.ViewModel
 								ZWP2PVNClient_UserLogout(intPtr);
 							}
 							Logger.Info($"{tagZWP2P_USER_LOGIN_PARAM.sDeviceUID}多次连接设备失败，可能设备不在线！Status:{num}");
-							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_84"), 3);
+							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_84"), MessageType3.MsgRed);
 							int num2 = 0;
 							// This waits up to about 100 ms (10 x 10 ms) and stops early once
 							// automatic testing is turned off.

@@ -690,7 +690,7 @@ namespace ToolViewModels.ViewModel
                         // Version check against the version set for this run (L4K L4KVersion).
                         string version = string.IsNullOrEmpty(videoRenderer.classECLoginInfo?.Version) ? deviceConfig.DeviceVersion : videoRenderer.classECLoginInfo.Version;
                         testitemModel.IsPass = !string.IsNullOrEmpty(version) && version == szSoftwareVersion;
-                        SendLog(version + " / " + szSoftwareVersion, 2);
+                        SendLog(version + " / " + szSoftwareVersion, MessageType3.Pass);
                         DevTestInfo(testitemModel);
                         break;
                     case "00000013":
@@ -832,7 +832,7 @@ namespace ToolViewModels.ViewModel
             }
             else
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_43"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_43"), MessageType3.MsgRed);
             }
         }
 
@@ -1068,7 +1068,7 @@ namespace ToolViewModels.ViewModel
             StorageUserModel user = StorageHTTPHeler.Instance.GetCloudLogon(userModel, out int error);
             bool ok = user != null && !string.IsNullOrEmpty(user.token);
             storageUserCloud = ok ? user : new StorageUserModel();
-            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_5" : "ToolViewModels_UseInfo_MG_4"), ok ? 2 : 3);
+            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_5" : "ToolViewModels_UseInfo_MG_4"), ok ? MessageType3.Pass : MessageType3.MsgRed);
             return ok ? 0 : (error != 0 ? error : -1);
         }
 
@@ -1077,7 +1077,7 @@ namespace ToolViewModels.ViewModel
             StorageUserModel user = StorageHTTPHeler.Instance.GetFlowLogon(userModel);
             bool ok = user != null && !string.IsNullOrEmpty(user.token);
             storageUserFlow = ok ? user : new StorageUserModel();
-            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_8" : "ToolViewModels_UseInfo_MG_7"), ok ? 2 : 3);
+            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_8" : "ToolViewModels_UseInfo_MG_7"), ok ? MessageType3.Pass : MessageType3.MsgRed);
         }
 
         public int Get4GSaveLogon(UserModel userModel)
@@ -1085,7 +1085,7 @@ namespace ToolViewModels.ViewModel
             StorageUserModel user = StorageHTTPHeler.Instance.Get4GSaveLogon(userModel, out int error);
             bool ok = user != null && !string.IsNullOrEmpty(user.token);
             storageUser4GSave = ok ? user : new StorageUserModel();
-            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_11" : "ToolViewModels_UseInfo_MG_10"), ok ? 2 : 3);
+            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_11" : "ToolViewModels_UseInfo_MG_10"), ok ? MessageType3.Pass : MessageType3.MsgRed);
             return ok ? 0 : (error != 0 ? error : -1);
         }
 
@@ -1094,7 +1094,7 @@ namespace ToolViewModels.ViewModel
             StorageUserModel user = StorageHTTPHeler.Instance.GetAlgoLogon(userModel, out int error);
             bool ok = user != null && !string.IsNullOrEmpty(user.token);
             storageAlgoUser = ok ? user : new StorageUserModel();
-            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_14" : "ToolViewModels_UseInfo_MG_13"), ok ? 2 : 3);
+            SendLog(LangHelper.GetResource(ok ? "ToolViewModels_UseInfo_MG_14" : "ToolViewModels_UseInfo_MG_13"), ok ? MessageType3.Pass : MessageType3.MsgRed);
             return ok ? 0 : (error != 0 ? error : -1);
         }
 
@@ -1193,7 +1193,7 @@ namespace ToolViewModels.ViewModel
             bool ok = StorageHTTPHeler.Instance.GetCloudLogimportdevice(user, new List<StrorageDeviceInfo> { NewStrorageDeviceInfo(tag, null, null) }, out int error);
             if (isShowLog)
             {
-                SendLog(LangHelper.GetResource(ok ? "Add_MoreVM_5" : "Add_MoreVM_4") + " " + tag.m_bytP2PUUID, ok ? 2 : 3);
+                SendLog(LangHelper.GetResource(ok ? "Add_MoreVM_5" : "Add_MoreVM_4") + " " + tag.m_bytP2PUUID, ok ? MessageType3.Pass : MessageType3.MsgRed);
             }
             return ok ? 0 : -1;
         }
@@ -1234,12 +1234,12 @@ namespace ToolViewModels.ViewModel
                 StrorageDeviceInfo info = NewStrorageDeviceInfo(tag, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
                 StorageFlowCheckrModel check = StorageHTTPHeler.Instance.FlowCheckImportStatus(storageUserFlow, info);
                 bool ok = check != null && (!check.isBind || (check.isAllowedOverlays && !check.isOwner)) && StorageHTTPHeler.Instance.FlowImportDevice(storageUserFlow, info);
-                SendLog(ok ? (LangHelper.GetResource("ToolViewModels_Main_MG_Test_45") ?? "").Replace("{storageUserFlow.usreNeme}", storageUserFlow.usreName) : LangHelper.GetResource("ToolViewModels_Main_MG_Test_47"), ok ? 2 : 3);
+                SendLog(ok ? (LangHelper.GetResource("ToolViewModels_Main_MG_Test_45") ?? "").Replace("{storageUserFlow.usreNeme}", storageUserFlow.usreName) : LangHelper.GetResource("ToolViewModels_Main_MG_Test_47"), ok ? MessageType3.Pass : MessageType3.MsgRed);
             }
             if (is4GDevice && storageUser4GSave != null && !string.IsNullOrEmpty(storageUser4GSave.usreID))
             {
                 isUpload = Set4GSaveimportdevice(storageUser4GSave, tag) == 0;
-                SendLog(LangHelper.GetResource(isUpload ? "ToolViewModels_Main_MG_Test_61" : "ToolViewModels_Main_MG_Test_62"), isUpload ? 2 : 3);
+                SendLog(LangHelper.GetResource(isUpload ? "ToolViewModels_Main_MG_Test_61" : "ToolViewModels_Main_MG_Test_62"), isUpload ? MessageType3.Pass : MessageType3.MsgRed);
             }
             return ret;
         }
@@ -1388,7 +1388,7 @@ namespace ToolViewModels.ViewModel
             WorkitemModel workitemModel = XmlHelper.DecodeXML<WorkitemModel>(path);
             if (workitemModel == null)
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_63"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_63"), MessageType3.MsgRed);
                 return false;
             }
             TestitemModelCollection = workitemModel.TestitemModels ?? new ObservableCollection<TestitemModel>();
@@ -1495,7 +1495,7 @@ namespace ToolViewModels.ViewModel
             if (ClassAppConfig.repeatPrint != "1" && mac != "" && TestPassDeviceProbeConfigV2S != null && TestPassDeviceProbeConfigV2S.Any(t => ToolStatics.Instance.GetMacEx(t.m_bytDevMac) == mac))
             {
                 testitemModel.IsPass = true;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_Print_2"), 2);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_Print_2"), MessageType3.Pass);
                 return true;
             }
             isPrinting = true;
@@ -1663,7 +1663,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_84"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_84"), MessageType3.MsgRed);
                 }
             });
         }

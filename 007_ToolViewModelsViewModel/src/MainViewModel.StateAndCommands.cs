@@ -553,7 +553,7 @@ namespace ToolViewModels.ViewModel
                 {
                     nret = GetCloudLogon(UserModel);
                 }
-                else { SendLog(LangHelper.GetResource("Add_MainVM_7"), 3); }
+                else { SendLog(LangHelper.GetResource("Add_MainVM_7"), MessageType3.MsgRed); }
             }
             if (!string.IsNullOrEmpty(UserModel.FlowName))
             {
@@ -627,12 +627,12 @@ namespace ToolViewModels.ViewModel
                             var task = new System.Threading.Tasks.Task(() => SendTestCmdAsync(CurtagDeviceConfigV2, testitemModel));
                             task.Start();
                         }
-                        else { SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_3") ?? "", 3); }
+                        else { SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_3") ?? "", MessageType3.MsgRed); }
                     }
-                    else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), 3); }
+                    else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), MessageType3.MsgRed); }
 
                 }
-                else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), 3); }
+                else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), MessageType3.MsgRed); }
             }
             else if (ClassAppConfig.DevType == 1)//WH
             {
@@ -646,9 +646,9 @@ namespace ToolViewModels.ViewModel
                         System.Threading.Tasks.Task task0 = new System.Threading.Tasks.Task(() => SendTestCmdAsyncEx(CurDeviceConfigV2, testitemModel));
                         task0.Start();
                     }
-                    else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), 3); }
+                    else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), MessageType3.MsgRed); }
                 }
-                else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), 3); }
+                else { SendLog(LangHelper.GetResource("ToolViewModels_Main_Cconnect_1"), MessageType3.MsgRed); }
             }
         }));
         public ICommand OpenDevice => (openDevice)

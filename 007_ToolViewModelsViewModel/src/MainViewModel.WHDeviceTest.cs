@@ -72,13 +72,13 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(" " + title + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                    SendLog(" " + title + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
                     testitemModel.IsPass = false;
-                    SendLog(title + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                    SendLog(title + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                 }
             }
             else
@@ -142,13 +142,13 @@ namespace ToolViewModels.ViewModel
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
                 testitemModel.IsPass = true;
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), 2);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), MessageType3.Pass);
             }
             else
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
                 testitemModel.IsPass = false;
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), MessageType3.MsgRed);
             }
             videoRenderer.VideoPlay_SetVolume((ushort)(0));
             videoRenderer.isOpenAudio = false;
@@ -189,13 +189,13 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
                     testitemModel.IsPass = false;
-                    SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                    SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                 }
                 // For these items the command is sent a second time after the operator answers.
                 // The code does not show what the repeat does on the device.
@@ -215,12 +215,12 @@ namespace ToolViewModels.ViewModel
                 if (bResult)
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
-                    SendLog(testitemModel.Name + " " + LangHelper.GetResource("ToolCore_ToolStatics_Success"), 2);
+                    SendLog(testitemModel.Name + " " + LangHelper.GetResource("ToolCore_ToolStatics_Success"), MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
-                    SendLog(testitemModel.Name + " " + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), 3);
+                    SendLog(testitemModel.Name + " " + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), MessageType3.MsgRed);
                 }
             }
         }
@@ -230,12 +230,12 @@ namespace ToolViewModels.ViewModel
             if (testitemModel.IsPass)
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Success"), 2);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Success"), MessageType3.Pass);
             }
             else
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), MessageType3.MsgRed);
             }
         }
         /// <summary>
@@ -310,12 +310,12 @@ namespace ToolViewModels.ViewModel
                             {
                                 string msg1 = LangHelper.GetResource("ToolViewModels_Main_MG_Test_82");
                                 msg1 = msg1.Replace("{Status}", bLogin.ToString());
-                                SendLog(msg1, 3);
+                                SendLog(msg1, MessageType3.MsgRed);
                             }
                             continue;
                         }
 
-                        SendLog(LangHelper.GetResource("WpfAppTestTool_MainViewSub_xml_10"), 1);
+                        SendLog(LangHelper.GetResource("WpfAppTestTool_MainViewSub_xml_10"), (int)LogType.Start);
                         SendLogStart();
                         TestCount++;
                         nL4KTest = 0;
@@ -331,7 +331,7 @@ namespace ToolViewModels.ViewModel
                         if (!string.IsNullOrEmpty(videoRenderer.classECLoginInfo.tuya_uuid))
                         {
                             string pidHits = "uid:" + videoRenderer.classECLoginInfo.tuya_uuid + ",pid:" + videoRenderer.classECLoginInfo.tuya_pid;
-                            SendLog(pidHits, 2);
+                            SendLog(pidHits, MessageType3.Pass);
                         }
                         
 
@@ -422,7 +422,7 @@ namespace ToolViewModels.ViewModel
                                         }
                                         SaveXml(testItemPathFile);
                                     }
-                                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_6") + testItemPathFile, 2);
+                                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_6") + testItemPathFile, (int)LogType.Ftpinfo);
                                 }
                             }
                             WrieteTestResult(CurDeviceConfigV2, LangHelper.GetResource("ToolViewModels_Main_Test_Pass"));
@@ -436,7 +436,7 @@ namespace ToolViewModels.ViewModel
                                     }
                                 }
                             }
-                            SendLog(LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 4);
+                            SendLog(LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), (int)LogType.Pass);
                            
                             // isOldtest_uid keeps the uid of the device that just passed. On
                             // failure it is cleared to "", so the same device can be tested again.
@@ -457,7 +457,7 @@ namespace ToolViewModels.ViewModel
                             isOldtest_uid = "";
                             videoRenderer.RemoveDevFormDev(tagDevInfo.test_uid);
                             WrieteTestResult(CurDeviceConfigV2, LangHelper.GetResource("ToolViewModels_Main_Test_Fail"));
-                            SendLog(LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 5);
+                            SendLog(LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), (int)LogType.Error);
 
                         }
                         // This L2K flag on the shared FaceLock instance is reset after every
@@ -666,14 +666,14 @@ namespace ToolViewModels.ViewModel
                         {
                             nL4KTest = 1;
                         }
-                        SendLog(strResult, 2);
+                        SendLog(strResult, MessageType3.Pass);
                     }
                     else
                     {
                         nL4KTest = -2;
 
                         ToolCore.Logger.Info("Message.isOK = 0 失敗了！");
-                        SendLog(strResult, 3);
+                        SendLog(strResult, MessageType3.MsgRed);
                     }
                 }
             }
@@ -714,7 +714,7 @@ namespace ToolViewModels.ViewModel
             testitemModel.IsPass = WaitL4KTest();
             if (nL4KTest == 1)
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_108"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_108"), MessageType3.MsgRed);
             }
             nL4KTest = 0;
         }
@@ -993,26 +993,26 @@ namespace ToolViewModels.ViewModel
                     {
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
                         testitemModel.IsPass = true;
-                        SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                        SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                     }
                     else
                     {
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
                         testitemModel.IsPass = false;
-                        SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                        SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                     }
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                 }
             }
             else
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
             }
 
         }

@@ -605,7 +605,7 @@ namespace ToolViewModels.ViewModel
                 string msg = LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_13");
                 msg = msg.Replace("{TotalSeconds}", dispatcherTimer.Interval.TotalSeconds.ToString());
                 Logger.Info(msg);
-                SendLog(msg, 3);
+                SendLog(msg, MessageType3.MsgRed);
 
                 // The command timeout is cut from 15000 to 2000 ms so that the logout of an
                 // unresponsive device returns quickly.
