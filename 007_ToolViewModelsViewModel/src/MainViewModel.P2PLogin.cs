@@ -24,7 +24,7 @@ namespace ToolViewModels.ViewModel
 			// outer try blocks catch exceptions so the clear at the end is still reached.
 			isUserLoginOne = true;
 			ptzChannel = 0;
-			int num = -1;
+			int status = -1;
 			try
 			{
 				if (setBorderPenlDelegate != null)
@@ -36,15 +36,15 @@ namespace ToolViewModels.ViewModel
 				if (isLogOut || isFail > 0)
 				{
 					isUserLoginOne = false;
-					return num;
+					return status;
 				}
 				if (tagDeviceProbeConfigV2Ex != null)
 				{
-					bool flag = isNeedDeviceType(tagDeviceProbeConfigV2Ex);
-					if (!flag)
+					bool isNeededType = isNeedDeviceType(tagDeviceProbeConfigV2Ex);
+					if (!isNeededType)
 					{
 						isUserLoginOne = false;
-						// -3 means the device type did not pass isNeedDeviceType. Since num stays
+						// -3 means the device type did not pass isNeedDeviceType. Since status stays
 						// 0 only on success, the cleanup block at the end still treats this as a
 						// failure and drops the device.
 						return -3;
@@ -53,14 +53,14 @@ namespace ToolViewModels.ViewModel
 					{
 						Logger.Info("tagDeviceProbeConfigV2Ex.m_bytP2PUUID NULL！");
 						isUserLoginOne = false;
-						return num;
+						return status;
 					}
 					// A device already marked as logged in counts as success without a new login.
 					// The cleanup block then only refreshes the device type and the microphone
 					// volume.
 					if (tagDeviceProbeConfigV2Ex.isrLogin)
 					{
-						num = 0;
+						status = 0;
 					}
 					else
 					{
@@ -76,7 +76,7 @@ namespace ToolViewModels.ViewModel
 						tagZWP2P_USER_LOGIN_PARAM.sRoleEncInfo = "";
 						tagZWP2P_USER_LOGIN_PARAM.bUseEnableSearch = 1;
 						tagZWP2P_USER_LOGIN_PARAM.bEnableLanSearch = 94;
-						IntPtr intPtr = new IntPtr(-1);
+						IntPtr hUser = new IntPtr(-1);
 						if (CurDeviceConfigV2 != null)
 						{
 							tagZWP2P_USER_LOGIN_PARAM.sUPass = CurDeviceConfigV2.Pssw;
@@ -87,22 +87,22 @@ namespace ToolViewModels.ViewModel
 						{
 							ZWP2PVNClient_UserLogout(CurtagDeviceConfigV2.hUser);
 						}
-						num = ZWP2PVNClient_UserLogin(ref intPtr, tagZWP2P_USER_LOGIN_PARAM);
+						status = ZWP2PVNClient_UserLogin(ref hUser, tagZWP2P_USER_LOGIN_PARAM);
 						TestItemHTTPHeler.Instance.SetUesr(tagZWP2P_USER_LOGIN_PARAM.sUName, tagZWP2P_USER_LOGIN_PARAM.sUPass);
 						OutTimeS = 0;
-						if (num == 21 || num == 22)
+						if (status == 21 || status == 22)
 						{
 							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), MessageType3.MsgRed);
 						}
 						// Success needs both a zero status and a non-negative user handle.
-						if (num == 0 && !((int)intPtr < 0))
+						if (status == 0 && !((int)hUser < 0))
 						{
-							tagDeviceProbeConfigV2Ex.hUser = intPtr;
+							tagDeviceProbeConfigV2Ex.hUser = hUser;
 							// Device details are read before the stream IDs and player windows are
 							// set up, because the G33 check below and the resolution and channel
 							// count used by PlaynOne come from this data.
 							GetDeviceInfoHttp(tagDeviceProbeConfigV2Ex);
-							bool flag2 = false;
+							bool isPlaying = false;
 							int nQualityType = 1;
 							if (Quality)
 							{
@@ -115,14 +115,14 @@ namespace ToolViewModels.ViewModel
 							}
 							// The player ports are opened before any network stream is connected.
 							// If they cannot be opened, no stream is requested.
-							flag2 = PlaynOne(playerWnd, tagDeviceProbeConfigV2Ex);
-							if (flag2)
+							isPlaying = PlaynOne(playerWnd, tagDeviceProbeConfigV2Ex);
+							if (isPlaying)
 							{
 								try
 								{
 									isGetVide = 0;
 									OutTimeS = 0;
-									IntPtr intPtr2 = new IntPtr(-1);
+									IntPtr hStream = new IntPtr(-1);
 									tagZWP2P_REALSTREAM_PARA tagZWP2P_REALSTREAM_PARA = default(tagZWP2P_REALSTREAM_PARA);
 									tagZWP2P_REALSTREAM_PARA.dwChannel = 0u;
 									tagZWP2P_REALSTREAM_PARA.eMediaQuality = tageZWP2P_QUALITY_LEVEL.ZWP2P_QUALITY_LOW0;
@@ -131,7 +131,7 @@ namespace ToolViewModels.ViewModel
 										// The placeholder handle -1 is stored first, so the stream
 										// field holds the "no stream" value until a real handle
 										// arrives.
-										tagDeviceProbeConfigV2Ex.hStream = intPtr2;
+										tagDeviceProbeConfigV2Ex.hStream = hStream;
 									}
 									if (Quality)
 									{
@@ -141,29 +141,29 @@ namespace ToolViewModels.ViewModel
 									// connect can be tried up to three times in total. Success is
 									// judged afterwards by whether the stream handle is
 									// non-negative, not by the status.
-									num = ZWP2PVNClient_RealStreamConnect(ref intPtr2, intPtr, tagZWP2P_REALSTREAM_PARA);
-									if (num == 203)
+									status = ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, tagZWP2P_REALSTREAM_PARA);
+									if (status == 203)
 									{
 										Logger.Info("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-超时重新申请");
 										Thread.Sleep(200);
-										num = ZWP2PVNClient_RealStreamConnect(ref intPtr2, intPtr, tagZWP2P_REALSTREAM_PARA);
+										status = ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, tagZWP2P_REALSTREAM_PARA);
 									}
-									if (num == 203)
+									if (status == 203)
 									{
 										Logger.Info("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-超时第2次重新申请");
 										Thread.Sleep(200);
-										num = ZWP2PVNClient_RealStreamConnect(ref intPtr2, intPtr, tagZWP2P_REALSTREAM_PARA);
+										status = ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, tagZWP2P_REALSTREAM_PARA);
 									}
-									if (!((int)intPtr2 < 0))
+									if (!((int)hStream < 0))
 									{
 										try
 										{
 											m_thisVideo = new CB_PARAM();
-											tagDeviceProbeConfigV2Ex.hStream = intPtr2;
+											tagDeviceProbeConfigV2Ex.hStream = hStream;
 											cbStreamMedia = cb_ZWP2P_CB_STREAMMEDIA;
-											num = ZWP2PVNClient_StreamMediaCB(intPtr2, cbStreamMedia, 0u);
-											num = ZWP2PVNClient_StreamMediaControl(intPtr2, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
-											num = ZWP2PVNClient_OpenAudio(intPtr2);
+											status = ZWP2PVNClient_StreamMediaCB(hStream, cbStreamMedia, 0u);
+											status = ZWP2PVNClient_StreamMediaControl(hStream, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
+											status = ZWP2PVNClient_OpenAudio(hStream);
                             // The stream callback is kept in a field and kept alive past the
                             // native registration, so the garbage collector cannot reclaim the
                             // delegate while native code may still call it.
@@ -172,21 +172,21 @@ namespace ToolViewModels.ViewModel
 											// whether the stream is disconnected. Earlier failures
 											// from StreamMediaCB or StreamMediaControl are
 											// overwritten.
-											if (num != 0)
+											if (status != 0)
 											{
-												ZWP2PVNClient_RealStreamDisconnect(intPtr2);
+												ZWP2PVNClient_RealStreamDisconnect(hStream);
 											}
 										}
 										catch (Exception ex)
 										{
-											if (num != 0)
+											if (status != 0)
 											{
-												ZWP2PVNClient_RealStreamDisconnect(intPtr2);
+												ZWP2PVNClient_RealStreamDisconnect(hStream);
 											}
-											num = -1;
+											status = -1;
 											Logger.Error(ex, "P2P_UserLoginOne--3次");
 										}
-										if (num == 0 && flag2)
+										if (status == 0 && isPlaying)
 										{
 											isStoping = false;
 											tagDeviceProbeConfigV2Ex.isrLogin = true;
@@ -200,14 +200,14 @@ namespace ToolViewModels.ViewModel
 											// by both the device channel count and nMore. For
 											// example, 4 channels with nMore 3 opens channels 1
 											// and 2. Only the status of the last channel is kept
-											// in num.
+											// in status.
 											if (isMore || nMore > 1)
 											{
 												if (tagDeviceProbeConfigV2Ex.m_bytDevChan >= 2)
 												{
 													for (int i = 1; i < tagDeviceProbeConfigV2Ex.m_bytDevChan && i < nMore; i++)
 													{
-														num = OpenStreamS(tagDeviceProbeConfigV2Ex, i);
+														status = OpenStreamS(tagDeviceProbeConfigV2Ex, i);
 													}
 												}
 												Loginfail = 0;
@@ -215,16 +215,16 @@ namespace ToolViewModels.ViewModel
 										}
 										else
 										{
-											Logger.Info($"P2P_UserLoginOne准备关闭设备: DID：{tagDeviceProbeConfigV2Ex.m_bytP2PUUID}, Status:{num}，isOK：{flag2}");
+											Logger.Info($"P2P_UserLoginOne准备关闭设备: DID：{tagDeviceProbeConfigV2Ex.m_bytP2PUUID}, Status:{status}，isOK：{isPlaying}");
 											P2P_UserLogOutOne(tagDeviceProbeConfigV2Ex);
 										}
 									}
 									else
 									{
-										Logger.Info($"P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-Status：{num}");
-										num = -2;
+										Logger.Info($"P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-Status：{status}");
+										status = -2;
 										// If no stream handle was obtained, the players are closed
-										// and the user is logged out here. Because num is -2, the
+										// and the user is logged out here. Because status is -2, the
 										// cleanup block at the end also drops the device from the
 										// list.
 										StopnOne(tagDeviceProbeConfigV2Ex);
@@ -232,22 +232,22 @@ namespace ToolViewModels.ViewModel
 										tagDeviceProbeConfigV2Ex.hUser = new IntPtr(-1);
 									}
 								}
-								catch (Exception ex2)
+								catch (Exception ex)
 								{
-									num = -1;
-									Logger.Error(ex2, "P2P_UserLoginOne--2次");
+									status = -1;
+									Logger.Error(ex, "P2P_UserLoginOne--2次");
 								}
 								// Any non-zero result after the players were opened closes them
 								// again, so player ports are not left locked.
-								if (num != 0)
+								if (status != 0)
 								{
 									StopnOne(tagDeviceProbeConfigV2Ex);
-									Logger.Info($"失敗后關閉播放庫-Status：{num}");
+									Logger.Info($"失敗后關閉播放庫-Status：{status}");
 								}
 							}
 							else
 							{
-								num = -1;
+								status = -1;
 								Logger.Info(LangHelper.GetResource("ToolViewModels_Main_MG_Test_83"));
 							}
 						}
@@ -255,18 +255,18 @@ namespace ToolViewModels.ViewModel
 						{
 							// A failed login can still return a valid handle, and that session is
 							// released.
-							if (!((int)intPtr < 0))
+							if (!((int)hUser < 0))
 							{
-								ZWP2PVNClient_UserLogout(intPtr);
+								ZWP2PVNClient_UserLogout(hUser);
 							}
-							Logger.Info($"{tagZWP2P_USER_LOGIN_PARAM.sDeviceUID}多次连接设备失败，可能设备不在线！Status:{num}");
+							Logger.Info($"{tagZWP2P_USER_LOGIN_PARAM.sDeviceUID}多次连接设备失败，可能设备不在线！Status:{status}");
 							SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_84"), MessageType3.MsgRed);
-							int num2 = 0;
+							int waitCount = 0;
 							// This waits up to about 100 ms (10 x 10 ms) and stops early once
 							// automatic testing is turned off.
-							while (num2 < 10)
+							while (waitCount < 10)
 							{
-								num2++;
+								waitCount++;
 								if (!IsAutomaticTest)
 								{
 									break;
@@ -277,24 +277,24 @@ namespace ToolViewModels.ViewModel
 					}
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				num = -1;
-				Logger.Error(ex3, "P2P_UserLoginOne——1次");
+				status = -1;
+				Logger.Error(ex, "P2P_UserLoginOne——1次");
 			}
 			try
 			{
-				if (num == 0)
+				if (status == 0)
 				{
-					bool flag3 = false;
+					bool isSetType = false;
 					// An empty NeedDeviceType is passed on as true in the last argument of
 					// SetDevTypeID.
 					if (string.IsNullOrWhiteSpace(NeedDeviceType))
 					{
-						flag3 = true;
+						isSetType = true;
 					}
 					// The device type is passed as upper-case hex. For example, 0x1A becomes "1A".
-					SetDevTypeID(tagDeviceProbeConfigV2Ex.m_bytDevType.ToString("X"), tagDeviceProbeConfigV2Ex.m_szTypeName, tagDeviceProbeConfigV2Ex.m_bytDevChan, "", flag3);
+					SetDevTypeID(tagDeviceProbeConfigV2Ex.m_bytDevType.ToString("X"), tagDeviceProbeConfigV2Ex.m_szTypeName, tagDeviceProbeConfigV2Ex.m_bytDevChan, "", isSetType);
 					if (!string.IsNullOrWhiteSpace(MICVolume))
 					{
 						VolumeChange(MICVolume);
@@ -313,15 +313,15 @@ namespace ToolViewModels.ViewModel
 					DelDeviceProbeList(tagDeviceProbeConfigV2Ex);
 					CurtagDeviceConfigV2 = null;
 					CurtagDeviceConfigV2 = new tagDeviceProbeConfigV2Ex();
-					Logger.Info(string.Format("{0}播放失败！Status:{1}", m_bytP2PUUID, num));
+					Logger.Info(string.Format("{0}播放失败！Status:{1}", m_bytP2PUUID, status));
 				}
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				Logger.Error(ex4, "P2P_UserLoginOne——2");
+				Logger.Error(ex, "P2P_UserLoginOne——2");
 			}
 			isUserLoginOne = false;
-			return num;
+			return status;
 		}
 
 
@@ -683,7 +683,7 @@ namespace ToolViewModels.ViewModel
 		{
 			uint eCBType = 1u;
 			int result = -1;
-			IntPtr intPtr = new IntPtr(-1);
+			IntPtr hStream = new IntPtr(-1);
 			tagZWP2P_REALSTREAM_PARA tagZWP2P_REALSTREAM_PARA = default(tagZWP2P_REALSTREAM_PARA);
 			tagZWP2P_REALSTREAM_PARA.dwChannel = (uint)Index;
 			tagZWP2P_REALSTREAM_PARA.eMediaQuality = tageZWP2P_QUALITY_LEVEL.ZWP2P_QUALITY_LOW0;
@@ -691,8 +691,8 @@ namespace ToolViewModels.ViewModel
 			{
 				tagZWP2P_REALSTREAM_PARA.eMediaQuality = tageZWP2P_QUALITY_LEVEL.ZWP2P_QUALITY_HIGHER;
 			}
-			result = ZWP2PVNClient_RealStreamConnect(ref intPtr, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
-			if (!((int)intPtr < 0))
+			result = ZWP2PVNClient_RealStreamConnect(ref hStream, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
+			if (!((int)hStream < 0))
 			{
 				try
 				{
@@ -700,37 +700,37 @@ namespace ToolViewModels.ViewModel
 					switch (Index)
 					{
 						case 0:
-							tagDeviceProbeConfigV2Ex.hStream = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream = hStream;
 							break;
 						case 1:
-							tagDeviceProbeConfigV2Ex.hStream1 = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream1 = hStream;
 							break;
 						case 2:
-							tagDeviceProbeConfigV2Ex.hStream2 = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream2 = hStream;
 							break;
 						case 3:
-							tagDeviceProbeConfigV2Ex.hStream3 = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream3 = hStream;
 							break;
 						case 4:
-							tagDeviceProbeConfigV2Ex.hStream4 = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream4 = hStream;
 							break;
 						case 5:
-							tagDeviceProbeConfigV2Ex.hStream5 = intPtr;
+							tagDeviceProbeConfigV2Ex.hStream5 = hStream;
 							break;
 					}
 					// Every channel shares the single callback delegate set during login, so that
 					// delegate must already be assigned.
-					result = ZWP2PVNClient_StreamMediaCB(intPtr, cbStreamMedia, eCBType);
-					result = ZWP2PVNClient_StreamMediaControl(intPtr, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
+					result = ZWP2PVNClient_StreamMediaCB(hStream, cbStreamMedia, eCBType);
+					result = ZWP2PVNClient_StreamMediaControl(hStream, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
 					if (Index == 0)
 					{
 						Thread.Sleep(100);
-						result = ZWP2PVNClient_OpenAudio(intPtr);
+						result = ZWP2PVNClient_OpenAudio(hStream);
 					}
 					GC.KeepAlive(cbStreamMedia);
 					if (result != 0)
 					{
-						ZWP2PVNClient_RealStreamDisconnect(intPtr);
+						ZWP2PVNClient_RealStreamDisconnect(hStream);
 						Logger.Info($"打开多路图像失败 ZWP2PVNClient_StreamMediaControl;{result}");
 					}
 				}
@@ -738,7 +738,7 @@ namespace ToolViewModels.ViewModel
 				{
 					if (result != 0)
 					{
-						ZWP2PVNClient_RealStreamDisconnect(intPtr);
+						ZWP2PVNClient_RealStreamDisconnect(hStream);
 					}
 					result = -1;
 					Logger.Error(ex, "P2P_UserLoginOne--3次");
