@@ -484,52 +484,49 @@ namespace ToolViewModels.ViewModel
 		private bool PlaynOne(List<IntPtr> IntPtrsp, tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Ex)
 		{
 			int nPort = m_nPort;
-			bool flag = false;
-			flag = VideoPlay_LockNewPort(ref nPort);
-			if (flag)
+			bool ok = VideoPlay_LockNewPort(ref nPort);
+			if (ok)
 			{
-				flag = VideoPlay_SetStreamOpenMode(nPort, 0u);
-				if (!flag)
+				ok = VideoPlay_SetStreamOpenMode(nPort, 0u);
+				if (!ok)
 				{
 					// The open mode is tried a second time. The failure is logged even when the
 					// retry succeeds.
-					flag = VideoPlay_SetStreamOpenMode(nPort, 0u);
+					ok = VideoPlay_SetStreamOpenMode(nPort, 0u);
 					Logger.Info($" VideoPlay_SetStreamOpenMode nPort:{nPort} 失败");
 				}
 				m_nPort = nPort;
-				if (flag)
+				if (ok)
 				{
-					uint num = VideoNetSDK.GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
-					byte[] array = new byte[19];
-					uint num2 = 19u;
-					GetFileHeader(out array, out num2);
+					uint fileHeadLength = VideoNetSDK.GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
+					GetFileHeader(out byte[] fileHeader, out uint fileHeaderLen);
 					// The open size is at least 720x576. A larger resolution reported by the
 					// device raises it, for example 1920x1080.
-					int num3 = 720;
-					int num4 = 576;
-					if (tagDeviceProbeConfigV2Ex.uiResolutionWidth > num3)
+					int openWidth = 720;
+					int openHeight = 576;
+					if (tagDeviceProbeConfigV2Ex.uiResolutionWidth > openWidth)
 					{
-						num3 = (int)tagDeviceProbeConfigV2Ex.uiResolutionWidth;
+						openWidth = tagDeviceProbeConfigV2Ex.uiResolutionWidth;
 					}
-					if (tagDeviceProbeConfigV2Ex.uiResolutionHeight > num4)
+					if (tagDeviceProbeConfigV2Ex.uiResolutionHeight > openHeight)
 					{
-						num4 = (int)tagDeviceProbeConfigV2Ex.uiResolutionHeight;
+						openHeight = tagDeviceProbeConfigV2Ex.uiResolutionHeight;
 					}
-					flag = Locator.Main.VideoPlay_OpenStream(nPort, array, num2, 51200u, num3, num4);
-					if (flag)
+					ok = Locator.Main.VideoPlay_OpenStream(nPort, fileHeader, fileHeaderLen, 51200u, openWidth, openHeight);
+					if (ok)
 					{
-						flag = VideoPlay_Play(nPort, IntPtrsp[0]);
-						if (flag)
+						ok = VideoPlay_Play(nPort, IntPtrsp[0]);
+						if (ok)
 						{
 
 							tagDeviceProbeConfigV2Ex.m_PlayPort = m_nPort;
-							bool flag2 = false;
+							bool isSoundOn = false;
 							// Sound is tried up to 15 times, 20 ms apart, which is about 300 ms.
 							// Once it works, the volume is set to 0 right away.
 							for (int i = 0; i < 15; i++)
 							{
-								flag2 = VideoPlay_PlaySound(m_nPort);
-								if (flag2)
+								isSoundOn = VideoPlay_PlaySound(m_nPort);
+								if (isSoundOn)
 								{
 									GlobalMembersVideoPlay.VideoPlay_SetVolume(m_nPort, 0);
 									break;
@@ -538,38 +535,38 @@ namespace ToolViewModels.ViewModel
 							}
 							// A failed sound start fails the whole play, and the main player port
 							// is closed here, so no extra players are opened.
-							if (!flag2)
+							if (!isSoundOn)
 							{
 								VideoPlay_StopSound();
 								StopnOne(nPort);
-								flag = false;
+								ok = false;
 								Logger.Info("音频打开失败！");
 							}
 							else if (tagDeviceProbeConfigV2Ex.m_PlayPort < 0)
 							{
 								tagDeviceProbeConfigV2Ex.m_PlayPort = m_nPort;
 							}
-							if (flag && (isMore || nMore > 1))
+							if (ok && (isMore || nMore > 1))
 							{
 								if (tagDeviceProbeConfigV2Ex.m_bytDevChan >= 2)
 								{
 									for (int i = 1; i < tagDeviceProbeConfigV2Ex.m_bytDevChan && i < nMore; i++)
 									{
 										int nPort2 = 0;
-										bool flag3 = false;
+										bool isPortOpened = false;
 										// With 3 channels and nMore 3, windows 2 and 3 are used
 										// instead of 1 and 2, so window 1 is skipped.
 										if (tagDeviceProbeConfigV2Ex.m_bytDevChan == 3 && nMore == 3)
 										{
-											flag3 = OpenNewPort(ref nPort2, IntPtrs, i + 1, tagDeviceProbeConfigV2Ex);
+											isPortOpened = OpenNewPort(ref nPort2, IntPtrs, i + 1, tagDeviceProbeConfigV2Ex);
 											System.Threading.Thread.Sleep(2);
 										}
 										else
 										{
-											flag3 = OpenNewPort(ref nPort2, IntPtrs, i, tagDeviceProbeConfigV2Ex);
+											isPortOpened = OpenNewPort(ref nPort2, IntPtrs, i, tagDeviceProbeConfigV2Ex);
 											System.Threading.Thread.Sleep(2);
 										}
-										if (flag3)
+										if (isPortOpened)
 										{
 											// Only ports for indexes 1 to 3 are recorded. A port
 											// opened for a higher index is not stored.
@@ -614,7 +611,7 @@ namespace ToolViewModels.ViewModel
 			{
 				VideoPlay_UnlockPort(nPort);
 			}
-			return flag;
+			return ok;
 		}
 
 		/// <summary>
@@ -623,31 +620,29 @@ namespace ToolViewModels.ViewModel
 		/// </summary>
 		private bool OpenNewPort(ref int nPort, List<IntPtr> IntPtrs, int Index, tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Ex)
 		{
-			bool flag = VideoPlay_LockNewPort(ref nPort);
-			if (flag)
+			bool ok = VideoPlay_LockNewPort(ref nPort);
+			if (ok)
 			{
-				flag = VideoPlay_SetStreamOpenMode(nPort, 0u);
-				if (flag)
+				ok = VideoPlay_SetStreamOpenMode(nPort, 0u);
+				if (ok)
 				{
-					uint num = VideoNetSDK.GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
-					byte[] array = new byte[19];
-					uint num2 = 19u;
-					GetFileHeader(out array, out num2);
-					int num3 = 720;
-					int num4 = 576;
-					if (tagDeviceProbeConfigV2Ex.uiResolutionWidth > num3)
+					uint fileHeadLength = VideoNetSDK.GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
+					GetFileHeader(out byte[] fileHeader, out uint fileHeaderLen);
+					int openWidth = 720;
+					int openHeight = 576;
+					if (tagDeviceProbeConfigV2Ex.uiResolutionWidth > openWidth)
 					{
-						num3 = (int)tagDeviceProbeConfigV2Ex.uiResolutionWidth;
+						openWidth = tagDeviceProbeConfigV2Ex.uiResolutionWidth;
 					}
-					if (tagDeviceProbeConfigV2Ex.uiResolutionHeight > num4)
+					if (tagDeviceProbeConfigV2Ex.uiResolutionHeight > openHeight)
 					{
-						num4 = (int)tagDeviceProbeConfigV2Ex.uiResolutionHeight;
+						openHeight = tagDeviceProbeConfigV2Ex.uiResolutionHeight;
 					}
-					flag = Locator.Main.VideoPlay_OpenStream(nPort, array, num2, 51200u, num3, num4);
-					if (flag)
+					ok = Locator.Main.VideoPlay_OpenStream(nPort, fileHeader, fileHeaderLen, 51200u, openWidth, openHeight);
+					if (ok)
 					{
-						flag = VideoPlay_Play(nPort, IntPtrs[Index]);
-						if (!flag)
+						ok = VideoPlay_Play(nPort, IntPtrs[Index]);
+						if (!ok)
 						{
 							VideoPlay_Stop(nPort);
 							VideoPlay_CloseStream(nPort);
@@ -672,7 +667,7 @@ namespace ToolViewModels.ViewModel
 			{
 				Logger.Info($"创建Index第{Index}播放器VideoPlay_LockNewPort失败");
 			}
-			return flag;
+			return ok;
 		}
 
 		/// <summary>
@@ -760,7 +755,7 @@ namespace ToolViewModels.ViewModel
 			bool isStop = false;
 			try
 			{
-				int num = m_nPort;
+				int mainPort = m_nPort;
 				isStop = VideoPlay_StopSound();
 				if (!isStop)
 				{
@@ -788,7 +783,7 @@ namespace ToolViewModels.ViewModel
 					{
 					}
 				}
-                StopnOne(num);
+                StopnOne(mainPort);
                 isStoping = false;
 			}
 			catch
@@ -803,19 +798,18 @@ namespace ToolViewModels.ViewModel
 		/// </summary>
 		private bool StopnOne(int nPort)
 		{
-			bool flag = false;
-			flag = Locator.Main.VideoPlay_CloseStream(nPort);
-			if (!flag)
+			bool ok = Locator.Main.VideoPlay_CloseStream(nPort);
+			if (!ok)
 			{
-				flag = Locator.Main.VideoPlay_CloseStream(nPort);
+				ok = Locator.Main.VideoPlay_CloseStream(nPort);
 			}
-			flag = Locator.Main.VideoPlay_Stop(nPort);
-			if (!flag)
+			ok = Locator.Main.VideoPlay_Stop(nPort);
+			if (!ok)
 			{
-				flag = Locator.Main.VideoPlay_Stop(nPort);
+				ok = Locator.Main.VideoPlay_Stop(nPort);
 			}
-			flag = Locator.Main.VideoPlay_UnlockPort(nPort);
-			return flag;
+			ok = Locator.Main.VideoPlay_UnlockPort(nPort);
+			return ok;
 		}
 
 		/// <summary>
