@@ -642,8 +642,7 @@ namespace ToolViewModels.ViewModel
                 DelDeviceProbeList(tagDeviceProbeConfigV2Exp);
                 return -1;
             }
-            int Status = 0;
-            Status = GlobalMembersVNCIU.VNCIU_UserLogin(out tagDeviceProbeConfigV2Exp.hUser, ref cUserLoginPara);
+            int Status = GlobalMembersVNCIU.VNCIU_UserLogin(out tagDeviceProbeConfigV2Exp.hUser, ref cUserLoginPara);
 
             if (Status != 0)
             {
@@ -808,9 +807,6 @@ namespace ToolViewModels.ViewModel
         }
         private int StreamsOpen(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, int Index,int videoIndex=-1)
         {
-            int status;
-            status = -1;
-
             #region
 
             tagRealStreamPara cUserRealStreamPara;
@@ -821,7 +817,7 @@ namespace ToolViewModels.ViewModel
             cUserRealStreamPara.eTransferMode = eStreamTransferMode.eTransferMode_Frame;
             cUserRealStreamPara.dwReserve = new uint[2];
             IntPtr hStreamPtr = new System.IntPtr(-1);
-            status = GlobalMembersVNCIU.VNCIU_RealStreamConnect(ref hStreamPtr, tagDeviceProbeConfigV2Exp.hUser, ref cUserRealStreamPara);
+            int status = GlobalMembersVNCIU.VNCIU_RealStreamConnect(ref hStreamPtr, tagDeviceProbeConfigV2Exp.hUser, ref cUserRealStreamPara);
             if (status == 0)//流链接连接成功
             {
                 status = GlobalMembersVNCIU.VNCIU_StreamOpenEx(hStreamPtr,

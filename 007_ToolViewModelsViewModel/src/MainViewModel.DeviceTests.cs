@@ -764,8 +764,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    string strMsg = LangHelper.GetResource("ToolViewModels_Main_MG_Test_39");
-                    strMsg = string.Format("{0},{1}{2}", card4GInfo.strOperator, LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), card4GInfo.nNetworkSignal);
+                    string strMsg = string.Format("{0},{1}{2}", card4GInfo.strOperator, LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), card4GInfo.nNetworkSignal);
 
                     // With a threshold set, the signal only decides the log colour, and the item's
                     // pass state is left as it is. The signal must be strictly above the threshold

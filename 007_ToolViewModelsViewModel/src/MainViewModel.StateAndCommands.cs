@@ -564,7 +564,7 @@ namespace ToolViewModels.ViewModel
             // stored yet.
             if (!string.IsNullOrEmpty(UserModel.account4g) && (storageUserCloud == null || (storageUserCloud != null && string.IsNullOrEmpty(storageUserCloud.usreName))))
             {
-                int g4Get2 = Get4GSaveLogon(UserModel);
+                Get4GSaveLogon(UserModel);
             }
 
             if (!string.IsNullOrWhiteSpace(UserModel.Name))
@@ -576,7 +576,7 @@ namespace ToolViewModels.ViewModel
 
                 if (!string.IsNullOrEmpty(UserModel.algoName))
                 {
-                    int g4Get4 = GetAlgoLogon(UserModel);
+                    GetAlgoLogon(UserModel);
                 }
             }
             // This list is loaded after the logins above have run.

@@ -163,7 +163,6 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         public void Get_DevTestWHEx(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
         {
-            object logResult = null;
             // The operator must remove the TF card before the factory reset, and the waveform is
             // stopped first.
             if (testitemModel.NO == "00000023")
@@ -325,8 +324,7 @@ namespace ToolViewModels.ViewModel
                         TestitemModel testitemModel = new TestitemModel();
                         testitemModel.NO = "00000000";
                         Get_DevTestWHEx(CurDeviceConfigV2, testitemModel);
-                        tagDeviceInfo tagDevInfo = new tagDeviceInfo();
-                        tagDevInfo = videoRenderer.m_tagDeviceInfo;
+                        tagDeviceInfo tagDevInfo = videoRenderer.m_tagDeviceInfo;
 
                         if (!string.IsNullOrEmpty(videoRenderer.classECLoginInfo.tuya_uuid))
                         {
@@ -964,9 +962,7 @@ namespace ToolViewModels.ViewModel
                 Thread.Sleep(1500);
                 for (int i = 0; i < 18; i++)
                 {
-                    object logResult = null;
-                    bool bResult = false;
-                    bResult = videoRenderer.SendCommand(testitemModel.NO);
+                    bool bResult = videoRenderer.SendCommand(testitemModel.NO);
 
                     if (bResult)
                     {

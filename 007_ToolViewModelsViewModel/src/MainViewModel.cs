@@ -374,7 +374,6 @@ namespace ToolViewModels.ViewModel
 
                                     }
                                 }
-                                result = 0;
                                 // The final upgrade decision uses the version read over P2P, when
                                 // there is one. A result of 1 sends the device to the upgrade list
                                 // instead of the test list.
@@ -462,9 +461,7 @@ namespace ToolViewModels.ViewModel
         }
         public int ZWP2PVNClient_UserLogout(IntPtr hUser)
         {
-            int value = -1;
-            value = GlobalMembersZWP2PVNClient.ZWP2PVNClient_UserLogout(hUser);
-            return value;
+            return GlobalMembersZWP2PVNClient.ZWP2PVNClient_UserLogout(hUser);
         }
         public int ZWP2PVNClient_RealStreamConnect(ref IntPtr hStream, IntPtr hUser, tagZWP2P_REALSTREAM_PARA cStreamPara)
         {
