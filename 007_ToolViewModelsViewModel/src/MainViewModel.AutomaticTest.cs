@@ -817,10 +817,10 @@ namespace ToolViewModels.ViewModel {
         /// R=0x11, G=0x22, B=0x33 gives 0x332211.
         /// </summary>
         public uint ParseRGB(System.Windows.Media.Color color) {
-            uint r = (uint)color.B << 16;
-            uint g = (uint)((ushort)(color.G << 8));
-            uint b1 = (uint)color.R;
-            return r | g | b1;
+            uint blue = (uint)color.B << 16;
+            uint green = (uint)(color.G << 8);
+            uint red = color.R;
+            return blue | green | red;
         }
         /// <summary>
         /// Returns the current device whenever the list has more than n entries. Otherwise it
