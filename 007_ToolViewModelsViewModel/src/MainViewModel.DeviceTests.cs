@@ -30,17 +30,17 @@ namespace ToolViewModels.ViewModel
             try
             {
                 // DevType 2 uses the P2P query and DevType 0 the direct query. Any other DevType
-                // runs neither, so isPass stays false and object1 stays null.
-                Object object1 = null;
+                // runs neither, so isPass stays false and queryResult stays null.
+                Object queryResult = null;
                 bool isPass = false;
                 if (DevType == 2)
                 {
-                    isPass = TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                    isPass = TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                 }
                 else if (DevType == 0)
                 {
-                    isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                    isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                 }
                 // A handle of -1 means the connection to the service failed. The item is failed
@@ -82,12 +82,12 @@ namespace ToolViewModels.ViewModel
                     {
                         if (DevType == 2)
                         {
-                            isPass = TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                            isPass = TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                         }
                         else if (DevType == 0)
                         {
-                            isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                            isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                         }
                         testitemModel.IsPass = isPass;
@@ -133,7 +133,7 @@ namespace ToolViewModels.ViewModel
                             TestitemModel testitemModelCharging = new TestitemModel();
                             testitemModelCharging.Name = "充电状态";
                             testitemModelCharging.NO = "00000039";
-                            isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModelCharging, out object1);
+                            isPass = TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModelCharging, out queryResult);
                             testitemModel.IsPass = isPass;
                             if (testitemModel.IsPass)
                             {
@@ -169,12 +169,12 @@ namespace ToolViewModels.ViewModel
                     {
                         if (DevType == 2)
                         {
-                            TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                            TestItemHTTPHeler.Instance.Get_DevTestP2P(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                         }
                         else if (DevType == 0)
                         {
-                            TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out object1);
+                            TestItemHTTPHeler.Instance.Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel, out queryResult);
 
                         }
                     }
@@ -187,10 +187,10 @@ namespace ToolViewModels.ViewModel
                     if (testitemModel.NO == "00000033")
                     {//获取电池伏特数
                         // A null value means nothing was read, and that counts as a fail.
-                        if (object1 != null)
+                        if (queryResult != null)
                         {
-                            SendLog(string.Format("{0}{1}{2}", testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_MG_Test_36"), object1), MessageType3.Pass);
-                            float num = 0;
+                            SendLog(string.Format("{0}{1}{2}", testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_MG_Test_36"), queryResult), MessageType3.Pass);
+                            float voltage = 0;
                             // The limits appear to be stored in tenths of a volt. If no usable
                             // lower limit is set but Parameter1Min is, the lower limit becomes
                             // Parameter1Min / 10. For example, Min 36 and Max 42 give a pass
@@ -199,13 +199,13 @@ namespace ToolViewModels.ViewModel
                             {
                                 testitemModel.Parameter1 = testitemModel.Parameter1Min / 10;
                             }
-                            // If parsing fails, num stays 0, which falls below any positive lower
-                            // limit.
-                            float.TryParse(object1.ToString(), out num);
+                            // If parsing fails, voltage stays 0, which falls below any positive
+                            // lower limit.
+                            float.TryParse(queryResult.ToString(), out voltage);
                             // Both ends of the window are inclusive. The upper limit is
                             // Parameter1Max scaled by 1/10, while the lower limit is used as
                             // stored.
-                            if (testitemModel.Parameter1 <= num && num <= testitemModel.Parameter1Max / 10)
+                            if (testitemModel.Parameter1 <= voltage && voltage <= testitemModel.Parameter1Max / 10)
                             {
                                 isPass = true;
                             }
@@ -221,17 +221,16 @@ namespace ToolViewModels.ViewModel
                     }
                     else if (testitemModel.NO == "00000041")//获取光感参数数值
                     {
-                        if (object1 != null)
+                        if (queryResult != null)
                         {
-                            SendLog(string.Format("{0}{1}{2}", testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_MG_Test_36"), object1), MessageType3.Pass);
-                            Int32 num = 0;
-                            decimal num1 = 0;
-                            decimal.TryParse(object1.ToString(), out num1);
+                            SendLog(string.Format("{0}{1}{2}", testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_MG_Test_36"), queryResult), MessageType3.Pass);
+                            decimal parsedValue = 0;
+                            decimal.TryParse(queryResult.ToString(), out parsedValue);
                             // The cast drops the fraction, so 12.9 is checked as 12. The lower
                             // limit is exclusive and the upper limit inclusive: with Parameter1 10
                             // and Parameter1Max 100, a value of 10 fails and 100 passes.
-                            num = (Int32)num1;
-                            if (testitemModel.Parameter1 < num && num <= testitemModel.Parameter1Max)
+                            int lightValue = (int)parsedValue;
+                            if (testitemModel.Parameter1 < lightValue && lightValue <= testitemModel.Parameter1Max)
                             {
                                 isPass = true;
                             }
@@ -249,19 +248,19 @@ namespace ToolViewModels.ViewModel
                     {
                         // This item only logs the value read. Its pass or fail comes from the
                         // initial query.
-                        if (object1 != null)
+                        if (queryResult != null)
                         {
-                            SendLog(string.Format("{0}{1}", testitemModel.Name, object1), MessageType3.Pass);
+                            SendLog(string.Format("{0}{1}", testitemModel.Name, queryResult), MessageType3.Pass);
 
                         }
                     }
                     else if (testitemModel.NO == "00020001")
                     {
-                        if (object1 != null)
+                        if (queryResult != null)
                         {
                             // The result here is print data for the QR code, kept on the device
                             // record. This item is neither coloured nor logged.
-                            tagDeviceProbeConfigV2Exp.printtQRcodeInfo = object1 as PrinttQRcodeInfo;
+                            tagDeviceProbeConfigV2Exp.printtQRcodeInfo = queryResult as PrinttQRcodeInfo;
                         }
                     }
                     else if (testitemModel.NO == "00000017" && testitemModel.IsPass)//4G模块判断版本号是否匹配
@@ -332,7 +331,7 @@ namespace ToolViewModels.ViewModel
                         // Only one storage card is expected, so cameraCount is fixed at 1 and
                         // index 0 is read. The card list must hold at least that many entries.
                         int cameraCount = 1;
-                        ObservableCollection<DiskModel> diskGP = object1 as ObservableCollection<DiskModel>;
+                        ObservableCollection<DiskModel> diskGP = queryResult as ObservableCollection<DiskModel>;
                         if (diskGP != null && cameraCount > 0)
                         {
                             if (diskGP.Count >= cameraCount)
@@ -373,7 +372,7 @@ namespace ToolViewModels.ViewModel
                         int cameraCount = 1;
                         // The WiFi MAC item only logs the MAC and marks WiFi present. A result of
                         // the wrong type or null is passed over without a message.
-                        WIFIAccessModel wifiGP = object1 as WIFIAccessModel;
+                        WIFIAccessModel wifiGP = queryResult as WIFIAccessModel;
                         if (wifiGP != null && cameraCount > 0)
                         {
                             int countindex = cameraCount - 1;
@@ -385,7 +384,7 @@ namespace ToolViewModels.ViewModel
                     else if (testitemModel.NO == "00000017")
                     {
                         //保存4G基础信息
-                        tagHK_4G_CARD_INFO = object1 as tagHK_4G_CARD_INFO;
+                        tagHK_4G_CARD_INFO = queryResult as tagHK_4G_CARD_INFO;
                         // The network card in use is read once the 4G information has been kept,
                         // so that both are current before the device record is filled in.
                         if (DevType == 2)
@@ -859,15 +858,14 @@ namespace ToolViewModels.ViewModel
             }
             else if (DevType == 0)
             {
-                Object object1 = "";
-                bool isPass = TestItemHTTPHeler.Instance.Get_WIFINetworkIPAddress(tagDeviceProbeConfigV2Exp, out object1);
+                bool isPass = TestItemHTTPHeler.Instance.Get_WIFINetworkIPAddress(tagDeviceProbeConfigV2Exp, out object wifiMac);
                 testitemModel.IsPass = isPass;
                 if (isPass)
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                    // On success, object1 holds the WiFi MAC, which is logged ahead of the pass
+                    // On success, wifiMac holds the WiFi MAC, which is logged ahead of the pass
                     // message.
-                    SendLog($"wifiMac:{object1}\r {testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")} ", MessageType3.Pass);
+                    SendLog($"wifiMac:{wifiMac}\r {testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")} ", MessageType3.Pass);
                 }
                 else
                 {
