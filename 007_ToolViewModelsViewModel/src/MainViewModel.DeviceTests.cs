@@ -563,54 +563,54 @@ namespace ToolViewModels.ViewModel
                     if (testitemModel.IsPass && (tagDeviceProbeConfigV2Exp.nNetworkSignal2 > 0 || tagDeviceProbeConfigV2Exp.nNetworkSignal1 > 0))
                     {
                         // On a tie, card 2's signal and operator are the ones reported.
-                        int Mnum = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
+                        int maxSignal = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
                         isPass = true;
                         testitemModel.IsPass = true;
-                        string operator1 = Mnum == tagDeviceProbeConfigV2Exp.nNetworkSignal2 ? tagDeviceProbeConfigV2Exp.Operator2 : tagDeviceProbeConfigV2Exp.Operator1;
+                        string maxSignalOperator = maxSignal == tagDeviceProbeConfigV2Exp.nNetworkSignal2 ? tagDeviceProbeConfigV2Exp.Operator2 : tagDeviceProbeConfigV2Exp.Operator1;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")},{operator1}{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{Mnum}", MessageType3.Pass);
+                        SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")},{maxSignalOperator}{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{maxSignal}", MessageType3.Pass);
                     }
                     else
                     {//公用测试只检测一次信号
                         // A throwaway item is used so these queries do not recolour or log against
                         // the real item. Passing false suppresses the ICCID lookup and the
                         // detailed error messages.
-                        TestitemModel testitemModel1 = new TestitemModel();
+                        TestitemModel scratchItem = new TestitemModel();
                         card4GInfo = null;
-                        testitemModel1.Parameter1 = testitemModel.Parameter1;
+                        scratchItem.Parameter1 = testitemModel.Parameter1;
                         // Card 2 is queried when it has a signal, or when card 1 has none.
                         if (tagDeviceProbeConfigV2Exp.nNetworkSignal2 > 0 || !(tagDeviceProbeConfigV2Exp.nNetworkSignal1 > 0))
                         {
-                            testitemModel1.NO = "00000019";
-                            this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel1, out card4GInfo, false);
+                            scratchItem.NO = "00000019";
+                            this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, scratchItem, out card4GInfo, false);
                         }
                         // Card 1 is queried when card 2 still has no signal, or when card 2's
                         // query reported GetStatus. Both cards may be queried in one pass.
                         if (tagDeviceProbeConfigV2Exp.nNetworkSignal2 <= 0 || (card4GInfo != null && card4GInfo.GetStatus))
                         {
                             card4GInfo = null;
-                            testitemModel1.NO = "00000018";
-                            this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel1, out card4GInfo, false);
+                            scratchItem.NO = "00000018";
+                            this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, scratchItem, out card4GInfo, false);
                         }
-                        int Mnum = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
+                        int maxSignal = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
 
                         // The strongest signal must be strictly above the threshold. With signals
                         // 60 and 80 and a threshold of 75, the item passes with 80 and card 2's
                         // operator.
-                        if (Mnum <= testitemModel.Parameter1)
+                        if (maxSignal <= testitemModel.Parameter1)
                         {
                             isPass = false;
                             testitemModel.IsPass = false;
                             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                            SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolCore_ToolStatics_Fail")},{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{Mnum}", MessageType3.MsgRed);
+                            SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolCore_ToolStatics_Fail")},{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{maxSignal}", MessageType3.MsgRed);
                         }
                         else
                         {
                             isPass = true;
                             testitemModel.IsPass = true;
-                            string operator1 = Mnum == tagDeviceProbeConfigV2Exp.nNetworkSignal2 ? tagDeviceProbeConfigV2Exp.Operator2 : tagDeviceProbeConfigV2Exp.Operator1;
+                            string maxSignalOperator = maxSignal == tagDeviceProbeConfigV2Exp.nNetworkSignal2 ? tagDeviceProbeConfigV2Exp.Operator2 : tagDeviceProbeConfigV2Exp.Operator1;
                             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                            SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")},{operator1}{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{Mnum}", MessageType3.Pass);
+                            SendLog($"{tagDeviceProbeConfigV2Exp.StrIndex}{testitemModel.Name}{LangHelper.GetResource("ToolViewModels_Main_Test_Pass")},{maxSignalOperator}{LangHelper.GetResource("ToolViewModels_Main_MG_Test_39")}{maxSignal}", MessageType3.Pass);
                         }
                     }
 
