@@ -612,8 +612,8 @@ namespace ToolViewModels.ViewModel
             }
             ptzChannel = 0;
             // A device that fails the type check gets -3 and is never logged in to.
-            bool isrLogin = isNeedDeviceType(tagDeviceProbeConfigV2Exp);
-            if (!isrLogin)
+            bool isNeededType = isNeedDeviceType(tagDeviceProbeConfigV2Exp);
+            if (!isNeededType)
             {
                 return -3;
             }
@@ -707,14 +707,14 @@ namespace ToolViewModels.ViewModel
                             GlobalMembersVNCIU.VNCIU_StreamSetAIOverlayEnable(tagDeviceProbeConfigV2Exp.hStream, 0);
                             // Volume 0 mutes playback on the station.
                             GlobalMembersVNCIU.VNCIU_StreamSetVolume(tagDeviceProbeConfigV2Exp.hStream, 0);//关掉声音
-                            bool isClosefW = false;
-                            // An empty NeedDeviceType passes isClosefW as true; a set value passes
+                            bool isSetType = false;
+                            // An empty NeedDeviceType passes isSetType as true; a set value passes
                             // false.
                             if (string.IsNullOrWhiteSpace(NeedDeviceType)) //批量测试，不关闭固件版本
                             {
-                                isClosefW = true;
+                                isSetType = true;
                             }
-                            SetDevTypeID(tagDeviceProbeConfigV2Exp.m_bytDevType.ToString("X"), tagDeviceProbeConfigV2Exp.m_szTypeName, tagDeviceProbeConfigV2Exp.m_bytDevChan, "", isClosefW);
+                            SetDevTypeID(tagDeviceProbeConfigV2Exp.m_bytDevType.ToString("X"), tagDeviceProbeConfigV2Exp.m_szTypeName, tagDeviceProbeConfigV2Exp.m_bytDevChan, "", isSetType);
                         }
                         else
                         {
