@@ -364,11 +364,11 @@ namespace ToolViewModels.ViewModel
                 {
                     #region
 
-                    tagDeviceProbeConfigV2 cConfigV2Asman = (tagDeviceProbeConfigV2)cConfig;
+                    tagDeviceProbeConfigV2 probedConfig = (tagDeviceProbeConfigV2)cConfig;
 
-                    tagDeviceProbeConfigV2Ex CBdeviceProbeConfigV2 = new tagDeviceProbeConfigV2Ex(cConfigV2Asman);
+                    tagDeviceProbeConfigV2Ex CBdeviceProbeConfigV2 = new tagDeviceProbeConfigV2Ex(probedConfig);
                     bool Isexists = false;
-                    tagDeviceProbeConfigV2Ex TagDeviceProbeConfigV2ExOK = null;
+                    tagDeviceProbeConfigV2Ex staleEntry = null;
                     if (CBdeviceProbeConfigV2 != null)
                     {
                         int ResultON = isNeedUpgrade(CBdeviceProbeConfigV2, UpgradeFile, IsUpgradeFile);
@@ -395,7 +395,7 @@ namespace ToolViewModels.ViewModel
                                             // probe counts as having a new IP.
                                             if (CBdeviceProbeConfigV2.m_bytDevIP != item.m_bytDevIP)
                                             {
-                                                TagDeviceProbeConfigV2ExOK = item;
+                                                staleEntry = item;
                                             }     //旧值
                                             Isexists = true;
                                             break;//序列号重复，就不判断其他重复的了
@@ -405,7 +405,7 @@ namespace ToolViewModels.ViewModel
                                 if (!Isexists)
                                 {
 
-                                    bool success = false;
+                                    bool isJustPassed = false;
 
                                     string CDeviceProbeMac = Encoding.UTF8.GetString(CBdeviceProbeConfigV2.m_bytDevMac).Replace("\0", "").Trim();
                                     string bytDevIP = (Encoding.UTF8.GetString(CBdeviceProbeConfigV2.m_bytDevIP)).Replace("\0", "");
@@ -419,7 +419,7 @@ namespace ToolViewModels.ViewModel
                                             string PassMac = Encoding.UTF8.GetString(TestPassDeviceProbeConfigV2S[TestPassDeviceProbeConfigV2S.Count - 1].m_bytDevMac).Replace("\0", "").Trim();
                                             if (CDeviceProbeMac == PassMac)
                                             {
-                                                success = true;
+                                                isJustPassed = true;
                                             }
                                         }
                                     }
@@ -428,7 +428,7 @@ namespace ToolViewModels.ViewModel
                                     // taken, which limits the list to the station's own network.
                                     if (bytDevIP.Contains(ToolStatics.GetIPsEx()))
                                     {
-                                        if (!success)
+                                        if (!isJustPassed)
                                         {
                                             string CurMac = "";
                                             if (CurtagDeviceConfigV2last != null)
@@ -455,18 +455,18 @@ namespace ToolViewModels.ViewModel
                                     }
                                     #endregion
                                 }
-                                else if (TagDeviceProbeConfigV2ExOK != null)
+                                else if (staleEntry != null)
                                 {
                                     // A stale entry is replaced only when it has no open login
                                     // (hUser is -1); the new entry takes the same index, so the
                                     // list order does not change.
-                                    if (TagDeviceProbeConfigV2ExOK.hUser == (IntPtr)(-1))
+                                    if (staleEntry.hUser == (IntPtr)(-1))
                                     {
-                                        int idex = TagDeviceProbeConfigV2S.IndexOf(TagDeviceProbeConfigV2ExOK);
-                                        var OK = TagDeviceProbeConfigV2S.Remove(TagDeviceProbeConfigV2ExOK);
-                                        if (OK)
+                                        int index = TagDeviceProbeConfigV2S.IndexOf(staleEntry);
+                                        var removed = TagDeviceProbeConfigV2S.Remove(staleEntry);
+                                        if (removed)
                                         {
-                                            TagDeviceProbeConfigV2S.Insert(idex, CBdeviceProbeConfigV2);
+                                            TagDeviceProbeConfigV2S.Insert(index, CBdeviceProbeConfigV2);
                                         }
                                     }
                                 }
@@ -579,11 +579,11 @@ namespace ToolViewModels.ViewModel
                         break;
                     }
                 }
-                bool inTestCompleted = false;
+                bool removed = false;
                 if (tagDeviceProbeConfigV2ExTemp != null)
                 {
-                    inTestCompleted = TagDeviceProbeConfigV2S.Remove(tagDeviceProbeConfigV2ExTemp);
-                    if (!inTestCompleted)
+                    removed = TagDeviceProbeConfigV2S.Remove(tagDeviceProbeConfigV2ExTemp);
+                    if (!removed)
                     {
                         Logger.Info(" 删除列表中已经测了的设备:" + tagDeviceProbeConfigV2ExTemp.m_bytP2PUUID);
                     }
