@@ -145,18 +145,18 @@ namespace ToolViewModels.ViewModel
         /// <summary>
         /// 记录PC名称下所有设备，那些已经检测过
         /// </summary>
-        /// <param name="WinActivation"></param>
-        /// <param name="WpfAppTestToolConfig"></param>
-        private void DictionaryNameFUN(string WinActivation, string WpfAppTestToolConfig)
+        /// <param name="section"></param>
+        /// <param name="iniFile"></param>
+        private void DictionaryNameFUN(string section, string iniFile)
         {
-            var dic = INI.GetKeys(WpfAppTestToolConfig, WinActivation); //根据获取到的sections，对其中的值再循环遍历每个section的名称和值
-            var List = new List<string>(dic.Keys);
+            var dic = INI.GetKeys(iniFile, section); //根据获取到的sections，对其中的值再循环遍历每个section的名称和值
+            var keys = new List<string>(dic.Keys);
             // Sort then Reverse gives descending key order, e.g. "B2","A1","C3" becomes
             // "C3","B2","A1".
-            List.Sort();
-            List.Reverse();
+            keys.Sort();
+            keys.Reverse();
             this.DictionaryName = new List<CategoryInfo>();
-            foreach (var item in List)
+            foreach (var item in keys)
             {
                 CategoryInfo categoryInfo = new CategoryInfo();
                 categoryInfo.Name = item;
