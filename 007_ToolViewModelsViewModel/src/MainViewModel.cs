@@ -116,16 +116,16 @@ namespace ToolViewModels.ViewModel
         public string devTypeIDTmp;
         private void GetZxsn(bool ADD = true)
         {
-            string ss = GetBoxNo();
-            if (!string.IsNullOrEmpty(ss))
+            string boxNo = GetBoxNo();
+            if (!string.IsNullOrEmpty(boxNo))
             {
                 // The INI file is keyed by the full box number, prefix plus year digit plus day.
                 // So each prefix gets a fresh counter each day.
-                string zxSnNumberLastId = INI.CreateINIFile(INI.zxSnNumberItemPath, ss);
+                string boxNoIniFile = INI.CreateINIFile(INI.zxSnNumberItemPath, boxNo);
 
-                if (!string.IsNullOrWhiteSpace(zxSnNumberLastId))
+                if (!string.IsNullOrWhiteSpace(boxNoIniFile))
                 {
-                    string result = INI.ReadIni("WinActivation", "BoxNO", zxSnNumberLastId);
+                    string result = INI.ReadIni("WinActivation", "BoxNO", boxNoIniFile);
 
                     int i = 0;
                     // A missing or unparsable stored value counts as 0. The first box of the day
@@ -141,7 +141,7 @@ namespace ToolViewModels.ViewModel
 
                     // The new index is saved before Zxsn is built. A number once shown is
                     // therefore never handed out again, even if the caller goes no further.
-                    INI.WriteIni("WinActivation", "BoxNO", ZxSNIndex, zxSnNumberLastId);
+                    INI.WriteIni("WinActivation", "BoxNO", ZxSNIndex, boxNoIniFile);
                     Zxsn = string.Format("{0}{1}", zxSNpre, ZxSNIndex);
                 }
             }
@@ -182,11 +182,11 @@ namespace ToolViewModels.ViewModel
                 else if (zxSNpre.Length == 12)
                 {
 
-                    string _thisBoxIndex = zxSNpre.Substring(0, 7);
-                    string _zxSNIndex = zxSNpre.Substring(8);
-                    zxSNpre = _thisBoxIndex;
+                    string boxPrefix = zxSNpre.Substring(0, 7);
+                    string indexText = zxSNpre.Substring(8);
+                    zxSNpre = boxPrefix;
                     int i = 0;
-                    int.TryParse(_zxSNIndex, out i);
+                    int.TryParse(indexText, out i);
                     ZxSNIndex = i;
                 }
             }
