@@ -224,7 +224,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void GetDevice4GList(bool isdefine = false)
         {
-            System.Collections.Generic.List<CDeviceInfoEx4GP2P> lint = new System.Collections.Generic.List<CDeviceInfoEx4GP2P>();
+            System.Collections.Generic.List<CDeviceInfoEx4GP2P> p2pDevices;
             bool Toolbool;
             if (isdefine)
             {
@@ -248,11 +248,11 @@ namespace ToolViewModels.ViewModel
             }
             else
             {
-                Toolbool = TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out lint, UserModel);
+                Toolbool = TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out p2pDevices, UserModel);
 
 
 
-                if (lint != null && lint.Count > 0)
+                if (p2pDevices != null && p2pDevices.Count > 0)
                 {
                     // Entries are pruned only in automatic mode and only when no entry is logged
                     // in. A device under test is never removed while it holds a session.
@@ -277,7 +277,7 @@ namespace ToolViewModels.ViewModel
                                 for (int i = TagDeviceProbeConfigV2S.Count - 1; i >= 0; i--)
                                 {
                                     bool resultBools = false;
-                                    foreach (var ite in lint)
+                                    foreach (var ite in p2pDevices)
                                     {
                                         if (TagDeviceProbeConfigV2S[i].m_bytP2PUUID == ite.DID)
                                         {
@@ -296,7 +296,7 @@ namespace ToolViewModels.ViewModel
 
                     }
 
-                    foreach (var item in lint)
+                    foreach (var item in p2pDevices)
                     {
                         try
                         {
@@ -313,9 +313,9 @@ namespace ToolViewModels.ViewModel
                             //出厂检测 503832 获取终端SN
                             deviceProbeConfigV2.m_szSerialNum = item.SN;
                             deviceProbeConfigV2.m_szTypeName = item.firmwareVersion;
-                            foreach (var item11 in TagDeviceProbeConfigV2S)
+                            foreach (var listed in TagDeviceProbeConfigV2S)
                             {
-                                if (item11.m_bytP2PUUID == deviceProbeConfigV2.m_bytP2PUUID)
+                                if (listed.m_bytP2PUUID == deviceProbeConfigV2.m_bytP2PUUID)
                                 {
                                     resultBool = true;
                                     break;
