@@ -826,11 +826,11 @@ namespace ToolViewModels.ViewModel {
         /// Returns the current device whenever the list has more than n entries. Otherwise it
         /// returns the first listed device that has a login handle, or null.
         /// </summary>
-        public tagDeviceProbeConfigV2Ex GettagDevice(ObservableCollection<tagDeviceProbeConfigV2Ex> strorageDeviceInfoList, int n) {
-            if (strorageDeviceInfoList != null && strorageDeviceInfoList.Count > n) {
+        public tagDeviceProbeConfigV2Ex GettagDevice(ObservableCollection<tagDeviceProbeConfigV2Ex> deviceList, int n) {
+            if (deviceList != null && deviceList.Count > n) {
                 if (CurtagDeviceConfigV2 != null)
                     return CurtagDeviceConfigV2;
-                foreach (var item in strorageDeviceInfoList) {
+                foreach (var item in deviceList) {
                     if (item != null && item.hUser != (IntPtr)(-1)) {
                         return item;
                     }

@@ -376,13 +376,12 @@ namespace ToolViewModels.ViewModel
 					break;
 			}
 
-            string strAPPData = Filepath;
-            byte[] bs = Encoding.Default.GetBytes(strAPPData);
+            byte[] pathBytes = Encoding.Default.GetBytes(Filepath);
             // Round trips the path through the system code page into UTF-16; a path with
             // characters the code page cannot hold comes out changed.
-            byte[] bs1 = Encoding.Convert(Encoding.Default, Encoding.Unicode, bs, 0, bs.Length);
-            string strAPPData1 = Encoding.Unicode.GetString(bs1);
-            tagFileUploadPara.strLocalFilePath = strAPPData1;
+            byte[] unicodeBytes = Encoding.Convert(Encoding.Default, Encoding.Unicode, pathBytes, 0, pathBytes.Length);
+            string localFilePath = Encoding.Unicode.GetString(unicodeBytes);
+            tagFileUploadPara.strLocalFilePath = localFilePath;
             tagFileUploadPara.strRemoteFilePath = Filepath;
 
             // 00010001 downloads the device config, merges the template into it and uploads the
@@ -403,10 +402,10 @@ namespace ToolViewModels.ViewModel
                             var Filepath1 = INI.GetnewDetectDirOperate(SupportOSDBMPName0);
                             VideoNetSDK.tagFileUploadPara tagFileUploadPara1 = new VideoNetSDK.tagFileUploadPara();
                             tagFileUploadPara1.eFileType = VideoNetSDK.eTransferFileType.eOSDMsgBMP;
-                            byte[] bs3 = Encoding.Default.GetBytes(Filepath1);
-                            byte[] bs4 = Encoding.Convert(Encoding.Default, Encoding.Unicode, bs3, 0, bs3.Length);
-                            string strAPPData3 = Encoding.Unicode.GetString(bs4);
-                            tagFileUploadPara1.strLocalFilePath = strAPPData3;
+                            byte[] osdPathBytes = Encoding.Default.GetBytes(Filepath1);
+                            byte[] osdUnicodeBytes = Encoding.Convert(Encoding.Default, Encoding.Unicode, osdPathBytes, 0, osdPathBytes.Length);
+                            string osdLocalFilePath = Encoding.Unicode.GetString(osdUnicodeBytes);
+                            tagFileUploadPara1.strLocalFilePath = osdLocalFilePath;
                             tagFileUploadPara1.strRemoteFilePath = Filepath1;
 
                             try
@@ -595,20 +594,20 @@ namespace ToolViewModels.ViewModel
             string fileData = "";
             try
             {
-                int nRet1 = -1;
+                int downloadStatus = -1;
                 if (Locator.Main.DevType == 2)
                 {
-                    nRet1 = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUploadP2P(tagDeviceProbeConfigV2Exp, eTransferFileTypep, out fileData);
+                    downloadStatus = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUploadP2P(tagDeviceProbeConfigV2Exp, eTransferFileTypep, out fileData);
                 }
                 else if (Locator.Main.DevType == 0)
                 {
-                    nRet1 = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, eTransferFileTypep, out fileData);
+                    downloadStatus = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, eTransferFileTypep, out fileData);
                 }
 
-                if (nRet1 == 0 && !string.IsNullOrEmpty(fileData))
+                if (downloadStatus == 0 && !string.IsNullOrEmpty(fileData))
                 {
-                    var MP4filenew = strFilenew;
-                    using (FileStream fsNew = new FileStream(MP4filenew, FileMode.Create, System.IO.FileAccess.Write))
+                    var localIniFile = strFilenew;
+                    using (FileStream fsNew = new FileStream(localIniFile, FileMode.Create, System.IO.FileAccess.Write))
                     {
                         byte[] bs = Encoding.Default.GetBytes(fileData);
                         fsNew.Write(bs, 0, bs.Length);
@@ -619,7 +618,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    Logger.Info($" 下载设备文件:Status:{nRet1}");
+                    Logger.Info($" 下载设备文件:Status:{downloadStatus}");
                 }
             }
             catch (Exception ex)
@@ -661,21 +660,21 @@ namespace ToolViewModels.ViewModel
 
             try
             {
-                int nRet1 = -1;
+                int downloadStatus = -1;
                 if (DevType == 2)
                 {
-                    nRet1 = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUploadP2P(tagDeviceProbeConfigV2Exp, VideoNetSDK.eTransferFileType.eConfigInf1024, out fileData);
+                    downloadStatus = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUploadP2P(tagDeviceProbeConfigV2Exp, VideoNetSDK.eTransferFileType.eConfigInf1024, out fileData);
                 }
                 else if (DevType == 0)
                 {
-                    nRet1 = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, VideoNetSDK.eTransferFileType.eConfigInf1024, out fileData);
+                    downloadStatus = ToolCore.TestItemHTTPHeler.Instance.GetConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, VideoNetSDK.eTransferFileType.eConfigInf1024, out fileData);
                 }
 
-                if (nRet1 == 0 && !string.IsNullOrEmpty(fileData))
+                if (downloadStatus == 0 && !string.IsNullOrEmpty(fileData))
                 {
                     //保存设备参数
-                    var MP4filenew = ToolCore.INI.SetingConfigDefault;
-                    using (FileStream fsNew = new FileStream(MP4filenew, FileMode.Create, System.IO.FileAccess.Write))
+                    var localIniFile = ToolCore.INI.SetingConfigDefault;
+                    using (FileStream fsNew = new FileStream(localIniFile, FileMode.Create, System.IO.FileAccess.Write))
                     {
                         byte[] bs = Encoding.Default.GetBytes(fileData);
                         fsNew.Write(bs, 0, bs.Length);
@@ -689,7 +688,7 @@ namespace ToolViewModels.ViewModel
                         var strBoardID = GetBoardID(tagDeviceProbeConfigV2Exp);
                         // The template values and board ID are merged into the downloaded file
                         // before it is uploaded again.
-                        UpDataINIFile(MP4filenew, strFilenew, strBoardID);
+                        UpDataINIFile(localIniFile, strFilenew, strBoardID);
                         nRetCode = 0;
                         // For XT5N, X25N and X26N types the merge log is also written against the
                         // device UUID.
@@ -701,7 +700,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    Logger.Info($"{tagDeviceProbeConfigV2Exp.m_bytP2PUUID} 下载设备文件:Status:{nRet1}");
+                    Logger.Info($"{tagDeviceProbeConfigV2Exp.m_bytP2PUUID} 下载设备文件:Status:{downloadStatus}");
                 }
             }
             catch (Exception ex)
