@@ -223,12 +223,12 @@ namespace ToolViewModels.ViewModel
                         {
                             continue;
                         }
-                        ZWP2P_STREAMMEDIA_FRAME_HEADER hFrameBuffer;
+                        ZWP2P_STREAMMEDIA_FRAME_HEADER frame;
                         lock (m_VideoDataQueueP2P)
                         {
-                            hFrameBuffer = m_VideoDataQueueP2P.Dequeue();
+                            frame = m_VideoDataQueueP2P.Dequeue();
                         }
-                        if (hFrameBuffer == null)
+                        if (frame == null)
                         {
                             continue;
                         }
@@ -239,20 +239,20 @@ namespace ToolViewModels.ViewModel
                         int nPort = m_nPort;
 
                         nInputData = 0;
-                        var m_thisVideo1 = m_thisVideo;
+                        var videoParam = m_thisVideo;
 
                         var okFrameBuffer = new tagVNCIU_STREAM_FRAME
                         {
-                            dwChannel = hFrameBuffer.uiChannel,
-                            dwFrameType = hFrameBuffer.uiFrameType,
+                            dwChannel = frame.uiChannel,
+                            dwFrameType = frame.uiFrameType,
                             cFrameTime = new tagAbsoluteTime
                             {
-                                wSecond = (ushort)hFrameBuffer.uiSec,
-                                wMillisecond = (ushort)hFrameBuffer.uiMSec
+                                wSecond = (ushort)frame.uiSec,
+                                wMillisecond = (ushort)frame.uiMSec
                             },
                         };
 
-                        var m_zwFrameHeader = new zwFrameHeader
+                        var frameHeader = new zwFrameHeader
                         {
                             DataPacketStartCode = 0xB6F02000
                         };
@@ -260,88 +260,88 @@ namespace ToolViewModels.ViewModel
 
                         // Frame type 8 is treated as audio. Types 1 and 2 are treated as video.
                         // Any other type keeps CodecId at its default value.
-                        if (hFrameBuffer.uiFrameType == 8)
+                        if (frame.uiFrameType == 8)
                         {
-                            m_zwFrameHeader.FrameType = 8;
+                            frameHeader.FrameType = 8;
 
                         }
                         else
                         {
-                            m_zwFrameHeader.FrameType = (byte)hFrameBuffer.uiFrameType;
+                            frameHeader.FrameType = (byte)frame.uiFrameType;
                         }
 
-                        if (hFrameBuffer.uiFrameType == 8)
+                        if (frame.uiFrameType == 8)
                         {
                             #region TCP 转P2P
 
 
                             // This maps the incoming audio codec id to the header's codec id. An
                             // id not listed here leaves CodecId unchanged.
-                            switch (hFrameBuffer.cCodecID)
+                            switch (frame.cCodecID)
                             {
                                 case 137:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)2;      //128kg G.711A
+                                        frameHeader.CodecId = 2;      //128kg G.711A
                                         break;
                                     }
                                 case 138:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)1;      // 128kg ADPCM
+                                        frameHeader.CodecId = 1;      // 128kg ADPCM
                                         break;
                                     }
                                 case 139:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)6;      //64kg AAC SSR LC
+                                        frameHeader.CodecId = 6;      //64kg AAC SSR LC
                                         break;
                                     }
                                 case 142:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)5;      //64kg AAC HEV1
+                                        frameHeader.CodecId = 5;      //64kg AAC HEV1
                                         break;
                                     }
                                 case 143:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)0;      //PCM
+                                        frameHeader.CodecId = 0;      //PCM
                                         break;
                                     }
                                 case 144:
                                     {
-                                        m_zwFrameHeader.CodecId = (byte)8;      //AAC
+                                        frameHeader.CodecId = 8;      //AAC
                                         break;
                                     }
                             }
                             #endregion
 
                         }
-                        else if (hFrameBuffer.uiFrameType == 1 ||
-                            hFrameBuffer.uiFrameType == 2)
+                        else if (frame.uiFrameType == 1 ||
+                            frame.uiFrameType == 2)
                         {
                             #region 图片编码
                             // An unknown video codec falls back to 0, which is the same value used
                             // for case 78.
-                            switch (hFrameBuffer.cCodecID)
+                            switch (frame.cCodecID)
                             {
                                 case 78: //h.264
-                                    m_zwFrameHeader.CodecId = 0;
+                                    frameHeader.CodecId = 0;
                                     break;
                                 case 80: //h.265
-                                    m_zwFrameHeader.CodecId = 4;
+                                    frameHeader.CodecId = 4;
                                     break;
                                 default:
-                                    m_zwFrameHeader.CodecId = 0;
+                                    frameHeader.CodecId = 0;
                                     break;
                             }
                             #endregion
                         }
 
-                        m_zwFrameHeader.FrameNo = hFrameBuffer.uiFrameNo;
-                        m_zwFrameHeader.Sec = hFrameBuffer.uiSec;
-                        m_zwFrameHeader.uSec = hFrameBuffer.uiMSec;
+                        frameHeader.FrameNo = frame.uiFrameNo;
+                        frameHeader.Sec = frame.uiSec;
+                        frameHeader.uSec = frame.uiMSec;
 
-                        m_zwFrameHeader.nOverloadLen = hFrameBuffer.dwBufferLen;
+                        frameHeader.nOverloadLen = frame.dwBufferLen;
 
 
-                        if (hFrameBuffer.uiFrameType == 8)
+                        if (frame.uiFrameType == 8)
                         {
                             // ShowTime accumulates the difference between consecutive frame
                             // timestamps, where each timestamp is Sec*1000 + MSec/1000, in
@@ -349,28 +349,28 @@ namespace ToolViewModels.ViewModel
                             // example, frames at 10s/0us and then 10s/40000us add 40 ms, which
                             // becomes a ShowTime increase of 3600. Audio and video each keep their
                             // own accumulator.
-                            m_thisVideo1.m_audio_showtime +=
-                                hFrameBuffer.uiSec * 1000 + hFrameBuffer.uiMSec / 1000
-                                - m_thisVideo1.m_audio_last_showtime;
+                            videoParam.m_audio_showtime +=
+                                frame.uiSec * 1000 + frame.uiMSec / 1000
+                                - videoParam.m_audio_last_showtime;
 
-                            m_thisVideo1.m_audio_last_showtime =
-                                hFrameBuffer.uiSec * 1000 + hFrameBuffer.uiMSec / 1000;
-                            m_zwFrameHeader.ShowTime = (uint)(m_thisVideo1.m_audio_showtime * 90);
+                            videoParam.m_audio_last_showtime =
+                                frame.uiSec * 1000 + frame.uiMSec / 1000;
+                            frameHeader.ShowTime = (uint)(videoParam.m_audio_showtime * 90);
                         }
                         else
                         {
-                            m_thisVideo1.m_video_showtime += hFrameBuffer.uiSec * 1000 + hFrameBuffer.uiMSec / 1000
-                                - m_thisVideo1.m_video_last_showtime;
-                            m_thisVideo1.m_video_last_showtime = hFrameBuffer.uiSec * 1000 + hFrameBuffer.uiMSec / 1000;
+                            videoParam.m_video_showtime += frame.uiSec * 1000 + frame.uiMSec / 1000
+                                - videoParam.m_video_last_showtime;
+                            videoParam.m_video_last_showtime = frame.uiSec * 1000 + frame.uiMSec / 1000;
 
-                            m_zwFrameHeader.ShowTime = (uint)(m_thisVideo1.m_video_showtime * 90);
+                            frameHeader.ShowTime = (uint)(videoParam.m_video_showtime * 90);
                         }
 
 
 
                         // Only frames from 1 to 512 KiB are passed on. Empty or larger frames are
                         // logged and dropped.
-                        if (hFrameBuffer.dwBufferLen <= 1024 * 512 && hFrameBuffer.dwBufferLen != 0)
+                        if (frame.dwBufferLen <= 1024 * 512 && frame.dwBufferLen != 0)
                         {
                             try
                             {
@@ -379,20 +379,20 @@ namespace ToolViewModels.ViewModel
                                 // to the player is a new array every time. dwBufLen marks how much
                                 // of it is valid.
                                 var pBuffer = new byte[1024 * 512];
-                                hFrameBuffer.pBuffer.CopyTo(pBuffer, 0);
+                                frame.pBuffer.CopyTo(pBuffer, 0);
                                 okFrameBuffer.cFrameBuffer.pBuffer = pBuffer;
-                                okFrameBuffer.cFrameBuffer.dwBufLen = hFrameBuffer.dwBufferLen;
+                                okFrameBuffer.cFrameBuffer.dwBufLen = frame.dwBufferLen;
                                 // Until the first frame has played (isGetVide == 0), only type-1
                                 // frames are accepted. Everything earlier is logged and skipped,
                                 // so playback begins on a type-1 frame.
-                                if ((isGetVide == 0 && hFrameBuffer.uiFrameType == 1) ||
+                                if ((isGetVide == 0 && frame.uiFrameType == 1) ||
                                     isGetVide > 0)
                                 {
                                     // Channel 0 goes to m_nPort and is also written to cMemoryFile
                                     // when one is set. Channels 1 to 3 go to the device's
                                     // m_PlayPort1 to m_PlayPort3. Any other channel is not played,
                                     // but it still counts as a played frame.
-                                    if (hFrameBuffer.uiChannel == 0)
+                                    if (frame.uiChannel == 0)
                                     {
                                         // isStoping ends the whole worker loop at once rather than
                                         // skipping the frame. The thread exits even if isrLogin is
@@ -407,7 +407,7 @@ namespace ToolViewModels.ViewModel
                                             cMemoryFile.WiterDate(okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                         }
                                     }
-                                    else if (hFrameBuffer.uiChannel == 1)
+                                    else if (frame.uiChannel == 1)
                                     {
                                         if (isStoping)
                                         {
@@ -416,7 +416,7 @@ namespace ToolViewModels.ViewModel
                                         int nPort1 = model.m_PlayPort1;
                                         bool ret = VideoPlay_InputData(nPort1, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                     }
-                                    else if (hFrameBuffer.uiChannel == 2)
+                                    else if (frame.uiChannel == 2)
                                     {
                                         if (isStoping)
                                         {
@@ -425,7 +425,7 @@ namespace ToolViewModels.ViewModel
                                         int nPort2 = model.m_PlayPort2;
                                         bool ret = VideoPlay_InputData(nPort2, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                     }
-                                    else if (hFrameBuffer.uiChannel == 3)
+                                    else if (frame.uiChannel == 3)
                                     {
                                         if (isStoping)
                                         {
@@ -462,7 +462,7 @@ namespace ToolViewModels.ViewModel
                                 }
                                 else
                                 {
-                                    Logger.Info($"帧前帧:{hFrameBuffer.uiFrameNo}，类型：{hFrameBuffer.uiFrameType} isGetVide:{isGetVide}");
+                                    Logger.Info($"帧前帧:{frame.uiFrameNo}，类型：{frame.uiFrameType} isGetVide:{isGetVide}");
                                 }
                             }
                             catch (Exception ex)
@@ -599,7 +599,7 @@ namespace ToolViewModels.ViewModel
                                 try
                                 {
                                     isOpening = true;
-                                    List<tagDeviceProbeConfigV2Ex> outitems = new List<tagDeviceProbeConfigV2Ex>();
+                                    List<tagDeviceProbeConfigV2Ex> failedDevices = new List<tagDeviceProbeConfigV2Ex>();
 
                                     if (CurtagDeviceConfigV2 == null
                                         || (CurtagDeviceConfigV2 != null && CurtagDeviceConfigV2.isrLogin == false))
@@ -684,14 +684,14 @@ namespace ToolViewModels.ViewModel
                                                 }
                                                 else if (ret1 != 208)
                                                 {
-                                                    outitems.Add(item1);
+                                                    failedDevices.Add(item1);
                                                 }
 
                                                
 
                                             }
                                         }
-                                        if (outitems.Count > 0)
+                                        if (failedDevices.Count > 0)
                                         {
                                             // Removal walks both lists backwards, so removing from
                                             // TagDeviceProbeConfigV2S does not shift indexes that
@@ -699,11 +699,11 @@ namespace ToolViewModels.ViewModel
                                             // UUID is removed, including duplicates.
                                             lock (lockObj)
                                             {
-                                                for (int i = outitems.Count - 1; i >= 0; i--)
+                                                for (int i = failedDevices.Count - 1; i >= 0; i--)
                                                 {
                                                     for (int j = TagDeviceProbeConfigV2S.Count - 1; j >= 0; j--)
                                                     {
-                                                        if (TagDeviceProbeConfigV2S[j].m_bytP2PUUID == outitems[i].m_bytP2PUUID)
+                                                        if (TagDeviceProbeConfigV2S[j].m_bytP2PUUID == failedDevices[i].m_bytP2PUUID)
                                                         {
                                                             TagDeviceProbeConfigV2S.Remove(TagDeviceProbeConfigV2S[j]);
                                                         }
@@ -783,25 +783,25 @@ namespace ToolViewModels.ViewModel
                             // device has already passed, the first device in the list is picked.
                             foreach (tagDeviceProbeConfigV2Ex item1 in TagDeviceProbeConfigV2S)
                             {
-                                var isready = false;
+                                var isPassed = false;
                                 var mac =
                                      System.Text.Encoding.UTF8.GetString(item1.m_bytDevMac).Replace("\0", "").Trim();
                                 if (TestPassDeviceProbeConfigV2S != null)
                                 {
 
-                                    foreach (var itemttt in TestPassDeviceProbeConfigV2S)
+                                    foreach (var passedDevice in TestPassDeviceProbeConfigV2S)
                                     {
-                                        var mac12 = System.Text.Encoding.UTF8.GetString(itemttt.m_bytDevMac).Replace("\0", "").Trim();
+                                        var passedMac = System.Text.Encoding.UTF8.GetString(passedDevice.m_bytDevMac).Replace("\0", "").Trim();
 
-                                        if (mac12 == mac)
+                                        if (passedMac == mac)
                                         {
-                                            isready = true; break;
+                                            isPassed = true; break;
                                         }
 
                                     }
 
                                 }
-                                if (!isready)
+                                if (!isPassed)
                                 {
                                     tag = item1; break;
                                 }
