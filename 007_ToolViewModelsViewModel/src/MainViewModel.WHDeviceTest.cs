@@ -38,7 +38,7 @@ namespace ToolViewModels.ViewModel
         /// The zoom-in case skips the sweep and only asks. In manual mode it only toggles the PTZ
         /// panel.
         /// </summary>
-        void GetPTZWH(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel, bool ZoomIn)
+        void GetPTZWH(DeviceConfigV2Ex deviceConfig, TestitemModel testitemModel, bool ZoomIn)
         {
 
             if (IsAutomaticTest)
@@ -161,7 +161,7 @@ namespace ToolViewModels.ViewModel
         /// All other items use the command result, except the factory reset "00000023", which
         /// always passes.
         /// </summary>
-        public void Get_DevTestWHEx(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
+        public void Get_DevTestWHEx(DeviceConfigV2Ex deviceConfig, TestitemModel testitemModel)
         {
             // The operator must remove the TF card before the factory reset, and the waveform is
             // stopped first.
@@ -177,9 +177,9 @@ namespace ToolViewModels.ViewModel
             {
                 // The unit's MAC, board and version come from this item's answer.
                 ClassECLoginInfo info = videoRenderer.classECLoginInfo;
-                tagDeviceProbeConfigV2Exp.DevMac = info.Mac;
-                tagDeviceProbeConfigV2Exp.m_bytDevType = info.boardId;
-                if (!string.IsNullOrEmpty(info.Version)) tagDeviceProbeConfigV2Exp.DeviceVersion = info.Version;
+                deviceConfig.DevMac = info.Mac;
+                deviceConfig.m_bytDevType = info.boardId;
+                if (!string.IsNullOrEmpty(info.Version)) deviceConfig.DeviceVersion = info.Version;
             }
             else if (testitemModel.IsArtificial && testitemModel.NO != "00000007")
             {
@@ -705,7 +705,7 @@ namespace ToolViewModels.ViewModel
         /// Starts the OTA and waits for the module's OTA result (WaitL4KTest). State 1 at timeout
         /// is logged as an error. The state is reset to 0 afterwards.
         /// </summary>
-        private void FaceLock_OTA(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
+        private void FaceLock_OTA(DeviceConfigV2Ex deviceConfig, TestitemModel testitemModel)
         {
             nL4KTest = 0;
             videoRenderer.SendOTA(testitemModel.FileName);
@@ -934,12 +934,12 @@ namespace ToolViewModels.ViewModel
         /// <summary>
         /// Shows a 20-unit toast and runs the reset. Any exception is logged, not rethrown.
         /// </summary>
-        private void SetResetAllWH(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
+        private void SetResetAllWH(DeviceConfigV2Ex deviceConfig, TestitemModel testitemModel)
         {
             try
             {
                 toast = MessageToastShow(testitemModel,20);
-                SetResetWH(tagDeviceProbeConfigV2Exp, testitemModel);
+                SetResetWH(deviceConfig, testitemModel);
             }
             catch (Exception ex)
             {
@@ -951,9 +951,9 @@ namespace ToolViewModels.ViewModel
         /// <summary>
         /// 重置倒计时 3-3
         /// </summary>
-        /// <param name="tagDeviceProbeConfigV2Exp"></param>
+        /// <param name="deviceConfig"></param>
         /// <param name="testitemModel"></param>
-        void SetResetWH(DeviceConfigV2Ex tagDeviceProbeConfigV2Exp, TestitemModel testitemModel)
+        void SetResetWH(DeviceConfigV2Ex deviceConfig, TestitemModel testitemModel)
         {
             // Waits 1.5 s, then sends the reset command up to 18 times until one succeeds. Without
             // a toast nothing is sent, and IsPass keeps its earlier value.
