@@ -421,7 +421,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void OneAuth(CTagDeviceInfoEx cTagDeviceInfoEx)
         {
-            bool bERR = false;
+            bool loggedIn = false;
             if (cTagDeviceInfoEx != null)
             {
                 isAuthOrOTA = 1;
@@ -436,7 +436,7 @@ namespace ToolViewModels.ViewModel
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
                 // The login result is not checked; the command is sent whether or not login
                 // succeeded.
-                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
+                loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
                 strCommand = "04010001";
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_6");
                 Locator.Main.videoRenderer.SendUart(SetC2V);
@@ -445,7 +445,7 @@ namespace ToolViewModels.ViewModel
         }
         private void OneOTA(CTagDeviceInfoEx cTagDeviceInfoEx)
         {
-            bool bERR = false;
+            bool loggedIn = false;
             if (cTagDeviceInfoEx != null)
             {
                 AutomaticTestBackg = Application.Current.Resources["Text_Key2"] as SolidColorBrush;
@@ -470,11 +470,11 @@ namespace ToolViewModels.ViewModel
                 else
                 {
                     cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                    bERR = Locator.Main.LoginWHDevEx(devinfoEx);
+                    loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
                     int line = 0;
                     // Firmware is sent only after a successful login; otherwise line stays 0 and
                     // only logout follows.
-                    if (bERR)
+                    if (loggedIn)
                     {
                         strCommand = "04010003";
                         cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
@@ -578,7 +578,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void OneCleanUID(CTagDeviceInfoEx cTagDeviceInfoEx)
         {
-            bool bERR = false;
+            bool loggedIn = false;
             if (cTagDeviceInfoEx != null)
             {
                 isAuthOrOTA = 1;
@@ -591,7 +591,7 @@ namespace ToolViewModels.ViewModel
                 devinfoEx.test_uid = cTagDeviceInfoEx.test_uid;
                 devinfoEx.uid = cTagDeviceInfoEx.Uid;
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
+                loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_14");
                 Locator.Main.videoRenderer.SendCommandCleanuid();
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_15");
@@ -604,7 +604,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void OneSetPID(CTagDeviceInfoEx cTagDeviceInfoEx, string Pid)
         {
-            bool bERR = false;
+            bool loggedIn = false;
             if (cTagDeviceInfoEx != null)
             {
                 isAuthOrOTA = 1;
@@ -617,7 +617,7 @@ namespace ToolViewModels.ViewModel
                 devinfoEx.test_uid = cTagDeviceInfoEx.test_uid;
                 devinfoEx.uid = cTagDeviceInfoEx.Uid;
                 cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                bERR = Locator.Main.LoginWHDevEx(devinfoEx);
+                loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
                 Locator.Main.videoRenderer.SendCommandSetPid(devinfoEx);
                 Locator.Main.videoRenderer.LogoutDevEx();
             }
@@ -884,9 +884,9 @@ namespace ToolViewModels.ViewModel
                                     else
                                     {
                                         item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
-                                        bool bERR = Locator.Main.LoginWHDevEx(devinfoEx);
+                                        bool loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
                                         int line = 0;
-                                        if (bERR)
+                                        if (loggedIn)
                                         {
                                             strCommand = "04010003";
                                             item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
