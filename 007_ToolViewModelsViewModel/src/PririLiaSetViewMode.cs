@@ -397,10 +397,9 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private bool OTAStart()
         {
-            int line = 0;
             // SendOTA returns 0 on success; any other value is treated as failure.
-            line = Locator.Main.videoRenderer.SendOTA(ota_file_name);
-            if (line == 0)
+            int otaStatus = Locator.Main.videoRenderer.SendOTA(ota_file_name);
+            if (otaStatus == 0)
                 return true;
             else
                 return false;
@@ -471,15 +470,15 @@ namespace ToolViewModels.ViewModel
                 {
                     cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
                     loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
-                    int line = 0;
-                    // Firmware is sent only after a successful login; otherwise line stays 0 and
+                    int otaStatus = 0;
+                    // Firmware is sent only after a successful login; otherwise otaStatus stays 0 and
                     // only logout follows.
                     if (loggedIn)
                     {
                         strCommand = "04010003";
                         cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
-                        line = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
-                        if (line == 0)
+                        otaStatus = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
+                        if (otaStatus == 0)
                         {
                             cTagDeviceInfoEx.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_9");
                             strComplete = LangHelper.GetResource("ToolViewModels_PririLia_MG_9");
@@ -491,7 +490,7 @@ namespace ToolViewModels.ViewModel
                         }
                     }
                     // When SendOTA returns -4, the code waits 5 s before logging out.
-                    if (line == -4)
+                    if (otaStatus == -4)
                     {
                         System.Threading.Thread.Sleep(5000);
                     }
@@ -885,13 +884,13 @@ namespace ToolViewModels.ViewModel
                                     {
                                         item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_5");
                                         bool loggedIn = Locator.Main.LoginWHDevEx(devinfoEx);
-                                        int line = 0;
+                                        int otaStatus = 0;
                                         if (loggedIn)
                                         {
                                             strCommand = "04010003";
                                             item.messages = LangHelper.GetResource("ToolViewModels_PririLia_MG_8");
-                                            line = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
-                                            if (line != 0)
+                                            otaStatus = Locator.Main.videoRenderer.SendOTA(ota_file_name, GetOTAState);
+                                            if (otaStatus != 0)
                                             {
                                                 AutomaticTestBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                                                 strComplete = LangHelper.GetResource("ToolCore_ToolStatics_Fail");
@@ -914,7 +913,7 @@ namespace ToolViewModels.ViewModel
                                         }
                                         // When SendOTA returns -4, the code waits 4 s here before
                                         // logging out.
-                                        if (line == -4)
+                                        if (otaStatus == -4)
                                         {
                                             System.Threading.Thread.Sleep(4000);
                                         }
@@ -936,8 +935,8 @@ namespace ToolViewModels.ViewModel
                             {
                                 foreach (CTagDeviceInfoEx done in doneList)
                                 {
-                                    var line = devExList.Remove(done);
-                                    if (!line)
+                                    var removed = devExList.Remove(done);
+                                    if (!removed)
                                     {
                                         Logger.Info("删除设备失败！");
                                     }
