@@ -568,7 +568,7 @@ namespace ToolViewModels.ViewModel
                     strComplete = LangHelper.GetResource("ToolViewModels_PririLia_MG_13");
                 }
                 // The last report is kept so the automatic loop can name the stage that failed.
-                aTOStateID = otaJson;
+                lastOTAState = otaJson;
             }
         }
         /// <summary>
@@ -707,7 +707,7 @@ namespace ToolViewModels.ViewModel
         #region 属性
 
         private bool _isAutomatic = false;
-        private OTAState aTOStateID = null;
+        private OTAState lastOTAState = null;
         public bool isAutomatic
         {
             get
@@ -857,7 +857,7 @@ namespace ToolViewModels.ViewModel
                             {
                                 // A fresh OTAState per device keeps an earlier device's last
                                 // progress out of this device's failure text.
-                                aTOStateID = new OTAState();
+                                lastOTAState = new OTAState();
                                 CurTagDeviceInfoEx = item;
                                 bOTA = false;
                                 AutomaticTestBackg = Application.Current.Resources["Text_Key2"] as SolidColorBrush;
@@ -894,11 +894,11 @@ namespace ToolViewModels.ViewModel
                                             {
                                                 AutomaticTestBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                                                 strComplete = LangHelper.GetResource("ToolCore_ToolStatics_Fail");
-                                                // aTOStateID holds whatever GetOTAState last
+                                                // lastOTAState holds whatever GetOTAState last
                                                 // reported during SendOTA, or the defaults of a new
                                                 // OTAState if nothing arrived.
                                                 if (CurTagDeviceInfoEx != null)
-                                                    CurTagDeviceInfoEx.messages = ((OTAMessage)aTOStateID.upgrade_progress).ToString() + LangHelper.GetResource("ToolCore_ToolStatics_Fail");
+                                                    CurTagDeviceInfoEx.messages = ((OTAMessage)lastOTAState.upgrade_progress).ToString() + LangHelper.GetResource("ToolCore_ToolStatics_Fail");
                                             }
                                             else
                                             {
