@@ -172,7 +172,7 @@ namespace ToolViewModels.ViewModel
             // green and red in the low 16 bits before blue is ORed in above them.
             return (uint)color.B << 16 | (uint)((ushort)(color.G << 8 | color.R));
         }
-        private bool IsRefreshList = true;
+        private bool _isProbe = true;
         private ObservableCollection<tagDeviceProbeConfigV2Ex> _tagDeviceProbeConfigV2S = new ObservableCollection<tagDeviceProbeConfigV2Ex>();
 
         private object lockObj = new object();
@@ -199,8 +199,8 @@ namespace ToolViewModels.ViewModel
 
         public bool isProbe
         {
-            get => IsRefreshList;
-            set => Set(ref IsRefreshList, value);
+            get => _isProbe;
+            set => Set(ref _isProbe, value);
         }
         private bool isDeviceProbeStart = false;
         /// <summary>
