@@ -142,7 +142,7 @@ namespace ToolViewModels.ViewModel
         /// <summary>
         /// The steady probe tick: starts LAN probing on the first tick (again after a failed
         /// start), refreshes it on later ones, and merges the probed devices into the display list
-        /// (dp) on the UI thread.
+        /// (MergeProbedDevices) on the UI thread.
         /// </summary>
         private void OnDeviceProbeTimerEvent0(object sender, ElapsedEventArgs e)
         {
@@ -172,7 +172,7 @@ namespace ToolViewModels.ViewModel
             }
             try
             {
-                Application.Current.Dispatcher.Invoke(new Action(dp));
+                Application.Current.Dispatcher.Invoke(new Action(MergeProbedDevices));
             }
             catch (Exception ex)
             {

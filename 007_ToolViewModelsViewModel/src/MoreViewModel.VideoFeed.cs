@@ -929,14 +929,14 @@ namespace ToolViewModels.ViewModel
 		/// Adds newly found devices to the device list and ends an upgrade once no devices remain.
 		/// The second step applies only after more than 100 calls in a row while upgrading.
 		/// </summary>
-		void dp()
+		void MergeProbedDevices()
 		{
 			if (TagDeviceProbeConfigV2S != null)
             {
 				//添加未重复的设备
 				foreach (var item in TagDeviceProbeConfigV2S)
 				{
-					bool isadd = false;
+					bool isListed = false;
 					if (TagDeviceProbeConfigV2SEx != null)
 					{
 						foreach (var item0 in TagDeviceProbeConfigV2SEx)
@@ -946,12 +946,12 @@ namespace ToolViewModels.ViewModel
 							string mac = ToolStatics.Instance.GetMacEx(item.m_bytDevMac);
 							if (item0.DevMac.Equals(mac))
 							{
-								isadd = true;
+								isListed = true;
 								break;
 							}
 						}
 					}
-					if (!isadd)
+					if (!isListed)
 					{
 						var _devconfiginfo = new DeviceConfigV2Ex(item);
 						// NO is the 1-based position at the time of adding; later removals do not
