@@ -220,15 +220,14 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         public bool ReImportOPS(TestResultModel testResultModel, bool toCloud = false)
         {
-            // Local flag with the same name as the field; it only holds this call's result.
-            bool isReImportOPS = false;
+            bool imported = false;
             StorageUserModel storageUserModel = new StorageUserModel();
 
             // A record without a DID can never be imported and returns false at once.
             if (string.IsNullOrEmpty(testResultModel.DID))
             {
                 Logger.Info("没有DID或没有dealerId;DID:" + testResultModel.DID);
-                return isReImportOPS;
+                return imported;
             }
 
             // A dealer id stored on the record wins; otherwise it is looked up from the record's
@@ -264,7 +263,7 @@ namespace ToolViewModels.ViewModel
             if (string.IsNullOrEmpty(storageUserModel.dealerId) || string.IsNullOrEmpty(testResultModel.DID))
             {
                 Logger.Info("没有DID或没有dealerId ;dealerId:" + storageUserModel.dealerId + ",DID:" + testResultModel.DID);
-                return isReImportOPS;
+                return imported;
             }
 
             // Credentials and token come from the logged-in cloud account; only the dealer and
@@ -300,9 +299,9 @@ namespace ToolViewModels.ViewModel
             strorageDeviceInfos.Add(strorageDeviceInfo);
             // One device is sent per call; the database row is marked only when the platform
             // call returns true.
-            isReImportOPS = StorageHTTPHeler.Instance.GetCloudLogimportdevice(storageUserModel, strorageDeviceInfos, out error);
+            imported = StorageHTTPHeler.Instance.GetCloudLogimportdevice(storageUserModel, strorageDeviceInfos, out error);
 
-            if (isReImportOPS)
+            if (imported)
             {
                 if (toCloud)
                     DBHelper.Instance.writeTestResultModeToCloud(testResultModel, Locator.Main.UserModel);
@@ -314,7 +313,7 @@ namespace ToolViewModels.ViewModel
                 Logger.Info("上传失败，可能是历史数据部分数据不完整");
             }
 
-            return isReImportOPS;
+            return imported;
         }
 
         /// <summary>
