@@ -235,13 +235,13 @@ namespace ToolViewModels.ViewModel
             }
         }
 
-        public tagDeviceProbeConfigV2Ex GettagDevice(ObservableCollection<tagDeviceProbeConfigV2Ex> strorageDeviceInfoList, int n)
+        public tagDeviceProbeConfigV2Ex GettagDevice(ObservableCollection<tagDeviceProbeConfigV2Ex> devices, int n)
         {
             // Returns null rather than throwing when the list is null or the index is past its
             // end; a negative n is not guarded and would throw.
-            if (strorageDeviceInfoList != null && strorageDeviceInfoList.Count > n)
+            if (devices != null && devices.Count > n)
             {
-                return strorageDeviceInfoList[n];
+                return devices[n];
             }
             else
             {
@@ -291,18 +291,18 @@ namespace ToolViewModels.ViewModel
             TestitemModel testitemModel = GetTestitemModelPrint();
             if (testitemModel != null)
             {
-                tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2S = GettagDevice(TagDeviceProbeLogingV2S, n);
-                if (tagDeviceProbeConfigV2S != null)
+                tagDeviceProbeConfigV2Ex tagDevice = GettagDevice(TagDeviceProbeLogingV2S, n);
+                if (tagDevice != null)
                 {
                     // A unit without a DID gets no label; the failure message is logged with an
                     // empty reason.
-                    if (!String.IsNullOrEmpty(tagDeviceProbeConfigV2S.m_bytP2PUUID))
+                    if (!String.IsNullOrEmpty(tagDevice.m_bytP2PUUID))
                     {
-                        if (PrintData(tagDeviceProbeConfigV2S, testitemModel))
+                        if (PrintData(tagDevice, testitemModel))
                         {
                             var str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_4").Replace("{n+1}", (n + 1).ToString());
                             SendLog(str, 2);
-                            WriteDataOne(tagDeviceProbeConfigV2S);
+                            WriteDataOne(tagDevice);
                         }
                         else
                         {
@@ -369,8 +369,7 @@ namespace ToolViewModels.ViewModel
 
                 DeviceConfigV2Ex CurDeviceConfigV2 = new DeviceConfigV2Ex(tagDeviceProbeConfigV2Exp);
                 CurDeviceConfigV2.User = "admin";
-                string Pssw = "";
-                CurDeviceConfigV2.Pssw = Pssw;
+                CurDeviceConfigV2.Pssw = "";
                 CurDeviceConfigV2.IsrLogin = true;
                 //如果为4G  获取一次 ICCID
                 try
