@@ -156,7 +156,7 @@ namespace ToolViewModels.ViewModel
         {
 
             uint uiContext = 1;
-            var S = -1;
+            var status = -1;
             IntPtr streamHandle = new IntPtr(-1);
             tagZWP2P_REALSTREAM_PARA tagZWP2P_REALSTREAM_PARA = new tagZWP2P_REALSTREAM_PARA();
             tagZWP2P_REALSTREAM_PARA.dwChannel = (uint)Index;
@@ -165,35 +165,35 @@ namespace ToolViewModels.ViewModel
 
             if (Locator.Main.Quality)
                 tagZWP2P_REALSTREAM_PARA.eMediaQuality = (tageZWP2P_QUALITY_LEVEL)1;
-            S = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
+            status = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
             // The connect is tried up to three times in all, with a 200 ms pause between tries,
             // and only while the status stays 203. Any other status ends the retries at once.
-            if (S == 203)
+            if (status == 203)
             {
                 Logger.Info("多路-ZWP2PVNClient_RealStreamConnect-超时重新申请");
                 Thread.Sleep(200);
-                S = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
+                status = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
             }
-            if (S == 203)
+            if (status == 203)
             {
                 Logger.Info("多路-ZWP2PVNClient_RealStreamConnect-超时第2次重新申请");
                 Thread.Sleep(200);
-                S = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
+                status = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
             }
             // A stream counts as open only if the handle is non-negative and the status is 0. A -1
             // handle left by a failed connect is rejected even when the status reads 0.
-            if ((int)streamHandle >= 0 && S == 0)
+            if ((int)streamHandle >= 0 && status == 0)
             {
                 var SPort = port + 1;
 
                 // PlaynOne always overwrites SPort, so the port + 1 given here is never used. The
                 // display window comes from IntPtrs[port + Index], so IntPtrs must hold at least
                 // port + 3 + 1 entries when channel 3 is opened.
-                var flag = PlaynOne(port, IntPtrs[port + Index], out SPort
+                var isPlaying = PlaynOne(port, IntPtrs[port + Index], out SPort
                     , tagDeviceProbeConfigV2Ex);
              
                 Thread.Sleep(2);
-                if (flag)
+                if (isPlaying)
                 {
                     try
                     {
@@ -220,32 +220,32 @@ namespace ToolViewModels.ViewModel
                         // have a handler. The delegate is held on the record, which keeps it
                         // reachable while native code may still call it. GC.KeepAlive only extends
                         // that up to this point.
-                        S = GlobalMembersZWP2PVNClient.ZWP2PVNClient_StreamMediaCB(streamHandle, tagDeviceProbeConfigV2Ex.zWP2P_CB_STREAMMEDIA, uiContext);
-                        S = Locator.Main.ZWP2PVNClient_StreamMediaControl(streamHandle, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
+                        status = GlobalMembersZWP2PVNClient.ZWP2PVNClient_StreamMediaCB(streamHandle, tagDeviceProbeConfigV2Ex.zWP2P_CB_STREAMMEDIA, uiContext);
+                        status = Locator.Main.ZWP2PVNClient_StreamMediaControl(streamHandle, tageZWP2P_CMD_OPERATE.ZWP2P_CMD_START);
                         GC.KeepAlive(tagDeviceProbeConfigV2Ex.zWP2P_CB_STREAMMEDIA);
-                        if (S != 0)
+                        if (status != 0)
                         {
                             Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
                             SendLog(string.Format("{0}，ZWP2PVNClient_StreamMediaControl 失败", Index), 3);
                         }
                     }
-                    catch (Exception result)
+                    catch (Exception ex)
                     {
-                        if (S != 0)
+                        if (status != 0)
                         {
                             Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
                         }
-                        Logger.Error(result, "P2P_UserLoginOne--3次");
+                        Logger.Error(ex, "P2P_UserLoginOne--3次");
                     }
                 }
                 else
                 {
-                    // S is 0 whenever this branch is reached, since the outer check required it,
+                    // status is 0 whenever this branch is reached, since the outer check required it,
                     // so the connected stream is disconnected here.
-                    if (S == 0)
+                    if (status == 0)
                     {
                         Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
-                        S = 0;
+                        status = 0;
                     }
                     SendLog(string.Format("{0}{1}",Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
                 }
@@ -253,14 +253,14 @@ namespace ToolViewModels.ViewModel
             else
             {
                 SendLog( string.Format("{0}{1}", Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
-                Logger.Info(string.Format("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-Status：{0}", S));
+                Logger.Info(string.Format("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-Status：{0}", status));
                 // When the connect fails, the status is logged first and then forced to 0, so the
                 // caller gets 0 here too. Check hStream1..3 rather than the return value to see
                 // whether a channel opened.
-                S = 0;
+                status = 0;
             }
 
-            return S;
+            return status;
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace ToolViewModels.ViewModel
         /// <returns>是否成功</returns>
         private bool StopnOne(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Ex)
         {
-            bool flag = false;
+            bool released = false;
             if (tagDeviceProbeConfigV2Ex != null)
             {
                 // isStoping is raised for the whole release, including the memory file close.
@@ -279,24 +279,24 @@ namespace ToolViewModels.ViewModel
                 // and false if none was set.
                 if (tagDeviceProbeConfigV2Ex.m_PlayPort3 >= 0)
                 {
-                    flag = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort3);
+                    released = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort3);
                 }
                 if (tagDeviceProbeConfigV2Ex.m_PlayPort2 >= 0)
                 {
-                    flag = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort2);
+                    released = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort2);
                 }
                 if (tagDeviceProbeConfigV2Ex.m_PlayPort1 >= 0)
                 {
-                    flag = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort1);
+                    released = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort1);
                 }
                 if (tagDeviceProbeConfigV2Ex.m_PlayPort >= 0)
                 {
-                    flag = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort);
+                    released = StopnOne(tagDeviceProbeConfigV2Ex.m_PlayPort);
                 }
                 closeMemoryFileFile();
                 isStoping = false;
             }
-            return flag;
+            return released;
         }
     
         private bool StopnOne(int nPort)
