@@ -256,12 +256,12 @@ namespace ToolViewModels.ViewModel
                         if (diskModels.Count >= numInt)
                         {
                             int index = numInt - 1;
-                            // Both parses read the same field, and only thousandth is used. A
+                            // Both parses read the same field, and only totalCapacity is used. A
                             // non-numeric or oversized capacity string parses to 0 and fails the
                             // item.
                             int.TryParse(diskModels[index].TotalCapacity, out int athousandth);
-                            int.TryParse(diskModels[index].TotalCapacity, out int thousandth);
-                            if (thousandth<=0)
+                            int.TryParse(diskModels[index].TotalCapacity, out int totalCapacity);
+                            if (totalCapacity<=0)
                             {
                                 testitemModel.IsPass = false;
                                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
@@ -287,11 +287,11 @@ namespace ToolViewModels.ViewModel
                     int numInt = 1;
                     // For the WiFi MAC item the MAC is only logged. A missing or wrongly typed
                     // olog logs nothing and the item still passes.
-                    WIFIAccessModel iLockInfos = olog as WIFIAccessModel;
-                    if (iLockInfos != null && numInt > 0)
+                    WIFIAccessModel wifiAccess = olog as WIFIAccessModel;
+                    if (wifiAccess != null && numInt > 0)
                     {
                       int index = numInt - 1;
-                        SendLog("wifiMAC:" + tagDeviceProbeConfigV2Exp.StrIndex + iLockInfos.MACAddress, (int)RunLoginType.whiteMsg);
+                        SendLog("wifiMAC:" + tagDeviceProbeConfigV2Exp.StrIndex + wifiAccess.MACAddress, (int)RunLoginType.whiteMsg);
                     }
                 }
                 else if (testitemModel.NO == "00000017")
@@ -493,21 +493,21 @@ namespace ToolViewModels.ViewModel
 
                         // The better of the two signals is used. For example, signals 60 and 82
                         // with a threshold of 75 give 82 and a pass.
-                        int nnvalue = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
+                        int bestSignal = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
                         // A signal equal to the threshold fails. It must be strictly greater.
-                        if (nnvalue <= testitemModel.Parameter1)
+                        if (bestSignal <= testitemModel.Parameter1)
                         {
                             isSuccss = false;
                             testitemModel.IsPass = false;
                             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                            SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex, testitemModel.Name, LangHelper.GetResource("ToolCore_ToolStatics_Fail"),LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), nnvalue), (int)RunLoginType.redMsg);//信号值：设备信号小于
+                            SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex, testitemModel.Name, LangHelper.GetResource("ToolCore_ToolStatics_Fail"),LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), bestSignal), (int)RunLoginType.redMsg);//信号值：设备信号小于
                         }
                         else
                         {
                             isSuccss = true;
                             testitemModel.IsPass = true;
                             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                            SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex,testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), nnvalue), (int)RunLoginType.whiteMsg);//信号值：设备信号大于
+                            SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex,testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), bestSignal), (int)RunLoginType.whiteMsg);//信号值：设备信号大于
                         }
                     }
                     else
@@ -515,11 +515,11 @@ namespace ToolViewModels.ViewModel
                         // This branch passes without comparing with the threshold, because it is
                         // reached only when IsPass was already true and at least one signal is
                         // positive.
-                        int nnvalue = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
+                        int bestSignal = tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= tagDeviceProbeConfigV2Exp.nNetworkSignal1 ? tagDeviceProbeConfigV2Exp.nNetworkSignal2 : tagDeviceProbeConfigV2Exp.nNetworkSignal1;
                         isSuccss = true;
                         testitemModel.IsPass = true;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex, testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), nnvalue), (int)RunLoginType.whiteMsg);//信号值：设备信号大于
+                        SendLog(string.Format("{0}{1}{2},{3}{4}", tagDeviceProbeConfigV2Exp.StrIndex, testitemModel.Name, LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), LangHelper.GetResource("ToolViewModels_Main_MG_Test_39"), bestSignal), (int)RunLoginType.whiteMsg);//信号值：设备信号大于
                     }
 
 
@@ -605,14 +605,14 @@ namespace ToolViewModels.ViewModel
                     ICCIDCardInfo iCCIDCardInfo = new ICCIDCardInfo();
                     iCCIDCardInfo.iccid = card4GInfo.strICCID;
                     int rv = StorageHTTPHeler.Instance.GetICCICInfo(iCCIDCardInfo.iccid, ref iCCIDCardInfo);
-                    bool express = true;
+                    bool iccidUsable = true;
                     // A status that is null or "3" fails the item. Any other status, including an
                     // unknown one, passes this check.
                     if (iCCIDCardInfo.status == null || (iCCIDCardInfo.status != null && iCCIDCardInfo.status == "3"))
                     {
-                        express = false;
+                        iccidUsable = false;
                     }
-                    if (express)
+                    if (iccidUsable)
                     {
                         string ssr = LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_15");
                         SendLog(ssr, (int)RunLoginType.whiteMsg);
