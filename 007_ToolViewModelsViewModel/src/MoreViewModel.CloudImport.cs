@@ -76,7 +76,7 @@ namespace ToolViewModels.ViewModel
                 List<Info4GSave> lsitInfo4GSave = new List<Info4GSave>();
                 // Set only when the 4G save upload returns 0. It decides below whether a 4G device
                 // still needs an offline 4G record.
-                bool logism = false;//登录成功
+                bool saved4G = false;//登录成功
                 // Without a logged-in user name no service is tried, and a passed device goes
                 // straight to the offline list.
                 if (!string.IsNullOrEmpty(Locator.Main.UserModel.Name))
@@ -137,7 +137,7 @@ namespace ToolViewModels.ViewModel
                             if (access == 0)
                             {
                                 SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_61"), LogCategory.OK);
-                                logism = true;
+                                saved4G = true;
                             }
                             else
                             {
@@ -158,7 +158,7 @@ namespace ToolViewModels.ViewModel
                 }
                 // A passed 4G device with an IMEI that was not accepted by the 4G save service
                 // gets an offline 4G record.
-                if (tagDeviceProbeConfigV2Ex.is4G && logism == false)
+                if (tagDeviceProbeConfigV2Ex.is4G && saved4G == false)
                 {
                     if (tagDeviceProbeConfigV2Ex.isTestPass)
                     {
@@ -224,10 +224,10 @@ namespace ToolViewModels.ViewModel
                         bool isICCIDPrint = true;
                         if (isICCIDPrint)
                         {
-                            Info4GPassSave data5 = Locator.Main.GetPrintDataFromCmei(info4GSave.ICCID);
-                            if (data5 != null && !string.IsNullOrWhiteSpace(data5.ICCID))
+                            Info4GPassSave printData = Locator.Main.GetPrintDataFromCmei(info4GSave.ICCID);
+                            if (printData != null && !string.IsNullOrWhiteSpace(printData.ICCID))
                             {
-                                printCmeiLog = data5.deviceSn;
+                                printCmeiLog = printData.deviceSn;
                             }
                         }
                     }
@@ -263,10 +263,10 @@ namespace ToolViewModels.ViewModel
                 StrorageDeviceInfo strorageDeviceInfo = GetCloudLogimportdevices(tagDeviceProbeConfigV2Exp);
                 if (strorageDeviceInfo != null)
                 {
-                    StorageFlowCheckrModel data1 = StorageHTTPHeler.Instance.FlowCheckImportStatus(Locator.Main.storageUserFlow, strorageDeviceInfo);
+                    StorageFlowCheckrModel importStatus = StorageHTTPHeler.Instance.FlowCheckImportStatus(Locator.Main.storageUserFlow, strorageDeviceInfo);
                     // Imports only when the device is unbound, or when overlays are allowed and
                     // the current account is not the owner.
-                    if (!data1.isBind || (data1.isAllowedOverlays && !data1.isOwner))
+                    if (!importStatus.isBind || (importStatus.isAllowedOverlays && !importStatus.isOwner))
                     {
                         bool resStatus = StorageHTTPHeler.Instance.FlowImportDevice(Locator.Main.storageUserFlow, strorageDeviceInfo);
                         if (resStatus)
@@ -826,13 +826,13 @@ namespace ToolViewModels.ViewModel
             tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp = deviceTestitem.tagDeviceProbeConfigV2Exp;
             TestitemModel testitemModelp = deviceTestitem.testitemModel;
             // A failure in any item clears isTestPass and writes a failure record for that device.
-            bool valuestr = TestOne(tagDeviceProbeConfigV2Exp, testitemModelp);
+            bool passed = TestOne(tagDeviceProbeConfigV2Exp, testitemModelp);
             if (testitemModelp.NO == "00000000")
             {
                 tagDeviceProbeConfigV2Exp.isTest = true;
                 tagDeviceProbeConfigV2Exp.isTestPass = true;
             }
-            if (!valuestr)
+            if (!passed)
             {
                 tagDeviceProbeConfigV2Exp.isTestPass = false;
                 testitemModelp.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush;
