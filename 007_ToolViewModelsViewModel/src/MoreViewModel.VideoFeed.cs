@@ -194,7 +194,7 @@ namespace ToolViewModels.ViewModel
 							continue;
 						// The play port defaults to channel 0's port; a channel outside 0 to 3
 						// keeps this default.
-						int Index = config.m_PlayPort;
+						int playPort = config.m_PlayPort;
 						nInputData = 0;
 						var m_thisVideo = m_VideoDataQueueP2PS[config.hStream].m_thisVideo;
 
@@ -207,10 +207,10 @@ namespace ToolViewModels.ViewModel
 						FrameInfo.cFrameTime.wMillisecond = (ushort)queData.uiMSec;
 						// The frame's own channel number picks the play port, not the stream
 						// handle it came from.
-						if (queData.uiChannel == 0) { Index = config.m_PlayPort; }
-						else if (queData.uiChannel == 1) { Index = config.m_PlayPort1; }
-						else if (queData.uiChannel == 2) { Index = config.m_PlayPort2; }
-						else if (queData.uiChannel == 3) { Index = config.m_PlayPort3; }
+						if (queData.uiChannel == 0) { playPort = config.m_PlayPort; }
+						else if (queData.uiChannel == 1) { playPort = config.m_PlayPort1; }
+						else if (queData.uiChannel == 2) { playPort = config.m_PlayPort2; }
+						else if (queData.uiChannel == 3) { playPort = config.m_PlayPort3; }
 
 
 						#region FrameHeader
@@ -304,7 +304,7 @@ namespace ToolViewModels.ViewModel
 									// skipping the frame.
 									if (isStoping)
 										return;
-									var pData = Locator.Main.VideoPlay_InputData(Index, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
+									var pData = Locator.Main.VideoPlay_InputData(playPort, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
 									// The counter wraps back to 1000 instead of 0, so the I-frame
 									// gate never closes again.
 									if (isGetVide < 50000)
@@ -330,7 +330,7 @@ namespace ToolViewModels.ViewModel
 						}
 						if (queData == null)
 							continue;
-						int Index = config.m_PlayPort;
+						int playPort = config.m_PlayPort;
 						nInputData = 0;
 						var m_thisVideo = m_VideoDataQueueP2PS[config.hStream1].m_thisVideo;
 						tagVNCIU_STREAM_FRAME FrameInfo = new tagVNCIU_STREAM_FRAME();
@@ -339,10 +339,10 @@ namespace ToolViewModels.ViewModel
 						FrameInfo.cFrameTime = new tagAbsoluteTime();
 						FrameInfo.cFrameTime.wSecond = (ushort)queData.uiSec;
 						FrameInfo.cFrameTime.wMillisecond = (ushort)queData.uiMSec;
-						if (queData.uiChannel == 0) { Index = config.m_PlayPort; }
-						else if (queData.uiChannel == 1) { Index = config.m_PlayPort1; }
-						else if (queData.uiChannel == 2) { Index = config.m_PlayPort2; }
-						else if (queData.uiChannel == 3) { Index = config.m_PlayPort3; }
+						if (queData.uiChannel == 0) { playPort = config.m_PlayPort; }
+						else if (queData.uiChannel == 1) { playPort = config.m_PlayPort1; }
+						else if (queData.uiChannel == 2) { playPort = config.m_PlayPort2; }
+						else if (queData.uiChannel == 3) { playPort = config.m_PlayPort3; }
 
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
@@ -421,7 +421,7 @@ namespace ToolViewModels.ViewModel
 								{
 									if (isStoping)
 										return;
-									var pData = Locator.Main.VideoPlay_InputData(Index, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
+									var pData = Locator.Main.VideoPlay_InputData(playPort, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
 									if (isGetVide < 50000)
 										isGetVide++;
 									else
@@ -445,7 +445,7 @@ namespace ToolViewModels.ViewModel
 						}
 						if (queData == null)
 							continue;
-						int Index = config.m_PlayPort;
+						int playPort = config.m_PlayPort;
 						nInputData = 0;
 						var m_thisVideo = m_VideoDataQueueP2PS[config.hStream2].m_thisVideo;
 						tagVNCIU_STREAM_FRAME FrameInfo = new tagVNCIU_STREAM_FRAME();
@@ -454,10 +454,10 @@ namespace ToolViewModels.ViewModel
 						FrameInfo.cFrameTime = new tagAbsoluteTime();
 						FrameInfo.cFrameTime.wSecond = (ushort)queData.uiSec;
 						FrameInfo.cFrameTime.wMillisecond = (ushort)queData.uiMSec;
-						if (queData.uiChannel == 0) { Index = config.m_PlayPort; }
-						else if (queData.uiChannel == 1) { Index = config.m_PlayPort1; }
-						else if (queData.uiChannel == 2) { Index = config.m_PlayPort2; }
-						else if (queData.uiChannel == 3) { Index = config.m_PlayPort3; }
+						if (queData.uiChannel == 0) { playPort = config.m_PlayPort; }
+						else if (queData.uiChannel == 1) { playPort = config.m_PlayPort1; }
+						else if (queData.uiChannel == 2) { playPort = config.m_PlayPort2; }
+						else if (queData.uiChannel == 3) { playPort = config.m_PlayPort3; }
 
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
@@ -536,7 +536,7 @@ namespace ToolViewModels.ViewModel
 								{
 									if (isStoping)
 										return;
-									var pData = Locator.Main.VideoPlay_InputData(Index, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
+									var pData = Locator.Main.VideoPlay_InputData(playPort, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
 									if (isGetVide < 50000)
 										isGetVide++;
 									else
@@ -561,7 +561,7 @@ namespace ToolViewModels.ViewModel
 						if (queData == null)
 							continue;
 						// Unlike the other branches, this default is channel 3's port.
-						int Index = config.m_PlayPort3;
+						int playPort = config.m_PlayPort3;
 						nInputData = 0;
 						var m_thisVideo = m_VideoDataQueueP2PS[config.hStream3].m_thisVideo;
 						tagVNCIU_STREAM_FRAME FrameInfo = new tagVNCIU_STREAM_FRAME();
@@ -570,10 +570,10 @@ namespace ToolViewModels.ViewModel
 						FrameInfo.cFrameTime = new tagAbsoluteTime();
 						FrameInfo.cFrameTime.wSecond = (ushort)queData.uiSec;
 						FrameInfo.cFrameTime.wMillisecond = (ushort)queData.uiMSec;
-						if (queData.uiChannel == 0) { Index = config.m_PlayPort; }
-						else if (queData.uiChannel == 1) { Index = config.m_PlayPort1; }
-						else if (queData.uiChannel == 2) { Index = config.m_PlayPort2; }
-						else if (queData.uiChannel == 3) { Index = config.m_PlayPort3; }
+						if (queData.uiChannel == 0) { playPort = config.m_PlayPort; }
+						else if (queData.uiChannel == 1) { playPort = config.m_PlayPort1; }
+						else if (queData.uiChannel == 2) { playPort = config.m_PlayPort2; }
+						else if (queData.uiChannel == 3) { playPort = config.m_PlayPort3; }
 
 						#region FrameHeader
 						zwFrameHeader header = new zwFrameHeader();
@@ -652,7 +652,7 @@ namespace ToolViewModels.ViewModel
 								{
 									if (isStoping)
 										return;
-									var pData = Locator.Main.VideoPlay_InputData(Index, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
+									var pData = Locator.Main.VideoPlay_InputData(playPort, FrameInfo.cFrameBuffer.pBuffer, FrameInfo.cFrameBuffer.dwBufLen);
 									// Only frames from the fourth stream handle are recorded, and
 									// only while recording is switched on by MGMemoryFileFile.
 									if (cMemoryFile3 != null)
