@@ -941,18 +941,18 @@ namespace ToolViewModels.ViewModel
                 }
                 if (TagDeviceProbeConfigV2S.Count > 0)
                 {
-                    bool flag = true;
+                    bool allRestarted = true;
                     foreach (DeviceConfigV2Ex item in TagUpgradeDeviceProbeConfigV2SEx)
                     {
                         // The upgrade counts as finished once every tracked device has been seen
                         // at least 4 times.
                         if (item.restart < 4)//4次探测，
                         {
-                            flag = false;
+                            allRestarted = false;
                             break;
                         }
                     }
-                    if (flag)
+                    if (allRestarted)
                     {
                         UpgradeState(false);
                         IsUpgradeing = false;
@@ -1004,28 +1004,24 @@ namespace ToolViewModels.ViewModel
             // The requested length must equal the net-config struct size, because the reply is
             // read back as that struct.
             tempConfigInfo.dwConfigLen = (ushort)Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG));
-            IntPtr ptrTempGetConfig = IntPtr.Zero;
             int size = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
-            ptrTempGetConfig = Marshal.AllocHGlobal(size);
+            IntPtr ptrTempGetConfig = Marshal.AllocHGlobal(size);
             Marshal.StructureToPtr(tempConfigInfo, ptrTempGetConfig, false);
 
             GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)1, 10000);
             GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)2, 5000);
             int nRet = GlobalMembersVideoNetClient.VNCLIENT_API_DeviceProbeGetConfig(Mac, (ushort)5555, ref tempUserPara, ptrTempGetConfig);
 
-            tagDeviceProbeConfigInformation tempConfigInfoRelt = new tagDeviceProbeConfigInformation();
             // The SDK fills the request buffer in place, so the reply is read from the same
             // pointer.
-            tempConfigInfoRelt = Marshal.PtrToStructure<tagDeviceProbeConfigInformation>(ptrTempGetConfig);
-            tagVIDEONETCLIENT_PROBE_NET_CFG tempVIDEONETCLIENT_PROBE_NET_CFG = new tagVIDEONETCLIENT_PROBE_NET_CFG();
+            tagDeviceProbeConfigInformation tempConfigInfoRelt = Marshal.PtrToStructure<tagDeviceProbeConfigInformation>(ptrTempGetConfig);
 
 
             //获取到了出厂配置
-            IntPtr ptrTempConfigRelt = IntPtr.Zero;
-            ptrTempConfigRelt = Marshal.AllocHGlobal((Int32)tempConfigInfoRelt.dwConfigLen);
+            IntPtr ptrTempConfigRelt = Marshal.AllocHGlobal(tempConfigInfoRelt.dwConfigLen);
 
-            Marshal.Copy(tempConfigInfoRelt.sConfig, 0, ptrTempConfigRelt, (int)tempConfigInfoRelt.dwConfigLen);
-            tempVIDEONETCLIENT_PROBE_NET_CFG = Marshal.PtrToStructure<tagVIDEONETCLIENT_PROBE_NET_CFG>(ptrTempConfigRelt);
+            Marshal.Copy(tempConfigInfoRelt.sConfig, 0, ptrTempConfigRelt, tempConfigInfoRelt.dwConfigLen);
+            tagVIDEONETCLIENT_PROBE_NET_CFG tempVIDEONETCLIENT_PROBE_NET_CFG = Marshal.PtrToStructure<tagVIDEONETCLIENT_PROBE_NET_CFG>(ptrTempConfigRelt);
 
             Marshal.FreeHGlobal(ptrTempConfigRelt);
             Marshal.FreeHGlobal(ptrTempGetConfig);
@@ -1071,8 +1067,7 @@ namespace ToolViewModels.ViewModel
 
             #endregion
 
-            IntPtr ptrTempConfigRelt1 = IntPtr.Zero;
-            ptrTempConfigRelt1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
+            IntPtr ptrTempConfigRelt1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
             Marshal.StructureToPtr(tempVIDEONETCLIENT_PROBE_NET_CFG, ptrTempConfigRelt1, false);
 
             // The edited struct is copied back into the reply's config bytes, and that reply is
@@ -1086,9 +1081,8 @@ namespace ToolViewModels.ViewModel
             tempConfigInfoRelt.bytAssistCommand = 1;
             tempConfigInfoRelt.dwConfigLen = (ushort)Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG));
 
-            IntPtr ptrTempSetConfig = IntPtr.Zero;
             int size1 = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
-            ptrTempSetConfig = Marshal.AllocHGlobal(size1);
+            IntPtr ptrTempSetConfig = Marshal.AllocHGlobal(size1);
             Marshal.StructureToPtr(tempConfigInfoRelt, ptrTempSetConfig, false);
 
             nRet = GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeSetConfig(Mac, (ushort)5555, ref tempUserPara, ptrTempSetConfig);
