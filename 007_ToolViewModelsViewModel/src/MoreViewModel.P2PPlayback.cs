@@ -93,10 +93,7 @@ namespace ToolViewModels.ViewModel
                 if(isPlay)
                 {
                     var nLen = GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
-                    var pBuffer = new byte[19];
-                    var nLenOut = (uint)19;
-
-                    Locator.Main.GetFileHeader(out pBuffer, out nLenOut);
+                    Locator.Main.GetFileHeader(out byte[] pBuffer, out uint nLenOut);
 
                     // The decoder size has a floor of 720x576 and grows to the device resolution
                     // on each axis. For example, 1920x1080 gives 1920x1080, and 640x480 gives
@@ -108,7 +105,7 @@ namespace ToolViewModels.ViewModel
                     if (tagDeviceProbeConfigV2Ex.uiResolutionHeight > Height) Height = tagDeviceProbeConfigV2Ex.uiResolutionHeight;
 
                     // The stream buffer is 50 * 1024 = 51200 bytes. The header passed here is
-                    // whatever GetFileHeader returned, not the 19-byte array allocated above.
+                    // whatever GetFileHeader returned.
                     isPlay = Locator.Main.VideoPlay_OpenStream(nPort, pBuffer, nLenOut, 50 * 1024, Width, Height);
                     if (isPlay)
                     {
@@ -184,12 +181,9 @@ namespace ToolViewModels.ViewModel
             // handle left by a failed connect is rejected even when the status reads 0.
             if ((int)streamHandle >= 0 && status == 0)
             {
-                var SPort = port + 1;
-
-                // PlaynOne always overwrites SPort, so the port + 1 given here is never used. The
-                // display window comes from IntPtrs[port + Index], so IntPtrs must hold at least
+                // The display window comes from IntPtrs[port + Index], so IntPtrs must hold at least
                 // port + 3 + 1 entries when channel 3 is opened.
-                var isPlaying = PlaynOne(port, IntPtrs[port + Index], out SPort
+                var isPlaying = PlaynOne(port, IntPtrs[port + Index], out int SPort
                     , tagDeviceProbeConfigV2Ex);
              
                 Thread.Sleep(2);

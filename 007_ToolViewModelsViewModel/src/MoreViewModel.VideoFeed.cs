@@ -775,11 +775,8 @@ namespace ToolViewModels.ViewModel
 				if (cMemoryFile3 == null || (cMemoryFile3 != null && string.IsNullOrEmpty(cMemoryFile3.FilePath)))
 				{
 					cMemoryFile3 = new CMemoryFile(1, true);
-					byte[] MyByte = new byte[19];
-					uint dwLen = 19;
-					// The file header is written before any frame, so the recording starts with
-					// it; the 19-byte arrays are replaced by the out values.
-					Locator.Main.GetFileHeader(out MyByte, out dwLen);
+					// The file header is written before any frame, so the recording starts with it.
+					Locator.Main.GetFileHeader(out byte[] MyByte, out uint dwLen);
 					{
 						cMemoryFile3.WiterDate(MyByte, dwLen);
 					}
@@ -815,9 +812,7 @@ namespace ToolViewModels.ViewModel
 				if (cMemoryFile0 == null || (cMemoryFile0 != null && string.IsNullOrEmpty(cMemoryFile0.FilePath)))
 				{
 					cMemoryFile0 = new CMemoryFile(1, true);
-					byte[] MyByte = new byte[19];
-					uint dwLen = 19;
-					Locator.Main.GetFileHeader(out MyByte, out dwLen);
+					Locator.Main.GetFileHeader(out byte[] MyByte, out uint dwLen);
 					{
 						cMemoryFile0.WiterDate(MyByte, dwLen);
 					}
@@ -847,9 +842,7 @@ namespace ToolViewModels.ViewModel
 				if (cMemoryFile1 == null || (cMemoryFile1 != null && string.IsNullOrEmpty(cMemoryFile1.FilePath)))
 				{
 					cMemoryFile1 = new CMemoryFile(1, true);
-					byte[] MyByte = new byte[19];
-					uint dwLen = 19;
-					Locator.Main.GetFileHeader(out MyByte, out dwLen);
+					Locator.Main.GetFileHeader(out byte[] MyByte, out uint dwLen);
 					{
 						cMemoryFile1.WiterDate(MyByte, dwLen);
 					}
@@ -879,9 +872,7 @@ namespace ToolViewModels.ViewModel
 				if (cMemoryFile2 == null || (cMemoryFile2 != null && string.IsNullOrEmpty(cMemoryFile2.FilePath)))
 				{
 					cMemoryFile2 = new CMemoryFile(1, true);
-					byte[] MyByte = new byte[19];
-					uint dwLen = 19;
-					Locator.Main.GetFileHeader(out MyByte, out dwLen);
+					Locator.Main.GetFileHeader(out byte[] MyByte, out uint dwLen);
 					{
 						cMemoryFile2.WiterDate(MyByte, dwLen);
 					}

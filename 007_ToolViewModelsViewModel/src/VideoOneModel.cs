@@ -198,9 +198,7 @@ namespace ToolViewModels.ViewModel
                 if (Status)
                 {
                     uint file_length = GlobalMembersVideoPlay.VideoPlay_GetFileHeadLength();
-                    Byte[] file_buf = new Byte[19];
-                    uint size = 19;
-                    Locator.Main.GetFileHeader(out file_buf, out size);
+                    Locator.Main.GetFileHeader(out Byte[] file_buf, out uint size);
                     Status = Locator.Main.VideoPlay_OpenStream0(nPort, file_buf, size, (51200));
                     if (Status)
                     {
