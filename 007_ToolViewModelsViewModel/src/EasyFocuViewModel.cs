@@ -917,8 +917,7 @@ namespace ToolViewModels.ViewModel
                     {
                         var ip = System.Text.Encoding.UTF8.GetString(CurtagDeviceConfigV2.m_bytDevIP).Replace("\0", "");
                         var mac = ToolStatics.Instance.GetMacEx(CurtagDeviceConfigV2.m_bytDevIP);
-                        int isonline = 0;
-                        isonline = VideoNetClient_DeviceIsOnline(ip, (uint)CurtagDeviceConfigV2.m_wCmdPort, 500);
+                        int isonline = VideoNetClient_DeviceIsOnline(ip, (uint)CurtagDeviceConfigV2.m_wCmdPort, 500);
                         // A result of 1 on two ticks in a row, about 3 s apart, tears the device
                         // down. Any other result resets the count to 0.
                         if (isonline == 1)

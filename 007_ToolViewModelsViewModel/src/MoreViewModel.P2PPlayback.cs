@@ -82,10 +82,8 @@ namespace ToolViewModels.ViewModel
             // PlayPort stays -1 only if the lock fails. Once a port is locked it is reported even
             // if later steps fail and unlock it, so callers must rely on the returned bool.
             PlayPort = -1;
-            var isPlay = false;
-
             var nPort = Port; 
-            isPlay = Locator.Main.VideoPlay_LockNewPort(ref nPort);
+            var isPlay = Locator.Main.VideoPlay_LockNewPort(ref nPort);
             if (isPlay)
             {
                 isPlay = Locator.Main.VideoPlay_SetStreamOpenMode(nPort, 0);

@@ -99,8 +99,7 @@ namespace ToolViewModels.ViewModel
                 // cleared after being copied, so the next call fetches again.
                 if (devListMain == null || (devListMain != null && !(devListMain.Count > 0)))
                 {
-                    List<tagDeviceInfo> bList = Locator.Main.GetDevListEx();
-                    devListMain = bList;
+                    devListMain = Locator.Main.GetDevListEx();
                 }
                 // The copy into devExList is posted to the WPF dispatcher because the bound
                 // ObservableCollection must be changed on the UI thread. The post is asynchronous,

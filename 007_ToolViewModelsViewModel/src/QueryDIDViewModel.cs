@@ -286,8 +286,7 @@ namespace ToolViewModels.ViewModel
             // throws here.
             if (!string.IsNullOrEmpty(testResultModel.DeviceType))
             {
-                uint value = Convert.ToUInt32(testResultModel.DeviceType, 16);
-                strorageDeviceInfo.deviceType = value;
+                strorageDeviceInfo.deviceType = Convert.ToUInt32(testResultModel.DeviceType, 16);
             }
             strorageDeviceInfo.deviceTypeName = testResultModel.DeviceTypeName;
             strorageDeviceInfo.did = testResultModel.DID;

@@ -662,8 +662,7 @@ namespace ToolViewModels.ViewModel
                         // float division, so a Min of 25 gives 2.5.
                         if ((int)ti.Parameter1 == 0)
                         {
-                            float value = ((float)ti.Parameter1Min) / 10;
-                            ti.Parameter1 = value;
+                            ti.Parameter1 = ti.Parameter1Min / 10;
                         }
                     }
                     else
@@ -1117,8 +1116,7 @@ namespace ToolViewModels.ViewModel
                     {
                         if ((int)ti.Parameter1 == 0)
                         {
-                            float value = ((float)ti.Parameter1Min) / 10;
-                            ti.Parameter1 = value;
+                            ti.Parameter1 = ti.Parameter1Min / 10;
                         }
                     }
                     else

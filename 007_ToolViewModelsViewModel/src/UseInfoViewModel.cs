@@ -198,7 +198,6 @@ namespace ToolViewModels.ViewModel
             // Must run after the factory copy above, because it overwrites SteEquipmentIDS with
             // the boxes currently ticked.
             SetUserModelEquipmentIDS();
-            EditUserModel.Pssw = EditUserModel.Pssw;
             EditUserModel.parentID = Locator.Main.UserModel.ID;
             // A new account is one rank below its creator, capped at 3; a rank 2 user creates rank
             // 3, and rank 4 or higher also creates rank 3.
