@@ -95,7 +95,7 @@ namespace ToolViewModels.ViewModel
                    eDecodeShowMode.eStretchShowMode,
                    ParseRGB(System.Windows.Media.Colors.White)
                    , eDrawFuncMode.NoDrawFunc
-                   , null, 0, (uint)3264, (uint)2448);
+                   , null, 0, 3264, 2448);
 
                 if (st == 0)
                 {
@@ -661,7 +661,7 @@ namespace ToolViewModels.ViewModel
                        eDecodeShowMode.eStretchShowMode,
                        ParseRGB(System.Windows.Media.Colors.White)
                        , eDrawFuncMode.NoDrawFunc
-                     , null, 0, (uint)3264, (uint)2448);
+                     , null, 0, 3264, 2448);
 
                     if (st == 0)
                     {
@@ -917,7 +917,7 @@ namespace ToolViewModels.ViewModel
                     {
                         var ip = System.Text.Encoding.UTF8.GetString(CurtagDeviceConfigV2.m_bytDevIP).Replace("\0", "");
                         var mac = ToolStatics.Instance.GetMacEx(CurtagDeviceConfigV2.m_bytDevIP);
-                        int isonline = VideoNetClient_DeviceIsOnline(ip, (uint)CurtagDeviceConfigV2.m_wCmdPort, 500);
+                        int isonline = VideoNetClient_DeviceIsOnline(ip, CurtagDeviceConfigV2.m_wCmdPort, 500);
                         // A result of 1 on two ticks in a row, about 3 s apart, tears the device
                         // down. Any other result resets the count to 0.
                         if (isonline == 1)

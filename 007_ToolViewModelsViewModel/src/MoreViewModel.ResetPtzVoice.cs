@@ -408,12 +408,12 @@ namespace ToolViewModels.ViewModel
                  || 40 == eCommandCode)
                     {
                         int err = Locator.Main.ZWP2PVNClient_PTZControl(tagDeviceProbeConfigV2Exp.hUser,
-                            (uint)Locator.Main.ptzChannel, (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 0, 0, (uint)sPeed);
+                            Locator.Main.ptzChannel, (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 0, 0, (uint)sPeed);
                     }
                     else
                     {
                         int err = Locator.Main.ZWP2PVNClient_PTZControl(tagDeviceProbeConfigV2Exp.hUser,
-                                                    (uint)Locator.Main.ptzChannel, (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 8, 0, (uint)sPeed);
+                                                    Locator.Main.ptzChannel, (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 8, 0, (uint)sPeed);
                     }
                 }
                 else if (Locator.Main.DevType == 0)
@@ -425,16 +425,16 @@ namespace ToolViewModels.ViewModel
                         // A negative preset index is not sent to the device.
                         if (0 <= inParam1)
                         {
-                            int err = GlobalMembersVNCIU.VNCIU_PtzControl(tagDeviceProbeConfigV2Exp.hUser, (uint)Locator.Main.ptzChannel,
-                                (ePTZControlCmdCode)eCommandCode, inParam1, 0, 0, (int)sPeed);
+                            int err = GlobalMembersVNCIU.VNCIU_PtzControl(tagDeviceProbeConfigV2Exp.hUser, Locator.Main.ptzChannel,
+                                (ePTZControlCmdCode)eCommandCode, inParam1, 0, 0, sPeed);
                             // The log shows the preset as 1-based, so inParam1 0 is shown as 1.
                             SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), 2);
                         }
                     }
                     else
                     {
-                        int err = GlobalMembersVNCIU.VNCIU_PtzControl(tagDeviceProbeConfigV2Exp.hUser, (uint)Locator.Main.ptzChannel,
-                                                   (ePTZControlCmdCode)eCommandCode, inParam1, 8, 0, (int)sPeed);
+                        int err = GlobalMembersVNCIU.VNCIU_PtzControl(tagDeviceProbeConfigV2Exp.hUser, Locator.Main.ptzChannel,
+                                                   (ePTZControlCmdCode)eCommandCode, inParam1, 8, 0, sPeed);
                     }
                 }
             }
@@ -633,7 +633,7 @@ namespace ToolViewModels.ViewModel
                         // and not sent.
                         if (CurtagDeviceConfigV2.hUser != new IntPtr(-1))
                         {
-                            int err = Locator.Main.ZWP2PVNClient_PTZControl(CurtagDeviceConfigV2.hUser, (uint)0,
+                            int err = Locator.Main.ZWP2PVNClient_PTZControl(CurtagDeviceConfigV2.hUser, 0,
                             (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 0, 0, (uint)speed2);
                         }
                         else
@@ -646,7 +646,7 @@ namespace ToolViewModels.ViewModel
                     {
                         if (CurtagDeviceConfigV2.hUser != new IntPtr(-1))
                         {
-                            int err = Locator.Main.ZWP2PVNClient_PTZControl(CurtagDeviceConfigV2.hUser, (uint)0,
+                            int err = Locator.Main.ZWP2PVNClient_PTZControl(CurtagDeviceConfigV2.hUser, 0,
                                         (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, (uint)Locator.Main.PTZspeed, 0, (uint)speed2);
                         }
                         else
@@ -666,7 +666,7 @@ namespace ToolViewModels.ViewModel
                         {
                             if (0 <= inParam1)
                             {
-                                int err = GlobalMembersVNCIU.VNCIU_PtzControl(CurtagDeviceConfigV2.hUser, (uint)0,
+                                int err = GlobalMembersVNCIU.VNCIU_PtzControl(CurtagDeviceConfigV2.hUser, 0,
                                 (ePTZControlCmdCode)eCommandCode, inParam1, 0, 0, speed2);
                                 SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), 2);
                             }

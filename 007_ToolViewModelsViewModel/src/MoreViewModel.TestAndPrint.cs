@@ -438,7 +438,7 @@ namespace ToolViewModels.ViewModel
                             var deviceSninfo = Locator.Main.GetPrintDataFromCmei(CurDeviceConfigV2.str4GICCID);
                             if (deviceSninfo != null && !String.IsNullOrWhiteSpace(deviceSninfo.ICCID))
                             {
-                                CurDeviceConfigV2.OMESN = ((BelnoLix.Info4GSave)deviceSninfo).deviceSn;
+                                CurDeviceConfigV2.OMESN = deviceSninfo.deviceSn;
                             }
                             else
                             {

@@ -1010,7 +1010,7 @@ namespace ToolViewModels.ViewModel
 
             GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)1, 10000);
             GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)2, 5000);
-            int nRet = GlobalMembersVideoNetClient.VNCLIENT_API_DeviceProbeGetConfig(Mac, (ushort)5555, ref tempUserPara, ptrTempGetConfig);
+            int nRet = GlobalMembersVideoNetClient.VNCLIENT_API_DeviceProbeGetConfig(Mac, 5555, ref tempUserPara, ptrTempGetConfig);
 
             // The SDK fills the request buffer in place, so the reply is read from the same
             // pointer.
@@ -1085,7 +1085,7 @@ namespace ToolViewModels.ViewModel
             IntPtr ptrTempSetConfig = Marshal.AllocHGlobal(size1);
             Marshal.StructureToPtr(tempConfigInfoRelt, ptrTempSetConfig, false);
 
-            nRet = GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeSetConfig(Mac, (ushort)5555, ref tempUserPara, ptrTempSetConfig);
+            nRet = GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeSetConfig(Mac, 5555, ref tempUserPara, ptrTempSetConfig);
             Marshal.FreeHGlobal(ptrTempSetConfig);
         }
         public void DeviceProbeStopV2()
