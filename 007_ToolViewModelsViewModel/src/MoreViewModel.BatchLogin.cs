@@ -263,7 +263,7 @@ namespace ToolViewModels.ViewModel
                         {
                             StreamStop(tagDevice);
                             Logger.Info("检测到设备已断开，关闭设备" + tagDevice.m_szSerialNum + "," + ip);
-                            SendLog(tagDevice.StrIndex + (LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_9") ?? "").Replace("{nOnline}", "2"), 3);
+                            SendLog(tagDevice.StrIndex + (LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_9") ?? "").Replace("{nOnline}", "2"), MessageType3.MsgRed);
                         }
                     }
                 }
@@ -344,7 +344,7 @@ namespace ToolViewModels.ViewModel
                 tagDevice.hUser = new IntPtr(-1);
                 if (Status == 21 || Status == 22)//密码不匹配
                 {
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Login_1"), MessageType3.MsgRed);
                 }
                 Logger.Info($"登录设备失败；{cUserLoginPara.sServerIP} Status {Status}");
                 return Status;
@@ -366,7 +366,7 @@ namespace ToolViewModels.ViewModel
                 Status = StreamChannelOpen(tagDevice, i, IntPtrs[port + i]);
                 if (Status != 0)
                 {
-                    SendLog(string.Format("{0}{1}", i, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
+                    SendLog(string.Format("{0}{1}", i, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), MessageType3.MsgRed);
                     if (i == 0)
                     {
                         GlobalMembersVNCIU.VNCIU_UserLogout(tagDevice.hUser);
@@ -448,7 +448,7 @@ namespace ToolViewModels.ViewModel
                 {
                     Locator.Main.ZWP2PVNClient_UserLogout(hUser);
                 }
-                SendLog(LangHelper.GetResource(Status == 21 || Status == 22 ? "ToolViewModels_Main_MG_Login_1" : "ToolViewModels_Main_MG_Test_84"), 3);
+                SendLog(LangHelper.GetResource(Status == 21 || Status == 22 ? "ToolViewModels_Main_MG_Login_1" : "ToolViewModels_Main_MG_Test_84"), MessageType3.MsgRed);
                 Logger.Info($"{cloginfo.sDeviceUID}连接设备失败 Status:{Status}");
                 return Status != 0 ? Status : -1;
             }
@@ -480,7 +480,7 @@ namespace ToolViewModels.ViewModel
             }
             if (Status != 0 || (int)hStream < 0)
             {
-                SendLog(string.Format("{0}{1}", 0, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
+                SendLog(string.Format("{0}{1}", 0, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), MessageType3.MsgRed);
                 P2P_UserLogOutOne(tagDevice);
                 return Status != 0 ? Status : -1;
             }
@@ -768,7 +768,7 @@ namespace ToolViewModels.ViewModel
             bool isOK = false;
             if (Locator.Main.storage4GUserCloud != null && !string.IsNullOrEmpty(Locator.Main.storage4GUserCloud.usreName))
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), 2);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), MessageType3.Pass);
                 int error2021 = 0;
                 isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDevice, out error2021);
             }
@@ -776,12 +776,12 @@ namespace ToolViewModels.ViewModel
             if (isOK)
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                SendLog(tagDevice.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), 2);
+                SendLog(tagDevice.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), MessageType3.Pass);
             }
             else
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                SendLog(tagDevice.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), 3);
+                SendLog(tagDevice.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), MessageType3.MsgRed);
             }
         }
 

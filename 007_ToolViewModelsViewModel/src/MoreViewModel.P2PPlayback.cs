@@ -218,7 +218,7 @@ namespace ToolViewModels.ViewModel
                         if (status != 0)
                         {
                             Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
-                            SendLog(string.Format("{0}，ZWP2PVNClient_StreamMediaControl 失败", Index), 3);
+                            SendLog(string.Format("{0}，ZWP2PVNClient_StreamMediaControl 失败", Index), MessageType3.MsgRed);
                         }
                     }
                     catch (Exception ex)
@@ -239,12 +239,12 @@ namespace ToolViewModels.ViewModel
                         Locator.Main.ZWP2PVNClient_RealStreamDisconnect(streamHandle);
                         status = 0;
                     }
-                    SendLog(string.Format("{0}{1}",Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
+                    SendLog(string.Format("{0}{1}",Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), MessageType3.MsgRed);
                 }
             }
             else
             {
-                SendLog( string.Format("{0}{1}", Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), 3);
+                SendLog( string.Format("{0}{1}", Index, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), MessageType3.MsgRed);
                 Logger.Info(string.Format("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-Status：{0}", status));
                 // When the connect fails, the status is logged first and then forced to 0, so the
                 // caller gets 0 here too. Check hStream1..3 rather than the return value to see

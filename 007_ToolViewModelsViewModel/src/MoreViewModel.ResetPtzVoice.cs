@@ -104,7 +104,7 @@ namespace ToolViewModels.ViewModel
                                 if (isTestPass)
                                 {
                                     tagDeviceProbeV1Exitem.isTestPass = isTestPass;
-                                    SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                                    SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                                 }
                             }
                             else
@@ -198,14 +198,14 @@ namespace ToolViewModels.ViewModel
                                 {
                                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                                 }
-                                SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                                SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                             }
                             else
                             {
                                 isManualFail = true;
                                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                                 testitemModel.IsPass = false;
-                                SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                                SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                             }
                             if (testitemModel.NO == "00000024")
                             {
@@ -222,7 +222,7 @@ namespace ToolViewModels.ViewModel
                     else
                     {
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                        SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                     }
                 }
             }
@@ -332,13 +332,13 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                 }
             }
             else
             {
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
             }
             #endregion
         }
@@ -428,7 +428,7 @@ namespace ToolViewModels.ViewModel
                             int err = GlobalMembersVNCIU.VNCIU_PtzControl(tagDeviceProbeConfigV2Exp.hUser, Locator.Main.ptzChannel,
                                 (ePTZControlCmdCode)eCommandCode, inParam1, 0, 0, sPeed);
                             // The log shows the preset as 1-based, so inParam1 0 is shown as 1.
-                            SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), 2);
+                            SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), MessageType3.Pass);
                         }
                     }
                     else
@@ -451,12 +451,12 @@ namespace ToolViewModels.ViewModel
 
             if (testitemModel.IsArtificial)
             {
-                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_MG_Test_122"), 2);
+                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_MG_Test_122"), MessageType3.Pass);
                 // This wait is only 20 ms.
                 Thread.Sleep(2 * 10);
             }
             testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-            SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+            SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
         }
 
         public void SetPTZPreset(ClassPTZSet classPTZSetp, tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp)
@@ -528,7 +528,7 @@ namespace ToolViewModels.ViewModel
                     {
                         SetPTZ(classPTZSetp.position3 - 1, n3, tagDeviceProbeConfigV2Exp);
                         string msg = string.Format("第三次设置{0},n3={1}", classPTZSetp.position3, n3);
-                        SendLog(msg, 2);
+                        SendLog(msg, MessageType3.Pass);
                     }
                 }
             }
@@ -638,7 +638,7 @@ namespace ToolViewModels.ViewModel
                         }
                         else
                         {
-                            SendLog("云台操作时，设备已经断开", 3);
+                            SendLog("云台操作时，设备已经断开", MessageType3.MsgRed);
                             Logger.Info(string.Format("云台操作时，设备已经断开 {0}；eCommandCode{1}", inParam1, eCommandCode));
                         }
                     }
@@ -651,7 +651,7 @@ namespace ToolViewModels.ViewModel
                         }
                         else
                         {
-                            SendLog("云台操作时，设备已经断开", 3);
+                            SendLog("云台操作时，设备已经断开", MessageType3.MsgRed);
                             Logger.Info(string.Format("云台操作时，设备已经断开 {0}；eCommandCode{1}", inParam1, eCommandCode));
                         }
                     }
@@ -668,12 +668,12 @@ namespace ToolViewModels.ViewModel
                             {
                                 int err = GlobalMembersVNCIU.VNCIU_PtzControl(CurtagDeviceConfigV2.hUser, 0,
                                 (ePTZControlCmdCode)eCommandCode, inParam1, 0, 0, speed2);
-                                SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), 2);
+                                SendLog(string.Format("预置点操作{0}{1}", LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), inParam1 + 1), MessageType3.Pass);
                             }
                         }
                         else
                         {
-                            SendLog("云台操作时，设备已经断开", 3);
+                            SendLog("云台操作时，设备已经断开", MessageType3.MsgRed);
                             Logger.Info(string.Format("云台操作时，设备已经断开 {0}；eCommandCode{1}", inParam1, eCommandCode));
                         }
                     }
@@ -686,7 +686,7 @@ namespace ToolViewModels.ViewModel
                         }
                         else
                         {
-                            SendLog("云台操作时，设备已经断开", 3);
+                            SendLog("云台操作时，设备已经断开", MessageType3.MsgRed);
                             Logger.Info(string.Format("云台操作时，设备已经断开 {0}；eCommandCode{1}", inParam1, eCommandCode));
                         }
                     }
@@ -726,11 +726,11 @@ namespace ToolViewModels.ViewModel
                     }
                     if (ok)
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), 2);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), MessageType3.Pass);
                     }
                     else
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), 3);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                     }
                     bool okk = false;
                     {
@@ -763,7 +763,7 @@ namespace ToolViewModels.ViewModel
                 {
                     // StopSound takes no device, so it is called once for each device in the list.
                     Locator.Main.VideoPlay_StopSound();
-                    SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_117"), 2);
+                    SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_117"), MessageType3.Pass);
                 }
             }
             else
@@ -821,11 +821,11 @@ namespace ToolViewModels.ViewModel
 
                     if (errVoice == 0)
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), 2);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), MessageType3.Pass);
                     }
                     else
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), 3);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                     }
                 }
                 #endregion
@@ -841,11 +841,11 @@ namespace ToolViewModels.ViewModel
 
                     if (errVoice == 0)
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_117"), 2);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_117"), MessageType3.Pass);
                     }
                     else
                     {
-                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_118"), 3);
+                        SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_118"), MessageType3.MsgRed);
                     }
                 }
             }
@@ -882,11 +882,11 @@ namespace ToolViewModels.ViewModel
                 }
                 if (ok)
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), 2);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_114"), MessageType3.Pass);
                 }
                 else
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), 3);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                 }
                 bool okk = false;
                 {
@@ -916,13 +916,13 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), 2);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                     testitemModel.IsPass = false;
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), MessageType3.MsgRed);
                 }
 
                 // Sound is stopped after the operator answers, whatever the result.
@@ -966,11 +966,11 @@ namespace ToolViewModels.ViewModel
                 }
                 if (errVoice == 0)
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_116"), 2);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_116"), MessageType3.Pass);
                 }
                 else
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), 3);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                 }
                 var eResult = MessageBoxShow(LangHelper.GetResource("ToolViewModels_Main_MG_Test_27"));
 
@@ -978,13 +978,13 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), 2);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_28"), MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                     testitemModel.IsPass = false;
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_29"), MessageType3.MsgRed);
                 }
                 // Volume is reset and speaking is stopped whatever the operator answered.
                 GlobalMembersVNCIU.VNCIU_StreamSetVolume(tagDeviceProbeConfigV2Exp.hStream, 0);

@@ -44,19 +44,19 @@ namespace ToolViewModels.ViewModel
                     if (testitemModel.IsPass)
                     {
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Success"), 2);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Success"), MessageType3.Pass);
                     }
                     else
                     {
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), 3);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolCore_ToolStatics_Fail"), MessageType3.MsgRed);
                     }
 
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_1"), 3);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_1"), MessageType3.MsgRed);
                 }
 
             }
@@ -70,7 +70,7 @@ namespace ToolViewModels.ViewModel
                 {
                     case "00000001":
                         GetDID(tagDeviceProbeConfigV2Exp.m_bytP2PUUID, testitemModel);
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + "DID:" + ToolStatics.GetSunstr(tagDeviceProbeConfigV2Exp.m_bytP2PUUID), 2);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + "DID:" + ToolStatics.GetSunstr(tagDeviceProbeConfigV2Exp.m_bytP2PUUID), MessageType3.Pass);
                         break;
                     case "00000002":
                         GetAuthState(tagDeviceProbeConfigV2Exp, tagDeviceProbeConfigV2Exp.m_cAuthState, testitemModel);
@@ -122,19 +122,19 @@ namespace ToolViewModels.ViewModel
                         PTZDown(5, 112);
                         testitemModel.IsPass = true;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                         break;
                     case "00000046"://PTZ左转
                         PTZDown(5, 12);
                         testitemModel.IsPass = true;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                         break;
                     case "00000047":
                         PTZDown(1, 11);
                         testitemModel.IsPass = true;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+                        SendLog(tagDeviceProbeConfigV2Exp.StrIndex + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
                         break;
                     case "00000048":
                     case "00000049":
@@ -194,7 +194,7 @@ namespace ToolViewModels.ViewModel
             // its earlier value.
             if (String.IsNullOrEmpty(testitemModel.FileName))
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_43"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_43"), MessageType3.MsgRed);
             }
             else
             {
@@ -224,12 +224,12 @@ namespace ToolViewModels.ViewModel
                 if (isok)
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass") + " ", 2);
+                    SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass") + " ", MessageType3.Pass);
                 }
                 else
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
-                    SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                    SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                 }
                 testitemModel.IsPass = isok;
             }
@@ -265,7 +265,7 @@ namespace ToolViewModels.ViewModel
             }
             else
             {
-                SendLog(LangHelper.GetResource("Add_MoreVM_6"), 3);
+                SendLog(LangHelper.GetResource("Add_MoreVM_6"), MessageType3.MsgRed);
             }
         }
         /// <summary>
@@ -301,30 +301,30 @@ namespace ToolViewModels.ViewModel
                         if (PrintData(tagDevice, testitemModel))
                         {
                             var str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_4").Replace("{n+1}", (n + 1).ToString());
-                            SendLog(str, 2);
+                            SendLog(str, MessageType3.Pass);
                             WriteDataOne(tagDevice);
                         }
                         else
                         {
                             var str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_3").Replace("{str}", "").Replace("{n+1}", (n + 1).ToString());
-                            SendLog(str, 3);
+                            SendLog(str, MessageType3.MsgRed);
                         }
                     }
                     else
                     {
                         var str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_3").Replace("{str}", "").Replace("{n+1}", (n + 1).ToString());
-                        SendLog(str, 3);
+                        SendLog(str, MessageType3.MsgRed);
                     }
                 }
                 else
                 {
                     var str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_3").Replace("{str}", "").Replace("{n+1}", (n + 1).ToString());
-                    SendLog(str, 3);
+                    SendLog(str, MessageType3.MsgRed);
                 }
             }
             else
             {
-                SendLog(LangHelper.GetResource("Add_MoreVM_6"), 3);
+                SendLog(LangHelper.GetResource("Add_MoreVM_6"), MessageType3.MsgRed);
             }
         }
 
@@ -427,7 +427,7 @@ namespace ToolViewModels.ViewModel
                         var check = Locator.Main.IsImeiFun(CurDeviceConfigV2);
                         if (!check)
                         {
-                            SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") + ",IMEI:" + tagDeviceProbeConfigV2Exp.OEMCEXI, 3);
+                            SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") + ",IMEI:" + tagDeviceProbeConfigV2Exp.OEMCEXI, MessageType3.MsgRed);
                             testitemModel.IsPass = false;
                             isOK = false;
                             return isOK;
@@ -442,7 +442,7 @@ namespace ToolViewModels.ViewModel
                             }
                             else
                             {
-                                SendLog(testitemModel.Name + LangHelper.GetResource("Add_ToolViewModels_Main_Log_13"), 3);
+                                SendLog(testitemModel.Name + LangHelper.GetResource("Add_ToolViewModels_Main_Log_13"), MessageType3.MsgRed);
                                 isOK = false;
                                 return isOK;
                             }
@@ -472,14 +472,14 @@ namespace ToolViewModels.ViewModel
                         if (!String.IsNullOrEmpty(Result))
                         {
                             string str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_3").Replace("{str}", Result).Replace("{n+1}", (i + 1).ToString());
-                            SendLog(str, 3);
+                            SendLog(str, MessageType3.MsgRed);
                             isOK = false;
                         }
                         else
                         {
                             islog = true;
                             string str2 = LangHelper.GetResource("ToolViewModels_Main_Log_Print_4").Replace("{n+1}", (i + 1).ToString());
-                            SendLog(str2, 2);
+                            SendLog(str2, MessageType3.Pass);
                             // isOK reflects only the last copy; an earlier failed copy followed by
                             // a success still returns true.
                             isOK = true;
@@ -501,7 +501,7 @@ namespace ToolViewModels.ViewModel
             {
 
                 testitemModel.IsPass = false;
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_1"), 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Log_1"), MessageType3.MsgRed);
             }
             return isOK;
         }
@@ -512,14 +512,14 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         private void SendLogStart()
         {
-            SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_10"), 1);
+            SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_10"), (int)LogType.Start);
         }
         //获取DID
         private void GetDID(string DID, TestitemModel testitemModel)
         {
             if (String.IsNullOrEmpty(DID))
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_11"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_11"), MessageType3.MsgRed);
             }
             else
             {
@@ -534,7 +534,7 @@ namespace ToolViewModels.ViewModel
         {
             if (String.IsNullOrEmpty(DID))
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_11"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_11"), MessageType3.MsgRed);
             }
             else
             {
@@ -562,13 +562,13 @@ namespace ToolViewModels.ViewModel
                 }
                 if (tagDeviceProbeConfigV2Exp.m_cAuthState == 1)
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_12"), 2);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_12"), MessageType3.Pass);
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
                 }
                 else
                 {
-                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_13"), 3);
+                    SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_13"), MessageType3.MsgRed);
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                     testitemModel.IsPass = false;
                 }
@@ -579,7 +579,7 @@ namespace ToolViewModels.ViewModel
         {
             if (String.IsNullOrEmpty(HardwareVersion) && String.IsNullOrEmpty(SoftwareVersion))
             {
-                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_14"), 3);
+                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_14"), MessageType3.MsgRed);
             }
             else
             {
@@ -591,11 +591,11 @@ namespace ToolViewModels.ViewModel
                     {
                         if (tagDeviceProbeConfigV2Exp.m_bytDeviceVersion != Locator.MoreView.NeedDeviceVersion)
                         {
-                            SendLog(" " + LangHelper.GetResource("WpfAppTestTool_WorkitemControl_xml_3") + " " + tagDeviceProbeConfigV2Exp.m_bytDeviceVersion, 3);
+                            SendLog(" " + LangHelper.GetResource("WpfAppTestTool_WorkitemControl_xml_3") + " " + tagDeviceProbeConfigV2Exp.m_bytDeviceVersion, MessageType3.MsgRed);
                             return;
                         }
                     }
-                    SendLog(" " + tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("WpfAppTestTool_WorkitemControl_xml_3") + " " + tagDeviceProbeConfigV2Exp.m_bytDeviceVersion, 2);
+                    SendLog(" " + tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("WpfAppTestTool_WorkitemControl_xml_3") + " " + tagDeviceProbeConfigV2Exp.m_bytDeviceVersion, MessageType3.Pass);
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
                 }
@@ -622,16 +622,16 @@ namespace ToolViewModels.ViewModel
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_16"), 2);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_16"), MessageType3.Pass);
                 }
                 else
                 {
-                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_17"), 3);
+                    SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_17"), MessageType3.MsgRed);
                 }
             }
             catch (Exception ex)
             {
-                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_17"), 3);
+                SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_17"), MessageType3.MsgRed);
                 Logger.Error(ex, "MainViewModel");
             }
         }
@@ -642,7 +642,7 @@ namespace ToolViewModels.ViewModel
         /// <param name="testitemModel"></param>
         private void GetImageQuality(TestitemModel testitemModel)
         {
-            SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_110"), 3);
+            SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_110"), MessageType3.MsgRed);
         }
 
 
@@ -710,7 +710,7 @@ namespace ToolViewModels.ViewModel
                 var check = Locator.Main.IsImeiFun(tagDeviceProbeConfigV2Exp);
                 if (!check)
                 {
-                    SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") ?? "", 3);
+                    SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") ?? "", MessageType3.MsgRed);
                     testitemModel.IsPass = false;
                     return;
                 }
@@ -722,16 +722,16 @@ namespace ToolViewModels.ViewModel
                     // failed unbind is logged without stopping the reset.
                     if (Locator.Main.storage4GUserCloud != null && !String.IsNullOrEmpty(Locator.Main.storage4GUserCloud.usreName))
                     {
-                        SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), 2);
+                        SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), MessageType3.Pass);
                         int error2021 = 0;
                         Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out error2021);
                         if (isOK)
                         {
-                            SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), 2);
+                            SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), MessageType3.Pass);
                         }
                         else
                         {
-                            SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), 3);
+                            SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), MessageType3.MsgRed);
                         }
                     }
 
@@ -752,11 +752,11 @@ namespace ToolViewModels.ViewModel
                             Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out error2021);  //解绑
                             if (isOK)
                             {
-                                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), 2);
+                                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), MessageType3.Pass);
                             }
                             else
                             {
-                                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), 3);
+                                SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_23"), MessageType3.MsgRed);
                             }
                         }
                     }

@@ -716,9 +716,9 @@ namespace ToolViewModels.ViewModel
 
 			if (Locator.Main.SelICCIDInfo == null)
 			{
-				SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_30") ?? "", 3);
+				SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_30") ?? "", MessageType3.MsgRed);
                 testitemModel.ToolbarBackg = (System.Windows.Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush);
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                 return;
 			}
 			StorageUserModel storageUser = null;
@@ -739,20 +739,20 @@ namespace ToolViewModels.ViewModel
 					testitemModel.ToolbarBackg = (System.Windows.Application.Current.Resources["Bt_Key2"] as System.Windows.Media.SolidColorBrush);
 					// A failure does not reset IsPass, so a pass from an earlier run stays set.
 					testitemModel.IsPass = true;
-					SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), 2);
+					SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
 
 				}
 				else
 				{
 					testitemModel.ToolbarBackg = (System.Windows.Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush);
-					SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
+					SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
 				}
 			}
 			else
             {
                 testitemModel.ToolbarBackg = (System.Windows.Application.Current.Resources["Bt_Key3"] as System.Windows.Media.SolidColorBrush);
-                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), 3);
-                SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_31") ?? "", 3);
+                SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
+                SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_31") ?? "", MessageType3.MsgRed);
             }
 
 		}
