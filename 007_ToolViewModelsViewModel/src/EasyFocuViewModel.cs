@@ -1006,7 +1006,7 @@ namespace ToolViewModels.ViewModel
                 // Maps UI codes to SDK commands. 11 is sent with parameter 3. 111 becomes 11 with
                 // 10, 112 becomes 12 with 2, and 12 is sent with 1. Every other code is sent with
                 // 0.
-                if (eCommandCode == 11)
+                if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomIn)
                 {
                     PTZPara = 3;
                 }
@@ -1014,7 +1014,7 @@ namespace ToolViewModels.ViewModel
                 {
                     if (eCommandCode == 111)
                     {
-                        eCommandCode = 11;
+                        eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomIn;
                         PTZPara = 10;
 
                     }
@@ -1022,13 +1022,13 @@ namespace ToolViewModels.ViewModel
                     {
                         if (eCommandCode == 112)
                         {
-                            eCommandCode = 12;
+                            eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomOut;
                             PTZPara = 2;
 
                         }
                         else
                         {
-                            if (eCommandCode == 12)
+                            if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomOut)
                             {
                                 PTZPara = 1;
 

@@ -368,7 +368,7 @@ namespace ToolViewModels.ViewModel
                 int sPeed = 0;
                 // Command 11 uses speed 5 times the zoom scale for device types whose hex form
                 // contains 5140 or 5135; for example a scale of 2 gives 10. Other types use 3.
-                if (eCommandCode == 11)
+                if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomIn)
                 {
                     if (tagDeviceProbeConfigV2Exp.m_bytDevType.ToString("X").ToUpper().Contains("5140")
                         || tagDeviceProbeConfigV2Exp.m_bytDevType.ToString("X").ToUpper().Contains("5135"))
@@ -382,7 +382,7 @@ namespace ToolViewModels.ViewModel
                         sPeed = 3;
                     }
                 }
-                else if (eCommandCode == 12)
+                else if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomOut)
                 {
                     sPeed = 1;
                 }
@@ -390,12 +390,12 @@ namespace ToolViewModels.ViewModel
                 {
                     // Codes 111 and 112 are faster versions of 11 and 12: the code is turned back
                     // into 11 or 12 before it is sent, and only the speed changes.
-                    eCommandCode = 11;
+                    eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomIn;
                     sPeed = 10 * Locator.Main.nIsSupportZoomScaleMagnified;
                 }
                 else if (eCommandCode == 112)
                 {
-                    eCommandCode = 12;
+                    eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomOut;
                     sPeed = 2;
                 }
 
@@ -403,9 +403,9 @@ namespace ToolViewModels.ViewModel
                 {
                     // Codes 40, 41 and 42 are preset operations and send 0 as the fourth argument;
                     // other commands send 8.
-                    if (42 == eCommandCode
-                 || 41 == eCommandCode
-                 || 40 == eCommandCode)
+                    if ((int)ePTZControlCmdCode.ePTZControlCodePresetCall == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetClear == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetSet == eCommandCode)
                     {
                         int err = Locator.Main.ZWP2PVNClient_PTZControl(tagDeviceProbeConfigV2Exp.hUser,
                             Locator.Main.ptzChannel, (eZWP2P_PTZ_CONTROL_CODE)eCommandCode, (uint)inParam1, 0, 0, (uint)sPeed);
@@ -418,9 +418,9 @@ namespace ToolViewModels.ViewModel
                 }
                 else if (Locator.Main.DevType == 0)
                 {
-                    if (42 == eCommandCode
-                 || 41 == eCommandCode
-                 || 40 == eCommandCode)
+                    if ((int)ePTZControlCmdCode.ePTZControlCodePresetCall == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetClear == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetSet == eCommandCode)
                     {
                         // A negative preset index is not sent to the device.
                         if (0 <= inParam1)
@@ -465,10 +465,10 @@ namespace ToolViewModels.ViewModel
             {
                 // Code 42 is used when position1_U is 1, otherwise 40; the preset number from the
                 // config is 1-based.
-                int n = 40;
+                int n = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                 if (classPTZSetp.position1_U == 1)
                 {
-                    n = 42;
+                    n = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                 }
 
                 // A position of 0 or less skips this step.
@@ -491,10 +491,10 @@ namespace ToolViewModels.ViewModel
                     }
                 }
 
-                int n2 = 40;
+                int n2 = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                 if (classPTZSetp.position2_U == 1)
                 {
-                    n2 = 42;
+                    n2 = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                 }
 
                 if (classPTZSetp.position2 - 1 >= 0)
@@ -518,10 +518,10 @@ namespace ToolViewModels.ViewModel
                         }
                     }
 
-                    int n3 = 40;
+                    int n3 = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                     if (classPTZSetp.position3_U == 1)
                     {
-                        n3 = 42;
+                        n3 = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                     }
 
                     if (classPTZSetp.position3 - 1 >= 0)
@@ -549,7 +549,7 @@ namespace ToolViewModels.ViewModel
                 int speed2 = 0;
                 // This overload sends on channel 0, while the other SetPTZ uses
                 // Locator.Main.ptzChannel.
-                if (eCommandCode == 11)
+                if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomIn)
                 {
                     if (CurtagDeviceConfigV2.m_bytDevType.ToString("X").ToUpper().Contains("5140")
                         || CurtagDeviceConfigV2.m_bytDevType.ToString("X").ToUpper().Contains("5135"))
@@ -563,7 +563,7 @@ namespace ToolViewModels.ViewModel
                 }
                 else if (eCommandCode == 111)
                 {
-                    eCommandCode = 11;
+                    eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomIn;
                     if (CurtagDeviceConfigV2.m_bytDevType.ToString("X").ToUpper().Contains("5140")
                         || CurtagDeviceConfigV2.m_bytDevType.ToString("X").ToUpper().Contains("5135"))
                     {
@@ -575,10 +575,10 @@ namespace ToolViewModels.ViewModel
                 }
                 else if (eCommandCode == 112)
                 {
-                    eCommandCode = 12;
+                    eCommandCode = (int)ePTZControlCmdCode.ePTZControlCodeZoomOut;
                     speed2 = 2;
                 }
-                else if (eCommandCode == 12)
+                else if (eCommandCode == (int)ePTZControlCmdCode.ePTZControlCodeZoomOut)
                 {
                     speed2 = 1;
                 }
@@ -625,9 +625,9 @@ namespace ToolViewModels.ViewModel
 
                 if (Locator.Main.DevType == 2)
                 {
-                    if (42 == eCommandCode
-                  || 41 == eCommandCode
-                  || 40 == eCommandCode)
+                    if ((int)ePTZControlCmdCode.ePTZControlCodePresetCall == eCommandCode
+                  || (int)ePTZControlCmdCode.ePTZControlCodePresetClear == eCommandCode
+                  || (int)ePTZControlCmdCode.ePTZControlCodePresetSet == eCommandCode)
                     {
                         // A handle of -1 means the device has disconnected; the command is logged
                         // and not sent.
@@ -658,9 +658,9 @@ namespace ToolViewModels.ViewModel
                 }
                 else if (Locator.Main.DevType == 0)
                 {
-                    if (42 == eCommandCode
-                 || 41 == eCommandCode
-                 || 40 == eCommandCode)
+                    if ((int)ePTZControlCmdCode.ePTZControlCodePresetCall == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetClear == eCommandCode
+                 || (int)ePTZControlCmdCode.ePTZControlCodePresetSet == eCommandCode)
                     {
                         if (CurtagDeviceConfigV2.hUser != new IntPtr(-1))
                         {
