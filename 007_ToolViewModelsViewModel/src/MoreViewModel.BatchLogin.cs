@@ -469,7 +469,7 @@ namespace ToolViewModels.ViewModel
 
             tagZWP2P_REALSTREAM_PARA streamPara = default(tagZWP2P_REALSTREAM_PARA);
             streamPara.dwChannel = 0;
-            streamPara.eMediaQuality = Locator.Main.Quality ? (tageZWP2P_QUALITY_LEVEL)1 : (tageZWP2P_QUALITY_LEVEL)6;
+            streamPara.eMediaQuality = Locator.Main.Quality ? tageZWP2P_QUALITY_LEVEL.eZWP2P_QUALITY_MAX : tageZWP2P_QUALITY_LEVEL.eZWP2P_QUALITY_SUPER;
             IntPtr hStream = new IntPtr(-1);
             Status = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, streamPara);
             // Status 203 (timeout) is retried twice, 200 ms apart, as in OpenStreamS.

@@ -155,11 +155,12 @@ namespace ToolViewModels.ViewModel
             IntPtr streamHandle = new IntPtr(-1);
             tagZWP2P_REALSTREAM_PARA tagZWP2P_REALSTREAM_PARA = new tagZWP2P_REALSTREAM_PARA();
             tagZWP2P_REALSTREAM_PARA.dwChannel = (uint)Index;
-            // The default quality level is 6. It is switched to 1 when Quality is set.
-            tagZWP2P_REALSTREAM_PARA.eMediaQuality = (tageZWP2P_QUALITY_LEVEL)6;
+            // The default quality level is eZWP2P_QUALITY_SUPER. It is switched to eZWP2P_QUALITY_MAX
+            // when Quality is set.
+            tagZWP2P_REALSTREAM_PARA.eMediaQuality = tageZWP2P_QUALITY_LEVEL.eZWP2P_QUALITY_SUPER;
 
             if (Locator.Main.Quality)
-                tagZWP2P_REALSTREAM_PARA.eMediaQuality = (tageZWP2P_QUALITY_LEVEL)1;
+                tagZWP2P_REALSTREAM_PARA.eMediaQuality = tageZWP2P_QUALITY_LEVEL.eZWP2P_QUALITY_MAX;
             status = Locator.Main.ZWP2PVNClient_RealStreamConnect(ref streamHandle, tagDeviceProbeConfigV2Ex.hUser, tagZWP2P_REALSTREAM_PARA);
             // The connect is tried up to three times in all, with a 200 ms pause between tries,
             // and only while the status stays 203. Any other status ends the retries at once.

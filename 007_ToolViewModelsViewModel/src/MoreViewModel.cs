@@ -1008,8 +1008,8 @@ namespace ToolViewModels.ViewModel
             IntPtr ptrTempGetConfig = Marshal.AllocHGlobal(size);
             Marshal.StructureToPtr(tempConfigInfo, ptrTempGetConfig, false);
 
-            GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)1, 10000);
-            GlobalMembersVNCIU.VNCIU_SetAttribute((eClientSDKAttributeType)2, 5000);
+            GlobalMembersVNCIU.VNCIU_SetAttribute(eClientSDKAttributeType.eConnectTimeout, 10000);
+            GlobalMembersVNCIU.VNCIU_SetAttribute(eClientSDKAttributeType.eSendDataTimeout, 5000);
             int nRet = GlobalMembersVideoNetClient.VNCLIENT_API_DeviceProbeGetConfig(Mac, 5555, ref tempUserPara, ptrTempGetConfig);
 
             // The SDK fills the request buffer in place, so the reply is read from the same

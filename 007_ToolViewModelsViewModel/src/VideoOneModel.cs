@@ -426,14 +426,14 @@ namespace ToolViewModels.ViewModel
                         zwFrameHeader Frame_Header = default(zwFrameHeader);
                         // Every rebuilt frame header starts with this fixed start code.
                         Frame_Header.DataPacketStartCode = 0xB7010000;
-                        if (cFrameData.uiFrameType == 8)//音频
+                        if (cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)//音频
                         {
-                            Frame_Header.FrameType = 8;
+                            Frame_Header.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
                         }
                         else
                             Frame_Header.FrameType = (byte)cFrameData.uiFrameType;
                         // Audio codec IDs not in this table leave CodecId at 0.
-                        if (cFrameData.uiFrameType == 8)//音频
+                        if (cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)//音频
                         {
                             switch (cFrameData.cCodecID)
                             {
@@ -457,7 +457,7 @@ namespace ToolViewModels.ViewModel
                                     break;
                             }
                         }
-                        else if (cFrameData.uiFrameType == 1 || cFrameData.uiFrameType == 2)//视频
+                        else if (cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I || cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)//视频
                         {
                             switch (cFrameData.cCodecID)
                             {
@@ -478,7 +478,7 @@ namespace ToolViewModels.ViewModel
                         Frame_Header.nOverloadLen = cFrameData.dwBufferLen;
 
 
-                        if (cFrameData.uiFrameType == 8)
+                        if (cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
                         {
                             // Time is kept in milliseconds (uiMSec / 1000, which suggests uiMSec
                             // holds microseconds) and multiplied by 90 for the decoder. For
@@ -507,7 +507,7 @@ namespace ToolViewModels.ViewModel
                             cFrameData.pBuffer.CopyTo(frameBytes, 0);
                             cFrameBuffer.cFrameBuffer.pBuffer = frameBytes;
                             cFrameBuffer.cFrameBuffer.dwBufLen = cFrameData.dwBufferLen;
-                            if ((isGetVide==0 && cFrameData.uiFrameType == 1) || isGetVide > 0)
+                            if ((isGetVide==0 && cFrameData.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I) || isGetVide > 0)
                             {
                                 var Status = Locator.Main.VideoPlay_InputData(nPort, cFrameBuffer.cFrameBuffer.pBuffer, cFrameBuffer.cFrameBuffer.dwBufLen);
                                 // Caps the counter at 50000, then drops it to 1000 so it never
