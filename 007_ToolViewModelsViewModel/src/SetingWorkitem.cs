@@ -255,12 +255,12 @@ namespace ToolViewModels.ViewModel
         {
             // Ranks below 4 query the database. Rank 4 uses the local template file, read only
             // while the list is empty. Other ranks keep the current list.
-            if (Locator.Main.UserModel.Rank < 4)
+            if (Locator.Main.UserModel.Rank < Rank1.Production)
             {
                 EquipmentTypeCollection = DBHelper.Instance.GetEquipmentModels(Locator.Main.UserModel, Locator.Main.UserModel.SteEquipmentIDS);
             }
             else
-            if (Locator.Main.UserModel.Rank == 4)
+            if (Locator.Main.UserModel.Rank == Rank1.Production)
             {
                 if (EquipmentTypeCollection == null)
                 {
@@ -304,12 +304,12 @@ namespace ToolViewModels.ViewModel
             // Ranks below 4 read from the database. Rank 4 filters the local template by the given
             // NOs, keeping the template order, not the order of the list. Other ranks keep the
             // previous catalogue.
-            if (Locator.Main.UserModel.Rank < 4)
+            if (Locator.Main.UserModel.Rank < Rank1.Production)
             {
                 allTestitemModelCollection = DBHelper.Instance.GetTestitemModels(Locator.Main.UserModel, strNOs);
             }
             else
-            if (Locator.Main.UserModel.Rank == 4)
+            if (Locator.Main.UserModel.Rank == Rank1.Production)
             {
                 if (allTestitemModelCollection != null)
                 {

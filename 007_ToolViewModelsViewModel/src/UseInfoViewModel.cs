@@ -202,9 +202,9 @@ namespace ToolViewModels.ViewModel
             // A new account is one rank below its creator, capped at 3; a rank 2 user creates rank
             // 3, and rank 4 or higher also creates rank 3.
             EditUserModel.Rank = Locator.Main.UserModel.Rank + 1; // 新建账户都是比上一级账户低一级
-            if(Locator.Main.UserModel.Rank > 3) // 特殊处理
+            if(Locator.Main.UserModel.Rank > Rank1.Familiar) // 特殊处理
             {
-                EditUserModel.Rank = 3;
+                EditUserModel.Rank = Rank1.Familiar;
             }
 
             bool ret = EditUserModelFun(1); // 添加
