@@ -543,17 +543,17 @@ namespace ToolWPFControl
                 // checked against the per-font limit below, so one character may count as more
                 // than one.
                 int size = ToolStatics.ConvertStrtobytesCont(tb_OsdV2Text00.Text, 32);
-                int _FontSize = 1;
+                int osdFontSize = 1;
                 if (wp_OsdV2Text00_Size.Visibility == Visibility.Visible)
                 {
                     // With nothing selected the default is kept.
                     if (tb_FontSize.SelectedValue != null)
-                        _FontSize = _FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
+                        osdFontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
                     // Sizes outside 1 to 5 fall back to 2. When the size row is hidden, the size
                     // stays 1 and the limit stays 30.
-                    if (_FontSize <= 0 || _FontSize > 5)
+                    if (osdFontSize <= 0 || osdFontSize > 5)
                     {
-                        _FontSize = 2;//默认写死为小字体
+                        osdFontSize = 2;//默认写死为小字体
                     }
                 }
 
@@ -561,11 +561,11 @@ namespace ToolWPFControl
                 // size allows 30. For example, font 4 with a count of 25 is rejected, but the same
                 // text at font 2 is saved.
                 int oSDLength = 30;
-                if (_FontSize == 5)
+                if (osdFontSize == 5)
                 {
                     oSDLength = 18;
                 }
-                else if (_FontSize == 4)
+                else if (osdFontSize == 4)
                 {
                     oSDLength = 22;
                 }
@@ -585,14 +585,14 @@ namespace ToolWPFControl
                             // OsdKind 1 and FontSize are stored so the image can be rebuilt later
                             // from the saved settings.
                             ToolCore.INI.WriteIni("OsdCfg", "OsdKind", 1, strFileName);//保存bmpos便于重新配置灯板重新生成bmp图片
-                            ToolCore.INI.WriteIni("OsdCfg", "FontSize", _FontSize, strFileName);//字体大小
+                            ToolCore.INI.WriteIni("OsdCfg", "FontSize", osdFontSize, strFileName);//字体大小
                             // CreateBMP renders the image at the chosen font size. Its result is
                             // stored only when it is not blank, so a failed render leaves any
                             // earlier IsSupportOSDBMPName unchanged.
-                            string stos = ToolCore.BMPFile.CreateBMP(tb_OsdV2Text00.Text, _FontSize);
-                            if (!string.IsNullOrWhiteSpace(stos))
+                            string bmpFileName = ToolCore.BMPFile.CreateBMP(tb_OsdV2Text00.Text, osdFontSize);
+                            if (!string.IsNullOrWhiteSpace(bmpFileName))
                             {
-                                ToolCore.INI.WriteIni("FunctionSupport", "IsSupportOSDBMPName", stos, strFileName);//生成bmpos图片并保存路径
+                                ToolCore.INI.WriteIni("FunctionSupport", "IsSupportOSDBMPName", bmpFileName, strFileName);//生成bmpos图片并保存路径
                             }
                         }
                         else

@@ -580,26 +580,26 @@ namespace ToolWPFControl
                 // the limit for the chosen font size.
                 int lenth = ToolStatics.ConvertStrtobytesCont(tb_OsdV2Text00.Text, 32);
                 // The font size defaults to 1 when the size row is hidden.
-                int FontSize = 1;
+                int osdFontSize = 1;
                 if (wp_OsdV2Text00_Size.Visibility == Visibility.Visible)
                 {
                     // With nothing selected the default is kept.
                     // Values at or below 0, or above 5, become 2.
                     if (tb_FontSize.SelectedValue != null)
-                        FontSize = FontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
-                    if (FontSize <= 0 || (FontSize > 5))
+                        osdFontSize = Convert.ToInt32(tb_FontSize.SelectedValue.ToString());
+                    if (osdFontSize <= 0 || (osdFontSize > 5))
                     {
-                        FontSize = 2;
+                        osdFontSize = 2;
                     }
                 }
                 // The byte limit depends on font size: 30 by default, 22 for size 4, 18 for size
                 // 5. For example, 20 bytes pass at size 4 but fail at size 5.
                 int maxcont = 30;//模拟最大30字符
-                if (FontSize == 5)
+                if (osdFontSize == 5)
                 {
                     maxcont = 18;//数字趴的小
                 }
-                else if (FontSize == 4)
+                else if (osdFontSize == 4)
                 {
                     maxcont = 22;//数字趴的小
                 }
@@ -620,14 +620,14 @@ namespace ToolWPFControl
                             INI.WriteIni("OsdCfg", "BmpOsd00Line00_Chn00", strOSDContent, strFileName);
                             INI.WriteIni("FunctionSupport", "IsSupportOSDBMPSetting", 1, strFileName);
                             INI.WriteIni("OsdCfg", "OsdKind", 1, strFileName);
-                            INI.WriteIni("OsdCfg", "FontSize", FontSize, strFileName);
+                            INI.WriteIni("OsdCfg", "FontSize", osdFontSize, strFileName);
                             //20200504  C3000B BMP
-                            string FileList = BMPFile.CreateBMP(tb_OsdV2Text00.Text, FontSize);
+                            string bmpFileName = BMPFile.CreateBMP(tb_OsdV2Text00.Text, osdFontSize);
                             // The BMP file list is written only if rendering returned a non-blank
                             // name list.
-                            if (!string.IsNullOrWhiteSpace(FileList))
+                            if (!string.IsNullOrWhiteSpace(bmpFileName))
                             {
-                                INI.WriteIni("FunctionSupport", "IsSupportOSDBMPName", FileList, strFileName);
+                                INI.WriteIni("FunctionSupport", "IsSupportOSDBMPName", bmpFileName, strFileName);
                             }
                         }
                         else
