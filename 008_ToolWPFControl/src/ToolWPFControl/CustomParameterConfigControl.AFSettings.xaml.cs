@@ -283,7 +283,7 @@ namespace ToolWPFControl
                 int.TryParse(tb_PTZ_CruiseStart_5.Text, out iTemp);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_CruiseStart_3.Text) && cb_PTZ_CruiseStart_4.SelectedIndex >= 0)
                 {
-                    strCreateCruiseStart += string.Format("{0},{1},{2}", (int)iTemp, cb_PTZ_CruiseStart_4.SelectedValue, tb_PTZ_CruiseStart_3.Text);
+                    strCreateCruiseStart += string.Format("{0},{1},{2}", iTemp, cb_PTZ_CruiseStart_4.SelectedValue, tb_PTZ_CruiseStart_3.Text);
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace ToolWPFControl
                 int.TryParse(tb_PTZ_CruiseStop_5.Text, out iTemp);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_CruiseStop_3.Text) && cb_PTZ_CruiseStop_4.SelectedIndex >= 0)
                 {
-                    strCreateCruiseStop += string.Format("{0},{1},{2}", (int)iTemp, cb_PTZ_CruiseStop_4.SelectedValue, tb_PTZ_CruiseStop_3.Text);
+                    strCreateCruiseStop += string.Format("{0},{1},{2}", iTemp, cb_PTZ_CruiseStop_4.SelectedValue, tb_PTZ_CruiseStop_3.Text);
                 }
                 else
                 {
@@ -333,7 +333,7 @@ namespace ToolWPFControl
                 int.TryParse(tb_PTZ_TrackStart_5.Text, out iTemp);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_TrackStart_3.Text) && cb_PTZ_TrackStart_4.SelectedIndex >= 0)
                 {
-                    strCreateTrackStart += string.Format("{0},{1},{2}", (int)iTemp, cb_PTZ_TrackStart_4.SelectedValue, tb_PTZ_TrackStart_3.Text);
+                    strCreateTrackStart += string.Format("{0},{1},{2}", iTemp, cb_PTZ_TrackStart_4.SelectedValue, tb_PTZ_TrackStart_3.Text);
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace ToolWPFControl
                 int.TryParse(tb_PTZ_TrackStop_5.Text, out iTemp);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_TrackStop_3.Text) && cb_PTZ_TrackStop_4.SelectedIndex >= 0)
                 {
-                    strCreateTrackStop += string.Format("{0},{1},{2}", (int)iTemp, cb_PTZ_TrackStop_4.SelectedValue, tb_PTZ_TrackStop_3.Text);
+                    strCreateTrackStop += string.Format("{0},{1},{2}", iTemp, cb_PTZ_TrackStop_4.SelectedValue, tb_PTZ_TrackStop_3.Text);
                 }
                 else
                 {
