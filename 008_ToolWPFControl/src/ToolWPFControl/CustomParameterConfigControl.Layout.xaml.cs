@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using ToolControls;
 
 namespace ToolWPFControl
@@ -522,11 +521,11 @@ namespace ToolWPFControl
             this.tb_PTZ0201 = CreateNumericTextBox(tb_PTZ0201_LostFocus);
             ButtonEx maxStepButton1 = new ButtonEx();
             maxStepButton1.Content = "Max...";
-            ((ButtonBase)maxStepButton1).Click += MaxSt_Click_1;
+            maxStepButton1.Click += MaxSt_Click_1;
             this.tb_PTZ0202 = CreateNumericTextBox(tb_PTZ0201_LostFocus);
             ButtonEx maxStepButton2 = new ButtonEx();
             maxStepButton2.Content = "Max...";
-            ((ButtonBase)maxStepButton2).Click += MaxSt_Click_2;
+            maxStepButton2.Click += MaxSt_Click_2;
             this.WP_PTZH3 = CreatePanel(this.tb_PTZ0201, maxStepButton1, this.tb_PTZ0202, maxStepButton2);
 
             this.tb_PTZ0203 = CreateNumericTextBox(tb_PTZ0301_LostFocus);
@@ -684,13 +683,13 @@ namespace ToolWPFControl
 
             //操作按钮
             this.btx_clear = new ButtonEx();
-            ((ButtonBase)this.btx_clear).Click += btx_clear_Click;
+            this.btx_clear.Click += btx_clear_Click;
             this.btx_Read = new ButtonEx();
-            ((ButtonBase)this.btx_Read).Click += btx_Read_Click;
+            this.btx_Read.Click += btx_Read_Click;
             this.btx_Save = new ButtonEx();
-            ((ButtonBase)this.btx_Save).Click += btx_Save_Click;
+            this.btx_Save.Click += btx_Save_Click;
             ButtonEx iniButton = new ButtonEx();
-            ((ButtonBase)iniButton).Click += ButtonEx_Click_ini;
+            iniButton.Click += ButtonEx_Click_ini;
             this.btx_clear.Content = "Clear";
             this.btx_Read.Content = "Read";
             this.btx_Save.Content = "Save";
