@@ -190,7 +190,7 @@ namespace WpfPrintTools
 
             // After a reload, the checkbox panel matches the selected image: the QR field list for
             // a non-fixed QR image, and the barcode list otherwise.
-            if (graphicsImage != null && !graphicsImage.isFixed && ((GraphicsRectangleBase)graphicsImage).IsQR)
+            if (graphicsImage != null && !graphicsImage.isFixed && graphicsImage.IsQR)
             {
                 SetWrapPanel_CodeInfoFromTextStyle3();
             }
