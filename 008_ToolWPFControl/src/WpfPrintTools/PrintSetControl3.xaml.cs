@@ -946,7 +946,7 @@ namespace WpfPrintTools
                         this.drawingCanvas.Tool = ToolType.Image;
                         break;
                     case 6://控件图片
-                        string indexPath=string.Empty;
+                        string indexPath;
                         if (isRarFile)
                         {
                             indexPath = ToolCore.INI.newDetectDirTemp;
@@ -958,7 +958,6 @@ namespace WpfPrintTools
                         this.drawingCanvas.imageSource = null;
                         this.drawingCanvas.Tool = ToolType.Image;
                         System.Windows.Forms.OpenFileDialog openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-                        openFileDialog1.Filter = " (.*)|*.*";
                         openFileDialog1.Filter = "(*.jpg)|*.jpg|(*.png)|*.png|All Files|*.*";
                         openFileDialog1.InitialDirectory = indexPath;
 

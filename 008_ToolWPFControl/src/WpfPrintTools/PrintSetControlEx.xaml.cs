@@ -891,7 +891,7 @@ namespace WpfPrintTools
                         break;
                     case 6:
                         //加载图片
-                        string _ImageFileDirectory = ToolCore.INI.newDetectDirTemp;
+                        string _ImageFileDirectory;
                         // A rar-style template keeps its images in the temporary detect folder.
                         // Otherwise they go under the user data path.
                         if (isRarFile)
@@ -904,7 +904,6 @@ namespace WpfPrintTools
                         drawingCanvas.imageSource = null;                        
                         drawingCanvas.Tool = DrawToolsLib.ToolType.Image;
                         System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
-                        dialog.Filter = " (.*)|*.*";
                         dialog.Filter = "(*.jpg)|*.jpg|(*.png)|*.png|All Files|*.*";
                         dialog.InitialDirectory = _ImageFileDirectory;
                         System.Windows.Forms.DialogResult result = dialog.ShowDialog();
