@@ -42,8 +42,7 @@ namespace WpfPrintTools {
         /// dialog.
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e) {
-            string str = tb_StrRQ.Text;
-            M_str = str ;
+            M_str = tb_StrRQ.Text;
             DialogResult = true;
             Close();
         }
