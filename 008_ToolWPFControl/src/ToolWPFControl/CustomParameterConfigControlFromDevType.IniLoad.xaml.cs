@@ -265,14 +265,12 @@ namespace ToolWPFControl
 
                 GetPTZMore(strFileName);
 
-                string _ytmp = "";
-
                 // A blank value clears the selection with index -1. Assigning an empty
                 // SelectedValue instead could leave the old item selected.
-                _ytmp = INI.ReadIni("PTZ_Track_0", "TrackZoomEnable", strFileName);
-                if (!String.IsNullOrWhiteSpace(_ytmp))
+                string trackZoomEnable = INI.ReadIni("PTZ_Track_0", "TrackZoomEnable", strFileName);
+                if (!String.IsNullOrWhiteSpace(trackZoomEnable))
                 {
-                    cb_more_PTZ_Zoom.SelectedValue = _ytmp;
+                    cb_more_PTZ_Zoom.SelectedValue = trackZoomEnable;
                 }
                 else
                 {
@@ -449,30 +447,11 @@ namespace ToolWPFControl
                 #region ONVIF任务参数
                 if (wp_ONVIF_ODM.Visibility == Visibility.Visible)
                 {
-                    string _tempinc = "";
-
-                    _tempinc = INI.ReadIni("DeviceInfo", "Country", strFileName);
-                    tb_ODMCountry.Text = _tempinc;
-
-                    _tempinc = "";
-
-                    _tempinc = INI.ReadIni("DeviceInfo", "City", strFileName);
-                    tb_ODMCity.Text = _tempinc;
-
-                    _tempinc = "";
-
-                    _tempinc = INI.ReadIni("DeviceInfo", "Manufacturer", strFileName);
-                    tb_ODMManufacturer.Text = _tempinc;
-
-                    _tempinc = "";
-
-                    _tempinc = INI.ReadIni("DeviceInfo", "Model", strFileName);
-                    tb_ODMModel.Text = _tempinc;
-
-                    _tempinc = "";
-
-                    _tempinc = INI.ReadIni("DeviceInfo", "Name", strFileName);
-                    tb_ODMName.Text = _tempinc;
+                    tb_ODMCountry.Text = INI.ReadIni("DeviceInfo", "Country", strFileName);
+                    tb_ODMCity.Text = INI.ReadIni("DeviceInfo", "City", strFileName);
+                    tb_ODMManufacturer.Text = INI.ReadIni("DeviceInfo", "Manufacturer", strFileName);
+                    tb_ODMModel.Text = INI.ReadIni("DeviceInfo", "Model", strFileName);
+                    tb_ODMName.Text = INI.ReadIni("DeviceInfo", "Name", strFileName);
                 }
                 #endregion
 
@@ -500,7 +479,6 @@ namespace ToolWPFControl
                     // 读取库存数据
                     if (wp_PTZ_LR_1.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "bSptPtzLeft", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
@@ -510,7 +488,6 @@ namespace ToolWPFControl
 
                     if (wp_PTZ_LR_2.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "bSptPtzRight", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
@@ -520,14 +497,12 @@ namespace ToolWPFControl
 
                     if (WP_PTZH2_LR.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxSpeed", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
                             tb_PTZ0101_LR.Text = _tempinc;
                         }
 
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxSpeed", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
@@ -537,14 +512,12 @@ namespace ToolWPFControl
 
                     if (WP_PTZH3_LR.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxStep", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
                             tb_PTZ0201_LR.Text = _tempinc;
                         }
 
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxStep", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
@@ -554,14 +527,12 @@ namespace ToolWPFControl
 
                     if (WP_PTZH5_L.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLeftHorzReverse", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
                             cb_PTZ003_L.SelectedValue = _tempinc;
                         }
 
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLeftVertReverse", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
@@ -571,14 +542,12 @@ namespace ToolWPFControl
 
                     if (WP_PTZH5_R.Visibility == Visibility.Visible)
                     {
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzRightHorzReverse", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
                             cb_PTZ003_R.SelectedValue = _tempinc;
                         }
 
-                        _tempinc = "";
                         _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzRightVertReverse", strFileName);
                         if (!String.IsNullOrEmpty(_tempinc))
                         {
