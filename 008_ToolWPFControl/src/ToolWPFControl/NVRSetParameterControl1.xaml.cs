@@ -635,10 +635,9 @@ namespace ToolWPFControl
         /// Encoding then decoding with UTF-8 returns the same text for well-formed strings. Lone
         /// surrogates come back as the replacement character.
         /// </summary>
-        private string ToUFT8(string str1)
+        private string ToUTF8(string str1)
         {
-            string str = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(str1));
-            return str;
+            return Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(str1));
         }
 
         /// <summary>
@@ -877,14 +876,12 @@ namespace ToolWPFControl
                     cb_RemotePbCap.SelectedValue = strRemotePbCap;
                 }
 
-                strvalue = "";
                 strvalue = INI.ReadIni("FunctionSupport", "RetrievePwModeKey", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
                     cb_RetrievePwModeKey.SelectedValue = strvalue;
                 }
 
-                strvalue = "";
                 strvalue = INI.ReadIni("FunctionSupport", "DiskInfoCustom", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
@@ -894,7 +891,6 @@ namespace ToolWPFControl
                 // All boxes are unchecked first, so only the languages named in the file end up
                 // checked. ClearData does not reset them.
                 SetDefaultLanguage(WrapPanel_Lang_1, false);
-                strvalue = "";
                 strvalue = INI.ReadIni("DefaultValue", "DefaultLanguageOpt", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
@@ -902,33 +898,28 @@ namespace ToolWPFControl
                 }
 
 
-                strvalue = "";
                 strvalue = INI.ReadIni("FunctionSupport", "SpecialCharPWD", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
                     cb_SpecialCharPWD.SelectedValue = strvalue;
                 }
 
-                strvalue = "";
                 strvalue = INI.ReadIni("DefaultValue", "SubRecord", PathFile);
                
                 if (!string.IsNullOrEmpty(strvalue))
                 {
                     cb_SunStream.SelectedValue = strvalue;
                 }
-                strvalue = "";
                 strvalue = INI.ReadIni("AIConfDefault", "IPCFaceReco", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
                     cb_AISeting.SelectedValue = strvalue;
                 }
-                strvalue = "";
                 strvalue = INI.ReadIni("AIConfDefault", "NVRAI", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
                     cb_NVRAI.SelectedValue = strvalue;
                 }
-                strvalue = "";
                 strvalue = INI.ReadIni("DefaultValue", "DiskErrBeepAlarm", PathFile);
                 if (!string.IsNullOrEmpty(strvalue))
                 {
@@ -1116,9 +1107,8 @@ namespace ToolWPFControl
                     WriteData(PathFile);
                     string str = System.IO.File.ReadAllText(PathFile, Encoding.Default);
                     File.Delete(PathFile);
-                    string target = PathFile;
                     // Encoding.UTF8 writes a byte order mark at the start of the file.
-                    File.WriteAllText(target, str, Encoding.UTF8);
+                    File.WriteAllText(PathFile, str, Encoding.UTF8);
 
                     MessageBoxShowOKButton(PathFile + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
                 }
