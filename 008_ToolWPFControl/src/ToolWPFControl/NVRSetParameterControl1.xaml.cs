@@ -1087,16 +1087,16 @@ namespace ToolWPFControl
 
         private void btx_Save_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.SaveFileDialog openFileDialog = new System.Windows.Forms.SaveFileDialog();
-            openFileDialog.Filter = " (.ini)|*.ini";
-            openFileDialog.FileName = "customizedfile";
-            openFileDialog.InitialDirectory = INI.UserDataPath;
+            System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            saveFileDialog.Filter = " (.ini)|*.ini";
+            saveFileDialog.FileName = "customizedfile";
+            saveFileDialog.InitialDirectory = INI.UserDataPath;
 
-            System.Windows.Forms.DialogResult result = openFileDialog.ShowDialog();
+            System.Windows.Forms.DialogResult result = saveFileDialog.ShowDialog();
 
             if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
-                string PathFile = openFileDialog.FileName;
+                string PathFile = saveFileDialog.FileName;
 
 
                 // The order matters. The file is emptied first, then the INI keys are written, and
