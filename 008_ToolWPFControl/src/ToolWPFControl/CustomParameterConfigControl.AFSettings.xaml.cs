@@ -73,9 +73,9 @@ namespace ToolWPFControl
         }
         /// <summary>
         /// Empties every advanced pan-tilt and zoom field. This clears out old values before
-        /// ReadAFDate, which only fills fields.
+        /// ReadAFData, which only fills fields.
         /// </summary>
-        private void ClearAFDate()
+        private void ClearAFData()
         {
             #region 巡航开始
             tb_PTZ_CruiseStart_0.IsChecked = false;
@@ -118,10 +118,10 @@ namespace ToolWPFControl
         /// <summary>
         /// Fills the advanced pan-tilt and zoom fields from the PTZ_ADV_SET section. It only sets
         /// fields; it never clears them. A missing key, a short list or a "0" leaves whatever the
-        /// control already shows, so ClearAFDate has to run first or values from an earlier file
+        /// control already shows, so ClearAFData has to run first or values from an earlier file
         /// stay on screen.
         /// </summary>
-        private void ReadAFDate(string strFileName)
+        private void ReadAFData(string strFileName)
         {
             string strCruisestart = INI.ReadIni("PTZ_ADV_SET", "CruiseStart", strFileName);
             string strCruiseStop = INI.ReadIni("PTZ_ADV_SET", "CruiseStop", strFileName);
@@ -130,7 +130,7 @@ namespace ToolWPFControl
             string strDzoomMaxMultiple = INI.ReadIni("PTZ_ADV_SET", "DzoomMaxMultiple", strFileName);
             string strDzoomCustomMultiple = INI.ReadIni("PTZ_ADV_SET", "DzoomCustomMultiple", strFileName);
             // Both the ASCII comma and the full-width comma split fields, so hand-edited files
-            // typed with either keyboard mode still parse. SaveAFDate always writes the ASCII
+            // typed with either keyboard mode still parse. SaveAFData always writes the ASCII
             // comma.
             char[] charArr = { ',', '，' }; //逗号分隔符 英文状态下的和中文状态下的
             #region 巡航开始
@@ -147,7 +147,7 @@ namespace ToolWPFControl
                 {
                     if (arr[0] == "1") tb_PTZ_CruiseStart_0.IsChecked = true; else tb_PTZ_CruiseStart_0.IsChecked = false;
                     // An empty or "0" value means the pair is unset. Its combo is left unchanged,
-                    // so the "0,0,0" tail that SaveAFDate writes for a missing second pair reads
+                    // so the "0,0,0" tail that SaveAFData writes for a missing second pair reads
                     // back as nothing.
                     if (!string.IsNullOrWhiteSpace(arr[2]) && arr[2] != "0")
                     {
@@ -250,11 +250,11 @@ namespace ToolWPFControl
 
         }
         /// <summary>
-        /// Builds each key in the same six-part order that ReadAFDate expects. A group is produced
+        /// Builds each key in the same six-part order that ReadAFData expects. A group is produced
         /// only when its first text and first combo are both filled, so a half-filled group is
         /// dropped rather than written.
         /// </summary>
-        private void SaveAFDate(string strFileName)
+        private void SaveAFData(string strFileName)
         {
             string strCreateCruiseStart = "";
             string strCreateCruiseStop = "";
@@ -273,7 +273,7 @@ namespace ToolWPFControl
                 {
                     strCreateCruiseStart += "0,";
                 }
-                // This writes the combo's SelectedValue, while ReadAFDate restores it by index
+                // This writes the combo's SelectedValue, while ReadAFData restores it by index
                 // ("1" means index 1). The two agree only while the combo values line up with
                 // their indices.
                 strCreateCruiseStart += string.Format("{0},{1},", cb_PTZ_CruiseStart_2.SelectedValue, tb_PTZ_CruiseStart_1.Text);
@@ -596,7 +596,7 @@ namespace ToolWPFControl
             cb_AFSet.Visibility = Visibility.Visible;
             cb_MAhttpSet.IsChecked = false;
             // Unchecking raises cb_AFSet_Unchecked when the box was checked, which also collapses
-            // Grid_AF_PTZ. It also keeps SaveAFDate from writing until the user checks it again.
+            // Grid_AF_PTZ. It also keeps SaveAFData from writing until the user checks it again.
             cb_AFSet.IsChecked = false;
         }
 

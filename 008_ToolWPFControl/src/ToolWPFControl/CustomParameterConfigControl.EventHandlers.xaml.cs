@@ -888,7 +888,7 @@ namespace ToolWPFControl
         #endregion
         private void btx_clear_Click(object sender, RoutedEventArgs e)
         {
-            clearDate();
+            ClearData();
         }
 
         private void CheckBox_Checked(object sender, RoutedEventArgs e)

@@ -249,7 +249,7 @@ namespace ToolWPFControl
                 cb_AF001.SelectedValue = INI.ReadIni("AFProtocol", "AFProtocolType", strFileName);
                 cb_AF002.SelectedValue = INI.ReadIni("PTZ_Set_0", "Baudrate", strFileName);//AF
                 // Any non-empty SrvMaintenance value ticks the OTA box. An empty value does not
-                // untick it, so clearDate is what resets it.
+                // untick it, so ClearData is what resets it.
                 string OTAValue = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
                 if (!string.IsNullOrEmpty(OTAValue))
                 {
@@ -326,13 +326,13 @@ namespace ToolWPFControl
                 }
             }
             // AF data is read last, after every visibility-dependent block above has run.
-            ReadAFDate(strFileName);
+            ReadAFData(strFileName);
         }
         /// <summary>
         /// Resets the form fields to empty. cb_CustomType1 and cb_CustomType2 are not touched, so
         /// the chosen device type and subtype remain selected.
         /// </summary>
-        private void clearDate()
+        private void ClearData()
         {
             tb_Name.Text = "";
             cb_Datatime.SelectedValue = "";
@@ -495,7 +495,7 @@ namespace ToolWPFControl
             tb_hovertime.Text = "";
             cb_hregistration.SelectedValue = "";//事件类型
             cb_CloseReduce001.SelectedValue = "";
-            ClearAFDate();
+            ClearAFData();
 
         }
 
@@ -552,7 +552,7 @@ namespace ToolWPFControl
             string devtype = "";
             if (cb_CustomType1.SelectedItem != null)
                 devtype = cb_CustomType1.SelectedItem.ToString();
-            // The IPC test ignores case, the same as in ReadFile and clearDate.
+            // The IPC test ignores case, the same as in ReadFile and ClearData.
             if (devtype.ToUpper().Contains("IPC"))
             {
                 CameraSupportZoomList.Clear();

@@ -644,7 +644,7 @@ namespace ToolWPFControl
             if (isAFSet && cb_AFSet.IsChecked == true)
             {
                 // AF data is saved only when the isAFSet field is true and the checkbox is ticked.
-                SaveAFDate(strFileName);
+                SaveAFData(strFileName);
             }
 
             #endregion

@@ -221,12 +221,12 @@ namespace ToolWPFControl
         }
         private void GetPTZMore(string strFileName)
         {
-            string moreDate = ToolCore.INI.ReadIni("SystemFunction", "LensOrientation", strFileName);
+            string lensOrientation = ToolCore.INI.ReadIni("SystemFunction", "LensOrientation", strFileName);
             int num = 0;
             // TryParse writes straight into PTZMore. Text that does not parse leaves PTZMore at 0
             // with isnum false, so neither combo is touched; only a stored numeric 0 selects the
             // first real entry in both.
-            bool isnum = int.TryParse(moreDate, out PTZMore);
+            bool isnum = int.TryParse(lensOrientation, out PTZMore);
             if (PTZMore == 0)
             {
                 if (isnum)
@@ -486,7 +486,7 @@ namespace ToolWPFControl
 
         private void btx_clear_Click(object sender, RoutedEventArgs e)
         {
-            clearDate();
+            ClearData();
         }
 
 
@@ -564,7 +564,7 @@ namespace ToolWPFControl
         /// <summary>
         /// This resets every advanced cruise, track, zoom and ODM field to empty or unchecked.
         /// </summary>
-        private void ClearAFDate()
+        private void ClearAFData()
         {
             tb_PTZ_CruiseStart_0.IsChecked = false;
             tb_PTZ_CruiseStart_1.Text = "";
@@ -608,7 +608,7 @@ namespace ToolWPFControl
             tb_ODMModel.Text = "";
             tb_ODMName.Text = "";
         }
-        private void ReadAFDate(string strFileName)
+        private void ReadAFData(string strFileName)
         {
             string PTZ_CruiseStart = ToolCore.INI.ReadIni("PTZ_ADV_SET", "CruiseStart", strFileName);
             string PTZ_CruiseStop = ToolCore.INI.ReadIni("PTZ_ADV_SET", "CruiseStop", strFileName);
@@ -760,7 +760,7 @@ namespace ToolWPFControl
 
 
 
-        private void SaveAFDate(string strFileName)
+        private void SaveAFData(string strFileName)
         {
 
             string PTZ_CruiseStart = "";
@@ -781,7 +781,7 @@ namespace ToolWPFControl
                 {
                     PTZ_CruiseStart += "0,";
                 }
-                // The field order written here mirrors ReadAFDate. For example, enabled, type 1,
+                // The field order written here mirrors ReadAFData. For example, enabled, type 1,
                 // value 30, retain 2, type 0, value 45 gives "1,1,30,2,0,45".
                 PTZ_CruiseStart += $"{cb_PTZ_CruiseStart_2.SelectedValue},{this.tb_PTZ_CruiseStart_1.Text},";
                 int Retain = 0;
@@ -794,7 +794,7 @@ namespace ToolWPFControl
                 else
                 {
                     // When the second pair is missing, "0,0,0" pads the entry to six fields so
-                    // ReadAFDate's length check still accepts it.
+                    // ReadAFData's length check still accepts it.
                     PTZ_CruiseStart += "0,0,0";
                 }
 

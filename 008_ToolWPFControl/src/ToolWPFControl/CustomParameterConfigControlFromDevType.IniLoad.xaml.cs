@@ -297,7 +297,7 @@ namespace ToolWPFControl
                     cb_AF002.SelectedValue = INI.ReadIni("PTZ_Set_0", "Baudrate", strFileName);
 
                     // The OTA box is only ever checked here, when the key has any value, and never
-                    // unchecked. clearDate is what resets it.
+                    // unchecked. ClearData is what resets it.
                     string _pyfjf = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
                     if (!String.IsNullOrEmpty(_pyfjf))
                     {
@@ -442,7 +442,7 @@ namespace ToolWPFControl
 
                 #endregion
 
-                ReadAFDate(strFileName);
+                ReadAFData(strFileName);
 
                 #region ONVIF任务参数
                 if (wp_ONVIF_ODM.Visibility == Visibility.Visible)
@@ -563,7 +563,7 @@ namespace ToolWPFControl
         /// <summary>
         /// 清除数据
         /// </summary>
-        private void clearDate()
+        private void ClearData()
         {
             // Resets the form to empty values. lightTag is cleared before the switch below, so no
             // case matches and the light radio buttons keep their current check.
@@ -772,7 +772,7 @@ namespace ToolWPFControl
 
 
             // AF fields are cleared last, after the general fields.
-            ClearAFDate();
+            ClearAFData();
 
         }
 

@@ -724,7 +724,7 @@ namespace ToolWPFControl
             // checked.
             if (isAFSet && cb_AFSet.IsChecked == true)
             {
-                SaveAFDate(strFileName); // 简单定制
+                SaveAFData(strFileName); // 简单定制
             }
 
             // ONVIF
