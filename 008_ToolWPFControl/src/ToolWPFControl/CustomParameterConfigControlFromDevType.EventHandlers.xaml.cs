@@ -150,13 +150,13 @@ namespace ToolWPFControl
                 if (cb_more_PTZ001.SelectedIndex > 0 && cb_more_PTZ002.SelectedIndex > 0)
                 {
                     PTZMore = 0;
-                    int bickovet = 0;
-                    int.TryParse(cb_more_PTZ001.SelectedValue.ToString(), out bickovet);
-                    int moritorent = 0;
-                    int.TryParse(cb_more_PTZ002.SelectedValue.ToString(), out moritorent);
+                    int PTZMore1 = 0;
+                    int.TryParse(cb_more_PTZ001.SelectedValue.ToString(), out PTZMore1);
+                    int PTZMore2 = 0;
+                    int.TryParse(cb_more_PTZ002.SelectedValue.ToString(), out PTZMore2);
                     // The stored value is the plain sum of the two combo values, which GetPTZMore
                     // splits back apart by weight.
-                    PTZMore = bickovet + moritorent;
+                    PTZMore = PTZMore1 + PTZMore2;
                     ToolCore.INI.WriteIni("SystemFunction", "LensOrientation", PTZMore, strFileName);
                 }
 
@@ -222,7 +222,7 @@ namespace ToolWPFControl
         private void GetPTZMore(string strFileName)
         {
             string lensOrientation = ToolCore.INI.ReadIni("SystemFunction", "LensOrientation", strFileName);
-            int num = 0;
+            int remaining = 0;
             // TryParse writes straight into PTZMore. Text that does not parse leaves PTZMore at 0
             // with isnum false, so neither combo is touched; only a stored numeric 0 selects the
             // first real entry in both.
@@ -255,20 +255,20 @@ namespace ToolWPFControl
                     int dowm = 0;
                     // Only the 2 and 1 weights reach the combos. The 8 and 4 weights are stripped
                     // but not shown anywhere.
-                    num = PTZMore;
-                    if (num > 7)
+                    remaining = PTZMore;
+                    if (remaining > 7)
                     {
-                        num = num - 8;
+                        remaining = remaining - 8;
                         dowm = 8;
                     }
-                    if (num > 3)
+                    if (remaining > 3)
                     {
-                        num = num - 4;
+                        remaining = remaining - 4;
                         up = 4;
                     }
-                    if (num > 1)
+                    if (remaining > 1)
                     {
-                        num = num - 2;
+                        remaining = remaining - 2;
                         du = 2;
                         cb_more_PTZ002.SelectedIndex = 2;
                     }
@@ -276,7 +276,7 @@ namespace ToolWPFControl
                     {
                         cb_more_PTZ002.SelectedIndex = 1;
                     }
-                    if (num == 1)
+                    if (remaining == 1)
                     {
                         lr = 1;
                         cb_more_PTZ001.SelectedIndex = 2;
