@@ -315,11 +315,11 @@ namespace ToolWPFControl
             TextBox textBox = sender as TextBox;
             if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 50;
-                int.TryParse(textBox.Text, out Maxvalus);
+                int value = 50;
+                int.TryParse(textBox.Text, out value);
                 // The accepted range is 30..100. Anything else, including non-numeric text,
                 // becomes 30.
-                if (Maxvalus > 100 || Maxvalus < 30)
+                if (value > 100 || value < 30)
                 {
                     textBox.Text = "30";
                 }
@@ -451,32 +451,32 @@ namespace ToolWPFControl
 
         private void tb_DoubleLightSelfCheckTime_LostFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.Controls.TextBox t_warm = sender as System.Windows.Controls.TextBox;
-            if (!string.IsNullOrEmpty(t_warm.Text))
+            System.Windows.Controls.TextBox textBox = sender as System.Windows.Controls.TextBox;
+            if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 1;
-                bool isTrue = int.TryParse(t_warm.Text, out Maxvalus);
+                int value = 1;
+                bool isTrue = int.TryParse(textBox.Text, out value);
                 // The accepted range is 0..50, and out-of-range values become 10. Non-numeric text
                 // parses to 0, which is in range, so the text stays as typed.
-                if (Maxvalus > 50 || Maxvalus < 0)
+                if (value > 50 || value < 0)
                 {
-                    t_warm.Text = "10";
+                    textBox.Text = "10";
                 }
             }
         }
 
         private void tb_nVarwhiteBrightness_LostFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.Controls.TextBox t_warm = sender as System.Windows.Controls.TextBox;
-            if (!string.IsNullOrEmpty(t_warm.Text))
+            System.Windows.Controls.TextBox textBox = sender as System.Windows.Controls.TextBox;
+            if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 1;
-                bool isTrue = int.TryParse(t_warm.Text, out Maxvalus);
+                int value = 1;
+                bool isTrue = int.TryParse(textBox.Text, out value);
                 // The accepted range is 0..100, and out-of-range values become 10. Non-numeric
                 // text is left as typed for the same reason as above.
-                if (Maxvalus > 100 || Maxvalus < 0)
+                if (value > 100 || value < 0)
                 {
-                    t_warm.Text = "10";
+                    textBox.Text = "10";
                 }
             }
         }
@@ -533,11 +533,11 @@ namespace ToolWPFControl
             TextBox textBox = sender as TextBox;
             if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 1;
-                bool isTrue = int.TryParse(textBox.Text, out Maxvalus);
+                int value = 1;
+                bool isTrue = int.TryParse(textBox.Text, out value);
                 // The accepted range is 0..255. Values outside it are cleared instead of being
                 // replaced.
-                if (Maxvalus > 255 || Maxvalus < 0)
+                if (value > 255 || value < 0)
                 {
                     textBox.Text = "";
                 }
@@ -549,10 +549,10 @@ namespace ToolWPFControl
             TextBox textBox = sender as TextBox;
             if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 1;
-                bool isTrue = int.TryParse(textBox.Text, out Maxvalus);
+                int value = 1;
+                bool isTrue = int.TryParse(textBox.Text, out value);
                 // The accepted range is 0..100, and out-of-range values become 2.
-                if (Maxvalus > 100 || Maxvalus < 0)
+                if (value > 100 || value < 0)
                 {
                     textBox.Text = "2";
                 }
@@ -897,10 +897,10 @@ namespace ToolWPFControl
             TextBox textBox = sender as TextBox;
             if (!string.IsNullOrEmpty(textBox.Text))
             {
-                int Maxvalus = 1;
-                bool isTrue = int.TryParse(textBox.Text, out Maxvalus);
+                int value = 1;
+                bool isTrue = int.TryParse(textBox.Text, out value);
                 // The accepted range is 0..100, and out-of-range values become 10.
-                if (Maxvalus > 100 || Maxvalus < 0)
+                if (value > 100 || value < 0)
                 {
                     textBox.Text = "10";
                 }
@@ -916,8 +916,8 @@ namespace ToolWPFControl
                 // value is cleared.
                 if (!string.IsNullOrWhiteSpace(tb_DZoomMax.Text))
                 {
-                    int Maxvalus = 1;
-                    bool isTrue = int.TryParse(tbox.Text, out Maxvalus);
+                    int value = 1;
+                    bool isTrue = int.TryParse(tbox.Text, out value);
                     int MaxZoom = 0;
                     bool isMaxZoom = int.TryParse(tb_DZoomMax.Text, out MaxZoom);
                     if (isMaxZoom)
@@ -925,7 +925,7 @@ namespace ToolWPFControl
                         // Values outside 0..max fall to 0 for the first custom value. The second
                         // falls to the max itself. For example, with a max of 20, typing 25 gives
                         // 0 here and 20 in the second box.
-                        if (Maxvalus > MaxZoom || Maxvalus < 0)
+                        if (value > MaxZoom || value < 0)
                         {
                             tbox.Text = "0";
                         }
@@ -950,13 +950,13 @@ namespace ToolWPFControl
             {
                 if (!string.IsNullOrWhiteSpace(tb_DZoomMax.Text))
                 {
-                    int Maxvalus = 1;
-                    bool isTrue = int.TryParse(tbox.Text, out Maxvalus);
+                    int value = 1;
+                    bool isTrue = int.TryParse(tbox.Text, out value);
                     int MaxZoom = 0;
                     bool isMaxZoom = int.TryParse(tb_DZoomMax.Text, out MaxZoom);
                     if (isMaxZoom)
                     {
-                        if (Maxvalus > MaxZoom || Maxvalus < 0)
+                        if (value > MaxZoom || value < 0)
                         {
                             tbox.Text = MaxZoom.ToString();
                         }
