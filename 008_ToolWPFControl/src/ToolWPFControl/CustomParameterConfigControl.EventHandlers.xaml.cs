@@ -63,17 +63,17 @@ namespace ToolWPFControl
                 cb_MAhttpSet.IsChecked = false;
                 wp_IsSupportShowDetectArea.Visibility = System.Windows.Visibility.Visible;
                 wp_PTZ005.Visibility = System.Windows.Visibility.Visible;
-                string coustomer = cb_CustomType2.SelectedItem.ToString();
+                string modelName = cb_CustomType2.SelectedItem.ToString();
                 // cb_CustomType1 is read without a null check; this handler assumes a device type
                 // is always selected before a model.
-                string Coustomer1 = cb_CustomType1.SelectedItem.ToString();
+                string devType = cb_CustomType1.SelectedItem.ToString();
                 
                 // Low-power, XT5H and X25H models choose the language set through Setlang; their
                 // panel layout is then finished in the model-specific block further down, which
                 // overrides most of the settings made in between.
-                if (coustomer.Contains("低功耗")||coustomer.Contains("low-power")||coustomer.Contains("XT5H") || coustomer.Contains("X25H"))
+                if (modelName.Contains("低功耗")||modelName.Contains("low-power")||modelName.Contains("XT5H") || modelName.Contains("X25H"))
                 {
-                    if (coustomer.Contains("低功耗") || coustomer.Contains("low-power"))
+                    if (modelName.Contains("低功耗") || modelName.Contains("low-power"))
                     {
                         Setlang(1);
                     }
@@ -84,15 +84,15 @@ namespace ToolWPFControl
                    
 
                 }
-                else if (Coustomer1.Contains("AIOT"))
+                else if (devType.Contains("AIOT"))
                 {
                     wp_Round.Visibility = System.Windows.Visibility.Visible;
                 }
                 // The extra anti-shake and vertical options only appear when the product type is
                 // also AIOT.
-                if (coustomer.Contains(LangHelper.GetResource("File_AIOT_Shak")) || coustomer.Contains("WIFI")||coustomer.Contains("P5A"))
+                if (modelName.Contains(LangHelper.GetResource("File_AIOT_Shak")) || modelName.Contains("WIFI")||modelName.Contains("P5A"))
                 {
-                    if (Coustomer1.Contains("AIOT"))
+                    if (devType.Contains("AIOT"))
                     {
                         wp_UserVMaxStep.Visibility = System.Windows.Visibility.Visible;
                         wp_IsSupportVertical.Visibility = System.Windows.Visibility.Visible;
@@ -106,10 +106,10 @@ namespace ToolWPFControl
                 }
                 // SetInitializelight runs on both paths; the 4G branch differs only in also
                 // showing the vertical step limit for AIOT.
-                if (coustomer.Contains("4G"))
+                if (modelName.Contains("4G"))
                 {
                     SetInitializelight();
-                    if (Coustomer1.Contains("AIOT"))
+                    if (devType.Contains("AIOT"))
                     {
                         wp_UserVMaxStep.Visibility = System.Windows.Visibility.Visible;
                     }
@@ -123,7 +123,7 @@ namespace ToolWPFControl
                
                 // AOV is matched case-insensitively here but case-sensitively in the later
                 // wp_Round block, so a lowercase "aov" gets this layout but keeps wp_Round.
-                if (coustomer.ToUpper().Contains("AOV"))
+                if (modelName.ToUpper().Contains("AOV"))
                 {
                     wp_CloudStorage.Visibility = System.Windows.Visibility.Collapsed;
                     wp_light.Visibility = System.Windows.Visibility.Collapsed;
@@ -143,7 +143,7 @@ namespace ToolWPFControl
                 }
                 else
                 {
-                    if (Coustomer1.Contains("AIOT"))
+                    if (devType.Contains("AIOT"))
                     {
                         wp_CloudStorage.Visibility = System.Windows.Visibility.Visible;
                     }
@@ -157,7 +157,7 @@ namespace ToolWPFControl
                     wp_AOV.Visibility = System.Windows.Visibility.Collapsed;
                 }
 
-                if (coustomer.Contains("P5A"))
+                if (modelName.Contains("P5A"))
                 {
                     wp_SupportClould.Visibility = System.Windows.Visibility.Visible;
                 }
@@ -168,7 +168,7 @@ namespace ToolWPFControl
                 #region 区分手电筒和全景产品
 
                 // Zoom models swap the alarm, battery and vertical options for the zoom controls.
-                if (coustomer.ToLower().Contains("zoom") || coustomer.Contains("变焦"))
+                if (modelName.ToLower().Contains("zoom") || modelName.Contains("变焦"))
                 {
                     wp_alarm.Visibility = System.Windows.Visibility.Collapsed;
                     wp_Power1.Visibility = System.Windows.Visibility.Collapsed;
@@ -185,7 +185,7 @@ namespace ToolWPFControl
                 #endregion
                 // The PTZ fields are shown by default; only the IPC branch below hides them again.
                 PTZSetV(true);
-                if (coustomer.Contains(LangHelper.GetResource("File_IPC_PTZPIC")))//PTZPIC
+                if (modelName.Contains(LangHelper.GetResource("File_IPC_PTZPIC")))//PTZPIC
                 {
                     rb_light001.Visibility = System.Windows.Visibility.Visible;
                     rb_light002.Visibility = System.Windows.Visibility.Visible;
@@ -209,7 +209,7 @@ namespace ToolWPFControl
                   
                    
                 }
-                else if (coustomer.Contains(LangHelper.GetResource("File_IPC_IPC1")))//IPC
+                else if (modelName.Contains(LangHelper.GetResource("File_IPC_IPC1")))//IPC
                 {
                     PTZSetV(false);
                     wp_TF.Visibility = System.Windows.Visibility.Visible;
@@ -227,7 +227,7 @@ namespace ToolWPFControl
                     }
                    
                 }
-                else if (coustomer.Contains(LangHelper.GetResource("File_IPC_A5PIC")))
+                else if (modelName.Contains(LangHelper.GetResource("File_IPC_A5PIC")))
                 {
                     rb_light001.Visibility = System.Windows.Visibility.Collapsed;
                     rb_light002.Visibility = System.Windows.Visibility.Collapsed;
@@ -245,7 +245,7 @@ namespace ToolWPFControl
 
 
                 // This model uses the multi-install section instead of the normal install section.
-                if (coustomer.Contains(LangHelper.GetResource("File_AIOT_More"))) //氛围灯特殊处理
+                if (modelName.Contains(LangHelper.GetResource("File_AIOT_More"))) //氛围灯特殊处理
                 {
                     wp_Install.Visibility = System.Windows.Visibility.Collapsed;
                     wp_MoreInstall.Visibility = System.Windows.Visibility.Visible;
@@ -257,7 +257,7 @@ namespace ToolWPFControl
                     cb_UI001.SelectedIndex = -1;
                     // Substring(0,3) throws if the model name is shorter than three characters;
                     // only a name starting with IPC hides the extra UI section.
-                    if (coustomer.Substring(0,3).Contains("IPC") )
+                    if (modelName.Substring(0,3).Contains("IPC") )
                         wp_MoreInstal3.Visibility = System.Windows.Visibility.Collapsed;
                     else
                     {
@@ -270,7 +270,7 @@ namespace ToolWPFControl
                 }
                 #endregion
                 #region 机型特殊处理
-                if (coustomer.Contains("AOV"))
+                if (modelName.Contains("AOV"))
                 {
                     
                     wp_Round.Visibility = System.Windows.Visibility.Collapsed;
@@ -278,7 +278,7 @@ namespace ToolWPFControl
                 }
                 // This block runs last, so for these models it overrides the visibility chosen by
                 // the AOV, zoom, PTZPIC and other checks above.
-                if (coustomer.Contains("低功耗") || coustomer.Contains("low-power") || coustomer.Contains("XT5H") || coustomer.Contains("X25H"))
+                if (modelName.Contains("低功耗") || modelName.Contains("low-power") || modelName.Contains("XT5H") || modelName.Contains("X25H"))
                 {
                     wp_AF.Visibility = System.Windows.Visibility.Collapsed;
                     wp_CloudStorage.Visibility = System.Windows.Visibility.Collapsed;
@@ -304,7 +304,7 @@ namespace ToolWPFControl
                     wp_TF_2_2.Visibility = System.Windows.Visibility.Collapsed;
                     // XT5H and X25H keep only light modes 001 and 004 and show the second TF
                     // layout; they differ in install section, wp_Power3 and the autofocus option.
-                    if (coustomer.Contains("XT5H"))
+                    if (modelName.Contains("XT5H"))
                     {
                         wp_Install.Visibility = System.Windows.Visibility.Collapsed;
                         rb_light002.Visibility = System.Windows.Visibility.Collapsed;
@@ -330,7 +330,7 @@ namespace ToolWPFControl
                         wp_OsdV2Text00.Visibility = System.Windows.Visibility.Visible;
                         wp_AF.Visibility = System.Windows.Visibility.Visible;
                     }
-                    else if (coustomer.Contains("X25H"))
+                    else if (modelName.Contains("X25H"))
                     {
                         wp_Install.Visibility = System.Windows.Visibility.Visible;
                         rb_light002.Visibility = System.Windows.Visibility.Collapsed;
@@ -368,8 +368,8 @@ namespace ToolWPFControl
             // above.
             if (cb_CustomType1.SelectedIndex >= 0)
             {
-                string coustomer = cb_CustomType1.SelectedItem.ToString();
-                if (!string.IsNullOrEmpty(coustomer) && coustomer.ToUpper().Contains("IPC"))//IPC
+                string devType = cb_CustomType1.SelectedItem.ToString();
+                if (!string.IsNullOrEmpty(devType) && devType.ToUpper().Contains("IPC"))//IPC
                 {
                     rb_light003.Visibility = System.Windows.Visibility.Collapsed;
                     rb_light004.Visibility = System.Windows.Visibility.Collapsed;
