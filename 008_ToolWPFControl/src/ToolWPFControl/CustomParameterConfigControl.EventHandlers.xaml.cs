@@ -446,9 +446,9 @@ namespace ToolWPFControl
                 {
                     if (tb_PTZ0301.Text != null)
                     {
-                        int Max = 0;
-                        int.TryParse(tb_PTZ0301.Text, out Max);
-                        if (Max > val)
+                        int angle = 0;
+                        int.TryParse(tb_PTZ0301.Text, out angle);
+                        if (angle > val)
                         {
                             tb_PTZ0301.Text = val.ToString();
                         }
@@ -458,9 +458,9 @@ namespace ToolWPFControl
                 {
                     if (tb_PTZ0302.Text != null)
                     {
-                        int Max = 0;
-                        int.TryParse(tb_PTZ0302.Text, out Max);
-                        if (Max > val)
+                        int angle = 0;
+                        int.TryParse(tb_PTZ0302.Text, out angle);
+                        if (angle > val)
                         {
                             tb_PTZ0302.Text = val.ToString();
                         }
