@@ -286,10 +286,10 @@ namespace ToolWPFControl
             //HTTP事件
             if (G_httpSet.Visibility == Visibility.Visible)
             {
-                string VR = INI.ReadIni("HttpEvent_TELRIRA", "Enable", strFileName);
+                string httpEnable = INI.ReadIni("HttpEvent_TELRIRA", "Enable", strFileName);
                 // Only the exact string "1" enables the HTTP event. Any other value leaves the
                 // checkbox unchanged.
-                if (VR == "1")
+                if (httpEnable == "1")
                 {
                     cb_hEnable.IsChecked = true;
                 }

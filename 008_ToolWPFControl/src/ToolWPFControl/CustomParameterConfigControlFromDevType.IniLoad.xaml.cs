@@ -298,8 +298,8 @@ namespace ToolWPFControl
 
                     // The OTA box is only ever checked here, when the key has any value, and never
                     // unchecked. ClearData is what resets it.
-                    string _pyfjf = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
-                    if (!String.IsNullOrEmpty(_pyfjf))
+                    string otaServer = INI.ReadIni("RENRILORMessage", "SrvMaintenance", strFileName);
+                    if (!String.IsNullOrEmpty(otaServer))
                     {
                         cb_OTASvr.IsChecked = true;
                     }
@@ -392,10 +392,10 @@ namespace ToolWPFControl
                 // 读取
                 if (G_httpSet.Visibility == Visibility.Visible)
                 {
-                    string _ytmp2 = INI.ReadIni("HttpEvent_TELRIRA", "Enable", strFileName);
+                    string httpEnable = INI.ReadIni("HttpEvent_TELRIRA", "Enable", strFileName);
                     // Only the exact text "1" turns the HTTP event on. Any other value leaves the
                     // box in its current state.
-                    if (_ytmp2 == "1")
+                    if (httpEnable == "1")
                     {
                         cb_hEnable.IsChecked = true;
                     }
@@ -419,24 +419,24 @@ namespace ToolWPFControl
                 // 读取
                 if (wp_OsdV2Text00.Visibility == Visibility.Visible)
                 {
-                    string _v2 = INI.ReadIni("OsdCfg", "OsdV2Text00Unicode00_00", strFileName);
-                    string _bmp = INI.ReadIni("OsdCfg", "BmpOsd00Line00_Chn00", strFileName);
-                    string _bmpcmp = INI.ReadIni("FunctionSupport", "IsSupportOSDBMPSetting", strFileName);
+                    string osdText = INI.ReadIni("OsdCfg", "OsdV2Text00Unicode00_00", strFileName);
+                    string bmpOsdText = INI.ReadIni("OsdCfg", "BmpOsd00Line00_Chn00", strFileName);
+                    string supportOsdBmp = INI.ReadIni("FunctionSupport", "IsSupportOSDBMPSetting", strFileName);
                     // When BMP OSD is supported, the BmpOsd key's value replaces the Unicode text.
                     // Either value goes through bytesStrtoConvert before it is shown.
-                    if (_bmpcmp == "1")
+                    if (supportOsdBmp == "1")
                     {
                         cb_BMPOsdV2Text00.IsChecked = true;
-                        _v2 = _bmp;
+                        osdText = bmpOsdText;
                     }
 
-                    tb_OsdV2Text00.Text = ToolStatics.bytesStrtoConvert(_v2);
+                    tb_OsdV2Text00.Text = ToolStatics.bytesStrtoConvert(osdText);
 
-                    string _eeeetmp = INI.ReadIni("OsdCfg", "FontSize", strFileName);
+                    string fontSize = INI.ReadIni("OsdCfg", "FontSize", strFileName);
                     // A blank font size keeps the current selection.
-                    if (!String.IsNullOrWhiteSpace(_eeeetmp))
+                    if (!String.IsNullOrWhiteSpace(fontSize))
                     {
-                        tb_FontSize.SelectedValue = _eeeetmp;
+                        tb_FontSize.SelectedValue = fontSize;
                     }
                 }
 
