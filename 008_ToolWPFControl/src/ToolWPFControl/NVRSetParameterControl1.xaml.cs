@@ -347,9 +347,9 @@ namespace ToolWPFControl
         /// example, "English,Thai" gives 2. It returns -1 when the first entry is empty. If the
         /// first entry matches nothing, the loop runs to the end and the result is the last index.
         /// </summary>
-        private int SetLang(string DefaultLanguageOpt, string DefaultLanguageOpt1)
+        private int GetLangIndex(string DefaultLanguageOpt, string DefaultLanguageOpt1)
         {
-            int strC = -1;
+            int langIndex = -1;
             String[] DefaultLanguageOptArr = DefaultLanguageOpt.Split(new char[] { ',' });
             String[] DefaultLanguageOptArr1 = DefaultLanguageOpt1.Split(new char[] { ',' });
 
@@ -362,7 +362,7 @@ namespace ToolWPFControl
                     {
                         // The counter is increased before the comparison, so on a match it holds
                         // that element's zero-based index.
-                        strC++;
+                        langIndex++;
                         if (s == DefaultLanguageOptArr1[0])
                         {
                             break;
@@ -372,7 +372,7 @@ namespace ToolWPFControl
                 }
             }
 
-            return strC;
+            return langIndex;
 
 
         }
@@ -437,7 +437,7 @@ namespace ToolWPFControl
             // The collected string has one trailing comma after each checked Tag, in visual tree
             // order. For example, "English,Thai,".
             GetDefaultLanguage(WrapPanel_Lang_1, ref strDefaultLanguage);
-            int strC = -1;
+            int langIndex = -1;
             if (strDefaultLanguage.Length > 0)
             {
                 // Drops only that final comma. The Length check above makes sure this never runs
@@ -449,10 +449,10 @@ namespace ToolWPFControl
                 // then writes to the MenuLanguage key that would otherwise have been skipped.
                 if (cb_lang.SelectedValue == null || cb_lang.SelectedIndex < 0)
                 {
-                    strC = SetLang(strDefaultLanguageOpt, strDefaultLanguage);
-                    if (strC >= 0)
+                    langIndex = GetLangIndex(strDefaultLanguageOpt, strDefaultLanguage);
+                    if (langIndex >= 0)
                     {
-                        INI.WriteIni("DefaultValue", "MenuLanguage", strC.ToString(), strFileName);
+                        INI.WriteIni("DefaultValue", "MenuLanguage", langIndex.ToString(), strFileName);
                     }
                 }
 
