@@ -768,88 +768,88 @@ namespace ToolWPFControl
 
                 // ReadIniToint returns an int, and only positive values are applied. A level
                 // stored as 0 therefore loads as the slider's current value.
-                int strBrightness = INI.ReadIniToint("OutputMode_Standard", "Brightness", PathFile);
-                if (strBrightness > 0)
+                int brightness = INI.ReadIniToint("OutputMode_Standard", "Brightness", PathFile);
+                if (brightness > 0)
                 {
-                    sd_Brightness_1.Value = strBrightness;
+                    sd_Brightness_1.Value = brightness;
                 }
-                int strContrast = INI.ReadIniToint("OutputMode_Standard", "Contrast", PathFile);
-                if (strContrast > 0)
+                int contrast = INI.ReadIniToint("OutputMode_Standard", "Contrast", PathFile);
+                if (contrast > 0)
                 {
-                    sd_Contrast_1.Value = strContrast;
+                    sd_Contrast_1.Value = contrast;
                 }
-                int strHue = INI.ReadIniToint("OutputMode_Standard", "Hue", PathFile);
-                if (strHue > 0)
+                int hue = INI.ReadIniToint("OutputMode_Standard", "Hue", PathFile);
+                if (hue > 0)
                 {
-                    sd_Hue_1.Value = strHue;
+                    sd_Hue_1.Value = hue;
                 }
-                int strSaturation = INI.ReadIniToint("OutputMode_Standard", "Saturation", PathFile);
-                if (strSaturation > 0)
+                int saturation = INI.ReadIniToint("OutputMode_Standard", "Saturation", PathFile);
+                if (saturation > 0)
                 {
-                    sd_Saturation_1.Value = strSaturation;
-                }
-
-                int strBrightness2 = INI.ReadIniToint("OutputMode_Bright", "Brightness", PathFile);
-                if (strBrightness2 > 0)
-                {
-                    sd_Brightness_2.Value = strBrightness2;
-                }
-                int strContrast2 = INI.ReadIniToint("OutputMode_Bright", "Contrast", PathFile);
-                if (strContrast2 > 0)
-                {
-                    sd_Contrast_2.Value = strContrast2;
-                }
-                int strHue2 = INI.ReadIniToint("OutputMode_Bright", "Hue", PathFile);
-                if (strHue2 > 0)
-                {
-                    sd_Hue_2.Value = strHue2;
-                }
-                int strSaturation2 = INI.ReadIniToint("OutputMode_Bright", "Saturation", PathFile);
-                if (strSaturation2 > 0)
-                {
-                    sd_Saturation_2.Value = strSaturation2;
+                    sd_Saturation_1.Value = saturation;
                 }
 
-                int strBrightness3 = INI.ReadIniToint("OutputMode_Sotf", "Brightness", PathFile);
-                if (strBrightness3 > 0)
+                int brightness2 = INI.ReadIniToint("OutputMode_Bright", "Brightness", PathFile);
+                if (brightness2 > 0)
                 {
-                    sd_Brightness_3.Value = strBrightness3;
+                    sd_Brightness_2.Value = brightness2;
                 }
-                int strContrast3 = INI.ReadIniToint("OutputMode_Sotf", "Contrast", PathFile);
-                if (strContrast3 > 0)
+                int contrast2 = INI.ReadIniToint("OutputMode_Bright", "Contrast", PathFile);
+                if (contrast2 > 0)
                 {
-                    sd_Contrast_3.Value = strContrast3;
+                    sd_Contrast_2.Value = contrast2;
                 }
-                int strHue3 = INI.ReadIniToint("OutputMode_Sotf", "Hue", PathFile);
-                if (strHue3 > 0)
+                int hue2 = INI.ReadIniToint("OutputMode_Bright", "Hue", PathFile);
+                if (hue2 > 0)
                 {
-                    sd_Hue_3.Value = strHue3;
+                    sd_Hue_2.Value = hue2;
                 }
-                int strSaturation3 = INI.ReadIniToint("OutputMode_Sotf", "Saturation", PathFile);
-                if (strSaturation3 > 0)
+                int saturation2 = INI.ReadIniToint("OutputMode_Bright", "Saturation", PathFile);
+                if (saturation2 > 0)
                 {
-                    sd_Saturation_3.Value = strSaturation3;
+                    sd_Saturation_2.Value = saturation2;
                 }
 
-                int strBrightness4 = INI.ReadIniToint("OutputMode_Velvie", "Brightness", PathFile);
-                if (strBrightness4 > 0)
+                int brightness3 = INI.ReadIniToint("OutputMode_Sotf", "Brightness", PathFile);
+                if (brightness3 > 0)
                 {
-                    sd_Brightness_4.Value = strBrightness4;
+                    sd_Brightness_3.Value = brightness3;
                 }
-                int strContrast4 = INI.ReadIniToint("OutputMode_Velvie", "Contrast", PathFile);
-                if (strContrast4 > 0)
+                int contrast3 = INI.ReadIniToint("OutputMode_Sotf", "Contrast", PathFile);
+                if (contrast3 > 0)
                 {
-                    sd_Contrast_4.Value = strContrast4;
+                    sd_Contrast_3.Value = contrast3;
                 }
-                int strHue4 = INI.ReadIniToint("OutputMode_Velvie", "Hue", PathFile);
-                if (strHue4 > 0)
+                int hue3 = INI.ReadIniToint("OutputMode_Sotf", "Hue", PathFile);
+                if (hue3 > 0)
                 {
-                    sd_Hue_4.Value = strHue4;
+                    sd_Hue_3.Value = hue3;
                 }
-                int strSaturation4 = INI.ReadIniToint("OutputMode_Velvie", "Saturation", PathFile);
-                if (strSaturation4 > 0)
+                int saturation3 = INI.ReadIniToint("OutputMode_Sotf", "Saturation", PathFile);
+                if (saturation3 > 0)
                 {
-                    sd_Saturation_4.Value = strSaturation4;
+                    sd_Saturation_3.Value = saturation3;
+                }
+
+                int brightness4 = INI.ReadIniToint("OutputMode_Velvie", "Brightness", PathFile);
+                if (brightness4 > 0)
+                {
+                    sd_Brightness_4.Value = brightness4;
+                }
+                int contrast4 = INI.ReadIniToint("OutputMode_Velvie", "Contrast", PathFile);
+                if (contrast4 > 0)
+                {
+                    sd_Contrast_4.Value = contrast4;
+                }
+                int hue4 = INI.ReadIniToint("OutputMode_Velvie", "Hue", PathFile);
+                if (hue4 > 0)
+                {
+                    sd_Hue_4.Value = hue4;
+                }
+                int saturation4 = INI.ReadIniToint("OutputMode_Velvie", "Saturation", PathFile);
+                if (saturation4 > 0)
+                {
+                    sd_Saturation_4.Value = saturation4;
                 }
 
                 string strSwitchMode = INI.ReadIni("FunctionCustomized", "SwitchMode", PathFile);
