@@ -20,12 +20,12 @@ namespace ToolWPFControl
 
         /// <summary>
         /// Sizing depends on grid_001's ActualWidth and ActualHeight, which are only set after
-        /// layout. GetBMP must therefore run before the window is shown, and the bitmap must not be
+        /// layout. SetBitmap must therefore run before the window is shown, and the bitmap must not be
         /// null here.
         /// </summary>
         private void grid_001_Loaded(object sender, RoutedEventArgs e)
         {
-            SetBMP(_bitmap);
+            ShowBitmap(_bitmap);
         }
 
 
@@ -35,7 +35,7 @@ namespace ToolWPFControl
         /// 1600x900 in 800x500 gives ratios 2.1 and 1.9, so it is drawn at about 762x429 with the
         /// aspect ratio kept.
         /// </summary>
-        private void SetBMP(Bitmap bitmap)
+        private void ShowBitmap(Bitmap bitmap)
         {
             if (grid_001.ActualWidth > bitmap.Width && grid_001.ActualHeight > bitmap.Height)
             {
@@ -66,7 +66,7 @@ namespace ToolWPFControl
         /// <summary>
         /// Stores the bitmap shared by preview, print and save. This window never disposes it.
         /// </summary>
-        public void GetBMP(Bitmap bitmap)
+        public void SetBitmap(Bitmap bitmap)
         {
             _bitmap = bitmap;
         }

@@ -1116,7 +1116,7 @@ namespace WpfPrintTools
 
                     ToolWPFControl.PrintPreviewWin _win = new ToolWPFControl.PrintPreviewWin();
                     _win.Owner = Application.Current.MainWindow;
-                    _win.GetBMP(bbb);
+                    _win.SetBitmap(bbb);
                     _win.ShowDialog();
                 }
                 catch (Exception ex)

@@ -1053,7 +1053,7 @@ namespace WpfPrintTools
 
                     ToolWPFControl.PrintPreviewWin _printPreviewWin = new ToolWPFControl.PrintPreviewWin();
                     _printPreviewWin.Owner = Application.Current.MainWindow;
-                    _printPreviewWin.GetBMP(bitmap);
+                    _printPreviewWin.SetBitmap(bitmap);
 
                     _printPreviewWin.ShowDialog();
                 }
