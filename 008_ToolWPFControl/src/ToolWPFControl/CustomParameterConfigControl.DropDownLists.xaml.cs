@@ -339,14 +339,14 @@ namespace ToolWPFControl
 
             // Display and value are the same baud rate, so SelectedValue can be used directly as
             // the rate string.
-            BaudTateList.Add(new CategoryInfo() { Name = "1200", Value = "1200" });
-            BaudTateList.Add(new CategoryInfo() { Name = "2400", Value = "2400" });
-            BaudTateList.Add(new CategoryInfo() { Name = "4800", Value = "4800" });
-            BaudTateList.Add(new CategoryInfo() { Name = "9600", Value = "9600" });
-            BaudTateList.Add(new CategoryInfo() { Name = "57600", Value = "57600" });
-            BaudTateList.Add(new CategoryInfo() { Name = "115200", Value = "115200" });
+            BaudRateList.Add(new CategoryInfo() { Name = "1200", Value = "1200" });
+            BaudRateList.Add(new CategoryInfo() { Name = "2400", Value = "2400" });
+            BaudRateList.Add(new CategoryInfo() { Name = "4800", Value = "4800" });
+            BaudRateList.Add(new CategoryInfo() { Name = "9600", Value = "9600" });
+            BaudRateList.Add(new CategoryInfo() { Name = "57600", Value = "57600" });
+            BaudRateList.Add(new CategoryInfo() { Name = "115200", Value = "115200" });
 
-            cb_AF002.ItemsSource = BaudTateList;
+            cb_AF002.ItemsSource = BaudRateList;
             cb_AF002.DisplayMemberPath = "Name";
             cb_AF002.SelectedValuePath = "Value";
 

@@ -181,8 +181,8 @@ namespace ToolWPFControl
         //AFProtocolList
         List<CategoryInfo> AFProtocolList = new List<CategoryInfo>();
 
-        //BaudTateList
-        List<CategoryInfo> BaudTateList = new List<CategoryInfo>();
+        //BaudRateList
+        List<CategoryInfo> BaudRateList = new List<CategoryInfo>();
 
         //SolarEnergyCurveList
         List<CategoryInfo> SolarEnergyCurveList = new List<CategoryInfo>();

@@ -547,15 +547,15 @@ namespace ToolWPFControl
             #endregion
 
             #region 波特率
-            this.BaudTateList.Add(new CategoryInfo { Name = LangHelper.GetResource("Add_ToolWPFControl_CustomParameter_xml_71"), Value = "-1" });
+            this.BaudRateList.Add(new CategoryInfo { Name = LangHelper.GetResource("Add_ToolWPFControl_CustomParameter_xml_71"), Value = "-1" });
             // For the baud rate list, the value is the rate itself, stored as text.
-            this.BaudTateList.Add(new CategoryInfo { Name = "1200", Value = "1200" });
-            this.BaudTateList.Add(new CategoryInfo { Name = "2400", Value = "2400" });
-            this.BaudTateList.Add(new CategoryInfo { Name = "4800", Value = "4800" });
-            this.BaudTateList.Add(new CategoryInfo { Name = "9600", Value = "9600" });
-            this.BaudTateList.Add(new CategoryInfo { Name = "57600", Value = "57600" });
-            this.BaudTateList.Add(new CategoryInfo { Name = "115200", Value = "115200" });
-            this.cb_AF002.ItemsSource = this.BaudTateList;
+            this.BaudRateList.Add(new CategoryInfo { Name = "1200", Value = "1200" });
+            this.BaudRateList.Add(new CategoryInfo { Name = "2400", Value = "2400" });
+            this.BaudRateList.Add(new CategoryInfo { Name = "4800", Value = "4800" });
+            this.BaudRateList.Add(new CategoryInfo { Name = "9600", Value = "9600" });
+            this.BaudRateList.Add(new CategoryInfo { Name = "57600", Value = "57600" });
+            this.BaudRateList.Add(new CategoryInfo { Name = "115200", Value = "115200" });
+            this.cb_AF002.ItemsSource = this.BaudRateList;
             this.cb_AF002.DisplayMemberPath = "Name";
             this.cb_AF002.SelectedValuePath = "Value";
             #endregion

@@ -82,7 +82,7 @@ namespace ToolWPFControl
         List<CategoryInfo> CameraTypeList = new List<CategoryInfo>();
         List<CategoryInfo> CloudStorageModeList = new List<CategoryInfo>();
         List<CategoryInfo> AFProtocolList = new List<CategoryInfo>();
-        List<CategoryInfo> BaudTateList = new List<CategoryInfo>();
+        List<CategoryInfo> BaudRateList = new List<CategoryInfo>();
         List<CategoryInfo> SolarEnergyCurveList = new List<CategoryInfo>();
         List<CategoryInfo> CameraZoomList = new List<CategoryInfo>();
         List<CategoryInfo> CameraSupportZoomList = new List<CategoryInfo>();
