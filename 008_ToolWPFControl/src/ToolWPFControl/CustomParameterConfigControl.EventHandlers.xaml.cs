@@ -746,13 +746,13 @@ namespace ToolWPFControl
         {
             // The minimum step must not exceed the value in tb_PTZ0203. If that field is empty the
             // minimum is cleared, and non-numeric input is cleared silently.
-            if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()))
+            if (!string.IsNullOrEmpty(tb_PTZ0203.Text))
             {
                 int max = 0;
                 int min = 0;
-                int.TryParse(tb_PTZ0203.Text.ToString(), out max);
+                int.TryParse(tb_PTZ0203.Text, out max);
 
-                bool bol = int.TryParse(tb_UserVMinStep.Text.ToString(), out min);
+                bool bol = int.TryParse(tb_UserVMinStep.Text, out min);
                 if (bol)
                 {
                     if (min > max)
@@ -778,13 +778,13 @@ namespace ToolWPFControl
         #region 屏蔽车道线
         private void tb_ShieldPosition_LostFocus(object sender, RoutedEventArgs e)
         {
-            if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()))
+            if (!string.IsNullOrEmpty(tb_PTZ0202.Text))
             {
                 int max = 0;
                 int min = 0;
-                int.TryParse(tb_PTZ0202.Text.ToString(), out max);
+                int.TryParse(tb_PTZ0202.Text, out max);
 
-                bool bol = int.TryParse(tb_ShieldPosition.Text.ToString(), out min);
+                bool bol = int.TryParse(tb_ShieldPosition.Text, out min);
                 // This pre-check already lowers the field to the maximum, so the warning path
                 // below no longer sees a value above it and shows no message.
                 if (min > max)
@@ -819,7 +819,7 @@ namespace ToolWPFControl
         private void tb_EnergyConserThre_LostFocus(object sender, RoutedEventArgs e)
         {
             int i = 0;
-            int.TryParse(tb_EnergyConserThre.Text.ToString(), out i);
+            int.TryParse(tb_EnergyConserThre.Text, out i);
             // The threshold is clamped to 1 to 99, and non-numeric text becomes 1.
             if (i <= 1)
             {

@@ -34,8 +34,8 @@ namespace ToolWPFControl
             if (cb_CustomType2.SelectedValue != null && !string.IsNullOrEmpty(cb_CustomType2.SelectedValue.ToString()))
                 ToolCore.INI.WriteIni("TypeS", "secondaryType", cb_CustomType2.SelectedValue.ToString(), strFileName);
             //名称
-            if (!string.IsNullOrEmpty(tb_Name.Text.ToString()) && wp_TypeName.Visibility == Visibility.Visible)
-                ToolCore.INI.WriteIni("SystemFunction", "FunctionType", tb_Name.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_Name.Text) && wp_TypeName.Visibility == Visibility.Visible)
+                ToolCore.INI.WriteIni("SystemFunction", "FunctionType", tb_Name.Text, strFileName);
             //时区--两路IPC 没有这个参数
             if (cb_Datatime.SelectedValue != null && !string.IsNullOrEmpty(cb_Datatime.SelectedValue.ToString()))
                 ToolCore.INI.WriteIni("PUB", "TimeZone", cb_Datatime.SelectedValue.ToString(), strFileName);
@@ -168,8 +168,8 @@ namespace ToolWPFControl
                 if (cb_alarm001.SelectedValue != null && !string.IsNullOrEmpty(cb_alarm001.SelectedValue.ToString()))
                     ToolCore.INI.WriteIni("Device", "AlarmOutDefaultStatus", cb_alarm001.SelectedValue.ToString(), strFileName);
                 //报警延迟
-                if (!string.IsNullOrEmpty(tb_alarm002.Text.ToString()))
-                    ToolCore.INI.WriteIni("AlarmOutCfg", "AlarmOutDelayTime_1", tb_alarm002.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_alarm002.Text))
+                    ToolCore.INI.WriteIni("AlarmOutCfg", "AlarmOutDelayTime_1", tb_alarm002.Text, strFileName);
                 //是否支持报警输出
                 if (cb_alarm000.SelectedValue != null && !string.IsNullOrEmpty(cb_alarm000.SelectedValue.ToString()))
                     ToolCore.INI.WriteIni("FunctionSupport", "IsSupportAlarmOut", cb_alarm000.SelectedValue.ToString(), strFileName);
@@ -181,31 +181,31 @@ namespace ToolWPFControl
             if (cb_PTZ002.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ002.SelectedValue.ToString()))
                 ToolCore.INI.WriteIni("BoardID-20ae", "VideoOrientation", cb_PTZ002.SelectedValue.ToString(), strFileName);
             //水平速度
-            if (!string.IsNullOrEmpty(tb_PTZ0101.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
+            if (!string.IsNullOrEmpty(tb_PTZ0101.Text) && WP_PTZH2.Visibility == Visibility.Visible)
             {
                 // The horizontal and vertical speeds and the maximum speed share the WP_PTZH2 row,
                 // so they are saved or skipped together.
-                ToolCore.INI.WriteIni("PTZ_Set_0", "MotorSpeedH", tb_PTZ0101.Text.ToString(), strFileName);
+                ToolCore.INI.WriteIni("PTZ_Set_0", "MotorSpeedH", tb_PTZ0101.Text, strFileName);
             }
             //水平速度MAX
-            if (!string.IsNullOrEmpty(tb_PTZ0101Max.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
+            if (!string.IsNullOrEmpty(tb_PTZ0101Max.Text) && WP_PTZH2.Visibility == Visibility.Visible)
             {
-                ToolCore.INI.WriteIni("PTZ_Set_0", "MaxMotorSpeedH", tb_PTZ0101Max.Text.ToString(), strFileName);
+                ToolCore.INI.WriteIni("PTZ_Set_0", "MaxMotorSpeedH", tb_PTZ0101Max.Text, strFileName);
             }
             //垂直速度
-            if (!string.IsNullOrEmpty(tb_PTZ0102.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
+            if (!string.IsNullOrEmpty(tb_PTZ0102.Text) && WP_PTZH2.Visibility == Visibility.Visible)
             {
-                ToolCore.INI.WriteIni("PTZ_Set_0", "MotorSpeedV", tb_PTZ0102.Text.ToString(), strFileName);
+                ToolCore.INI.WriteIni("PTZ_Set_0", "MotorSpeedV", tb_PTZ0102.Text, strFileName);
             }
             //判断是否IPC类型  步数
             if (!ty.ToUpper().Contains("IPC"))
             {
                 //水平步数
-                if (!string.IsNullOrEmpty(tb_PTZ0201.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible)
-                    ToolCore.INI.WriteIni("PTZ_Set_0", "HorizontalStep", tb_PTZ0201.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0201.Text) && WP_PTZH3.Visibility == Visibility.Visible)
+                    ToolCore.INI.WriteIni("PTZ_Set_0", "HorizontalStep", tb_PTZ0201.Text, strFileName);
                 //垂直步数
-                if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible)
-                    ToolCore.INI.WriteIni("PTZ_Set_0", "VerticalStep", tb_PTZ0202.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0202.Text) && WP_PTZH3.Visibility == Visibility.Visible)
+                    ToolCore.INI.WriteIni("PTZ_Set_0", "VerticalStep", tb_PTZ0202.Text, strFileName);
                 //水平方向-反向
                 if (cb_PTZ003.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ003.SelectedValue.ToString()) && WP_PTZH5.Visibility == Visibility.Visible)
                     ToolCore.INI.WriteIni("PTZ_Set_0", "HorizontalReverse", cb_PTZ003.SelectedValue.ToString(), strFileName);
@@ -216,11 +216,11 @@ namespace ToolWPFControl
             else
             {
                 //水平步数
-                if (!string.IsNullOrEmpty(tb_PTZ0201.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible)
-                    ToolCore.INI.WriteIni("PTZ_Set_1", "HorizontalStep", tb_PTZ0201.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0201.Text) && WP_PTZH3.Visibility == Visibility.Visible)
+                    ToolCore.INI.WriteIni("PTZ_Set_1", "HorizontalStep", tb_PTZ0201.Text, strFileName);
                 //垂直步数
-                if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible)
-                    ToolCore.INI.WriteIni("PTZ_Set_1", "VerticalStep", tb_PTZ0202.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0202.Text) && WP_PTZH3.Visibility == Visibility.Visible)
+                    ToolCore.INI.WriteIni("PTZ_Set_1", "VerticalStep", tb_PTZ0202.Text, strFileName);
                 //水平方向-反向
                 if (cb_PTZ003.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ003.SelectedValue.ToString()) && WP_PTZH5.Visibility == Visibility.Visible)
                     ToolCore.INI.WriteIni("PTZ_Set_1", "HorizontalReverse", cb_PTZ003.SelectedValue.ToString(), strFileName);
@@ -230,35 +230,35 @@ namespace ToolWPFControl
             }
 
             //水平角度
-            if (!string.IsNullOrEmpty(tb_PTZ0301.Text.ToString()) && WP_PTZH4.Visibility == Visibility.Visible)
-                ToolCore.INI.WriteIni("PTZ_Set_0", "HorizontalAngle", tb_PTZ0301.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0301.Text) && WP_PTZH4.Visibility == Visibility.Visible)
+                ToolCore.INI.WriteIni("PTZ_Set_0", "HorizontalAngle", tb_PTZ0301.Text, strFileName);
             //垂直角度
-            if (!string.IsNullOrEmpty(tb_PTZ0302.Text.ToString()) && WP_PTZH4.Visibility == Visibility.Visible)
-                ToolCore.INI.WriteIni("PTZ_Set_0", "VerticalAngle", tb_PTZ0302.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0302.Text) && WP_PTZH4.Visibility == Visibility.Visible)
+                ToolCore.INI.WriteIni("PTZ_Set_0", "VerticalAngle", tb_PTZ0302.Text, strFileName);
             //最后一圈步数 
-            if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()) && wp_UserVMaxStep.Visibility == Visibility.Visible && WP_PTZH3.Visibility == Visibility.Visible)
-                ToolCore.INI.WriteIni("PTZ_Set_0", "UserVMaxStep", tb_PTZ0203.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0203.Text) && wp_UserVMaxStep.Visibility == Visibility.Visible && WP_PTZH3.Visibility == Visibility.Visible)
+                ToolCore.INI.WriteIni("PTZ_Set_0", "UserVMaxStep", tb_PTZ0203.Text, strFileName);
             //最小俯仰步数 
             if (wp_SupportClould.Visibility == Visibility.Visible)
             {
                 // UserVMinStep is written only when the last-lap step field (tb_PTZ0203) is also
                 // filled in.
-                if (!string.IsNullOrEmpty(tb_UserVMinStep.Text.ToString()) && wp_SupportClould.Visibility == Visibility.Visible)
+                if (!string.IsNullOrEmpty(tb_UserVMinStep.Text) && wp_SupportClould.Visibility == Visibility.Visible)
                 {
-                    if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()))
+                    if (!string.IsNullOrEmpty(tb_PTZ0203.Text))
                     {
-                        ToolCore.INI.WriteIni("PTZ_Set_0", "UserVMinStep", tb_UserVMinStep.Text.ToString(), strFileName);
+                        ToolCore.INI.WriteIni("PTZ_Set_0", "UserVMinStep", tb_UserVMinStep.Text, strFileName);
                     }
 
                 }
                 //遮挡位置 
-                if (!string.IsNullOrEmpty(tb_ShieldPosition.Text.ToString()) && wp_SupportClould.Visibility == Visibility.Visible)
+                if (!string.IsNullOrEmpty(tb_ShieldPosition.Text) && wp_SupportClould.Visibility == Visibility.Visible)
                 {
                     // ShieldPosition is written only when the vertical step field (tb_PTZ0202) is
                     // also filled in.
-                    if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()))
+                    if (!string.IsNullOrEmpty(tb_PTZ0202.Text))
                     {
-                        ToolCore.INI.WriteIni("PTZ_Set_0", "ShieldPosition", tb_ShieldPosition.Text.ToString(), strFileName);
+                        ToolCore.INI.WriteIni("PTZ_Set_0", "ShieldPosition", tb_ShieldPosition.Text, strFileName);
                     }
 
                 }

@@ -345,12 +345,12 @@ namespace ToolWPFControl
         {
             // tb_PTZ0203 must be filled before this step value can be checked. Otherwise the value
             // is cleared and a message asks for it.
-            if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()))
+            if (!string.IsNullOrEmpty(tb_PTZ0203.Text))
             {
                 int MaxvalusTrack = 0;
                 int UserVMinStep = 0;
-                int.TryParse(tb_PTZ0203.Text.ToString(), out MaxvalusTrack);
-                bool isuser = int.TryParse(tb_UserVMinStep.Text.ToString(), out UserVMinStep);
+                int.TryParse(tb_PTZ0203.Text, out MaxvalusTrack);
+                bool isuser = int.TryParse(tb_UserVMinStep.Text, out UserVMinStep);
                 if (isuser)
                 {
                     // A step greater than the tb_PTZ0203 value is lowered to it after the message.
@@ -378,12 +378,12 @@ namespace ToolWPFControl
         {
 
             // The shield position is bounded by tb_PTZ0202 and needs that box filled first.
-            if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()))
+            if (!string.IsNullOrEmpty(tb_PTZ0202.Text))
             {
                 int MaxvalusTrack = 0;
                 int ShieldPosition = 0;
-                int.TryParse(tb_PTZ0202.Text.ToString(), out MaxvalusTrack);
-                bool isuser = int.TryParse(tb_ShieldPosition.Text.ToString(), out ShieldPosition);
+                int.TryParse(tb_PTZ0202.Text, out MaxvalusTrack);
+                bool isuser = int.TryParse(tb_ShieldPosition.Text, out ShieldPosition);
                 // The text is clamped here, but ShieldPosition still holds the typed number. The
                 // check below therefore still sees it as too large and shows the message.
                 if (ShieldPosition > MaxvalusTrack)
@@ -414,7 +414,7 @@ namespace ToolWPFControl
         private void tb_EnergyConserThre_LostFocus(object sender, RoutedEventArgs e)
         {
             int EnergyConserThre = 0;
-            int.TryParse(tb_EnergyConserThre.Text.ToString(), out EnergyConserThre);
+            int.TryParse(tb_EnergyConserThre.Text, out EnergyConserThre);
             // The accepted range is 1..99. Values of 1 or less, including non-numeric text that
             // parses to 0, become 1.
             if (!(EnergyConserThre > 1))

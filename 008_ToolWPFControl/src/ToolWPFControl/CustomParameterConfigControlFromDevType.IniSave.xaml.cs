@@ -40,14 +40,14 @@ namespace ToolWPFControl
             INI.WriteIni("TypeS", "StrType", Locator.SetWorkitem.parameterFromDevTypeMGModel.StrType, strFileName);
 
             // 系统功能块  系统功能主要是针对客户的定制信息
-            if (!string.IsNullOrEmpty(tb_Name.Text.ToString()) && wp_TypeName.Visibility == Visibility.Visible)
-                INI.WriteIni("SystemFunction", "FunctionType", tb_Name.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_Name.Text) && wp_TypeName.Visibility == Visibility.Visible)
+                INI.WriteIni("SystemFunction", "FunctionType", tb_Name.Text, strFileName);
 
             // The pattern used throughout: a key is written only when its panel is visible and the
             // control holds a value. Keys for hidden or empty controls are left out entirely, not
             // blanked, so any existing value in the file stays as it was.
-            if (!string.IsNullOrEmpty(tb_FunctionFullType.Text.ToString()) && wp_FunctionFullType.Visibility == Visibility.Visible)
-                INI.WriteIni("SystemFunction", "FunctionFullType", tb_FunctionFullType.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_FunctionFullType.Text) && wp_FunctionFullType.Visibility == Visibility.Visible)
+                INI.WriteIni("SystemFunction", "FunctionFullType", tb_FunctionFullType.Text, strFileName);
 
             // "-1" is the combo boxes' "nothing chosen" value. A null, empty or "-1" selection
             // skips the key, and the time zone is written whether or not its panel is visible.
@@ -189,8 +189,8 @@ namespace ToolWPFControl
                     INI.WriteIni("Device", "AlarmOutDefaultStatus", cb_alarm001.SelectedValue.ToString(), strFileName);
 
                 // The delay time is written as typed, with no number check.
-                if (!string.IsNullOrEmpty(tb_alarm002.Text.ToString()))
-                    INI.WriteIni("AlarmOutCfg", "AlarmOutDelayTime_1", tb_alarm002.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_alarm002.Text))
+                    INI.WriteIni("AlarmOutCfg", "AlarmOutDelayTime_1", tb_alarm002.Text, strFileName);
 
                 // The alarm-out support flag is written last in this group, but INI keys do not
                 // depend on order.
@@ -210,12 +210,12 @@ namespace ToolWPFControl
 
             // The horizontal and vertical speeds and the max horizontal speed always go to
             // PTZ_Set_0, for IPC and non-IPC devices alike.
-            if (!string.IsNullOrEmpty(tb_PTZ0101.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "MotorSpeedH", tb_PTZ0101.Text.ToString(), strFileName);
-            if (!string.IsNullOrEmpty(tb_PTZ0101Max.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "MaxMotorSpeedH", tb_PTZ0101Max.Text.ToString(), strFileName);
-            if (!string.IsNullOrEmpty(tb_PTZ0102.Text.ToString()) && WP_PTZH2.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "MotorSpeedV", tb_PTZ0102.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0101.Text) && WP_PTZH2.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "MotorSpeedH", tb_PTZ0101.Text, strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0101Max.Text) && WP_PTZH2.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "MaxMotorSpeedH", tb_PTZ0101Max.Text, strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0102.Text) && WP_PTZH2.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "MotorSpeedV", tb_PTZ0102.Text, strFileName);
 
 
             // Steps, reverse flags and speed types go to PTZ_Set_0 for non-IPC types and to
@@ -224,10 +224,10 @@ namespace ToolWPFControl
             if (!devtype.ToUpper().Contains(("IPC")))
             {
                 // Step values are written as typed, only when non-empty and WP_PTZH3 is visible.
-                if (!string.IsNullOrEmpty(tb_PTZ0201.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible) 
-                    INI.WriteIni("PTZ_Set_0", "HorizontalStep", tb_PTZ0201.Text.ToString(), strFileName);
-                if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible) 
-                    INI.WriteIni("PTZ_Set_0", "VerticalStep", tb_PTZ0202.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0201.Text) && WP_PTZH3.Visibility == Visibility.Visible) 
+                    INI.WriteIni("PTZ_Set_0", "HorizontalStep", tb_PTZ0201.Text, strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0202.Text) && WP_PTZH3.Visibility == Visibility.Visible) 
+                    INI.WriteIni("PTZ_Set_0", "VerticalStep", tb_PTZ0202.Text, strFileName);
                 // Both reverse flags are gated by the same WP_PTZH5 panel.
                 if (cb_PTZ003.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ003.SelectedValue.ToString()) && cb_PTZ003.SelectedValue.ToString() != "-1" && WP_PTZH5.Visibility == Visibility.Visible)
                     INI.WriteIni("PTZ_Set_0", "HorizontalReverse", cb_PTZ003.SelectedValue.ToString(), strFileName);
@@ -242,10 +242,10 @@ namespace ToolWPFControl
             else
             {
                 // The IPC branch mirrors the non-IPC one key for key, targeting PTZ_Set_1.
-                if (!string.IsNullOrEmpty(tb_PTZ0201.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible) 
-                    INI.WriteIni("PTZ_Set_1", "HorizontalStep", tb_PTZ0201.Text.ToString(), strFileName);
-                if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()) && WP_PTZH3.Visibility == Visibility.Visible) 
-                    INI.WriteIni("PTZ_Set_1", "VerticalStep", tb_PTZ0202.Text.ToString(), strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0201.Text) && WP_PTZH3.Visibility == Visibility.Visible) 
+                    INI.WriteIni("PTZ_Set_1", "HorizontalStep", tb_PTZ0201.Text, strFileName);
+                if (!string.IsNullOrEmpty(tb_PTZ0202.Text) && WP_PTZH3.Visibility == Visibility.Visible) 
+                    INI.WriteIni("PTZ_Set_1", "VerticalStep", tb_PTZ0202.Text, strFileName);
                 if (cb_PTZ003.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ003.SelectedValue.ToString()) && cb_PTZ003.SelectedValue.ToString() != "-1" && WP_PTZH5.Visibility == Visibility.Visible)
                     INI.WriteIni("PTZ_Set_1", "HorizontalReverse", cb_PTZ003.SelectedValue.ToString(), strFileName);
                 if (cb_PTZ004.SelectedValue != null && !string.IsNullOrEmpty(cb_PTZ004.SelectedValue.ToString()) && cb_PTZ004.SelectedValue.ToString() != "-1" && WP_PTZH5.Visibility == Visibility.Visible)
@@ -258,13 +258,13 @@ namespace ToolWPFControl
 
             // Angles and UserVMaxStep go to PTZ_Set_0 for every device type, outside the IPC
             // split.
-            if (!string.IsNullOrEmpty(tb_PTZ0301.Text.ToString()) && WP_PTZH4.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "HorizontalAngle", tb_PTZ0301.Text.ToString(), strFileName);
-            if (!string.IsNullOrEmpty(tb_PTZ0302.Text.ToString()) && WP_PTZH4.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "VerticalAngle", tb_PTZ0302.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0301.Text) && WP_PTZH4.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "HorizontalAngle", tb_PTZ0301.Text, strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0302.Text) && WP_PTZH4.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "VerticalAngle", tb_PTZ0302.Text, strFileName);
             // UserVMaxStep needs both its own row and the step panel WP_PTZH3 to be visible.
-            if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()) && wp_UserVMaxStep.Visibility == Visibility.Visible && WP_PTZH3.Visibility == Visibility.Visible)
-                INI.WriteIni("PTZ_Set_0", "UserVMaxStep", tb_PTZ0203.Text.ToString(), strFileName);
+            if (!string.IsNullOrEmpty(tb_PTZ0203.Text) && wp_UserVMaxStep.Visibility == Visibility.Visible && WP_PTZH3.Visibility == Visibility.Visible)
+                INI.WriteIni("PTZ_Set_0", "UserVMaxStep", tb_PTZ0203.Text, strFileName);
 
             // The inner visibility checks repeat this outer condition, so they are always true
             // inside this block.
@@ -272,20 +272,20 @@ namespace ToolWPFControl
             {
                 // UserVMinStep is saved only when the max step box (tb_PTZ0203) is also filled, so
                 // a minimum is never written without its maximum.
-                if (!string.IsNullOrEmpty(tb_UserVMinStep.Text.ToString()) && wp_SupportClould.Visibility == Visibility.Visible)
+                if (!string.IsNullOrEmpty(tb_UserVMinStep.Text) && wp_SupportClould.Visibility == Visibility.Visible)
                 {
-                    if (!string.IsNullOrEmpty(tb_PTZ0203.Text.ToString()))
+                    if (!string.IsNullOrEmpty(tb_PTZ0203.Text))
                     {
-                        INI.WriteIni("PTZ_Set_0", "UserVMinStep", tb_UserVMinStep.Text.ToString(), strFileName);
+                        INI.WriteIni("PTZ_Set_0", "UserVMinStep", tb_UserVMinStep.Text, strFileName);
                     }
                 }
                 // ShieldPosition is saved only when the vertical step box (tb_PTZ0202) is
                 // non-empty.
-                if (!string.IsNullOrEmpty(tb_ShieldPosition.Text.ToString()) && wp_SupportClould.Visibility == Visibility.Visible)
+                if (!string.IsNullOrEmpty(tb_ShieldPosition.Text) && wp_SupportClould.Visibility == Visibility.Visible)
                 {
-                    if (!string.IsNullOrEmpty(tb_PTZ0202.Text.ToString()))
+                    if (!string.IsNullOrEmpty(tb_PTZ0202.Text))
                     {
-                        INI.WriteIni("PTZ_Set_0", "ShieldPosition", tb_ShieldPosition.Text.ToString(), strFileName);
+                        INI.WriteIni("PTZ_Set_0", "ShieldPosition", tb_ShieldPosition.Text, strFileName);
                     }
                 }
                 if (cb_ShieldSupport.SelectedValue != null && !string.IsNullOrEmpty(cb_ShieldSupport.SelectedValue.ToString()) && cb_ShieldSupport.SelectedValue.ToString() != "-1" && wp_SupportClould.Visibility == Visibility.Visible)
