@@ -103,9 +103,9 @@ namespace ToolWPFControl
         private void btc_Normal_Click(object sender, RoutedEventArgs e)
         {
             ToolControls.ButtonEx btn_sender = sender as ToolControls.ButtonEx;
-            if (btn_sender != null && btn_sender.Name != null && btn_sender.Name.ToString() != "")
+            if (btn_sender != null && btn_sender.Name != null && btn_sender.Name != "")
             {
-                switch (btn_sender.Name.ToString())
+                switch (btn_sender.Name)
                 {
                     case "btc_min":
                         this.WindowState = WindowState.Minimized;

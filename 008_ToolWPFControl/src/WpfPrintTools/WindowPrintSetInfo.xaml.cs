@@ -249,7 +249,7 @@ namespace WpfPrintTools {
         private void btc_max_Click(object sender, RoutedEventArgs e) {
             var btsender = sender as ButtonEx;
             if (btsender != null && btsender.Name != null) {
-                switch (btsender.Name.ToString()) {
+                switch (btsender.Name) {
                     case "btc_min": WindowState = WindowState.Minimized; break;
                     case "btc_Normal":  //窗体最大化
                         if (WindowState == WindowState.Normal) {
