@@ -715,9 +715,9 @@ namespace WpfAppTestTool.Controls
         {
             testitemModel.IsCheck = true;
             testitemModel.FileName = "";
-            WindowParameterSet winParametewindowParameterSetrGeneralSet = new WindowParameterSet();
-            winParametewindowParameterSetrGeneralSet.SetWindowInfo(1);
-            winParametewindowParameterSetrGeneralSet.ShowDialog();
+            WindowParameterSet windowParameterSet = new WindowParameterSet();
+            windowParameterSet.SetWindowInfo(1);
+            windowParameterSet.ShowDialog();
             string GPfilePath = INI.newDetectDirTemp + @"\" + INI.GeneralParameters;
             if (File.Exists(GPfilePath))
             {
@@ -738,9 +738,9 @@ namespace WpfAppTestTool.Controls
             {
                 typeSet = 3;
             }
-            WindowParameterSet winParametewindowParameterSetrGeneralSet = new WindowParameterSet();
-            winParametewindowParameterSetrGeneralSet.SetWindowInfo(typeSet);
-            winParametewindowParameterSetrGeneralSet.ShowDialog();
+            WindowParameterSet windowParameterSet = new WindowParameterSet();
+            windowParameterSet.SetWindowInfo(typeSet);
+            windowParameterSet.ShowDialog();
             string GPfilePath = INI.newDetectDirTemp + @"\" + INI.PrintTemplate;
             if (File.Exists(GPfilePath))
             {
