@@ -17,9 +17,9 @@ namespace WpfSetingToolApp {
         /// Both brushes are read from application resources when the control is built, so the keys
         /// must exist by then; a missing key or a non-brush value leaves the field null.
         /// </summary>
-        SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
-        SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
-        List<ButtonEx> buttonIces = new List<ButtonEx>();
+        SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+        SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        List<ButtonEx> tabButtons = new List<ButtonEx>();
 
         /// <summary>
         /// Hosts six tool buttons on the left and five settings pages stacked in one grid cell on
@@ -29,14 +29,14 @@ namespace WpfSetingToolApp {
             InitializeComponent();
             // The list must hold the buttons before the first click call below, because that call
             // resets every listed button's background.
-            buttonIces.Clear();
+            tabButtons.Clear();
             CustomParameterConfigControl_01.IsAFSet = true;
-            buttonIces.Add(btx_Tool01);
-            buttonIces.Add(btx_Tool02);
-            buttonIces.Add(btx_Tool03);
-            buttonIces.Add(btx_Tool04);
-            buttonIces.Add(btx_Tool05);
-            buttonIces.Add(btx_Tool06);
+            tabButtons.Add(btx_Tool01);
+            tabButtons.Add(btx_Tool02);
+            tabButtons.Add(btx_Tool03);
+            tabButtons.Add(btx_Tool04);
+            tabButtons.Add(btx_Tool05);
+            tabButtons.Add(btx_Tool06);
             // Selects the custom parameter page at start-up by reusing the click handler with a
             // null event argument; the handler never reads that argument.
             ButtonEx_Click(btx_Tool04, null);
@@ -52,7 +52,7 @@ namespace WpfSetingToolApp {
                 // Every button is reset to the normal brush first, so only the clicked one keeps
                 // the highlight brush.
                 InitializeButtonExBackg();
-                buttonEx.Background = _BtBackg2;
+                buttonEx.Background = selectedButtonBrush;
                 // Tags come from the XAML as strings, so the cases compare against "2" to "6"; a
                 // button without a Tag would throw here.
                 string tag = buttonEx.Tag.ToString();
@@ -115,8 +115,8 @@ namespace WpfSetingToolApp {
         private void InitializeButtonExBackg() {
             // Covers only the buttons added in the constructor; a new button in the XAML also has
             // to be added there.
-            foreach (ButtonEx button in buttonIces) {
-                button.Background = _BtBackg1;
+            foreach (ButtonEx button in tabButtons) {
+                button.Background = normalButtonBrush;
             }
         }
     }

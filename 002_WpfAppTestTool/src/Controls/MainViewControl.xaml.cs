@@ -25,8 +25,8 @@ namespace WpfAppTestTool.Controls
         /// <summary>
         /// Both brushes are read once per instance, so the app resources must already hold them.
         /// </summary>
-        private ImageBrush _BtBackg1 = Application.Current.Resources["ibLeft"] as ImageBrush;
-        private ImageBrush _BtBackg2 = Application.Current.Resources["ibRight"] as ImageBrush;
+        private ImageBrush leftArrowIcon = Application.Current.Resources["ibLeft"] as ImageBrush;
+        private ImageBrush rightArrowIcon = Application.Current.Resources["ibRight"] as ImageBrush;
         public MainViewControl()
         {
             InitializeComponent();
@@ -59,7 +59,7 @@ namespace WpfAppTestTool.Controls
                         item.TextVisibility = Visibility.Collapsed;
                     }
                 }
-                this.btx_Left.BtnIcon = _BtBackg2;
+                this.btx_Left.BtnIcon = rightArrowIcon;
             }
             else
             {
@@ -71,7 +71,7 @@ namespace WpfAppTestTool.Controls
                         item.TextVisibility = Visibility.Visible;
                     }
                 }
-                this.btx_Left.BtnIcon = _BtBackg1;
+                this.btx_Left.BtnIcon = leftArrowIcon;
             }
 
         }

@@ -13,19 +13,19 @@ namespace WpfAppTestTool.Controls {
   /// </summary>
   public partial class SetFactoryMainControl : UserControl {
     private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
-    private SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
-    private SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
-    List<ButtonEx> buttonIces = new List<ButtonEx>();
+    private SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+    private SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+    List<ButtonEx> tabButtons = new List<ButtonEx>();
     public SetFactoryMainControl() {
       InitializeComponent();
-      buttonIces.Clear();
-      buttonIces.Add(this.btx_Tool01);
-      buttonIces.Add(this.btex_Factory);
+      tabButtons.Clear();
+      tabButtons.Add(this.btx_Tool01);
+      tabButtons.Add(this.btex_Factory);
     }
 
     void InitializeButtonExBackg() {
-      foreach (var buttonEx in buttonIces) {
-        buttonEx.Background = _BtBackg1;
+      foreach (var buttonEx in tabButtons) {
+        buttonEx.Background = normalButtonBrush;
       }
     }
 
@@ -33,7 +33,7 @@ namespace WpfAppTestTool.Controls {
       var bt = sender as ButtonEx;
       if (bt != null) {
         InitializeButtonExBackg();
-        bt.Background = _BtBackg2;
+        bt.Background = selectedButtonBrush;
         string btTag = (string)bt.Tag;
         if (btTag == "1") {
           if (this.factoryControl01.Visibility != Visibility.Visible) {

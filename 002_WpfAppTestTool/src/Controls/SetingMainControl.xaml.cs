@@ -39,33 +39,33 @@ namespace WpfAppTestTool.Controls
         /// <summary>
         /// 背景按钮背景
         /// </summary>
-        private SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+        private SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
         /// <summary>
-        /// Highlight brush for the selected tab; _BtBackg1 is the normal brush.
+        /// Highlight brush for the selected tab; normalButtonBrush is the normal brush.
         /// </summary>
-        private SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        private SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
         /// <summary>
         /// Order matches the tab tags 1 to 5; filled once in the constructor after
         /// InitializeComponent, when the named buttons exist.
         /// </summary>
-        private List<ToolControls.ButtonEx> buttonIces = new List<ToolControls.ButtonEx>();
+        private List<ToolControls.ButtonEx> tabButtons = new List<ToolControls.ButtonEx>();
         public SetingMainControl()
         {
             InitializeComponent();
-            buttonIces.Clear();
-            buttonIces.Add(btx_Tool01);
-            buttonIces.Add(btx_Tool02);
-            buttonIces.Add(btx_Tool03);
-            buttonIces.Add(btx_Tool04);
-            buttonIces.Add(btx_Tool05);
+            tabButtons.Clear();
+            tabButtons.Add(btx_Tool01);
+            tabButtons.Add(btx_Tool02);
+            tabButtons.Add(btx_Tool03);
+            tabButtons.Add(btx_Tool04);
+            tabButtons.Add(btx_Tool05);
         }
 
         private void InitializeButtonExBackg()
         {
-            foreach (var item in buttonIces)
+            foreach (var item in tabButtons)
             {
                 item.Background =
-                 _BtBackg1;
+                 normalButtonBrush;
             }
         }
 
@@ -77,7 +77,7 @@ namespace WpfAppTestTool.Controls
                 // Resets every tab to the normal brush first, so only the clicked tab keeps the
                 // highlighted brush.
                 InitializeButtonExBackg();
-                item.Background = _BtBackg2;
+                item.Background = selectedButtonBrush;
 
                 // Tag is set as a string literal in the XAML; a non-string Tag would make this
                 // cast throw.

@@ -26,16 +26,16 @@ namespace WpfAppTestTool.Controls
         private ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
 
         /// <summary>
-        /// _BtBackg1 is the idle tab colour and _BtBackg2 the selected one; both come from
+        /// normalButtonBrush is the idle tab colour and selectedButtonBrush the selected one; both come from
         /// application resources and are null if the keys are missing.
         /// </summary>
-        private SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
-        private SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        private SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+        private SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
         /// <summary>
         /// Only buttons in this list are reset to the idle colour on a click, so a visible tab
         /// button left out of it keeps its selected colour after another tab is chosen.
         /// </summary>
-        List<ButtonEx> buttonIces = new List<ButtonEx>();
+        List<ButtonEx> tabButtons = new List<ButtonEx>();
         /// <summary>
         /// Chooses the visible tab buttons by DevType and opens a default panel. DevType 1 shows
         /// tabs 5 and 6, or only 6 when isLogoMeg() returns 1; DevType 0 and 2 show tabs 2 and 5,
@@ -45,7 +45,7 @@ namespace WpfAppTestTool.Controls
         public ToolControl()
         {
             InitializeComponent();         
-            buttonIces.Clear();
+            tabButtons.Clear();
             if (Locator.Main.DevType == 1)//其他的工具
             {
                 btx_Tool02.Visibility = Visibility.Collapsed;
@@ -58,13 +58,13 @@ namespace WpfAppTestTool.Controls
                 if (Locator.Main.isLogoMeg() == 1)
                 {
                     btx_Tool05.Visibility = Visibility.Collapsed;
-                    buttonIces.Add(btx_Tool06);
+                    tabButtons.Add(btx_Tool06);
                     ButtonEx_Click(btx_Tool06, null);
                 }
                 else
                 {
-                    buttonIces.Add(btx_Tool05);
-                    buttonIces.Add(btx_Tool06);
+                    tabButtons.Add(btx_Tool05);
+                    tabButtons.Add(btx_Tool06);
                     ButtonEx_Click(btx_Tool05, null);
                 }                
             }
@@ -72,21 +72,21 @@ namespace WpfAppTestTool.Controls
             {
                 btx_Tool06.Visibility = Visibility.Collapsed;
                 btx_Tool08.Visibility = Visibility.Collapsed;              
-                buttonIces.Add(btx_Tool02);
-                buttonIces.Add(btx_Tool05);
+                tabButtons.Add(btx_Tool02);
+                tabButtons.Add(btx_Tool05);
                 if (Locator.Main.DevType == 2)
                 {                   
                     btx_Tool07.Visibility = Visibility.Collapsed;//老化工装没有不需要设置项目顺序                  
                 }
                 else
                 {
-                    buttonIces.Add(btx_Tool07);
+                    tabButtons.Add(btx_Tool07);
                 }
                 // Tab 8 is registered for colour reset here but stays collapsed;
                 // UserControl_Loaded makes it visible only for ranks below 3.
                 if (Locator.Main.ClassAppConfig.isFileSvr == "1")
                 {
-                    buttonIces.Add(btx_Tool08);
+                    tabButtons.Add(btx_Tool08);
                 }
                 // Opens the parameter panel first for these device types; UserControl_Loaded may
                 // switch to tab 5 afterwards for rank 4.
@@ -112,7 +112,7 @@ namespace WpfAppTestTool.Controls
             if (_ButtonEx != null)
             {
                 InitializeButtonExBackg();
-                _ButtonEx.Background = this._BtBackg2;
+                _ButtonEx.Background = this.selectedButtonBrush;
 
                 // Tag must be set in XAML; a button without a Tag throws here.
                 string _tag = _ButtonEx.Tag.ToString();
@@ -209,9 +209,9 @@ namespace WpfAppTestTool.Controls
 
         private void InitializeButtonExBackg()
         {
-            foreach (ButtonEx _item in buttonIces)
+            foreach (ButtonEx _item in tabButtons)
             {
-                _item.Background = this._BtBackg1;
+                _item.Background = this.normalButtonBrush;
             }
         }
         /// <summary>

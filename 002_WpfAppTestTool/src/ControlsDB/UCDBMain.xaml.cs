@@ -17,23 +17,23 @@ namespace WpfAppTestTool.ControlsDB
         /// whenever a button is clicked.
         /// </summary>
         ViewModelLocator Locator => Application.Current.FindResource("Locator") as ViewModelLocator;
-        SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
-        SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+        SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
 
         /// <summary>
-        /// Kept in the order btx_Tool01..04; every click resets each of them to _BtBackg1 before
-        /// the clicked one gets _BtBackg2, so exactly one button stays highlighted.
+        /// Kept in the order btx_Tool01..04; every click resets each of them to normalButtonBrush before
+        /// the clicked one gets selectedButtonBrush, so exactly one button stays highlighted.
         /// </summary>
-        List<ButtonEx> buttonIces = new List<ButtonEx>();
+        List<ButtonEx> tabButtons = new List<ButtonEx>();
 
         public UCDBMain()
         {
             InitializeComponent();
-            buttonIces.Clear();
-            buttonIces.Add(btx_Tool01);
-            buttonIces.Add(btx_Tool02);
-            buttonIces.Add(btx_Tool03);
-            buttonIces.Add(btx_Tool04);
+            tabButtons.Clear();
+            tabButtons.Add(btx_Tool01);
+            tabButtons.Add(btx_Tool02);
+            tabButtons.Add(btx_Tool03);
+            tabButtons.Add(btx_Tool04);
             // Selecting button 1 at start highlights it, resets the query conditions and tints the
             // panel blue, matching the XAML where only WorkOrderShowControl begins visible.
             ButtonEx_Click(btx_Tool01, null);
@@ -53,9 +53,9 @@ namespace WpfAppTestTool.ControlsDB
 
         private void InitializeButtonExBackg()
         {
-            foreach (var item in buttonIces)
+            foreach (var item in tabButtons)
             {
-                item.Background = _BtBackg1;
+                item.Background = normalButtonBrush;
             }
         }
 
@@ -71,7 +71,7 @@ namespace WpfAppTestTool.ControlsDB
                 // Runs for every button, including a click on the view already shown, so any
                 // entered query conditions are cleared each time.
                 Locator.QueryDIDView.ReSetCondition();
-                (sender as ButtonEx).Background = _BtBackg2;
+                (sender as ButtonEx).Background = selectedButtonBrush;
                 // A non-string Tag makes this cast throw; a Tag other than "1" to "4" still resets
                 // the highlight and conditions but leaves the views as they are.
                 string TagStr = (string)(sender as ButtonEx).Tag;

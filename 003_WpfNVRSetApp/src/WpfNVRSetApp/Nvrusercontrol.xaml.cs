@@ -19,10 +19,10 @@ namespace WpfNVRSetApp
             get { return Application.Current.FindResource("Locator") as ViewModelLocator; }
         }
 
-        SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
-        SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key6"] as SolidColorBrush;
+        SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
         
-        List<ButtonEx> buttonIces = new List<ButtonEx>();
+        List<ButtonEx> tabButtons = new List<ButtonEx>();
 
         List<CategoryInfo> LangList = new List<CategoryInfo>();
     
@@ -30,9 +30,9 @@ namespace WpfNVRSetApp
         {
             InitializeComponent();
 
-            buttonIces.Clear();
-            buttonIces.Add(this.btx_Tool01);
-            buttonIces.Add(this.btx_Tool02);
+            tabButtons.Clear();
+            tabButtons.Add(this.btx_Tool01);
+            tabButtons.Add(this.btx_Tool02);
             // Runs with a null event argument to select the first page and highlight its button at
             // startup; the list must be filled before this call.
             ButtonEx_Click(this.btx_Tool01, null);
@@ -49,7 +49,7 @@ namespace WpfNVRSetApp
                 // Every button is reset to the normal brush before the clicked one is highlighted,
                 // so only one ever shows as selected.
                 InitializeButtonExBackg();
-                bt.Background = this._BtBackg2;
+                bt.Background = this.selectedButtonBrush;
                 string str = bt.Tag.ToString();
                 switch (str)
                 {
@@ -97,9 +97,9 @@ namespace WpfNVRSetApp
         /// </summary>
         private void InitializeButtonExBackg()
         {
-            foreach (var b in buttonIces)
+            foreach (var b in tabButtons)
             {
-                b.Background = this._BtBackg1;
+                b.Background = this.normalButtonBrush;
             }
         }
 

@@ -24,10 +24,10 @@ namespace WpfPrintTools
         private double DPI;
         private string fileName;
 
-        private SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key1"] as SolidColorBrush;
-        private SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
+        private SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key1"] as SolidColorBrush;
+        private SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;
 
-        private readonly List<ToolControls.ButtonEx> buttonIces = new List<ToolControls.ButtonEx>();
+        private readonly List<ToolControls.ButtonEx> tabButtons = new List<ToolControls.ButtonEx>();
         public ObservableCollection<string> fontFamilies = new ObservableCollection<string>();
         public bool isRarFile = false;
         private List<string> textStyle = new List<string>();
@@ -39,14 +39,14 @@ namespace WpfPrintTools
         {
 
             InitializeComponent();
-            this.buttonIces.Clear();
-            this.buttonIces.Add(btx_Tool01);
-            this.buttonIces.Add(btx_Tool02);
-            this.buttonIces.Add(btx_Tool03);
-            this.buttonIces.Add(btx_Tool04);
-            this.buttonIces.Add(btx_Tool05);
-            this.buttonIces.Add(btx_Tool06);
-            this.buttonIces.Add(btx_Tool07);
+            this.tabButtons.Clear();
+            this.tabButtons.Add(btx_Tool01);
+            this.tabButtons.Add(btx_Tool02);
+            this.tabButtons.Add(btx_Tool03);
+            this.tabButtons.Add(btx_Tool04);
+            this.tabButtons.Add(btx_Tool05);
+            this.tabButtons.Add(btx_Tool06);
+            this.tabButtons.Add(btx_Tool07);
             this.drawingCanvas.SetImageDoubleEventHandler = new EventHandler(SetImageDoubleEventHandler);
             this.drawingCanvas.SetImageEventHandler = new EventHandler(SetImageEventHandler);
             this.drawingCanvas.SetTextEventHandler = new EventHandler(SetTextEventHandler);
@@ -860,10 +860,10 @@ namespace WpfPrintTools
                 int _tag = 0;
                 int.TryParse(_buttonEx.Tag.ToString(), out _tag);
                 // Delete (tag 8) is an action, not a tool, so it is not highlighted. It is also
-                // absent from buttonIces.
+                // absent from tabButtons.
                 if (_tag > 0 && _tag != 8)
                 {
-                    _buttonEx.Background = this._BtBackg2;
+                    _buttonEx.Background = this.selectedButtonBrush;
                 }
                 switch (_tag)
                 {
@@ -1000,9 +1000,9 @@ namespace WpfPrintTools
         }
         private void InitializeButtonExBackg()
         {
-            foreach (ToolControls.ButtonEx item in this.buttonIces)
+            foreach (ToolControls.ButtonEx item in this.tabButtons)
             {
-                item.Background = _BtBackg1;
+                item.Background = normalButtonBrush;
 
             }
         }
@@ -1158,7 +1158,7 @@ namespace WpfPrintTools
             if (this.drawingCanvas.Tool==ToolType.SelectArrow)
             {
                 this.InitializeButtonExBackg();
-                this.btx_Tool07.Background = this._BtBackg2;
+                this.btx_Tool07.Background = this.selectedButtonBrush;
             }
         }
 

@@ -28,10 +28,10 @@ namespace WpfPrintTools
         #endregion
 
         #region 变量 
-        SolidColorBrush _BtBackg1 = Application.Current.Resources["Bt_Key1"] as SolidColorBrush;//选择的背景色
-        SolidColorBrush _BtBackg2 = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;//选择的背景色
+        SolidColorBrush normalButtonBrush = Application.Current.Resources["Bt_Key1"] as SolidColorBrush;//选择的背景色
+        SolidColorBrush selectedButtonBrush = Application.Current.Resources["Bt_Key5"] as SolidColorBrush;//选择的背景色
 
-        List<ToolControls.ButtonEx> buttonIces = new List<ToolControls.ButtonEx>();
+        List<ToolControls.ButtonEx> tabButtons = new List<ToolControls.ButtonEx>();
 
         public ObservableCollection<string> fontFamilies = new ObservableCollection<string>();
 
@@ -63,14 +63,14 @@ namespace WpfPrintTools
         public PrintSetControlEx()
         {
             InitializeComponent();
-            buttonIces.Clear();
-            buttonIces.Add(btx_Tool01);
-            buttonIces.Add(btx_Tool02);
-            buttonIces.Add(btx_Tool03);
-            buttonIces.Add(btx_Tool04);
-            buttonIces.Add(btx_Tool05);
-            buttonIces.Add(btx_Tool06);
-            buttonIces.Add(btx_Tool07);
+            tabButtons.Clear();
+            tabButtons.Add(btx_Tool01);
+            tabButtons.Add(btx_Tool02);
+            tabButtons.Add(btx_Tool03);
+            tabButtons.Add(btx_Tool04);
+            tabButtons.Add(btx_Tool05);
+            tabButtons.Add(btx_Tool06);
+            tabButtons.Add(btx_Tool07);
 
             drawingCanvas.SetImageDoubleEventHandler = new EventHandler(SetImageDoubleEventHandler);
             drawingCanvas.SetImageEventHandler = new EventHandler(SetImageEventHandler);
@@ -811,7 +811,7 @@ namespace WpfPrintTools
                 // other tool button is marked as the active one.
                 if (itemIndex > 0 && itemIndex != 8)
                 {
-                    bt.Background = _BtBackg2;
+                    bt.Background = selectedButtonBrush;
                 }
                 switch (itemIndex)
                 {
@@ -947,9 +947,9 @@ namespace WpfPrintTools
         /// </summary>
         void InitializeButtonExBackg()
         {
-            foreach (var item in buttonIces)
+            foreach (var item in tabButtons)
             {
-                item.Background = _BtBackg1;
+                item.Background = normalButtonBrush;
             }
         }
 
@@ -1087,7 +1087,7 @@ namespace WpfPrintTools
             if (drawingCanvas.Tool == DrawToolsLib.ToolType.SelectObj)
             {
                 InitializeButtonExBackg();
-                btx_Tool07.Background = _BtBackg2;
+                btx_Tool07.Background = selectedButtonBrush;
             }
         }
         private void Grid_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
