@@ -105,7 +105,6 @@ namespace WpfSetingToolApp {
                         }
                         break;
                 }
-                tag.ToString();
             }
         }
 

@@ -68,7 +68,6 @@ namespace WpfNVRSetApp
                         }
                         break;
                 }
-                str.ToString();
             }
         }
 
