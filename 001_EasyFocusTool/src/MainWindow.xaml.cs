@@ -114,7 +114,7 @@ namespace EasyFocusTool
             {
                 // The □ and × buttons share this handler, and the button's Name decides the
                 // action.
-                switch (btc.Name.ToString())
+                switch (btc.Name)
                 {
                     case "btc_min":
                         WindowState = WindowState.Minimized;

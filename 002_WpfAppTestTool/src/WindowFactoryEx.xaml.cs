@@ -31,7 +31,7 @@ namespace WpfAppTestTool
         {
             if (sender is ToolControls.ButtonEx btn && btn.Name != null)
             {
-                switch (btn.Name.ToString())
+                switch (btn.Name)
                 {
                     case "btc_min":
                         this.WindowState = WindowState.Minimized;

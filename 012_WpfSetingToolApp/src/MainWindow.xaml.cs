@@ -31,8 +31,7 @@ namespace WpfSetingToolApp {
             if (buttonEx != null) {
                 string name = buttonEx.Name;
                 if (name != null) {
-                    string objTAG = buttonEx.Name.ToString();
-                    switch (objTAG) {
+                    switch (name) {
                         case "btc_min":
                             this.WindowState = WindowState.Minimized;
                             break;

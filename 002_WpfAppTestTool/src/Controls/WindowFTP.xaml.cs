@@ -51,7 +51,7 @@ namespace WpfAppTestTool.Controls
             ButtonEx btnc = sender as ButtonEx;
             if (btnc != null && btnc.Name != null)
             {
-                switch (btnc.Name.ToString())
+                switch (btnc.Name)
                 {
                     case "btc_min":
                         WindowState = WindowState.Minimized;

@@ -59,7 +59,7 @@ namespace WpfAppTestTool.Controls
             var _Sender = sender as ButtonEx;
             if (_Sender != null)
             {
-                string _SenderName = _Sender.Name.ToString();
+                string _SenderName = _Sender.Name;
                 switch (_SenderName)
                 {
                     case "btc_min":

@@ -35,7 +35,7 @@ namespace WpfNVRSetApp
             {
                 // Both title buttons share this handler, so the switch keys on the x:Name;
                 // renaming a button in XAML silently breaks it.
-                switch (btc.Name.ToString())
+                switch (btc.Name)
                 {
                     case "btc_min":
                         WindowState = WindowState.Minimized;
