@@ -43,18 +43,18 @@ namespace WpfAppTestTool.Controls
             }
             if (File.Exists(INI.HelpDirFile))
             {
-                List<string> list = new List<string>();
-                string seCn = "video";
+                List<string> list;
+                string section;
                 // Only zh-CN reads the "video" section. Every other language reads "EnglishVideo".
                 if (LangHelper.m_langName == "zh-CN")
                 {
-                    seCn = "video";
-                    list = INI.ReadKeys(seCn, INI.HelpDirFile);
+                    section = "video";
+                    list = INI.ReadKeys(section, INI.HelpDirFile);
                 }
                 else
                 {
-                    seCn = "EnglishVideo";
-                    list = INI.ReadKeys(seCn, INI.HelpDirFile);
+                    section = "EnglishVideo";
+                    list = INI.ReadKeys(section, INI.HelpDirFile);
                 }
 
                 if (list != null && list.Count > 0)
@@ -65,7 +65,7 @@ namespace WpfAppTestTool.Controls
                     foreach (string key in list)
                     {
                         Hyperlink hyperlink = new Hyperlink(new Run(key));
-                        string val = INI.ReadIni(seCn, key, INI.HelpDirFile);
+                        string val = INI.ReadIni(section, key, INI.HelpDirFile);
                         Uri uri;
                         // Only absolute http or https values become links, and other entries are
                         // skipped. Each link is followed by a line break.

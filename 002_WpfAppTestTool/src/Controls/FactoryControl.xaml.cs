@@ -64,8 +64,6 @@ namespace WpfAppTestTool.Controls
         /// </summary>
         private void SetSeverInfo()
         {
-            serverListCH = new List<ToolCore.CategoryInfo>();
-            serverList = new List<ToolCore.CategoryInfo>();
             serverListCH = ToolCore.ToolStatics.GetServerList();
             serverList = ToolCore.ToolStatics.GetServerList();
            

@@ -75,8 +75,7 @@ namespace WpfAppTestTool.Controls
 
         private void SetSeverInfo()
         {
-            // The new list is replaced at once by GetServerList's result, which may be null.
-            serverListCH = new List<CategoryInfo>();
+            // GetServerList's result may be null.
             serverListCH = ToolStatics.GetServerList();
             this.cb_server_ch.ItemsSource = serverListCH;
             this.cb_server_ch.DisplayMemberPath = "Name";
