@@ -493,7 +493,6 @@ namespace WpfAppTestTool.Controls
 
         private bool SetStrIPs(int n, ref string strIpSun)
         {
-            bool bret = false;
             System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"^(25[0-5]|2[0-4]\d|1\d{2}|[1-9]?\d)$");
 
             if (!reg.IsMatch(strIpSun))
@@ -524,7 +523,7 @@ namespace WpfAppTestTool.Controls
                         + ((!string.IsNullOrWhiteSpace(tb_IPS_4.Text)) ? tb_IPS_4.Text : strips[3]) + "");
                 }
             }
-            return bret;
+            return false;
         }
 
         /// <summary>

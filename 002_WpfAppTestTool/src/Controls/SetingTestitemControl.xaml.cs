@@ -86,8 +86,7 @@ namespace WpfAppTestTool.Controls
                     int ByesLength = (int)Math.Ceiling(TestitemModels.Count / 2000d);
                     //表格流写入器  
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(sfd.FileName, false, Encoding.Default, ByteCount * ByesLength);
-                    string titles = "";
-                    titles = ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_3");
+                    string titles = ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_3");
 
                     writer.WriteLine(titles);
                     // A blank line separates the header from the data rows.
@@ -96,10 +95,9 @@ namespace WpfAppTestTool.Controls
                     {
                         foreach (var testitem in TestitemModels)
                         {
-                            string strTestitem = "";
                             // The trailing comma gives every row an empty last column. Any column
                             // change here must be matched in the localized header text.
-                            strTestitem = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},",
+                            string strTestitem = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},",
                              testitem.Name, testitem.NO, testitem.IsAutomatic, testitem.IsArtificial, testitem.Isback, testitem.IsManual, testitem.IsWaitSignal, testitem.Parameter1name, testitem.Parameter1Min, testitem.Parameter1Max, testitem.Parameter2name, testitem.Parameter2Min, testitem.Parameter2Max);
 
                             writer.WriteLine(strTestitem);
@@ -110,7 +108,7 @@ namespace WpfAppTestTool.Controls
                     // leaves the file open.
                     writer.Flush();
                     writer.Close();
-                    MessageBoxShowOKButton(ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_4") + sfd.FileName.ToString().Trim());
+                    MessageBoxShowOKButton(ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_4") + sfd.FileName.Trim());
                 }
             }
             catch (Exception ex)

@@ -822,9 +822,8 @@ namespace WpfAppTestTool.Controls
         /// </summary>
         public int GetInfo()
         {
-            int res = 0;
             Locator.SetWorkitem.SetAddTestitemModelS();
-            res = Locator.SetWorkitem.GetParameterFromDevTypeMGModel();
+            int res = Locator.SetWorkitem.GetParameterFromDevTypeMGModel();
             if (res != 0)
             {
                 return res;
