@@ -100,19 +100,19 @@ namespace WpfAppTestTool.ControlsDB
                         }
                         // Page count rounds up by adding 99 before dividing. With Total 250 and
                         // PageSize 100 this gives 349 / 100 = 3 pages.
-                        int totalround = (int)(Locator.QueryDIDView.PageInfoToCloud.Total + 99) / (int)(Locator.QueryDIDView.PageInfoToCloud.PageSize);
-                        if (Locator.QueryDIDView.PageInfoToCloud.Page < totalround)
+                        int pageCount = (Locator.QueryDIDView.PageInfoToCloud.Total + 99) / Locator.QueryDIDView.PageInfoToCloud.PageSize;
+                        if (Locator.QueryDIDView.PageInfoToCloud.Page < pageCount)
                         {
                             Locator.QueryDIDView.PageInfoToCloud.Page += 1;
                         }
                         else
                         {
                             // Keeps the page at 1 or more when the computed page count is 0.
-                            if (totalround <= 0)
+                            if (pageCount <= 0)
                             {
-                                totalround = 1;
+                                pageCount = 1;
                             }
-                            Locator.QueryDIDView.PageInfoToCloud.Page = totalround;                           
+                            Locator.QueryDIDView.PageInfoToCloud.Page = pageCount;                           
                         }
                     }
                 }
@@ -136,9 +136,9 @@ namespace WpfAppTestTool.ControlsDB
                     // Runs on the background thread after the page has been fetched. Its return
                     // value is stored as RealTotal, so RealTotal lags the page data until this
                     // finishes.
-                    int realToatl = Locator.QueryDIDView.GetExcelTestResultModelCloud("", 3, false, false);
+                    int realTotal = Locator.QueryDIDView.GetExcelTestResultModelCloud("", 3, false, false);
 
-                    Locator.QueryDIDView.PageInfoToCloud.RealTotal = realToatl;
+                    Locator.QueryDIDView.PageInfoToCloud.RealTotal = realTotal;
 
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
