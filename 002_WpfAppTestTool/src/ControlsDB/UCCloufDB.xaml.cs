@@ -172,8 +172,8 @@ namespace WpfAppTestTool.ControlsDB
             dialog.Filter = " (.xlsx)|*.xlsx|(.xls)|*.xls";
             dialog.FileName = DateTime.Now.ToString("yyyyMMddhhmmss");
             var result = dialog.ShowDialog();
-            if (result != null && (result == System.Windows.Forms.DialogResult.Yes
-                || result == System.Windows.Forms.DialogResult.OK))
+            if (result == System.Windows.Forms.DialogResult.Yes
+                || result == System.Windows.Forms.DialogResult.OK)
             {
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
@@ -245,7 +245,7 @@ namespace WpfAppTestTool.ControlsDB
             dialog.Filter = "(.xlsx)|*.xlsx|(.xls)|*.xls";
             var result = dialog.ShowDialog();
             string strPath = null;
-            if (result != null && (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK))
+            if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
                 strPath = dialog.FileName;
             }
