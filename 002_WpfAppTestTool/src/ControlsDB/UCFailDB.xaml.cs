@@ -119,9 +119,9 @@ namespace WpfAppTestTool.ControlsDB
         /// 新开一个线程导出Excel
         /// </summary>
         /// <param name="strFileName"></param>
-        private void GetExcelTestResultModelCloud(string strFileName)
+        private void ExportFailToExcel(string strFileName)
         {
-            Task TestQuery = new Task(() =>
+            Task exportTask = new Task(() =>
             {                
                 // This runs on a worker thread; a return value of 0 is taken as success and any
                 // other value as failure.
@@ -131,7 +131,7 @@ namespace WpfAppTestTool.ControlsDB
                 else
                     MessageBoxShowOKButton(strFileName + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_54"));
             });
-            TestQuery.Start();
+            exportTask.Start();
         }
 
         private bool? MessageBoxShowOKButton(string messageBoxText)
@@ -171,7 +171,7 @@ namespace WpfAppTestTool.ControlsDB
                     tbk_Excel.Text = "正在导出,请稍后...";
                 }));
                 string strFileName = sfd.FileName;
-                GetExcelTestResultModelCloud(strFileName);
+                ExportFailToExcel(strFileName);
             }
         }
 

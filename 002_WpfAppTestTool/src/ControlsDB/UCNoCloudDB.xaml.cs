@@ -155,7 +155,7 @@ namespace WpfAppTestTool.ControlsDB
                 // Counting every matching record can be slow, so it runs on a worker task and only
                 // the status text goes through the dispatcher. RealTotal is filled after the page
                 // is already shown.
-                Task tasknc = new Task(() =>
+                Task countTask = new Task(() =>
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
@@ -170,7 +170,7 @@ namespace WpfAppTestTool.ControlsDB
                         this.tbk_Excel.Text = "";
                     }));
                 });
-                tasknc.Start();
+                countTask.Start();
             }
         }
 
@@ -196,7 +196,7 @@ namespace WpfAppTestTool.ControlsDB
                     this.tbk_Excel.Text = "正在导出,请稍后...";
                 }));
                 string strPath = saveFileDialog.FileName;
-                GetExcelTestResultModelCloud(strPath);
+                ExportNoCloudToExcel(strPath);
             }
         }
 
@@ -204,7 +204,7 @@ namespace WpfAppTestTool.ControlsDB
         /// Writes all matching no-cloud records to the chosen file on a worker task so the window
         /// stays responsive; a return of 0 picks the first message, any other value the second.
         /// </summary>
-        private void GetExcelTestResultModelCloud(string strFileName)
+        private void ExportNoCloudToExcel(string strFileName)
         {
             Task task = new Task(() =>
             {
