@@ -21,7 +21,7 @@ namespace WpfAppTestTool.ControlsDB
         /// <summary>
         /// 第一次加载控件
         /// </summary>
-        private bool _isFirstVisibleChanged = true;
+        private bool _isFirstRadioChecked = true;
 
         public WorkOrderShowControl()
         {
@@ -50,18 +50,18 @@ namespace WpfAppTestTool.ControlsDB
             // The "按日" radio is IsChecked in XAML, so Checked fires once during
             // InitializeComponent; that first call is swallowed so no query runs before the panel
             // is shown.
-            if (_isFirstVisibleChanged)
+            if (_isFirstRadioChecked)
             {
-                _isFirstVisibleChanged = false;
+                _isFirstRadioChecked = false;
                 return;
             }
             if (this.Visibility == Visibility.Visible && Locator.QueryDIDView != null)
             {
                 RadioButton rbn = sender as RadioButton;
-                int i = 0;
+                int dateType = 0;
                 // Tag "0" is daily, "1" monthly; an unparsable Tag leaves 0.
-                int.TryParse(rbn.Tag.ToString(), out i);
-                Locator.QueryDIDView.DateType = i;
+                int.TryParse(rbn.Tag.ToString(), out dateType);
+                Locator.QueryDIDView.DateType = dateType;
                 Locator.QueryDIDView.GetDataFDay();
                 Locator.QueryDIDView.GetDataFUser();
             }
