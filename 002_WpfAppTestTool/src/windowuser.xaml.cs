@@ -18,7 +18,7 @@ namespace WpfAppTestTool
         public WindowUser()
         {
             InitializeComponent();
-            this.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Window_PreviewMouseUp);
+            this.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Window_MouseDown);
         }
 
         List<CategoryInfo> serverList = new List<CategoryInfo>();
@@ -104,20 +104,20 @@ namespace WpfAppTestTool
             }
                 
 
-            int sid = 0;
+            int serviceId = 0;
             if (cb_server.SelectedValue != null)
             {
-                if (!int.TryParse(cb_server.SelectedValue.ToString(), out sid))
+                if (!int.TryParse(cb_server.SelectedValue.ToString(), out serviceId))
                 {
-                    sid = -1;
+                    serviceId = -1;
                 }
 
             }
             else
             {
-                sid = -1;
+                serviceId = -1;
             }
-            if (Locator.Main.logon(sid))
+            if (Locator.Main.logon(serviceId))
             {
                 this.DialogResult = true;
 
@@ -199,19 +199,19 @@ namespace WpfAppTestTool
 
         private void lv_TestitemModelS_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            var cookie = lv_TestitemModelS.SelectedItem as CategoryInfo;
-            if (cookie != null)
+            var savedLogin = lv_TestitemModelS.SelectedItem as CategoryInfo;
+            if (savedLogin != null)
             {
-                if (!string.IsNullOrEmpty(cookie.Name))
+                if (!string.IsNullOrEmpty(savedLogin.Name))
                 {
-                    tb_User.Text = cookie.Name;
-                    tb_Pssw.Password = cookie.Value;
+                    tb_User.Text = savedLogin.Name;
+                    tb_Pssw.Password = savedLogin.Value;
                     lv_TestitemModelS.Visibility = Visibility.Hidden;
                 }
             }   
         }
 
-        private void Window_PreviewMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void Window_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             lv_TestitemModelS.Visibility = Visibility.Hidden;
         }
