@@ -84,8 +84,8 @@ namespace WpfAppTestTool.Controls
         {
             // Throws if sender is not a ButtonEx; a button without a MenuModel context does
             // nothing.
-            var _Sender = (sender as ButtonEx).DataContext as MenuModel;
-            if (_Sender != null)
+            var menuModel = (sender as ButtonEx).DataContext as MenuModel;
+            if (menuModel != null)
             {
 
                 // Device probing is stopped in both view models before switching, so no probe
@@ -93,13 +93,13 @@ namespace WpfAppTestTool.Controls
                 Locator.SetParameterConfig.DeviceProbeStopV2();
                 Locator.Main.DeviceProbeStopV2();
 
-                Locator.Main.InitializMenuModelText(_Sender);
+                Locator.Main.InitializMenuModelText(menuModel);
                 // Cleared before the switch; an unknown menu number leaves the work area empty.
                 WorkGrid.Children.Clear();
 
                 #region   视图展示
                 // Menu numbers are strings, and "005" has no panel.
-                switch (_Sender.NO)
+                switch (menuModel.NO)
                 {
 
                     //WifiSet
