@@ -174,18 +174,18 @@ namespace WpfAppTestTool.Controls
         /// </summary>
         private void test_LostFocus(object sender, RoutedEventArgs e)
         {
-            TextBox testblock = sender as TextBox;
-            if (testblock == null)
+            TextBox textBox = sender as TextBox;
+            if (textBox == null)
             {
                 return;
             }
 
-            TestitemModel testitemModel = testblock.DataContext as TestitemModel;
+            TestitemModel testitemModel = textBox.DataContext as TestitemModel;
             if (testitemModel != null)
             {
                 int day = testitemModel.Parameter2;
                 // A failed parse sets day to 0, and the Min/Max clamp then decides the result.
-                int.TryParse(testblock.Text, out day);
+                int.TryParse(textBox.Text, out day);
                 if (day < testitemModel.Parameter2Min)
                 {
                     day = testitemModel.Parameter2Min;
@@ -203,7 +203,7 @@ namespace WpfAppTestTool.Controls
                 {
                     day = day > 8 ? 12 : 5;
                 }
-                testblock.Text = day.ToString();
+                textBox.Text = day.ToString();
             }
         }
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -553,9 +553,9 @@ namespace WpfAppTestTool.Controls
 
                                 if (res)
                                 {
-                                    var BitmapSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
+                                    var bitmapImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
 
-                                    var imgFormat = BitmapSource.Format;
+                                    var imgFormat = bitmapImage.Format;
                                     formatBitsPerPixel = imgFormat.BitsPerPixel;
                                     switch (formatBitsPerPixel)
                                     {
@@ -596,9 +596,9 @@ namespace WpfAppTestTool.Controls
                             int formatBitsPerPixel = 0;
                             if (res)
                             {
-                                var BitmapSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
+                                var bitmapImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
 
-                                var imgFormat = BitmapSource.Format;
+                                var imgFormat = bitmapImage.Format;
                                 formatBitsPerPixel = imgFormat.BitsPerPixel;
                                 switch (formatBitsPerPixel)
                                 {

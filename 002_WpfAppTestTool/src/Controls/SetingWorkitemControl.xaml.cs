@@ -146,10 +146,10 @@ namespace WpfAppTestTool.Controls
 
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ComboBox itemctr = sender as ComboBox;
+            ComboBox comboBox = sender as ComboBox;
             // SelectedItem is null when the selection is cleared, for example the null set before
             // reselecting after an import. OnEquipmentChangedCommand then receives null.
-            Locator.SetWorkitem.OnEquipmentChangedCommand(itemctr.SelectedItem as EquipmentModel);
+            Locator.SetWorkitem.OnEquipmentChangedCommand(comboBox.SelectedItem as EquipmentModel);
         }
 
         private void ButtonEx_Click(object sender, RoutedEventArgs e)
@@ -259,10 +259,10 @@ namespace WpfAppTestTool.Controls
         }
         private void ButtonEx_Click_File(object sender, RoutedEventArgs e)
         {
-            ButtonEx txb = sender as ButtonEx;
-            if (txb != null)
+            ButtonEx button = sender as ButtonEx;
+            if (button != null)
             {
-                var testitemModel = txb.DataContext as TestitemModel;
+                var testitemModel = button.DataContext as TestitemModel;
                 System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
                 // The dialog filter is chosen by item number. Numbers starting with "0002" and
                 // "00010002" take XML files; Substring(0, 4) needs NO to have at least four
