@@ -178,13 +178,13 @@ namespace EasyFocusTool
                 return;
             // Records that a press is active, so MouseLeave sends a stop only after a real press.
             isPTZDown = true;
-            int p = 0;
+            int ptzCode = 0;
             // The Tag is the SDK's PTZ command code: 11 is Focus +, 12 is Focus - and 18 is Auto
-            // Focus. A missing or non-numeric Tag leaves p at 0.
-            int.TryParse(btn.Tag.ToString(), out p);
+            // Focus. A missing or non-numeric Tag leaves ptzCode at 0.
+            int.TryParse(btn.Tag.ToString(), out ptzCode);
         
             // 1 starts the action on press. The matching call with 0 on release or leave ends it.
-            Locator.EasyFocuView.SetPTZ(1, p);
+            Locator.EasyFocuView.SetPTZ(1, ptzCode);
         }
 
         private void ButtonEx_MouseUp(object sender, MouseButtonEventArgs e)
@@ -194,9 +194,9 @@ namespace EasyFocusTool
             if (btn == null)
                 return;
 
-            int p = 0;
-            int.TryParse(btn.Tag.ToString(), out p);
-            Locator.EasyFocuView.SetPTZ(0, p);
+            int ptzCode = 0;
+            int.TryParse(btn.Tag.ToString(), out ptzCode);
+            Locator.EasyFocuView.SetPTZ(0, ptzCode);
         }
 
         private void ButtonEx_MouseLeave(object sender, MouseEventArgs e)
@@ -210,9 +210,9 @@ namespace EasyFocusTool
             if (btn == null)
                 return;
 
-            int p = 0;
-            int.TryParse(btn.Tag.ToString(), out p);
-            Locator.EasyFocuView.SetPTZ(0, p);
+            int ptzCode = 0;
+            int.TryParse(btn.Tag.ToString(), out ptzCode);
+            Locator.EasyFocuView.SetPTZ(0, ptzCode);
         }
     }
 }
