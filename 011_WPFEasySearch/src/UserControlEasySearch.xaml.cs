@@ -59,7 +59,7 @@ namespace WPFEasySearch
                 // The device must be passed in before ShowDialog, because that call also builds
                 // the QR image.
                 WindowQR windowQR = new WindowQR();
-                windowQR.GettagDeviceProbeConfigV2Ex(tagDeviceProbeConfigV2Ex);
+                windowQR.SetDevice(tagDeviceProbeConfigV2Ex);
                 windowQR.ShowDialog();
             }
             else
@@ -68,12 +68,12 @@ namespace WPFEasySearch
             }
         }
 
-        private void ButtonEx_Click(object sender, RoutedEventArgs e)
+        private void QR_Click(object sender, RoutedEventArgs e)
         {
             ShowWindowQR();
         }
 
-        private void ButtonEx_Click_1(object sender, RoutedEventArgs e)
+        private void Web_Click(object sender, RoutedEventArgs e)
         {
             if (lv_DeviceS.SelectedItem is ToolModels.DeviceConfigV2Ex tagDeviceProbeConfigV2Ex)
             {
@@ -96,7 +96,7 @@ namespace WPFEasySearch
             p.Start();
         }
 
-        private void ButtonEx_Click_2(object sender, RoutedEventArgs e)
+        private void Restore_Click(object sender, RoutedEventArgs e)
         {
             if (lv_DeviceS.SelectedItem is ToolModels.DeviceConfigV2Ex tagDeviceProbeConfigV2Ex)
             {

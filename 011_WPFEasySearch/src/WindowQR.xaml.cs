@@ -19,7 +19,7 @@ namespace WPFEasySearch
             InitializeComponent();
         }
 
-        public void GettagDeviceProbeConfigV2Ex(ToolModels.DeviceConfigV2Ex tagDeviceProbeConfigV2Exp)
+        public void SetDevice(ToolModels.DeviceConfigV2Ex tagDeviceProbeConfigV2Exp)
         {
             // Clears any SuperPassword left from an earlier dialog before this device is shown.
             Locator.EasySearchView.classModifyPassword.SuperPassword = "";
@@ -37,12 +37,12 @@ namespace WPFEasySearch
             Image_PsswQR.Source = bitmapSource;
         }
 
-        private void ButtonEx_Click(object sender, RoutedEventArgs e)
+        private void Cancel_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
 
-        private void ButtonEx_Click_1(object sender, RoutedEventArgs e)
+        private void OK_Click(object sender, RoutedEventArgs e)
         {
             // Null if OK is pressed before a device was passed in. If ModifyPassword returns
             // false, the window stays open so the user can try again.
