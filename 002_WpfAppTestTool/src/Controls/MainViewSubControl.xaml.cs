@@ -378,8 +378,8 @@ namespace WpfAppTestTool.Controls
                 }
             }
 
-            var resule = openFileDialog.ShowDialog();
-            if (resule == System.Windows.Forms.DialogResult.Yes || resule == System.Windows.Forms.DialogResult.OK)
+            var result = openFileDialog.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
                 RARFile.ExtractRarFile(openFileDialog.FileName, INI.newDetectDirOperate);
                 isLoadFile = Locator.Main.DecodeXML(INI.newDetectDirOperate + "\\" + INI.newDetectFile);
@@ -404,11 +404,11 @@ namespace WpfAppTestTool.Controls
         private void loadingRARFromSvr()
         {
             WinFileSvr winFileSvr = new WinFileSvr();
-            bool? vs = winFileSvr.ShowDialog();
+            bool? dialogResult = winFileSvr.ShowDialog();
             // filePath is read before the result is checked. It is only used when the dialog
             // returned true.
             var filepath = winFileSvr.filePath;
-            if (vs == true)
+            if (dialogResult == true)
             {
                 RARFile.ExtractRarFile(filepath, INI.newDetectDirOperate);
                 isLoadFile = Locator.Main.DecodeXML(INI.newDetectDirOperate + "\\" + INI.newDetectFile);
@@ -439,8 +439,8 @@ namespace WpfAppTestTool.Controls
             var openFileDialog = new System.Windows.Forms.OpenFileDialog();
             openFileDialog.Filter = " (.xml)|*.xml";
             openFileDialog.InitialDirectory = INI.UserWorkItemPath;
-            var resule = openFileDialog.ShowDialog();
-            if (resule == System.Windows.Forms.DialogResult.Yes || resule == System.Windows.Forms.DialogResult.OK)
+            var result = openFileDialog.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
                 isLoadFile = Locator.Main.StrorageDeviceInfosXML(openFileDialog.FileName);
             }
@@ -644,8 +644,8 @@ namespace WpfAppTestTool.Controls
                 var saveDialog = new System.Windows.Forms.SaveFileDialog();
                 saveDialog.FileName = "ProductTest";
                 saveDialog.InitialDirectory = INI.desktopPath;
-                var resule = saveDialog.ShowDialog();
-                if (resule == System.Windows.Forms.DialogResult.Yes || resule == System.Windows.Forms.DialogResult.OK)
+                var result = saveDialog.ShowDialog();
+                if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
                 {
                     var savenetaddress=Path.GetDirectoryName(saveDialog.FileName);
                     var savenetaddress1 = savenetaddress + "/output";
@@ -695,8 +695,8 @@ namespace WpfAppTestTool.Controls
         {
             var openFileDialog = new System.Windows.Forms.OpenFileDialog();
             openFileDialog.Filter = " (.bin)|*.bin";
-            var resule = openFileDialog.ShowDialog();
-            if (resule == System.Windows.Forms.DialogResult.Yes || resule == System.Windows.Forms.DialogResult.OK)
+            var result = openFileDialog.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
                 string file = openFileDialog.FileName;
                 string fileName = Path.GetFileName(openFileDialog.FileName);

@@ -43,8 +43,8 @@ namespace WpfAppTestTool.Controls {
       var tb = sender as TextBox;
       if (!string.IsNullOrWhiteSpace(tb.Text)) {
         int val = 0;
-        bool reultz = int.TryParse(tb.Text, out val);
-        if (reultz) {
+        bool parsed = int.TryParse(tb.Text, out val);
+        if (parsed) {
           if (tb.Name == "tb_PTZspeed") {
             if (val < 4 || val > 10) {
               tb.Text = "";
@@ -183,8 +183,8 @@ namespace WpfAppTestTool.Controls {
       }
 
       if (ischanged) {
-        var x = WinPrompt.ShowCenterOKCancel(LangHelper.GetResource("WpfAppTestTool_SetingAppInfo_cs_10"), true);
-        if (x == true) {
+        var confirmed = WinPrompt.ShowCenterOKCancel(LangHelper.GetResource("WpfAppTestTool_SetingAppInfo_cs_10"), true);
+        if (confirmed == true) {
           if (cb_SavePssw.IsChecked != null) {
             Locator.Main.ClassAppConfig.SavePssw = cb_SavePssw.IsChecked.Value;
             INI.WriteIni("WinActivation", "savePssw", cb_SavePssw.IsChecked.ToString(), INI.WpfAppTestToolConfig);
@@ -220,16 +220,16 @@ namespace WpfAppTestTool.Controls {
           }
           if (!string.IsNullOrWhiteSpace(tb_MICVolume.Text)) {
             int val = 0;
-            bool reultz = int.TryParse(tb_MICVolume.Text, out val);
-            if (reultz) {
+            bool parsed = int.TryParse(tb_MICVolume.Text, out val);
+            if (parsed) {
               INI.WriteIni("WinActivation", "MICVolume", val.ToString(), INI.WpfAppTestToolConfig);
               Locator.Main.MICVolume = val.ToString();
             }
           }
           if (!string.IsNullOrWhiteSpace(tb_PTZspeed.Text)) {
             int val = 0;
-            bool reultz = int.TryParse(tb_PTZspeed.Text, out val);
-            if (reultz) {
+            bool parsed = int.TryParse(tb_PTZspeed.Text, out val);
+            if (parsed) {
               INI.WriteIni("WinActivation", "PTZspeed", val.ToString(), INI.WpfAppTestToolConfig);
               Locator.Main.PTZspeed = val;
             }
@@ -277,16 +277,16 @@ namespace WpfAppTestTool.Controls {
         }
         if (!string.IsNullOrWhiteSpace(tb_MICVolume.Text)) {
           int val = 0;
-          bool reultz = int.TryParse(tb_MICVolume.Text, out val);
-          if (reultz) {
+          bool parsed = int.TryParse(tb_MICVolume.Text, out val);
+          if (parsed) {
             INI.WriteIni("WinActivation", "MICVolume", val.ToString(), INI.WpfAppTestToolConfig);
             Locator.Main.MICVolume = val.ToString();
           }
         }
         if (!string.IsNullOrWhiteSpace(tb_PTZspeed.Text)) {
           int val = 0;
-          bool reultz = int.TryParse(tb_PTZspeed.Text, out val);
-          if (reultz) {
+          bool parsed = int.TryParse(tb_PTZspeed.Text, out val);
+          if (parsed) {
             INI.WriteIni("WinActivation", "PTZspeed", val.ToString(), INI.WpfAppTestToolConfig);
             Locator.Main.PTZspeed = val;
           }

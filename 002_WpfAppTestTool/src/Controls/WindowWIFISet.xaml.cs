@@ -126,10 +126,10 @@ namespace WpfAppTestTool.Controls
                     sf.FileName = "SdTypeNetCfg.ini";
 
                     sf.InitialDirectory = INI.desktopPath;
-                    System.Windows.Forms.DialogResult dgr = sf.ShowDialog();
+                    System.Windows.Forms.DialogResult result = sf.ShowDialog();
                     // Cancelling the save dialog still falls through to DialogResult = true,
                     // closing the dialog as if it had saved.
-                    if (dgr == System.Windows.Forms.DialogResult.Yes || dgr == System.Windows.Forms.DialogResult.OK)
+                    if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
                     {
                         // Only the chosen folder is used; the file name is always SdTypeNetCfg.ini
                         // whatever the user typed.
@@ -163,8 +163,8 @@ namespace WpfAppTestTool.Controls
                     sf.FileName = "factory.txt";
 
                     sf.InitialDirectory = INI.desktopPath;
-                    System.Windows.Forms.DialogResult dgr = sf.ShowDialog();
-                    if (dgr == System.Windows.Forms.DialogResult.Yes || dgr == System.Windows.Forms.DialogResult.OK)
+                    System.Windows.Forms.DialogResult result = sf.ShowDialog();
+                    if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
                     {
                         // Unlike type 0, the name the user typed is kept here.
                         string pathname = sf.FileName;

@@ -67,10 +67,10 @@ namespace WpfAppTestTool.ControlsDB
             WindowFactoryEx windowFactory = new WindowFactoryEx();
             windowFactory.Window_LoadedDB(this.tb_QFactory.Text);
             windowFactory.Owner = Application.Current.MainWindow;
-            bool? win = windowFactory.ShowDialog();
+            bool? dialogResult = windowFactory.ShowDialog();
             // The factory filter changes only when the dialog returns true; cancelling leaves both
             // the text box and FactoryID as they were.
-            if (win == true && sender is ButtonEx)
+            if (dialogResult == true && sender is ButtonEx)
             {
                 int factoryID = windowFactory.FactoryID;
                 this.tb_QFactory.Text = windowFactory.FactoryInfo;
@@ -186,10 +186,10 @@ namespace WpfAppTestTool.ControlsDB
             // The default file name is the current time; "hh" is a 12-hour clock, so a morning and
             // an evening export on the same day can share the same name.
             saveFileDialog.FileName = DateTime.Now.ToString("yyyyMMddhhmmss");
-            var r = saveFileDialog.ShowDialog();
+            var result = saveFileDialog.ShowDialog();
             // Only OK or Yes starts the export; cancelling leaves the status text untouched.
-            if (r == System.Windows.Forms.DialogResult.Yes
-                    || r == System.Windows.Forms.DialogResult.OK)
+            if (result == System.Windows.Forms.DialogResult.Yes
+                    || result == System.Windows.Forms.DialogResult.OK)
             {
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
@@ -378,10 +378,10 @@ namespace WpfAppTestTool.ControlsDB
             List<TestResultModel> testResultModelS = new List<TestResultModel>();
             System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
             openFileDialog.Filter = "(.xlsx)|*.xlsx|(.xls)|*.xls";
-            var rq = openFileDialog.ShowDialog();
+            var result = openFileDialog.ShowDialog();
             string strPath = null;
-            if (rq == System.Windows.Forms.DialogResult.Yes
-                    || rq == System.Windows.Forms.DialogResult.OK)
+            if (result == System.Windows.Forms.DialogResult.Yes
+                    || result == System.Windows.Forms.DialogResult.OK)
             {
                 strPath = openFileDialog.FileName;
             }
