@@ -647,16 +647,16 @@ namespace WpfAppTestTool.Controls
                 var result = saveDialog.ShowDialog();
                 if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
                 {
-                    var savenetaddress=Path.GetDirectoryName(saveDialog.FileName);
-                    var savenetaddress1 = savenetaddress + "/output";
-                    var savenetaddress2 = savenetaddress + "/output/ProductTest";
+                    var saveFolder=Path.GetDirectoryName(saveDialog.FileName);
+                    var outputFolder = saveFolder + "/output";
+                    var productTestIniPath = saveFolder + "/output/ProductTest";
                     // The output folder is created first so the ini file inside it can be written.
                     // The chosen file name itself is not used, only its folder.
-                    Directory.CreateDirectory(savenetaddress1);
+                    Directory.CreateDirectory(outputFolder);
 
-                    INI.WriteIni("system", "dvr", "idvr9000", savenetaddress2);
-                    INI.WriteIni("PC", "PCMAC", ToolStatics.MACaddress, savenetaddress2);
-                    INI.WriteIni("end", "dvr", "idvr9000", savenetaddress2);
+                    INI.WriteIni("system", "dvr", "idvr9000", productTestIniPath);
+                    INI.WriteIni("PC", "PCMAC", ToolStatics.MACaddress, productTestIniPath);
+                    INI.WriteIni("end", "dvr", "idvr9000", productTestIniPath);
 
                     // The station MAC address is also kept in the tool's own config.
                     INI.WriteIni("WinActivation", "PCMAC", ToolStatics.MACaddress, INI.WpfAppTestToolConfig);

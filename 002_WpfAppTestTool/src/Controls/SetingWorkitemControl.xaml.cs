@@ -304,23 +304,23 @@ namespace WpfAppTestTool.Controls
                     // the filter, so a null model fails before it is reached.
                     if (testitemModel != null)
                     {
-                        var imigW = 0;
-                        var imigh = 0;
+                        var imageWidth = 0;
+                        var imageHeight = 0;
                         var maxsize = 0d;
                         //测试图片
                         if (testitemModel.NO == "00010005")
                         {
-                            imigW = 320;
-                            imigh = 60;
+                            imageWidth = 320;
+                            imageHeight = 60;
                             maxsize = 1024 * 10;
-                            if (ToolStatics.isImage(openFileDialog.FileName, imigW, imigh, maxsize))
+                            if (ToolStatics.isImage(openFileDialog.FileName, imageWidth, imageHeight, maxsize))
                             {
                                 testitemModel.FileName = openFileDialog.FileName;
                                 Locator.SetWorkitem.OnFileChangedCommand(testitemModel);
                             }
                             else
                             {
-                                WinPrompt winPrompt = new WinPrompt(string.Format("图片格式或大小不对，图片宽为{0},图片高为{1}，图片应小于{2}K", imigW, imigh, maxsize / 1024),
+                                WinPrompt winPrompt = new WinPrompt(string.Format("图片格式或大小不对，图片宽为{0},图片高为{1}，图片应小于{2}K", imageWidth, imageHeight, maxsize / 1024),
                                     "", PromptType.Info, LangHelper.GetResource("Tool_OK"), string.Empty, false, false, false, false);
                                 winPrompt.ShowDialog();
                                 return;
@@ -328,12 +328,12 @@ namespace WpfAppTestTool.Controls
                         }
                         else if (testitemModel.NO == "00010006")
                         {
-                            imigW = 1920;
-                            imigh = 560;
+                            imageWidth = 1920;
+                            imageHeight = 560;
                             // "00010006" takes a 1920 by 560 image under 400 KB (400 × 1024 =
                             // 409600 bytes).
                             maxsize = 1024 * 400;
-                            if (ToolStatics.isImage(openFileDialog.FileName, imigW, imigh, maxsize))
+                            if (ToolStatics.isImage(openFileDialog.FileName, imageWidth, imageHeight, maxsize))
                             {
                                 testitemModel.FileName = openFileDialog.FileName;
                                 Locator.SetWorkitem.OnFileChangedCommand(testitemModel);
@@ -341,7 +341,7 @@ namespace WpfAppTestTool.Controls
                             else
                             {
                                 WinPrompt winPrompt = new WinPrompt(string.Format("图片格式或大小不对，图片宽为{0},图片高为{1}，图片应小于{2}K",
-                                    imigW, imigh, maxsize / 1024), "", PromptType.Info, LangHelper.GetResource("Tool_OK"), string.Empty, false, false, false, false);
+                                    imageWidth, imageHeight, maxsize / 1024), "", PromptType.Info, LangHelper.GetResource("Tool_OK"), string.Empty, false, false, false, false);
                                 winPrompt.ShowDialog();
                                 return;
                             }
