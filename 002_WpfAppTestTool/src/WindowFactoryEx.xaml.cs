@@ -64,10 +64,10 @@ namespace WpfAppTestTool
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                ToolModels.FactoryModel temp_FactoryModelS = (e.AddedItems[0] as ToolModels.FactoryModel);
-                this.FactoryID = temp_FactoryModelS.ID;
-                this.FactoryInfo = temp_FactoryModelS.factoryName;
-                this.FactoryServer = temp_FactoryModelS.beacon;
+                ToolModels.FactoryModel factoryModel = (e.AddedItems[0] as ToolModels.FactoryModel);
+                this.FactoryID = factoryModel.ID;
+                this.FactoryInfo = factoryModel.factoryName;
+                this.FactoryServer = factoryModel.beacon;
                 DialogResult = true;
             }
         }

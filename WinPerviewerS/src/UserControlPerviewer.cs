@@ -34,7 +34,7 @@ namespace WinPerviewerS
             LayoutPanels();
         }
 
-        private int single = -1;
+        private int soloPanelIndex = -1;
 
         /// <summary>
         /// Shows panel <paramref name="index"/> alone on the whole control, on a black background;
@@ -42,7 +42,7 @@ namespace WinPerviewerS
         /// </summary>
         public void SetPanelBg(int index)
         {
-            single = index < 0 ? -1 : index;
+            soloPanelIndex = index < 0 ? -1 : index;
             LayoutPanels();
         }
 
@@ -51,9 +51,9 @@ namespace WinPerviewerS
             int w = ClientSize.Width, h = ClientSize.Height;
             for (int i = 0; i < panels.Count; i++)
             {
-                if (single >= 0)
+                if (soloPanelIndex >= 0)
                 {
-                    panels[i].Visible = i == single;
+                    panels[i].Visible = i == soloPanelIndex;
                     panels[i].Bounds = new Rectangle(0, 0, w, h);
                 }
                 else

@@ -39,21 +39,21 @@ namespace WpfAppTestTool.Controls
                     cb_server.SelectedIndex = -1;
                     return;
                 }
-                // r ends at the index of the first server whose Name equals the beacon.
-                int r = 0; //根据名字找索引号
+                // serverIndex ends at the index of the first server whose Name equals the beacon.
+                int serverIndex = 0; //根据名字找索引号
                 foreach (ToolCore.CategoryInfo item in serverList)
                 {
                     if (item.Name == model.beacon)
                     {
                         break;
                     }
-                    ++r;
+                    ++serverIndex;
                 }
                 // Index 0 counts as "no server" elsewhere, so a match at 0 does not change the
                 // selection.
-                if (r > 0)
+                if (serverIndex > 0)
                 {
-                    cb_server.SelectedIndex = r;
+                    cb_server.SelectedIndex = serverIndex;
                 }
 
             }
