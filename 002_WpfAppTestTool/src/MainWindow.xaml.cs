@@ -249,7 +249,7 @@ namespace WpfAppTestTool
         {
         }
 
-        public void voidSetVisible(bool isVisible)
+        public void SetPreviewVisible(bool isVisible)
         {
             MoreWorkitemControl_01.UserControlPerviewerPalyVisible(isVisible);
         }
