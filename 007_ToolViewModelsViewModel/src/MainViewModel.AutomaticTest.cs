@@ -423,10 +423,7 @@ namespace ToolViewModels.ViewModel {
                                 // ends.
                                 this.AddStrorageDeviceInfos(this.CurtagDeviceConfigV2, this.tagHK_4G_CARD_INFO, this.tagHKWhichNetcard);
                                 if (PassCount % 10 == 0 && PassCount > 0) {
-                                    if (string.IsNullOrWhiteSpace(testItemPathFile)) {
-                                        testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
-                                    }
-                                    SaveXml(testItemPathFile);
+                                    SaveTestItemsToFile();
                                 }
                                 SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_6")}{testItemPathFile}", (int)LogType.Ftpinfo);
 
@@ -560,13 +557,7 @@ namespace ToolViewModels.ViewModel {
                 // Saves the passes not yet written by the every-10 save. When PassCount is a
                 // multiple of 10, all passes were already written.
                 if (PassCount % 10 != 0 && PassCount > 0) {
-                    if (string.IsNullOrWhiteSpace(testItemPathFile)) {
-                        // "hh" is the 12-hour format, so morning and evening runs at the same
-                        // clock time get the same name.
-                        testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
-
-                    }
-                    SaveXml(testItemPathFile);
+                    SaveTestItemsToFile();
                 }
             }
             if (!testisUpload) {

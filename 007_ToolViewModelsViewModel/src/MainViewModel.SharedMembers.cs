@@ -973,11 +973,7 @@ namespace ToolViewModels.ViewModel
                             AddStrorageDeviceInfos(cur, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
                             if (PassCount % 10 == 0)
                             {
-                                if (string.IsNullOrWhiteSpace(testItemPathFile))
-                                {
-                                    testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
-                                }
-                                SaveXml(testItemPathFile);
+                                SaveTestItemsToFile();
                             }
                             SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_6")}{testItemPathFile}", (int)LogType.Ftpinfo);
                         }
@@ -1032,11 +1028,7 @@ namespace ToolViewModels.ViewModel
             SDeviceProbeTimerReset();
             if (string.IsNullOrEmpty(UserModel.Name) && PassCount % 10 != 0 && PassCount > 0)
             {
-                if (string.IsNullOrWhiteSpace(testItemPathFile))
-                {
-                    testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
-                }
-                SaveXml(testItemPathFile);
+                SaveTestItemsToFile();
             }
             if (!testisUpload && Info4GSaveInfos.Count > 0)
             {
@@ -1221,11 +1213,7 @@ namespace ToolViewModels.ViewModel
                 if (ret != 0 && isAddOffline)
                 {
                     AddStrorageDeviceInfos(tag, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
-                    if (string.IsNullOrWhiteSpace(testItemPathFile))
-                    {
-                        testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
-                    }
-                    SaveXml(testItemPathFile);
+                    SaveTestItemsToFile();
                 }
             }
             bool is4GDevice = !string.IsNullOrEmpty(tag.IMEI1) || !string.IsNullOrEmpty(tag.IMEI2) || (tagHK_4G_CARD_INFO != null && !string.IsNullOrEmpty(tagHK_4G_CARD_INFO.szIMEI));
@@ -1345,6 +1333,20 @@ namespace ToolViewModels.ViewModel
                 Logger.Error(ex, "Info4GPassSaveWiterData");
                 return -1;
             }
+        }
+
+        /// <summary>
+        /// Saves the test results to testItemPathFile, first naming a file in the offline folder
+        /// when none is set. "hh" is the 12-hour format, so morning and evening runs at the same
+        /// clock time get the same name.
+        /// </summary>
+        private void SaveTestItemsToFile()
+        {
+            if (string.IsNullOrWhiteSpace(testItemPathFile))
+            {
+                testItemPathFile = $"{INI.UserOfflinePath}\\{LangHelper.GetResource("ToolViewModels_INI_File_1")}{DateTime.Now.ToString("yyyyMMddhhmm")}.xml";
+            }
+            SaveXml(testItemPathFile);
         }
 
         /// <summary>

@@ -414,11 +414,7 @@ namespace ToolViewModels.ViewModel
                                     AddStrorageDeviceInfos(CurtagDeviceConfigV2, tagHK_4G_CARD_INFO, tagHKWhichNetcard);
                                     if (PassCount % 10 == 0 && PassCount > 0)
                                     {
-                                        if (string.IsNullOrWhiteSpace(testItemPathFile))
-                                        {
-                                            testItemPathFile = ToolCore.INI.UserOfflinePath + "\\" + LangHelper.GetResource("ToolViewModels_INI_File_1") + DateTime.Now.ToString("yyyyMMddhhmm") + ".xml";
-                                        }
-                                        SaveXml(testItemPathFile);
+                                        SaveTestItemsToFile();
                                     }
                                     SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_6") + testItemPathFile, (int)LogType.Ftpinfo);
                                 }
@@ -485,11 +481,7 @@ namespace ToolViewModels.ViewModel
             {
                 if (PassCount % 10 != 0 && PassCount > 0)
                 {
-                    if (string.IsNullOrWhiteSpace(testItemPathFile))
-                    {
-                        testItemPathFile = ToolCore.INI.UserOfflinePath + "\\" + LangHelper.GetResource("ToolViewModels_INI_File_1") + DateTime.Now.ToString("yyyyMMddhhmm") + ".xml";
-                    }
-                    SaveXml(testItemPathFile);
+                    SaveTestItemsToFile();
                 }
             }
         }
