@@ -153,8 +153,7 @@ namespace ToolViewModels.ViewModel
             // Takes only the last digit of the four-digit year, then the day of year padded to
             // three digits. For example, day 45 of a year ending in 4 gives "4045". The result is
             // always four characters.
-            string s = DateTime.Now.Year.ToString("0000").Substring(3) + day.ToString("000");
-            return s;
+            return DateTime.Now.Year.ToString("0000").Substring(3) + day.ToString("000");
         }
         private string GetBoxNo()
         {
@@ -225,20 +224,20 @@ namespace ToolViewModels.ViewModel
         private void GetDevice4GList(bool isdefine = false)
         {
             System.Collections.Generic.List<CDeviceInfoEx4GP2P> p2pDevices;
-            bool Toolbool;
+            bool fetched;
             if (isdefine)
             {
-                bool resultBool = false;
+                bool isListed = false;
                 string itemP2P = "";
                 foreach (var item in TagDeviceProbeConfigV2S)
                 {
                     if (item.m_bytP2PUUID == itemP2P)
                     {
-                        resultBool = true;
+                        isListed = true;
                         break;
                     }
                 }
-                if (!resultBool)
+                if (!isListed)
                 {
                     tagDeviceProbeConfigV2Ex deviceProbeConfigV2 = new tagDeviceProbeConfigV2Ex();
                     deviceProbeConfigV2.m_bytP2PUUID = itemP2P;
@@ -248,7 +247,7 @@ namespace ToolViewModels.ViewModel
             }
             else
             {
-                Toolbool = TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out p2pDevices, UserModel);
+                fetched = TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out p2pDevices, UserModel);
 
 
 
@@ -258,16 +257,16 @@ namespace ToolViewModels.ViewModel
                     // in. A device under test is never removed while it holds a session.
                     if (IsAutomaticTest)
                     {
-                        bool resultBool = false;
+                        bool anyLoggedIn = false;
                         foreach (var item in TagDeviceProbeConfigV2S)
                         {
                             if (item.isrLogin)
                             {
-                                resultBool = true;
+                                anyLoggedIn = true;
                                 break;
                             }
                         }
-                        if (!resultBool)
+                        if (!anyLoggedIn)
                         {
                             lock (lockObj)
                             if (TagDeviceProbeConfigV2S != null && TagDeviceProbeConfigV2S.Count > 0)
@@ -276,16 +275,16 @@ namespace ToolViewModels.ViewModel
                                 // unvisited entry into the index just checked.
                                 for (int i = TagDeviceProbeConfigV2S.Count - 1; i >= 0; i--)
                                 {
-                                    bool resultBools = false;
+                                    bool isReported = false;
                                     foreach (var ite in p2pDevices)
                                     {
                                         if (TagDeviceProbeConfigV2S[i].m_bytP2PUUID == ite.DID)
                                         {
-                                            resultBools = true;
+                                            isReported = true;
                                             break;
                                         }
                                     }
-                                    if (!resultBools)
+                                    if (!isReported)
                                     {
                                         TagDeviceProbeConfigV2S.RemoveAt(i);
                                     }
@@ -300,7 +299,7 @@ namespace ToolViewModels.ViewModel
                     {
                         try
                         {
-                            bool resultBool = false;
+                            bool isListed = false;
                             tagDeviceProbeConfigV2Ex deviceProbeConfigV2 = new tagDeviceProbeConfigV2Ex();
 
                             deviceProbeConfigV2.m_bytP2PUUID = item.DID;
@@ -317,14 +316,14 @@ namespace ToolViewModels.ViewModel
                             {
                                 if (listed.m_bytP2PUUID == deviceProbeConfigV2.m_bytP2PUUID)
                                 {
-                                    resultBool = true;
+                                    isListed = true;
                                     break;
                                 }
                             }
 
                             int result = 0;
                             //P2P新增过滤
-                            if (!resultBool)
+                            if (!isListed)
                             {
                                 result = isNeedUpgradeFileAddTypeName(deviceProbeConfigV2, UpgradeFile, IsUpgradeFile);
 
@@ -349,11 +348,11 @@ namespace ToolViewModels.ViewModel
                                         cloginfo.bEnableLanSearch = 94;
                                         if (CurDeviceConfigV2 != null)
                                             cloginfo.sUPass = CurDeviceConfigV2.Pssw;
-                                        IntPtr userInfotmp = new IntPtr(-1);
-                                        int ret = ZWP2PVNClient_UserLogin(ref userInfotmp, cloginfo);
+                                        IntPtr userHandle = new IntPtr(-1);
+                                        int ret = ZWP2PVNClient_UserLogin(ref userHandle, cloginfo);
                                         if (ret == 0)
                                         {
-                                            deviceProbeConfigV2.hUser = userInfotmp;
+                                            deviceProbeConfigV2.hUser = userHandle;
                                             //获取设备信息，用于过滤使用
                                             DeviceInfoHttp http = TestItemHTTPHeler.Instance.GetDeviceInfoP2PVersion(deviceProbeConfigV2);
                                             if (http != null)
@@ -366,7 +365,7 @@ namespace ToolViewModels.ViewModel
                                         // The logout runs whether or not the login succeeded. The
                                         // handle is then reset to -1, the value the rest of the
                                         // code treats as "not logged in".
-                                        ZWP2PVNClient_UserLogout(userInfotmp);
+                                        ZWP2PVNClient_UserLogout(userHandle);
                                         deviceProbeConfigV2.hUser = new IntPtr(-1);
                                     }
                                     catch (Exception)
@@ -390,23 +389,22 @@ namespace ToolViewModels.ViewModel
                             else
                             {
                                 //正常
-                                if (!resultBool)
+                                if (!isListed)
                                 {
-                                    bool resultBooltmp = false;
+                                    bool isJustPassed = false;
                                     // While nWait is positive, a device whose DID matches the last
                                     // passed device is not added again. This stops a just-finished
                                     // camera from being retested straight away.
                                     if (TestPassDeviceProbeConfigV2S != null && TestPassDeviceProbeConfigV2S.Count > 0 && nWait>0)
                                     {
-                                        string si = TestPassDeviceProbeConfigV2S[TestPassDeviceProbeConfigV2S.Count - 1].m_bytP2PUUID;
-                                        string new1 = item.DID;
-                                        if (new1 == si)
+                                        string passedUid = TestPassDeviceProbeConfigV2S[TestPassDeviceProbeConfigV2S.Count - 1].m_bytP2PUUID;
+                                        if (item.DID == passedUid)
                                         {
-                                            resultBooltmp = true;
+                                            isJustPassed = true;
                                         }
 
                                     }
-                                    if (!resultBooltmp)
+                                    if (!isJustPassed)
                                     {
                                         tagDeviceProbeConfigV2Ex deviceProbeConfigV2new = new tagDeviceProbeConfigV2Ex();
                                         deviceProbeConfigV2new.m_bytP2PUUID = item.DID;
@@ -450,14 +448,12 @@ namespace ToolViewModels.ViewModel
         }
         public int ZWP2PVNClient_UserLogin(ref IntPtr hUser, tagZWP2P_USER_LOGIN_PARAM cUserLoginPara)
         {
-            int ret = GlobalMembersZWP2PVNClient.ZWP2PVNClient_UserLogin(ref hUser, ref cUserLoginPara);
-            return ret;
+            return GlobalMembersZWP2PVNClient.ZWP2PVNClient_UserLogin(ref hUser, ref cUserLoginPara);
         }
 
         public int ZWP2PVNClient_GetCodecBlock(IntPtr hUser, uint uiChannel, uint uiStreamType, ref ZWP2P_CODEC_CFG pCodecCfg)
         {
-            int ret = GlobalMembersZWP2PVNClient.ZWP2PVNClient_GetCodecBlock(hUser, uiChannel, uiStreamType, ref pCodecCfg);
-            return ret;
+            return GlobalMembersZWP2PVNClient.ZWP2PVNClient_GetCodecBlock(hUser, uiChannel, uiStreamType, ref pCodecCfg);
         }
         public int ZWP2PVNClient_UserLogout(IntPtr hUser)
         {
