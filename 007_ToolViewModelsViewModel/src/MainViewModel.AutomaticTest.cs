@@ -57,9 +57,9 @@ namespace ToolViewModels.ViewModel {
             // earlier test has its stream stopped and is removed from the lists.
             if (ClassAppConfig.DevType == 0) {
                 if (TagDeviceProbeLogingV2S != null) {
-                    int devCount = TagDeviceProbeLogingV2S.Count - 1;
-                    if (devCount >= 0) {
-                        VideoNetSDK.tagDeviceProbeConfigV2Ex curtagDeviceConfigV = TagDeviceProbeLogingV2S[devCount];
+                    int lastIndex = TagDeviceProbeLogingV2S.Count - 1;
+                    if (lastIndex >= 0) {
+                        VideoNetSDK.tagDeviceProbeConfigV2Ex curtagDeviceConfigV = TagDeviceProbeLogingV2S[lastIndex];
                         if (curtagDeviceConfigV.isTest) {
                             try {
                                 this.StreamStop(curtagDeviceConfigV);
@@ -110,9 +110,9 @@ namespace ToolViewModels.ViewModel {
                 IsAutomaticTest = true;
 
                 if (TagDeviceProbeLogingV2S != null) {
-                    int devCount = TagDeviceProbeLogingV2S.Count - 1;
-                    if (devCount >= 0) {
-                        VideoNetSDK.tagDeviceProbeConfigV2Ex curtagDeviceConfigV = TagDeviceProbeLogingV2S[devCount];
+                    int lastIndex = TagDeviceProbeLogingV2S.Count - 1;
+                    if (lastIndex >= 0) {
+                        VideoNetSDK.tagDeviceProbeConfigV2Ex curtagDeviceConfigV = TagDeviceProbeLogingV2S[lastIndex];
                         if (curtagDeviceConfigV.isTest) {
                             try {
                                 Logger.Info("自动产测前清理数-----0001");
@@ -147,11 +147,11 @@ namespace ToolViewModels.ViewModel {
             // operator confirms the cloud-data prompt.
             IsAutomaticTest = true;
 
-            bool testorleav = true;
+            bool keepTesting = true;
             // Stays true only when an upload succeeded. While false, cellular card data is written
             // to offline files instead.
             bool testisUpload = false ;
-            while (testorleav) {
+            while (keepTesting) {
 
                 isProductTest = false;
                 if (!IsAutomaticTest) {
@@ -277,13 +277,13 @@ namespace ToolViewModels.ViewModel {
                                     System.Threading.Thread.Sleep(400);
                                 }
                                 else {
-                                    testorleav = false;
+                                    keepTesting = false;
                                     break;
                                 }
                             }
                             this.Get_DevTest(this.CurtagDeviceConfigV2, testitemModel);
                             if (!testitemModel.IsPass) {
-                                testorleav = false;
+                                keepTesting = false;
                                 SetAutomaticTestText(3);
                                 this.DelTagDeviceProbeLogingV2S(this.CurtagDeviceConfigV2);
                                 this.DelDeviceProbeList(this.CurtagDeviceConfigV2);
@@ -291,7 +291,7 @@ namespace ToolViewModels.ViewModel {
                             }
                         }
 
-                        bool ispPT = false;
+                        bool hasPTZItem = false;
                         TestitemModel testitemModelPTZ = null;
                         bool isSnapshot = false;
                         foreach (var item in this.TestitemModelCollection) {
@@ -304,14 +304,14 @@ namespace ToolViewModels.ViewModel {
                             }
 
                             if (item.NO == "00000013") {
-                                ispPT = true;
+                                hasPTZItem = true;
                                 testitemModelPTZ = item;
                             }
                         }
 
                         // With no snapshot, PTZ item "00000013" runs first. With a snapshot, it
                         // runs right after the first snapshot item inside the main loop.
-                        if (ispPT && !isSnapshot) {
+                        if (hasPTZItem && !isSnapshot) {
                             testitemModel = new TestitemModel();
                             testitemModel.NO = "00000013";
                             if (testitemModelPTZ != null) {
@@ -329,7 +329,7 @@ namespace ToolViewModels.ViewModel {
                                 }
                             }
                             PTZRun(this.CurtagDeviceConfigV2, testitemModel);
-                            ispPT = false;
+                            hasPTZItem = false;
 
                         }
 
@@ -344,20 +344,20 @@ namespace ToolViewModels.ViewModel {
 
                         foreach (var item in this.TestitemModelCollection) {
                             if (!IsAutomaticTest) {
-                                testorleav = false;
+                                keepTesting = false;
                                 break;
                             }
                             bool result = SendTestCmdAsync(this.CurtagDeviceConfigV2, item);
                             // The first failing item stops the loop and ends the automatic run.
                             if (!result) {
-                                testorleav = false;
+                                keepTesting = false;
                                 SetAutomaticTestText(3);
                                 writeTestResultModelFail(this.CurtagDeviceConfigV2, item);
                                 break;
                             }
-                            if (ispPT && isSnapshot) {
+                            if (hasPTZItem && isSnapshot) {
                                 if (item.NO.Substring(0, 4).Equals("0001") && !string.IsNullOrEmpty(item.FileName)) {
-                                    if (ispPT && isSnapshot) {
+                                    if (hasPTZItem && isSnapshot) {
                                         testitemModel = new TestitemModel();
                                         testitemModel.NO = "00000013";
                                         if (testitemModelPTZ != null) {
@@ -373,7 +373,7 @@ namespace ToolViewModels.ViewModel {
                                             }
                                         }
                                         PTZRun(this.CurtagDeviceConfigV2, testitemModel);
-                                        ispPT = false;
+                                        hasPTZItem = false;
                                         isSnapshot = false;
                                     }
                                 }
@@ -382,9 +382,9 @@ namespace ToolViewModels.ViewModel {
 
                         }
 
-                        // testorleav is still true only when every item passed and the operator
+                        // keepTesting is still true only when every item passed and the operator
                         // did not stop.
-                        if (testorleav) {
+                        if (keepTesting) {
                             this.PassCount++;
                             SetAutomaticTestText(2);
                             this.AddTestPassDeviceProbeConfigV2S(this.CurtagDeviceConfigV2);
@@ -395,7 +395,7 @@ namespace ToolViewModels.ViewModel {
                                 // when CloudData == 1.
                                 if (tagDeviceProbeConfigV2ExUpload == null || (tagDeviceProbeConfigV2ExUpload != null && string.IsNullOrWhiteSpace(tagDeviceProbeConfigV2ExUpload.m_bytP2PUUID))) {
                                     int ret = Logimportdevices(ref testisUpload,this.CurtagDeviceConfigV2, true);
-                                    Info4GPassSave info4GPassSavett = AddInfo4GPassSaveInfos(this.CurtagDeviceConfigV2, this.tagHK_4G_CARD_INFO, this.tagHKWhichNetcard);
+                                    Info4GPassSave passSave = AddInfo4GPassSaveInfos(this.CurtagDeviceConfigV2, this.tagHK_4G_CARD_INFO, this.tagHKWhichNetcard);
 
                                     if (Info4GPassSaveInfos != null && Info4GPassSaveInfos.Count >= 1) {
                                       
@@ -403,7 +403,7 @@ namespace ToolViewModels.ViewModel {
                                         // was added to the list and before the list is written and
                                         // cleared.
                                         if (!string.IsNullOrEmpty(CurtagDeviceConfigV2.OMESN)) {
-                                            info4GPassSavett.deviceSn = CurtagDeviceConfigV2.OMESN;
+                                            passSave.deviceSn = CurtagDeviceConfigV2.OMESN;
                                         }
 
                                         Info4GPassSaveWiterData(test4GPassSavemPathFile, Info4GPassSaveInfos);
@@ -528,7 +528,7 @@ namespace ToolViewModels.ViewModel {
                     }
                     isProductTest = false;
                     if (!IsAutomaticTest) {
-                        testorleav = false;
+                        keepTesting = false;
                     }
 
                     // With CloudData == 1, the operator is asked after every device. Answering
@@ -699,19 +699,19 @@ namespace ToolViewModels.ViewModel {
                                 TagDeviceProbeConfigV2S = new ObservableCollection<tagDeviceProbeConfigV2Ex>();
                             }
                             foreach (var item in TagDeviceProbeConfigV2S) {
-                                bool istrue = false;
+                                bool isPassed = false;
                                 // MACs are compared as text with NUL padding and spaces removed.
-                                var testMaca = Encoding.UTF8.GetString(item.m_bytDevMac).Replace("\0", "").Trim();
+                                var mac = Encoding.UTF8.GetString(item.m_bytDevMac).Replace("\0", "").Trim();
                                 if (TestPassDeviceProbeConfigV2S != null) {
-                                    foreach (var itemb in TestPassDeviceProbeConfigV2S) {
-                                        var testMacb = Encoding.UTF8.GetString(itemb.m_bytDevMac).Replace("\0", "").Trim();
-                                        if (testMacb == testMaca) {
-                                            istrue = true;
+                                    foreach (var passedDevice in TestPassDeviceProbeConfigV2S) {
+                                        var passedMac = Encoding.UTF8.GetString(passedDevice.m_bytDevMac).Replace("\0", "").Trim();
+                                        if (passedMac == mac) {
+                                            isPassed = true;
                                             break;
                                         }
                                     }
                                 }
-                                if (!istrue) {
+                                if (!isPassed) {
                                     curtagDeviceConfigV = item;
                                     break;
                                 }
