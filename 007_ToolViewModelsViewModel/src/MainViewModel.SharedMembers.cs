@@ -860,9 +860,9 @@ namespace ToolViewModels.ViewModel
         public void AutomaticCmdAsyncP2P()
         {
             IsAutomaticTest = true;
-            bool testorleav = true;
+            bool keepTesting = true;
             bool testisUpload = false;
-            while (testorleav && IsAutomaticTest)
+            while (keepTesting && IsAutomaticTest)
             {
                 if (TagDeviceProbeConfigV2S.Count <= 0 || IntPtrs == null || IntPtrs.Count <= 0)
                 {
@@ -1002,7 +1002,7 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
-                        testorleav = false;
+                        keepTesting = false;
                         SetAutomaticTestText(3);
                         SendLog(LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), (int)LogType.Error);
                         DelTagDeviceProbeLogingV2SP2P(cur);
