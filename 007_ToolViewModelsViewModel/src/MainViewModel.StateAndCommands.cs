@@ -122,9 +122,9 @@ namespace ToolViewModels.ViewModel
                 // value is parsed and floored at 1, so "3" gives 3, while "0" or "-2" give 1.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    int ns = ToolStatics.stringToInt(value);
-                    if (ns <= 0) { ns = 1; }
-                    nIsSupportZoomScaleMagnified = ns;
+                    int magnification = ToolStatics.stringToInt(value);
+                    if (magnification <= 0) { magnification = 1; }
+                    nIsSupportZoomScaleMagnified = magnification;
                 }
             }
         }
