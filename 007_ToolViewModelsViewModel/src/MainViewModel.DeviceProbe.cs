@@ -219,7 +219,7 @@ namespace ToolViewModels.ViewModel
         public bool VideoNetClient_Start()
         {
             #region
-            bool b = true;
+            bool started = true;
             try
             {
                 // The SDK start-up depends on DevType; any value other than 0, 1 or 2 starts
@@ -245,12 +245,12 @@ namespace ToolViewModels.ViewModel
             }
             catch (Exception ex)
             {
-                b = false;
+                started = false;
                 Logger.Error(ex, "VideoNetClient_Start");
             }
 
             #endregion
-            return b;
+            return started;
         }
         public void VideoNetClient_Stop()
         {
@@ -371,15 +371,15 @@ namespace ToolViewModels.ViewModel
                     tagDeviceProbeConfigV2Ex staleEntry = null;
                     if (CBdeviceProbeConfigV2 != null)
                     {
-                        int ResultON = isNeedUpgrade(CBdeviceProbeConfigV2, UpgradeFile, IsUpgradeFile);
-                        if (ResultON == 1)
+                        int upgradeResult = isNeedUpgrade(CBdeviceProbeConfigV2, UpgradeFile, IsUpgradeFile);
+                        if (upgradeResult == 1)
                         {
                             AddUpgradeList(CBdeviceProbeConfigV2);
                         }
                         else
                         {
-                            int CResult = DspVersionContains(CBdeviceProbeConfigV2);
-                            if (CResult == 0)
+                            int supportResult = DspVersionContains(CBdeviceProbeConfigV2);
+                            if (supportResult == 0)
                             {
                                 if (TagDeviceProbeConfigV2S != null)
                                 {
@@ -568,24 +568,24 @@ namespace ToolViewModels.ViewModel
                 // match is removed.
                 string bytDevMac = Encoding.UTF8.GetString(tagDeviceProbeConfigV2Ex.m_bytDevMac).Replace("\0", "").Trim();
 
-                tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2ExTemp = null;
-                foreach (tagDeviceProbeConfigV2Ex ConfigV2ExTemp in TagDeviceProbeConfigV2S)
+                tagDeviceProbeConfigV2Ex match = null;
+                foreach (tagDeviceProbeConfigV2Ex listed in TagDeviceProbeConfigV2S)
                 {
-                    string bytDevMacTemp = Encoding.UTF8.GetString(ConfigV2ExTemp.m_bytDevMac).Replace("\0", "").Trim();
+                    string listedMac = Encoding.UTF8.GetString(listed.m_bytDevMac).Replace("\0", "").Trim();
 
-                    if (bytDevMacTemp == bytDevMac)
+                    if (listedMac == bytDevMac)
                     {
-                        tagDeviceProbeConfigV2ExTemp = ConfigV2ExTemp;
+                        match = listed;
                         break;
                     }
                 }
                 bool removed = false;
-                if (tagDeviceProbeConfigV2ExTemp != null)
+                if (match != null)
                 {
-                    removed = TagDeviceProbeConfigV2S.Remove(tagDeviceProbeConfigV2ExTemp);
+                    removed = TagDeviceProbeConfigV2S.Remove(match);
                     if (!removed)
                     {
-                        Logger.Info(" 删除列表中已经测了的设备:" + tagDeviceProbeConfigV2ExTemp.m_bytP2PUUID);
+                        Logger.Info(" 删除列表中已经测了的设备:" + match.m_bytP2PUUID);
                     }
                 }
             }
