@@ -525,7 +525,6 @@ namespace ToolViewModels.ViewModel
             switch (testitemModel.NO)
             {
                 case "00000018":
-                    card4GInfo = null;
                     this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo);
                     // For the single-card items, a signal of 50 is only the threshold for the log
                     // colour. It does not change the item's pass state.
@@ -539,7 +538,6 @@ namespace ToolViewModels.ViewModel
                     }
                     break;
                 case "00000019":
-                    card4GInfo = null;
                     this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, testitemModel, out card4GInfo);
                     if (tagDeviceProbeConfigV2Exp.nNetworkSignal2 >= 50)
                     {
@@ -588,7 +586,6 @@ namespace ToolViewModels.ViewModel
                         // query reported GetStatus. Both cards may be queried in one pass.
                         if (tagDeviceProbeConfigV2Exp.nNetworkSignal2 <= 0 || (card4GInfo != null && card4GInfo.GetStatus))
                         {
-                            card4GInfo = null;
                             scratchItem.NO = "00000018";
                             this.Get_DevTest4GCard(tagDeviceProbeConfigV2Exp, scratchItem, out card4GInfo, false);
                         }
@@ -624,8 +621,7 @@ namespace ToolViewModels.ViewModel
                             VideoNetSDK.tagZWP2P_SESSION_INFO tagZWP2P_SESSION_INFO = new tagZWP2P_SESSION_INFO();
                             GlobalMembersZWP2PVNClient.ZWP2PVNClient_GetSessionInfo(tagDeviceProbeConfigV2Exp.hUser, ref tagZWP2P_SESSION_INFO);
                             //地址
-                            string cRemoteIP = tagZWP2P_SESSION_INFO.cRemoteIP;
-                            Logger.Info("转发服务IP：" + cRemoteIP);
+                            Logger.Info("转发服务IP：" + tagZWP2P_SESSION_INFO.cRemoteIP);
                         }
                     }
                     catch
