@@ -215,9 +215,9 @@ namespace ToolViewModels.ViewModel
                 // The online timer is stopped first so it does not act on devices while they are
                 // being closed.
                 StopDeviceIsOnlineTimer();
-                foreach (var f in TagDeviceProbeLogingV2S)
+                foreach (var device in TagDeviceProbeLogingV2S)
                 {
-                    StreamStop(f);
+                    StreamStop(device);
                 }
 
                 // The list is cleared while the StreamStop tasks may still be running; each task
@@ -391,37 +391,37 @@ namespace ToolViewModels.ViewModel
                 if (testitemModel.NO == "00010001")
                 {
                     #region 下载配置文件 
-                    var DownLoad = DownLoadINIFile(tagDeviceProbeConfigV2Exp, Filepath);
-                    if (DownLoad == 0)
+                    var downloadResult = DownLoadINIFile(tagDeviceProbeConfigV2Exp, Filepath);
+                    if (downloadResult == 0)
                     {
 
                         // The optional OSD bitmap is uploaded before the config; its failure is
                         // only logged and does not fail the test item.
                         if (IsSupportOSDBMP0 == "1" && !String.IsNullOrWhiteSpace(SupportOSDBMPName0))
                         {
-                            var Filepath1 = INI.GetnewDetectDirOperate(SupportOSDBMPName0);
-                            VideoNetSDK.tagFileUploadPara tagFileUploadPara1 = new VideoNetSDK.tagFileUploadPara();
-                            tagFileUploadPara1.eFileType = VideoNetSDK.eTransferFileType.eOSDMsgBMP;
-                            byte[] osdPathBytes = Encoding.Default.GetBytes(Filepath1);
+                            var osdFilePath = INI.GetnewDetectDirOperate(SupportOSDBMPName0);
+                            VideoNetSDK.tagFileUploadPara osdUploadPara = new VideoNetSDK.tagFileUploadPara();
+                            osdUploadPara.eFileType = VideoNetSDK.eTransferFileType.eOSDMsgBMP;
+                            byte[] osdPathBytes = Encoding.Default.GetBytes(osdFilePath);
                             byte[] osdUnicodeBytes = Encoding.Convert(Encoding.Default, Encoding.Unicode, osdPathBytes, 0, osdPathBytes.Length);
                             string osdLocalFilePath = Encoding.Unicode.GetString(osdUnicodeBytes);
-                            tagFileUploadPara1.strLocalFilePath = osdLocalFilePath;
-                            tagFileUploadPara1.strRemoteFilePath = Filepath1;
+                            osdUploadPara.strLocalFilePath = osdLocalFilePath;
+                            osdUploadPara.strRemoteFilePath = osdFilePath;
 
                             try
                             {
-                                string FileData1;
-                                using (FileStream fsRead = new FileStream(Filepath1, FileMode.Open, System.IO.FileAccess.Read))
+                                string osdFileData;
+                                using (FileStream fsRead = new FileStream(osdFilePath, FileMode.Open, System.IO.FileAccess.Read))
                                 {
                                     byte[] buffer = new byte[fsRead.Length];
                                     fsRead.Read(buffer, 0, buffer.Length);
-                                    FileData1 = Base64Helper.ConvertToBase64(buffer, buffer.Length);
+                                    osdFileData = Base64Helper.ConvertToBase64(buffer, buffer.Length);
                                     fsRead.Close();
                                 }
 
-                                if (!string.IsNullOrEmpty(FileData1))
+                                if (!string.IsNullOrEmpty(osdFileData))
                                 {
-                                    var iRet = ConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, tagFileUploadPara1, FileData1);
+                                    var iRet = ConfigurationUIDeviceConfigFileUpload(tagDeviceProbeConfigV2Exp, osdUploadPara, osdFileData);
                                     if (iRet == 0)
                                     {
                                         SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_7") ?? "", MessageType3.Pass);
@@ -482,7 +482,7 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
-                        nRetCode = DownLoad;
+                        nRetCode = downloadResult;
                         testitemModel.IsPass = false;
                     }
                     #endregion
@@ -606,8 +606,7 @@ namespace ToolViewModels.ViewModel
 
                 if (downloadStatus == 0 && !string.IsNullOrEmpty(fileData))
                 {
-                    var localIniFile = strFilenew;
-                    using (FileStream fsNew = new FileStream(localIniFile, FileMode.Create, System.IO.FileAccess.Write))
+                    using (FileStream fsNew = new FileStream(strFilenew, FileMode.Create, System.IO.FileAccess.Write))
                     {
                         byte[] bs = Encoding.Default.GetBytes(fileData);
                         fsNew.Write(bs, 0, bs.Length);
@@ -646,13 +645,13 @@ namespace ToolViewModels.ViewModel
             }
         }
         /// <summary>
-        /// strFilenew is the local template; without it nothing is downloaded and -3 is returned.
+        /// templateFile is the local template; without it nothing is downloaded and -3 is returned.
         /// </summary>
-        int DownLoadINIFile(VideoNetSDK.tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, string strFilenew)
+        int DownLoadINIFile(VideoNetSDK.tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, string templateFile)
         {
             int nRetCode = -1;
             string fileData = "";
-            if (!File.Exists(strFilenew))
+            if (!File.Exists(templateFile))
             {
                 SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_26"), MessageType3.MsgRed);
                 return -3;
@@ -688,7 +687,7 @@ namespace ToolViewModels.ViewModel
                         var strBoardID = GetBoardID(tagDeviceProbeConfigV2Exp);
                         // The template values and board ID are merged into the downloaded file
                         // before it is uploaded again.
-                        UpDataINIFile(localIniFile, strFilenew, strBoardID);
+                        UpDataINIFile(localIniFile, templateFile, strBoardID);
                         nRetCode = 0;
                         // For XT5N, X25N and X26N types the merge log is also written against the
                         // device UUID.
