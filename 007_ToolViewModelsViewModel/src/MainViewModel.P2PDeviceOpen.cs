@@ -260,9 +260,9 @@ namespace ToolViewModels.ViewModel
 
                         // Frame type 8 is treated as audio. Types 1 and 2 are treated as video.
                         // Any other type keeps CodecId at its default value.
-                        if (frame.uiFrameType == 8)
+                        if (frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
                         {
-                            frameHeader.FrameType = 8;
+                            frameHeader.FrameType = (byte)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO;
 
                         }
                         else
@@ -270,7 +270,7 @@ namespace ToolViewModels.ViewModel
                             frameHeader.FrameType = (byte)frame.uiFrameType;
                         }
 
-                        if (frame.uiFrameType == 8)
+                        if (frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
                         {
                             #region TCP 转P2P
 
@@ -313,8 +313,8 @@ namespace ToolViewModels.ViewModel
                             #endregion
 
                         }
-                        else if (frame.uiFrameType == 1 ||
-                            frame.uiFrameType == 2)
+                        else if (frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I ||
+                            frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_P)
                         {
                             #region 图片编码
                             // An unknown video codec falls back to 0, which is the same value used
@@ -341,7 +341,7 @@ namespace ToolViewModels.ViewModel
                         frameHeader.nOverloadLen = frame.dwBufferLen;
 
 
-                        if (frame.uiFrameType == 8)
+                        if (frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_AUDIO)
                         {
                             // ShowTime accumulates the difference between consecutive frame
                             // timestamps, where each timestamp is Sec*1000 + MSec/1000, in
@@ -355,7 +355,7 @@ namespace ToolViewModels.ViewModel
 
                             videoParam.m_audio_last_showtime =
                                 frame.uiSec * 1000 + frame.uiMSec / 1000;
-                            frameHeader.ShowTime = (uint)(videoParam.m_audio_showtime * 90);
+                            frameHeader.ShowTime = videoParam.m_audio_showtime * 90;
                         }
                         else
                         {
@@ -363,7 +363,7 @@ namespace ToolViewModels.ViewModel
                                 - videoParam.m_video_last_showtime;
                             videoParam.m_video_last_showtime = frame.uiSec * 1000 + frame.uiMSec / 1000;
 
-                            frameHeader.ShowTime = (uint)(videoParam.m_video_showtime * 90);
+                            frameHeader.ShowTime = videoParam.m_video_showtime * 90;
                         }
 
 
@@ -385,7 +385,7 @@ namespace ToolViewModels.ViewModel
                                 // Until the first frame has played (isGetVide == 0), only type-1
                                 // frames are accepted. Everything earlier is logged and skipped,
                                 // so playback begins on a type-1 frame.
-                                if ((isGetVide == 0 && frame.uiFrameType == 1) ||
+                                if ((isGetVide == 0 && frame.uiFrameType == (int)ZWP2P_FRAMETYPE.eZWP2P_FRAMETYPE_I) ||
                                     isGetVide > 0)
                                 {
                                     // Channel 0 goes to m_nPort and is also written to cMemoryFile
@@ -413,8 +413,7 @@ namespace ToolViewModels.ViewModel
                                         {
                                             return;
                                         }
-                                        int nPort1 = model.m_PlayPort1;
-                                        bool ret = VideoPlay_InputData(nPort1, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
+                                        bool ret = VideoPlay_InputData(model.m_PlayPort1, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                     }
                                     else if (frame.uiChannel == 2)
                                     {
@@ -422,8 +421,7 @@ namespace ToolViewModels.ViewModel
                                         {
                                             return;
                                         }
-                                        int nPort2 = model.m_PlayPort2;
-                                        bool ret = VideoPlay_InputData(nPort2, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
+                                        bool ret = VideoPlay_InputData(model.m_PlayPort2, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                     }
                                     else if (frame.uiChannel == 3)
                                     {
@@ -431,9 +429,8 @@ namespace ToolViewModels.ViewModel
                                         {
                                             return;
                                         }
-                                        int nPort3 = model.m_PlayPort3;
 
-                                        bool ret = VideoPlay_InputData(nPort3, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
+                                        bool ret = VideoPlay_InputData(model.m_PlayPort3, okFrameBuffer.cFrameBuffer.pBuffer, okFrameBuffer.cFrameBuffer.dwBufLen);
                                     }
 
 
@@ -503,9 +500,7 @@ namespace ToolViewModels.ViewModel
             {
                 StopDispatcherTimer();
 
-                var tagDeviceProbeConfigV2Ex = CurtagDeviceConfigV2;
-
-                P2P_UserLogOutOneStream(tagDeviceProbeConfigV2Ex);
+                P2P_UserLogOutOneStream(CurtagDeviceConfigV2);
             }
 
         }
@@ -606,16 +601,16 @@ namespace ToolViewModels.ViewModel
                                     {
                                         for (int i = 0; i < TagDeviceProbeConfigV2S.Count; i++)
                                         {
-                                            var item1 = TagDeviceProbeConfigV2S[i];
+                                            var candidate = TagDeviceProbeConfigV2S[i];
 
                                             // A null entry stops the whole scan; a device type
                                             // that is not needed is skipped.
-                                            if (item1 == null)
+                                            if (candidate == null)
                                             {
                                                 break;
                                             }
 
-                                            bool isneed = isNeedDeviceType(item1);
+                                            bool isneed = isNeedDeviceType(candidate);
                                             if (!isneed)
                                             {
                                                 continue;
@@ -626,7 +621,7 @@ namespace ToolViewModels.ViewModel
                                             // still be retested.
                                             if (TagDeviceProbeConfigV2S.Count > 1 &&
                                                 CurtagDeviceConfigV2last != null
-                                                && item1.m_bytP2PUUID == CurtagDeviceConfigV2last.m_bytP2PUUID)
+                                                && candidate.m_bytP2PUUID == CurtagDeviceConfigV2last.m_bytP2PUUID)
                                             {
                                                 continue;
                                             }
@@ -640,7 +635,7 @@ namespace ToolViewModels.ViewModel
                                             }
 
                                             if (CurtagDeviceConfigV2 != null && CurtagDeviceConfigV2.isTestRePassFactory
-                                                && item1.m_bytP2PUUID == CurtagDeviceConfigV2.m_bytP2PUUID)
+                                                && candidate.m_bytP2PUUID == CurtagDeviceConfigV2.m_bytP2PUUID)
                                             {//最后一次测试设备，已经打开继续测试
                                                 continue;
                                             }
@@ -655,7 +650,7 @@ namespace ToolViewModels.ViewModel
                                                 break;
                                             }
                                             //测试P2P
-                                            ResetTestDevice(item1);
+                                            ResetTestDevice(candidate);
 
                                             if (!isUserLoginOne)
                                             { //重入部份功能
@@ -669,22 +664,22 @@ namespace ToolViewModels.ViewModel
                                                 }
                                                 // A device that already holds a user handle ends the
                                                 // scan without a new login.
-                                                if (item1.hUser != new IntPtr(-1))
+                                                if (candidate.hUser != new IntPtr(-1))
                                                 {
                                                     break;
                                                 }
-                                                var ret1 = P2P_UserLoginOne(item1, IntPtrs);
+                                                var loginResult = P2P_UserLoginOne(candidate, IntPtrs);
                                                 isTestRePassFactoryN = 0;
                                                 // A successful login stops the scan. Result 208
                                                 // leaves the device in the list for a later retry.
                                                 // Any other failure queues the device for removal.
-                                                if (ret1 == 0)
+                                                if (loginResult == 0)
                                                 {
                                                     break;
                                                 }
-                                                else if (ret1 != 208)
+                                                else if (loginResult != (int)tageZWP2P_ERR_CODE.eZWP2P_ERR_FAILED_ONLINE_CHECK_TIMEOUT)
                                                 {
-                                                    failedDevices.Add(item1);
+                                                    failedDevices.Add(candidate);
                                                 }
 
                                                
@@ -781,11 +776,11 @@ namespace ToolViewModels.ViewModel
                             // Without isChange, the first device whose trimmed MAC (with NULs
                             // removed) is not in TestPassDeviceProbeConfigV2S is picked. If every
                             // device has already passed, the first device in the list is picked.
-                            foreach (tagDeviceProbeConfigV2Ex item1 in TagDeviceProbeConfigV2S)
+                            foreach (tagDeviceProbeConfigV2Ex device in TagDeviceProbeConfigV2S)
                             {
                                 var isPassed = false;
                                 var mac =
-                                     System.Text.Encoding.UTF8.GetString(item1.m_bytDevMac).Replace("\0", "").Trim();
+                                     System.Text.Encoding.UTF8.GetString(device.m_bytDevMac).Replace("\0", "").Trim();
                                 if (TestPassDeviceProbeConfigV2S != null)
                                 {
 
@@ -803,7 +798,7 @@ namespace ToolViewModels.ViewModel
                                 }
                                 if (!isPassed)
                                 {
-                                    tag = item1; break;
+                                    tag = device; break;
                                 }
 
 
@@ -859,7 +854,7 @@ namespace ToolViewModels.ViewModel
                         }
 
 
-                        int ret1 = -1;
+                        int loginResult = -1;
 
                         if (!isUserLoginOne)
                         { //重入部份功能
@@ -867,13 +862,13 @@ namespace ToolViewModels.ViewModel
                             Logger.Info($"手动打开视频2---1");
                             isUserLoginOne = true;
 
-                            ret1 = P2P_UserLoginOne(CurtagDeviceConfigV2, IntPtrs);
+                            loginResult = P2P_UserLoginOne(CurtagDeviceConfigV2, IntPtrs);
 
-                            if (ret1 != 0)
+                            if (loginResult != 0)
                             {
                                 // As in GetDevOpen, result 208 keeps the device. Any other failure
                                 // marks it untested and removes it from both lists.
-                                if (ret1 != 208)
+                                if (loginResult != (int)tageZWP2P_ERR_CODE.eZWP2P_ERR_FAILED_ONLINE_CHECK_TIMEOUT)
                                 {
                                     if (CurtagDeviceConfigV2 != null)
                                     {
@@ -888,7 +883,7 @@ namespace ToolViewModels.ViewModel
                                 }
                                 SendLog($"{LangHelper.GetResource("ToolViewModels_Main_MG_Test_86")}", MessageType3.Pass);
                             }
-                            else if (ret1 == 0)
+                            else if (loginResult == 0)
                             {
 
                                 // After a successful login, a device test starts with a
