@@ -142,13 +142,13 @@ namespace ToolViewModels.ViewModel
 									// judged afterwards by whether the stream handle is
 									// non-negative, not by the status.
 									status = ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, tagZWP2P_REALSTREAM_PARA);
-									if (status == 203)
+									if (status == (int)tageZWP2P_ERR_CODE.eZWP2P_ERR_FAILED_CMD_TIME_OUT)
 									{
 										Logger.Info("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-超时重新申请");
 										Thread.Sleep(200);
 										status = ZWP2PVNClient_RealStreamConnect(ref hStream, hUser, tagZWP2P_REALSTREAM_PARA);
 									}
-									if (status == 203)
+									if (status == (int)tageZWP2P_ERR_CODE.eZWP2P_ERR_FAILED_CMD_TIME_OUT)
 									{
 										Logger.Info("P2P_UserLoginOne-ZWP2PVNClient_RealStreamConnect-超时第2次重新申请");
 										Thread.Sleep(200);
@@ -752,12 +752,12 @@ namespace ToolViewModels.ViewModel
 		/// </summary>
 		private bool StopnOne(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Ex)
 		{
-			bool isStop = false;
+			bool soundStopped = false;
 			try
 			{
 				int mainPort = m_nPort;
-				isStop = VideoPlay_StopSound();
-				if (!isStop)
+				soundStopped = VideoPlay_StopSound();
+				if (!soundStopped)
 				{
 					VideoPlay_StopSound();
 				}
@@ -788,9 +788,9 @@ namespace ToolViewModels.ViewModel
 			}
 			catch
 			{
-				isStop = false;
+				soundStopped = false;
 			}
-			return isStop;
+			return soundStopped;
 		}
 
 		/// <summary>
