@@ -50,21 +50,21 @@ namespace ToolViewModels.ViewModel
                 }
                 else
                 {
-                    int t = 2;
+                    int halfSeconds = 2;
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 0);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 0);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 2);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 2);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 4);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 4);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 6);
-                    Thread.Sleep(t * 500);
+                    Thread.Sleep(halfSeconds * 500);
                     videoRenderer.SendCommandPTZ(testitemModel.NO, 6);
                 }
                 bool? bShowMessageResult = MessageBoxShowPTZ(title + "，是否合格");
@@ -93,7 +93,7 @@ namespace ToolViewModels.ViewModel
         /// </summary>
         public void SetPTZWH(int eCommandCode)
         {
-            string strDevTestCmdArry = "00000013";
+            string ptzItemNo = "00000013";
             int type = -1;
             switch (eCommandCode)
             {
@@ -111,7 +111,7 @@ namespace ToolViewModels.ViewModel
                     break;
             }
             if (type >= 0)
-                videoRenderer.SendCommandPTZ(strDevTestCmdArry, type);
+                videoRenderer.SendCommandPTZ(ptzItemNo, type);
         }
         #endregion
 
@@ -328,8 +328,7 @@ namespace ToolViewModels.ViewModel
 
                         if (!string.IsNullOrEmpty(videoRenderer.classECLoginInfo.tuya_uuid))
                         {
-                            string pidHits = "uid:" + videoRenderer.classECLoginInfo.tuya_uuid + ",pid:" + videoRenderer.classECLoginInfo.tuya_pid;
-                            SendLog(pidHits, MessageType3.Pass);
+                            SendLog("uid:" + videoRenderer.classECLoginInfo.tuya_uuid + ",pid:" + videoRenderer.classECLoginInfo.tuya_pid, MessageType3.Pass);
                         }
                         
 
@@ -357,8 +356,7 @@ namespace ToolViewModels.ViewModel
                                 isWTuyaData = false;
                                 bool bResult = SendTestCmdAsyncEx(CurDeviceConfigV2, item);
 
-                                string strMessage = item.Name + item.NO;
-                                AddTestResult(strMessage, bResult);
+                                AddTestResult(item.Name + item.NO, bResult);
 
                                 // The first failing item stops the remaining items and also ends
                                 // the outer loop, because IsPassSuccess stays false.
