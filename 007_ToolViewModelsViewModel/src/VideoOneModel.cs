@@ -68,23 +68,23 @@ namespace ToolViewModels.ViewModel
             tagRealStreamPara.eMediaType = eStreamMediaType.TYPE_NONE_STREAM;
             tagRealStreamPara.eTransferMode = eStreamTransferMode.TRANSFER_MODE_FIX_BITRATE;
             tagRealStreamPara.dwReserve = new uint[2];
-            IntPtr hstreamTemp = (IntPtr)(-1);
-            Status = GlobalMembersVNCIU.VNCIU_RealStreamConnect(ref hstreamTemp, tagDeviceProbeConfigV2Exp.hUser, ref tagRealStreamPara);
+            IntPtr connectedStream = (IntPtr)(-1);
+            Status = GlobalMembersVNCIU.VNCIU_RealStreamConnect(ref connectedStream, tagDeviceProbeConfigV2Exp.hUser, ref tagRealStreamPara);
             if (Status == 0)            //解码视频
             {
                 IntPtr streamHandle = (IntPtr)(-1);
                 byte[] fileHeader = new byte[51200];
                 // 3264 and 2448 are passed as the decoder's width and height.
-                Status = GlobalMembersVNCIU.VNCIU_StreamOpenEx(hstreamTemp, eDecodeMode.ALL_FRAME_MODE, eDecodeShowMode.MODE_DECODER_SKIP_AUDIO_ONLY, Locator.Main.ParseRGB(Colors.White), eDrawFuncMode.NONE, null, 0, 3264, 2448);
+                Status = GlobalMembersVNCIU.VNCIU_StreamOpenEx(connectedStream, eDecodeMode.ALL_FRAME_MODE, eDecodeShowMode.MODE_DECODER_SKIP_AUDIO_ONLY, Locator.Main.ParseRGB(Colors.White), eDrawFuncMode.NONE, null, 0, 3264, 2448);
                 if (Status == 0)
                 {
                     isrLogin = true;
-                    Status = GlobalMembersVNCIU.VNCIU_StreamPlay(hstreamTemp, this.IntPtrs);
+                    Status = GlobalMembersVNCIU.VNCIU_StreamPlay(connectedStream, this.IntPtrs);
                     if (Status != 0)
                     {
                         // The failing play status is kept and returned; the stop result is not used.
-                        GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
-                        hstreamTemp = (IntPtr)(-1);
+                        GlobalMembersVNCIU.VNCIU_StreamStop(connectedStream);
+                        connectedStream = (IntPtr)(-1);
                         Logger.Info(string.Format("解码通道{0} VNCIU_StreamPlay , Status={1}", Index, Status));
                     }
                 }
@@ -94,16 +94,16 @@ namespace ToolViewModels.ViewModel
                 Logger.Info(string.Format("解码通道{0}  Status={1}", Index, Status));
                 try
                 {
-                    GlobalMembersVNCIU.VNCIU_StreamStop(hstreamTemp);
-                    hstreamTemp = (IntPtr)(-1);
+                    GlobalMembersVNCIU.VNCIU_StreamStop(connectedStream);
+                    connectedStream = (IntPtr)(-1);
                 }
                 catch
                 {
                 }
             }
-            if (hstreamTemp != (IntPtr)(-1))
+            if (connectedStream != (IntPtr)(-1))
             {
-                hStream = hstreamTemp;
+                hStream = connectedStream;
             }
             return Status;
         }
@@ -161,15 +161,15 @@ namespace ToolViewModels.ViewModel
                 {
                     try
                     {
-                        byte[] tagdata = new byte[(int)tagZWP2P_STREAMMEDIA_FRAME_HEADER.dwBufferLen];
-                        Marshal.Copy(tagZWP2P_STREAMMEDIA_FRAME_HEADER.pBuffer, tagdata, 0, (int)tagZWP2P_STREAMMEDIA_FRAME_HEADER.dwBufferLen);
+                        byte[] frameBytes = new byte[(int)tagZWP2P_STREAMMEDIA_FRAME_HEADER.dwBufferLen];
+                        Marshal.Copy(tagZWP2P_STREAMMEDIA_FRAME_HEADER.pBuffer, frameBytes, 0, (int)tagZWP2P_STREAMMEDIA_FRAME_HEADER.dwBufferLen);
 
-                        ZWP2P_STREAMMEDIA_FRAME_HEADER tagdataVideo = new ZWP2P_STREAMMEDIA_FRAME_HEADER(tagZWP2P_STREAMMEDIA_FRAME_HEADER,tagdata);
+                        ZWP2P_STREAMMEDIA_FRAME_HEADER frame = new ZWP2P_STREAMMEDIA_FRAME_HEADER(tagZWP2P_STREAMMEDIA_FRAME_HEADER,frameBytes);
                         // Queue<T> is not thread-safe, so this callback and TaskInputData both
                         // use it under a lock.
                         lock (m_VideoDataQueueP2P)
                         {
-                            m_VideoDataQueueP2P.Enqueue(tagdataVideo);
+                            m_VideoDataQueueP2P.Enqueue(frame);
                         }
                     }
                     catch (Exception ex)
@@ -311,10 +311,10 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
-                        var cts = new CancellationToken(false);
+                        var token = new CancellationToken(false);
                         // isrLogin is set before the task starts, so its loop sees it as true.
                         isrLogin = true;
-                        Task taskTest = Task.Factory.StartNew(TaskInputData, tagDeviceProbeConfigV2Ex, cts);
+                        Task taskTest = Task.Factory.StartNew(TaskInputData, tagDeviceProbeConfigV2Ex, token);
                     }
                 }
                 catch (Exception ex)
