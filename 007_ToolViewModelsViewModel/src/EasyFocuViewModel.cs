@@ -77,14 +77,14 @@ namespace ToolViewModels.ViewModel
             // Returns -1 without touching the SDK when there is no entry.
             if (tagDeviceProbeConfigV2Exp?.hUser == null) return st;
 
-            var tagRealStreamConnectParam1 = new tagRealStreamPara();
-            tagRealStreamConnectParam1.dwChannel = (uint)Index;
-            tagRealStreamConnectParam1.eMediaType = eStreamMediaType.eStreamVideo;
-            tagRealStreamConnectParam1.eTransferMode = eStreamTransferMode.eStreamTCP;
-            tagRealStreamConnectParam1.dwReserve = new uint[2];
+            var streamPara = new tagRealStreamPara();
+            streamPara.dwChannel = (uint)Index;
+            streamPara.eMediaType = eStreamMediaType.eStreamVideo;
+            streamPara.eTransferMode = eStreamTransferMode.eStreamTCP;
+            streamPara.dwReserve = new uint[2];
 
             var hStream = new IntPtr(-1);
-            st = VNCIU_RealStreamConnect(ref hStream, tagDeviceProbeConfigV2Exp.hUser, ref tagRealStreamConnectParam1);
+            st = VNCIU_RealStreamConnect(ref hStream, tagDeviceProbeConfigV2Exp.hUser, ref streamPara);
             if (st == 0)
             {
                 IntPtr pcsrc = new IntPtr(-1);
@@ -256,8 +256,7 @@ namespace ToolViewModels.ViewModel
         public static VideoNetSDK.GlobalMembersVideoNetClient_Common.CB_UserEvent cB_UserEvent;
         private DeviceConfigV2Ex ResetTestDevice(tagDeviceProbeConfigV2Ex tagDeviceProbeConfig)
         {
-            var deviceConfig = new DeviceConfigV2Ex(tagDeviceProbeConfig);
-            return deviceConfig;
+            return new DeviceConfigV2Ex(tagDeviceProbeConfig);
         }
         private bool is_DeviceProbeV2Fun = false;
         /// <summary>
@@ -324,7 +323,7 @@ namespace ToolViewModels.ViewModel
                         // Duplicate IPs under a different serial are ignored.
                         if (ip.Contains(ToolStatics.GetIPsEx()))
                         {
-                            bool IpIsTrue = false;
+                            bool ipListed = false;
                             foreach (tagDeviceProbeConfigV2Ex tagDeviceip in TagDeviceProbeConfigV2S)
                             {
                                 if (tagDeviceip == null)
@@ -332,11 +331,11 @@ namespace ToolViewModels.ViewModel
                                 var tIP = System.Text.Encoding.UTF8.GetString(tagDeviceip.m_bytDevIP).Replace("\0", "");
                                 if (ip == tIP)
                                 {
-                                    IpIsTrue = true;
+                                    ipListed = true;
                                     break;
                                 }
                             }
-                            if (!IpIsTrue)
+                            if (!ipListed)
                             {
                                 TagDeviceProbeConfigV2S.Add(cConfigV2);
 
@@ -599,34 +598,34 @@ namespace ToolViewModels.ViewModel
             try
             {
                 M_Index = 0;
-                tagUserLoginPara tag1 = new tagUserLoginPara();
-                tag1.sServerIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP);
-                tag1.sServerIP = tag1.sServerIP.Replace("\0", "").Trim();
-                tag1.dwCommandPort = (uint)(tagDeviceProbeConfigV2Exp.m_wCmdPort);
+                tagUserLoginPara loginPara = new tagUserLoginPara();
+                loginPara.sServerIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP);
+                loginPara.sServerIP = loginPara.sServerIP.Replace("\0", "").Trim();
+                loginPara.dwCommandPort = (uint)(tagDeviceProbeConfigV2Exp.m_wCmdPort);
                 // An empty or null user name falls back to "admin".
                 if (string.IsNullOrEmpty(Name))
                 {
                     Name = "admin";
                 }
 
-                tag1.sUName = Name;
-                tag1.sUPass = Pass;
-                tag1.dwReserve = new uint[3];
+                loginPara.sUName = Name;
+                loginPara.sUPass = Pass;
+                loginPara.dwReserve = new uint[3];
 
                 TestItemHTTPHeler.Instance.SetUesr(Name, Pass);
 
                 // A failed ping returns -1 before any SDK login, so no handle needs to be
                 // released.
-                var isPint = ToolStatics.PingTestEx(tag1.sServerIP);
-                if (!isPint)
+                var pingOk = ToolStatics.PingTestEx(loginPara.sServerIP);
+                if (!pingOk)
                 {
-                    Logger.Info("PING设备失败；IP：" + tag1.sServerIP);
+                    Logger.Info("PING设备失败；IP：" + loginPara.sServerIP);
                     isOpen = false;
                     return -1;
                 }
                 // The login handle is written straight into the device entry. On failure logout is
                 // still called on whatever handle was returned, and the logout status is returned.
-                st = VNCIU_UserLogin(out tagDeviceProbeConfigV2Exp.hUser, ref tag1);
+                st = VNCIU_UserLogin(out tagDeviceProbeConfigV2Exp.hUser, ref loginPara);
                 if (st != 0)
                 {
                     st = VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
