@@ -115,10 +115,10 @@ namespace ToolViewModels.ViewModel
         }
         private void OnAddCommand()
         {
-            bool p = AddFactoryModelFun();
+            bool saved = AddFactoryModelFun();
             // The form is cleared only after a successful save, so rejected input stays for
             // correction.
-            if(p)
+            if(saved)
             {
                 factoryModel = new FactoryModel();
             }
@@ -132,8 +132,8 @@ namespace ToolViewModels.ViewModel
         }
         private void OnupdateCommand()
         {
-            bool p = UpdataFactoryModelFun();
-            if (p)
+            bool saved = UpdataFactoryModelFun();
+            if (saved)
             {
                 factoryModel = new FactoryModel();
             }
@@ -268,8 +268,8 @@ namespace ToolViewModels.ViewModel
             System.Windows.Application.Current.Dispatcher.Invoke(
                    new System.Action(() =>
                    {
-                        ToolControls.WinPrompt contrls = new ToolControls.WinPrompt(messageBoxText, "", ToolControls.PromptType.Pay, ToolCore.LangHelper.GetResource("Tool_OK"), "", true, false, false, false);
-                        ret = contrls.ShowDialog();
+                        ToolControls.WinPrompt dlg = new ToolControls.WinPrompt(messageBoxText, "", ToolControls.PromptType.Pay, ToolCore.LangHelper.GetResource("Tool_OK"), "", true, false, false, false);
+                        ret = dlg.ShowDialog();
                    }));
             return ret;
         }
