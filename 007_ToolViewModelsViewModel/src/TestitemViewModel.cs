@@ -118,7 +118,7 @@ namespace ToolViewModels.ViewModel
             // the form keeps its input for correction; -1 and 0 both clear it.
             if (ret > -2)
             {
-                ClearEditUserModel();
+                ClearEditTestitemModel();
             }
         }
         // 按钮， 更新
@@ -139,7 +139,7 @@ namespace ToolViewModels.ViewModel
             int ret = EditTestitemModelFun(EditTestitemModel, 2);
             if (ret > -2)
             {
-                ClearEditUserModel();
+                ClearEditTestitemModel();
             }
         }
         // 按钮， 查询(设备类型改变同步执行)
@@ -159,7 +159,7 @@ namespace ToolViewModels.ViewModel
             // carries over to another type.
             CurEquipmentTypesModel = equipmentType;
             GetTestitemModels(equipmentType);
-            ClearEditUserModel();
+            ClearEditTestitemModel();
         }
 
         // 按钮，导出excel
@@ -280,14 +280,14 @@ namespace ToolViewModels.ViewModel
         /// 设置当前编辑的测试项目
         /// </summary>
         /// <param name="testitemModel"></param>
-        private void SetEditUserModel(TestitemModel testitemModel)
+        private void SetEditTestitemModel(TestitemModel testitemModel)
         {
             EditTestitemModel = testitemModel;
         }
         /// <summary>
         /// 清除编辑数据
         /// </summary>
-        private void ClearEditUserModel()
+        private void ClearEditTestitemModel()
         {
             // Clearing replaces the model rather than blanking its fields, so bindings pick up a
             // fresh empty item.
