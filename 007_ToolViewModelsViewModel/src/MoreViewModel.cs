@@ -1004,8 +1004,8 @@ namespace ToolViewModels.ViewModel
             // The requested length must equal the net-config struct size, because the reply is
             // read back as that struct.
             tempConfigInfo.dwConfigLen = (ushort)Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG));
-            int size = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
-            IntPtr ptrTempGetConfig = Marshal.AllocHGlobal(size);
+            int getConfigSize = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
+            IntPtr ptrTempGetConfig = Marshal.AllocHGlobal(getConfigSize);
             Marshal.StructureToPtr(tempConfigInfo, ptrTempGetConfig, false);
 
             GlobalMembersVNCIU.VNCIU_SetAttribute(eClientSDKAttributeType.eConnectTimeout, 10000);
@@ -1067,13 +1067,13 @@ namespace ToolViewModels.ViewModel
 
             #endregion
 
-            IntPtr ptrTempConfigRelt1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
-            Marshal.StructureToPtr(tempVIDEONETCLIENT_PROBE_NET_CFG, ptrTempConfigRelt1, false);
+            IntPtr ptrEditedNetCfg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
+            Marshal.StructureToPtr(tempVIDEONETCLIENT_PROBE_NET_CFG, ptrEditedNetCfg, false);
 
             // The edited struct is copied back into the reply's config bytes, and that reply is
             // then sent as the set request.
-            Marshal.Copy(ptrTempConfigRelt1, tempConfigInfoRelt.sConfig, 0, Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
-            Marshal.FreeHGlobal(ptrTempConfigRelt1);
+            Marshal.Copy(ptrEditedNetCfg, tempConfigInfoRelt.sConfig, 0, Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG)));
+            Marshal.FreeHGlobal(ptrEditedNetCfg);
 
 
 
@@ -1081,8 +1081,8 @@ namespace ToolViewModels.ViewModel
             tempConfigInfoRelt.bytAssistCommand = 1;
             tempConfigInfoRelt.dwConfigLen = (ushort)Marshal.SizeOf(typeof(tagVIDEONETCLIENT_PROBE_NET_CFG));
 
-            int size1 = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
-            IntPtr ptrTempSetConfig = Marshal.AllocHGlobal(size1);
+            int setConfigSize = Marshal.SizeOf(typeof(tagDeviceProbeConfigInformation));
+            IntPtr ptrTempSetConfig = Marshal.AllocHGlobal(setConfigSize);
             Marshal.StructureToPtr(tempConfigInfoRelt, ptrTempSetConfig, false);
 
             nRet = GlobalMembersVideoNetClient.VideoNetClient_DeviceProbeSetConfig(Mac, 5555, ref tempUserPara, ptrTempSetConfig);
