@@ -329,7 +329,7 @@ namespace ToolViewModels.ViewModel
             }
         }
 
-        private int StreamOpenOne(tagDeviceProbeConfigV2Ex tagDevice, int port, int step)
+        private int StreamOpenOne(tagDeviceProbeConfigV2Ex tagDevice, int firstPanel, int step)
         {
             tagUserLoginPara cUserLoginPara = new tagUserLoginPara();
             cUserLoginPara.sServerIP = Encoding.UTF8.GetString(tagDevice.m_bytDevIP).Replace("\0", "").Trim();
@@ -361,9 +361,9 @@ namespace ToolViewModels.ViewModel
             {
                 nChan = Math.Min(Math.Min(Math.Max((int)tagDevice.m_bytDevChan, 1), Locator.Main.nMore), step);
             }
-            for (int i = 0; i < nChan && port + i < IntPtrs.Count; i++)
+            for (int i = 0; i < nChan && firstPanel + i < IntPtrs.Count; i++)
             {
-                Status = StreamChannelOpen(tagDevice, i, IntPtrs[port + i]);
+                Status = StreamChannelOpen(tagDevice, i, IntPtrs[firstPanel + i]);
                 if (Status != 0)
                 {
                     SendLog(string.Format("{0}{1}", i, LangHelper.GetResource("ToolViewModels_Main_MG_Channel_2")), MessageType3.MsgRed);
@@ -600,11 +600,11 @@ namespace ToolViewModels.ViewModel
             {
                 try
                 {
-                    List<CDeviceInfoEx4GP2P> lint;
-                    TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out lint, Locator.Main.UserModel);
-                    if (lint != null)
+                    List<CDeviceInfoEx4GP2P> p2pDevices;
+                    TestItemHTTPHeler.Instance.GetDevice4GP2P(ToolStatics.MACaddress, out p2pDevices, Locator.Main.UserModel);
+                    if (p2pDevices != null)
                     {
-                        foreach (CDeviceInfoEx4GP2P item in lint)
+                        foreach (CDeviceInfoEx4GP2P item in p2pDevices)
                         {
                             try
                             {
@@ -769,8 +769,8 @@ namespace ToolViewModels.ViewModel
             if (Locator.Main.storage4GUserCloud != null && !string.IsNullOrEmpty(Locator.Main.storage4GUserCloud.usreName))
             {
                 SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), MessageType3.Pass);
-                int error2021 = 0;
-                isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDevice, out error2021);
+                int unbindError = 0;
+                isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDevice, out unbindError);
             }
             testitemModel.IsPass = isOK;
             if (isOK)
