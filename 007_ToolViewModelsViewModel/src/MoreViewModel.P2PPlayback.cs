@@ -44,11 +44,11 @@ namespace ToolViewModels.ViewModel
                 tagDeviceProbeConfigV2Ex.m_szHardwareVersion = infoHttp.HardWareVersion;
                 tagDeviceProbeConfigV2Ex.m_szSoftwareVersion = infoHttp.SoftWareVersion;
                 tagDeviceProbeConfigV2Ex.m_szChipID = infoHttp.ChipID;
-                byte tryP;
-                // If VideoInputChannels is not a number from 0 to 255, TryParse leaves tryP at 0,
+                byte channelCount;
+                // If VideoInputChannels is not a number from 0 to 255, TryParse leaves channelCount at 0,
                 // so the channel count becomes 0.
-                byte.TryParse(infoHttp.VideoInputChannels, out tryP);
-                tagDeviceProbeConfigV2Ex.m_bytDevChan = tryP;
+                byte.TryParse(infoHttp.VideoInputChannels, out channelCount);
+                tagDeviceProbeConfigV2Ex.m_bytDevChan = channelCount;
                 // CustomVersion is copied only when IsCustom is exactly "1". Otherwise the
                 // previous device version is kept.
                 if (infoHttp.IsCustom == "1")
@@ -294,24 +294,23 @@ namespace ToolViewModels.ViewModel
     
         private bool StopnOne(int nPort)
         {
-            var Flag = false;
           
             // Close and stop are each retried once on failure. The unlock comes last, and only its
             // result is returned.
-            Flag = Locator.Main.VideoPlay_CloseStream(nPort);
-            if (!Flag)
+            bool ok = Locator.Main.VideoPlay_CloseStream(nPort);
+            if (!ok)
             {
-                Flag = Locator.Main.VideoPlay_CloseStream(nPort);
+                ok = Locator.Main.VideoPlay_CloseStream(nPort);
             }
-            Flag = Locator.Main.VideoPlay_Stop(nPort);
-            if (!Flag)
+            ok = Locator.Main.VideoPlay_Stop(nPort);
+            if (!ok)
             {
-                Flag = Locator.Main.VideoPlay_Stop(nPort);
+                ok = Locator.Main.VideoPlay_Stop(nPort);
             }
-            Flag = Locator.Main.VideoPlay_UnlockPort(nPort);
+            ok = Locator.Main.VideoPlay_UnlockPort(nPort);
 
           
-            return Flag;
+            return ok;
         }
         /// <summary>
         /// 断开通道视频流
