@@ -38,38 +38,38 @@ namespace ToolViewModels.ViewModel
             if (tagDeviceProbeConfigV2Ex != null)
             {
                 // 导入型号
-                DeviceInfoHttp ret = null;
+                DeviceInfoHttp infoHttp = null;
                 // Model data is fetched only when BoardType is still empty, so a device already
-                // enriched is not queried again. If ret stays null, the existing fields are kept
+                // enriched is not queried again. If infoHttp stays null, the existing fields are kept
                 // unchanged.
                 if (Locator.Main.DevType == (int)DevCategory.P2P)
                 {
                     if (string.IsNullOrWhiteSpace(tagDeviceProbeConfigV2Ex.BoardType))
                     {
-                        ret = TestItemHTTPHeler.Instance.GetDeviceInfoP2P(tagDeviceProbeConfigV2Ex);
+                        infoHttp = TestItemHTTPHeler.Instance.GetDeviceInfoP2P(tagDeviceProbeConfigV2Ex);
                     }
                 }
                 else if (Locator.Main.DevType == (int)DevCategory.IPNC)
                 {
                     if (string.IsNullOrWhiteSpace(tagDeviceProbeConfigV2Ex.BoardType))
                     {
-                        ret = TestItemHTTPHeler.Instance.GetDeviceInfo(tagDeviceProbeConfigV2Ex);
+                        infoHttp = TestItemHTTPHeler.Instance.GetDeviceInfo(tagDeviceProbeConfigV2Ex);
                     }
                 }
                 // Copies the fetched model fields onto the device, so GetCloudLogimportdevices
                 // later sends them with the upload record.
-                if (ret != null)
+                if (infoHttp != null)
                 {
-                    tagDeviceProbeConfigV2Ex.m_szChipID = ret.ChipID;
-                    tagDeviceProbeConfigV2Ex.BoardType = ret.BoardID;
-                    tagDeviceProbeConfigV2Ex.Push = ret.Push;
-                    tagDeviceProbeConfigV2Ex.P6SMessageV2_Support = ret.P6SMessageV2_Support;
-                    tagDeviceProbeConfigV2Ex.P6SOperations_Support = ret.P6SOperations_Support;
-                    tagDeviceProbeConfigV2Ex.INTCloudStorage_Support = ret.INTCloudStorage_Support;
-                    tagDeviceProbeConfigV2Ex.CloudStorage_Support = ret.CloudStorage_Support;
-                    tagDeviceProbeConfigV2Ex.DeviceShared = ret.DeviceShared;
-                    tagDeviceProbeConfigV2Ex.AlgorithmWarehouse = ret.AlgorithmWarehouse;
-                    tagDeviceProbeConfigV2Ex.MaxChannel = ret.MaxChannel;
+                    tagDeviceProbeConfigV2Ex.m_szChipID = infoHttp.ChipID;
+                    tagDeviceProbeConfigV2Ex.BoardType = infoHttp.BoardID;
+                    tagDeviceProbeConfigV2Ex.Push = infoHttp.Push;
+                    tagDeviceProbeConfigV2Ex.P6SMessageV2_Support = infoHttp.P6SMessageV2_Support;
+                    tagDeviceProbeConfigV2Ex.P6SOperations_Support = infoHttp.P6SOperations_Support;
+                    tagDeviceProbeConfigV2Ex.INTCloudStorage_Support = infoHttp.INTCloudStorage_Support;
+                    tagDeviceProbeConfigV2Ex.CloudStorage_Support = infoHttp.CloudStorage_Support;
+                    tagDeviceProbeConfigV2Ex.DeviceShared = infoHttp.DeviceShared;
+                    tagDeviceProbeConfigV2Ex.AlgorithmWarehouse = infoHttp.AlgorithmWarehouse;
+                    tagDeviceProbeConfigV2Ex.MaxChannel = infoHttp.MaxChannel;
                 }
                 // 云上传
                 List<StrorageDeviceInfo> strorageDeviceInfoList = new List<StrorageDeviceInfo>();
@@ -86,10 +86,10 @@ namespace ToolViewModels.ViewModel
                         if (tagDeviceProbeConfigV2Ex.isTestPass)
                         {
                             // 云上传
-                            int ret1 = Locator.Main.GetCloudLogimportdevice(Locator.Main.storageUserCloud, tagDeviceProbeConfigV2Ex, true);
+                            int cloudImportResult = Locator.Main.GetCloudLogimportdevice(Locator.Main.storageUserCloud, tagDeviceProbeConfigV2Ex, true);
                             // -1 is the failure result of the cloud import; the device is then
                             // kept for the offline file instead.
-                            if (ret1 == -1)
+                            if (cloudImportResult == -1)
                             {
                                 var sdi = GetCloudLogimportdevices(tagDeviceProbeConfigV2Ex);
                                 strorageDeviceInfoList.Add(sdi);
@@ -214,7 +214,7 @@ namespace ToolViewModels.ViewModel
                 // The pass record is built and written for every device, passed or not.
                 Info4GPassSave info4GSave = AddInfo4GPassSaveInfos(tagDeviceProbeConfigV2Ex);
                 List<Info4GPassSave> list4GSave = new List<Info4GPassSave>();
-                string printCmeiLog = "";
+                string printDeviceSn = "";
                 // When the ICCID appears in the loaded print data, that entry's serial number
                 // replaces the device serial in the pass record.
                 if (!string.IsNullOrWhiteSpace(info4GSave.ICCID))
@@ -227,14 +227,14 @@ namespace ToolViewModels.ViewModel
                             Info4GPassSave printData = Locator.Main.GetPrintDataFromCmei(info4GSave.ICCID);
                             if (printData != null && !string.IsNullOrWhiteSpace(printData.ICCID))
                             {
-                                printCmeiLog = printData.deviceSn;
+                                printDeviceSn = printData.deviceSn;
                             }
                         }
                     }
                 }
-                if (!string.IsNullOrWhiteSpace(printCmeiLog))
+                if (!string.IsNullOrWhiteSpace(printDeviceSn))
                 {
-                    info4GSave.deviceSn = printCmeiLog;
+                    info4GSave.deviceSn = printDeviceSn;
                 }
                 list4GSave.Add(info4GSave);
                 // A negative result means the pass file could not be written; the log names the
@@ -301,8 +301,7 @@ namespace ToolViewModels.ViewModel
             strorageDeviceInfo.deviceSn = tagDeviceProbeConfigV2Ex.m_szSerialNum;
             // GetSunstr and GetMac turn the raw P2P ID and MAC fields into the strings that are
             // sent.
-            var did = ToolStatics.GetSunstr(tagDeviceProbeConfigV2Ex.m_bytP2PUUID);
-            strorageDeviceInfo.did = did;
+            strorageDeviceInfo.did = ToolStatics.GetSunstr(tagDeviceProbeConfigV2Ex.m_bytP2PUUID);
             strorageDeviceInfo.mac = ToolStatics.Instance.GetMac(tagDeviceProbeConfigV2Ex.m_bytDevMac);
             strorageDeviceInfo.deviceType = tagDeviceProbeConfigV2Ex.m_bytDevType;
             strorageDeviceInfo.deviceTypeName = tagDeviceProbeConfigV2Ex.m_szTypeName;
@@ -587,8 +586,7 @@ namespace ToolViewModels.ViewModel
                         }
                         else
                         {
-                            string ret2 = LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_1");
-                            SendLog(ret2, LogCategory.NG);
+                            SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_1"), LogCategory.NG);
                             testitemModel.IsPass = false;
                         }
                         break;
@@ -654,11 +652,11 @@ namespace ToolViewModels.ViewModel
                 if (Locator.Main.DevType == (int)DevCategory.P2P)
                 {
                     // 读取 
-                    int readIntDeciceConfigEx2 = TestItemHTTPHeler.Instance.ZWP2SetCUICommonConfig_Audio(tagDeviceProbeConfigV2Ex, iMICVolume);
+                    int setStatus = TestItemHTTPHeler.Instance.ZWP2SetCUICommonConfig_Audio(tagDeviceProbeConfigV2Ex, iMICVolume);
                 }
                 else if (Locator.Main.DevType == (int)DevCategory.IPNC)
                 {
-                    int readIntDeciceConfigEx1 = TestItemHTTPHeler.Instance.SetCUICommonConfig_Audio(tagDeviceProbeConfigV2Ex, iMICVolume);
+                    int setStatus = TestItemHTTPHeler.Instance.SetCUICommonConfig_Audio(tagDeviceProbeConfigV2Ex, iMICVolume);
                 }
             }
             else
