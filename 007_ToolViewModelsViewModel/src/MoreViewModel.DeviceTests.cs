@@ -614,8 +614,7 @@ namespace ToolViewModels.ViewModel
                     }
                     if (iccidUsable)
                     {
-                        string ssr = LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_15");
-                        SendLog(ssr, (int)RunLoginType.whiteMsg);
+                        SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_MG_Test_15"), (int)RunLoginType.whiteMsg);
                         Thread.Sleep(40);
                     }
                     else
