@@ -96,10 +96,10 @@ namespace ToolViewModels.ViewModel
                         // after the reset.
                         if (tagDeviceProbeConfigV2Exp.printtQRcodeInfo == null || String.IsNullOrWhiteSpace(tagDeviceProbeConfigV2Exp.printtQRcodeInfo.NetworkType))
                         {
-                            TestitemModel testitemModel2 = new TestitemModel();
-                            testitemModel2.NO = "00020001";
-                            testitemModel2.Name = "打印";
-                            Get_DevTest(tagDeviceProbeConfigV2Exp, testitemModel2);
+                            TestitemModel printItem = new TestitemModel();
+                            printItem.NO = "00020001";
+                            printItem.Name = "打印";
+                            Get_DevTest(tagDeviceProbeConfigV2Exp, printItem);
                         }
                         GetFactoryDefaultV2(tagDeviceProbeConfigV2Exp, testitemModel);
                         break;
@@ -424,8 +424,7 @@ namespace ToolViewModels.ViewModel
                 {
                     if (Locator.Main.ZXSNDataList != null && Locator.Main.ZXSNDataList.Count > 0)
                     {
-                        var check = Locator.Main.IsImeiFun(CurDeviceConfigV2);
-                        if (!check)
+                        if (!Locator.Main.IsImeiFun(CurDeviceConfigV2))
                         {
                             SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") + ",IMEI:" + tagDeviceProbeConfigV2Exp.OEMCEXI, MessageType3.MsgRed);
                             testitemModel.IsPass = false;
@@ -478,8 +477,8 @@ namespace ToolViewModels.ViewModel
                         else
                         {
                             islog = true;
-                            string str2 = LangHelper.GetResource("ToolViewModels_Main_Log_Print_4").Replace("{n+1}", (i + 1).ToString());
-                            SendLog(str2, MessageType3.Pass);
+                            string str = LangHelper.GetResource("ToolViewModels_Main_Log_Print_4").Replace("{n+1}", (i + 1).ToString());
+                            SendLog(str, MessageType3.Pass);
                             // isOK reflects only the last copy; an earlier failed copy followed by
                             // a success still returns true.
                             isOK = true;
@@ -615,10 +614,10 @@ namespace ToolViewModels.ViewModel
                 }
                 // The byte is formatted as two digits and parsed back, so the value is compared as
                 // a plain number; only network type 1 passes.
-                string s = NetworkType.ToString("00");  //直接转成2位的 查看协议
-                Int32 i = 0;
-                Int32.TryParse(s, out i);
-                if (i == 1)
+                string typeText = NetworkType.ToString("00");  //直接转成2位的 查看协议
+                Int32 typeNumber = 0;
+                Int32.TryParse(typeText, out typeNumber);
+                if (typeNumber == 1)
                 {
                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
                     testitemModel.IsPass = true;
@@ -707,8 +706,7 @@ namespace ToolViewModels.ViewModel
             try
             {
                 // A unit whose IMEI fails the serial data check is not reset and the item fails.
-                var check = Locator.Main.IsImeiFun(tagDeviceProbeConfigV2Exp);
-                if (!check)
+                if (!Locator.Main.IsImeiFun(tagDeviceProbeConfigV2Exp))
                 {
                     SendLog(LangHelper.GetResource("Add_ToolViewModels_Main_Log_14") ?? "", MessageType3.MsgRed);
                     testitemModel.IsPass = false;
@@ -723,8 +721,8 @@ namespace ToolViewModels.ViewModel
                     if (Locator.Main.storage4GUserCloud != null && !String.IsNullOrEmpty(Locator.Main.storage4GUserCloud.usreName))
                     {
                         SendLog(LangHelper.GetResource("ToolViewModels_Main_MG_Test_21"), MessageType3.Pass);
-                        int error2021 = 0;
-                        Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out error2021);
+                        int unbindError = 0;
+                        Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out unbindError);
                         if (isOK)
                         {
                             SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), MessageType3.Pass);
@@ -748,8 +746,8 @@ namespace ToolViewModels.ViewModel
                         // Base station units flagged as 4G are not unbound here.
                         if (!tagDeviceProbeConfigV2Exp.is4G)
                         {
-                            int error2021 = 0;
-                            Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out error2021);  //解绑
+                            int unbindError = 0;
+                            Boolean isOK = StorageHTTPHeler.Instance.deviceUnbind1Fun(Locator.Main.storage4GUserCloud, tagDeviceProbeConfigV2Exp, out unbindError);  //解绑
                             if (isOK)
                             {
                                 SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_22"), MessageType3.Pass);
