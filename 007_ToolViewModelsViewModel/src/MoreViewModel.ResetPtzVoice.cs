@@ -174,10 +174,10 @@ namespace ToolViewModels.ViewModel
                             // operator prompt, and the same test is sent again after it.
                             if (testitemModel.NO == "00000024")
                             {
-                                TestitemModel rk = new TestitemModel();
+                                TestitemModel extraItem = new TestitemModel();
 
-                                rk.NO = "00000009";
-                                Get_DevTest(tagDeviceProbeV1Exitem, rk);
+                                extraItem.NO = "00000009";
+                                Get_DevTest(tagDeviceProbeV1Exitem, extraItem);
                                 isManual1044 = true;
                             }
                             #endregion
@@ -211,10 +211,10 @@ namespace ToolViewModels.ViewModel
                             {
                                 if (isManual1044)
                                 {
-                                    TestitemModel rk = new TestitemModel();
+                                    TestitemModel extraItem = new TestitemModel();
 
-                                    rk.NO = "00000009";
-                                    Get_DevTest(tagDeviceProbeV1Exitem, rk);
+                                    extraItem.NO = "00000009";
+                                    Get_DevTest(tagDeviceProbeV1Exitem, extraItem);
                                 }
                             }
                         }
@@ -310,10 +310,10 @@ namespace ToolViewModels.ViewModel
                 {
                     if (testitemModel.NO == "00000024")
                     {
-                        TestitemModel rk = new TestitemModel();
+                        TestitemModel extraItem = new TestitemModel();
 
-                        rk.NO = "00000009";
-                        Get_DevTest(tagDeviceProbeConfigV2Exp, rk);
+                        extraItem.NO = "00000009";
+                        Get_DevTest(tagDeviceProbeConfigV2Exp, extraItem);
                         isManual1044 = true;
                     }
                     #endregion
@@ -321,10 +321,10 @@ namespace ToolViewModels.ViewModel
                     {
                         if (isManual1044)
                         {
-                            TestitemModel rk = new TestitemModel();
+                            TestitemModel extraItem = new TestitemModel();
 
-                            rk.NO = "00000009";
-                            Get_DevTest(tagDeviceProbeConfigV2Exp, rk);
+                            extraItem.NO = "00000009";
+                            Get_DevTest(tagDeviceProbeConfigV2Exp, extraItem);
                         }
                     }
                 }
@@ -465,16 +465,16 @@ namespace ToolViewModels.ViewModel
             {
                 // Code 42 is used when position1_U is 1, otherwise 40; the preset number from the
                 // config is 1-based.
-                int n = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
+                int firstCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                 if (classPTZSetp.position1_U == 1)
                 {
-                    n = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
+                    firstCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                 }
 
                 // A position of 0 or less skips this step.
                 if (classPTZSetp.position1 - 1 >= 0)
                 {
-                    SetPTZ(classPTZSetp.position1 - 1, n, tagDeviceProbeConfigV2Exp);
+                    SetPTZ(classPTZSetp.position1 - 1, firstCommand, tagDeviceProbeConfigV2Exp);
                 }
 
                 // Waits about one second for each count in times between moves. Stop or home only
@@ -491,15 +491,15 @@ namespace ToolViewModels.ViewModel
                     }
                 }
 
-                int n2 = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
+                int secondCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                 if (classPTZSetp.position2_U == 1)
                 {
-                    n2 = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
+                    secondCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                 }
 
                 if (classPTZSetp.position2 - 1 >= 0)
                 {
-                    SetPTZ(classPTZSetp.position2 - 1, n2, tagDeviceProbeConfigV2Exp);
+                    SetPTZ(classPTZSetp.position2 - 1, secondCommand, tagDeviceProbeConfigV2Exp);
                 }
 
                 // A third move is made only when position3 is above zero and position3_U is not
@@ -518,16 +518,16 @@ namespace ToolViewModels.ViewModel
                         }
                     }
 
-                    int n3 = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
+                    int thirdCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetSet;
                     if (classPTZSetp.position3_U == 1)
                     {
-                        n3 = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
+                        thirdCommand = (int)ePTZControlCmdCode.ePTZControlCodePresetCall;
                     }
 
                     if (classPTZSetp.position3 - 1 >= 0)
                     {
-                        SetPTZ(classPTZSetp.position3 - 1, n3, tagDeviceProbeConfigV2Exp);
-                        string msg = string.Format("第三次设置{0},n3={1}", classPTZSetp.position3, n3);
+                        SetPTZ(classPTZSetp.position3 - 1, thirdCommand, tagDeviceProbeConfigV2Exp);
+                        string msg = string.Format("第三次设置{0},n3={1}", classPTZSetp.position3, thirdCommand);
                         SendLog(msg, MessageType3.Pass);
                     }
                 }
@@ -712,12 +712,12 @@ namespace ToolViewModels.ViewModel
                     {
                         EventHandlerVolumeChange(TagDeviceConfigV2item, Locator.Main.MICVolume);
                     }
-                    var TmpPlaySrv = TagDeviceConfigV2item.m_PlayPort;
+                    var playPort = TagDeviceConfigV2item.m_PlayPort;
                     bool ok = false;
                     // Up to five start attempts, 5 ms apart.
                     for (int i = 0; i < 5; i++)
                     {
-                        ok = Locator.Main.VideoPlay_PlaySound(TmpPlaySrv);
+                        ok = Locator.Main.VideoPlay_PlaySound(playPort);
                         if (ok)
                         {
                             break;
@@ -732,22 +732,22 @@ namespace ToolViewModels.ViewModel
                     {
                         SendLog(TagDeviceConfigV2item.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                     }
-                    bool okk = false;
+                    bool volumeSet = false;
                     {
                         // 65534 is used as the playback volume; up to five more attempts are made
                         // if setting it fails.
-                        okk = GlobalMembersVideoPlay.VideoPlay_SetVolume(TmpPlaySrv, 65534);
+                        volumeSet = GlobalMembersVideoPlay.VideoPlay_SetVolume(playPort, 65534);
                         for (int i = 0; i < 5; i++)
                         {
-                            if (!okk)
+                            if (!volumeSet)
                             {
-                                okk = GlobalMembersVideoPlay.VideoPlay_SetVolume(
-                                    TmpPlaySrv, 65534);
+                                volumeSet = GlobalMembersVideoPlay.VideoPlay_SetVolume(
+                                    playPort, 65534);
                                 Thread.Sleep(10);
-                                Logger.Info(string.Format("4G打开声音失败，{0}", TmpPlaySrv));
+                                Logger.Info(string.Format("4G打开声音失败，{0}", playPort));
                             }
 
-                            if (okk)
+                            if (volumeSet)
                             {
                                 break;
                             }
@@ -888,21 +888,21 @@ namespace ToolViewModels.ViewModel
                 {
                     SendLog(tagDeviceProbeConfigV2Exp.StrIndex + LangHelper.GetResource("ToolViewModels_Main_MG_Test_115"), MessageType3.MsgRed);
                 }
-                bool okk = false;
+                bool volumeSet = false;
                 {
-                    okk = GlobalMembersVideoPlay.VideoPlay_SetVolume(
+                    volumeSet = GlobalMembersVideoPlay.VideoPlay_SetVolume(
                    tagDeviceProbeConfigV2Exp.m_PlayPort, 65534);
                     for (int i = 0; i < 5; i++)
                     {
-                        if (!okk)
+                        if (!volumeSet)
                         {
-                            okk = GlobalMembersVideoPlay.VideoPlay_SetVolume(
+                            volumeSet = GlobalMembersVideoPlay.VideoPlay_SetVolume(
                                 tagDeviceProbeConfigV2Exp.m_PlayPort, 65534);
                             Thread.Sleep(10);
                             Logger.Info(string.Format("打开声音失败，{0}", tagDeviceProbeConfigV2Exp.m_PlayPort));
                         }
 
-                        if (okk)
+                        if (volumeSet)
                         {
                             break;
                         }
