@@ -252,10 +252,10 @@ namespace ToolViewModels.ViewModel
 							// Any video codec id other than 80 is given 0.
 							switch (queData.cCodecID)
 							{
-								case 78:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H264:
 									header.CodecId = 0;
 									break;
-								case 80:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H265:
 									header.CodecId = 4;
 									break;
 								default:
@@ -381,10 +381,10 @@ namespace ToolViewModels.ViewModel
 						{
 							switch (queData.cCodecID)
 							{
-								case 78:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H264:
 									header.CodecId = 0;
 									break;
-								case 80:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H265:
 									header.CodecId = 4;
 									break;
 								default:
@@ -496,10 +496,10 @@ namespace ToolViewModels.ViewModel
 						{
 							switch (queData.cCodecID)
 							{
-								case 78:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H264:
 									header.CodecId = 0;
 									break;
-								case 80:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H265:
 									header.CodecId = 4;
 									break;
 								default:
@@ -612,10 +612,10 @@ namespace ToolViewModels.ViewModel
 						{
 							switch (queData.cCodecID)
 							{
-								case 78:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H264:
 									header.CodecId = 0;
 									break;
-								case 80:
+								case (byte)ZWP2P_CODECID.eZWP2P_CODEC_VIDEO_H265:
 									header.CodecId = 4;
 									break;
 								default:
@@ -930,12 +930,12 @@ namespace ToolViewModels.ViewModel
 					bool isListed = false;
 					if (TagDeviceProbeConfigV2SEx != null)
 					{
-						foreach (var item0 in TagDeviceProbeConfigV2SEx)
+						foreach (var listed in TagDeviceProbeConfigV2SEx)
 						{
 							// Devices are matched by formatted MAC, so a device probed again is
 							// not added twice.
 							string mac = ToolStatics.Instance.GetMacEx(item.m_bytDevMac);
-							if (item0.DevMac.Equals(mac))
+							if (listed.DevMac.Equals(mac))
 							{
 								isListed = true;
 								break;
