@@ -823,8 +823,8 @@ namespace ToolViewModels.ViewModel
                 faceLock.m_idTestL2K = true;
                 this.bOTA = true; bSearch = false;
                 isAutomaticing = true;
-                bool bo = true;
-                while (bo)
+                bool keepRunning = true;
+                while (keepRunning)
                 {
                     try
                     {
@@ -925,7 +925,7 @@ namespace ToolViewModels.ViewModel
                                 isAuthOrOTA = 0;
                                 if (!isAutomaticing)
                                 {
-                                    bo = false;
+                                    keepRunning = false;
                                 }
                             }
                             // Every item of this pass's snapshot is removed. Removal happens on the
@@ -950,7 +950,7 @@ namespace ToolViewModels.ViewModel
                         //自动化測試結束
                         if (!isAutomaticing)
                         {
-                            bo = false;
+                            keepRunning = false;
                         }
 
 
