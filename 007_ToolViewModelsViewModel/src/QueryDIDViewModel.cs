@@ -336,29 +336,29 @@ namespace ToolViewModels.ViewModel
             {
                 try
                 {
-                    foreach (var factoryModel1 in factoryModelLest)
+                    foreach (var factory in factoryModelLest)
                     {
                         // The flag is set to true again at the start of every factory.
                         isReImportOPS = true;
                         // Factories whose name contains "RS", in any letter case, are skipped.
-                        if (factoryModel1.factoryName.ToUpper().Contains("RS"))
+                        if (factory.factoryName.ToUpper().Contains("RS"))
                         {
                             continue;
                         }
                         try
                         {
-                            DateTime StratDate1 = StratDate;
-                            while (StratDate1 <= endDate)
+                            DateTime day = StratDate;
+                            while (day <= endDate)
                             {
-                                TestResultModelNoCloud.FactoryID = factoryModel1.ID.ToString();
-                                TestResultModelNoCloud.StartTime = StratDate1;
+                                TestResultModelNoCloud.FactoryID = factory.ID.ToString();
+                                TestResultModelNoCloud.StartTime = day;
                                 // Start and end are the same day, so each query covers a single
                                 // day.
-                                TestResultModelNoCloud.EndTime = StratDate1;
+                                TestResultModelNoCloud.EndTime = day;
                                 GetTestResultModelNoCloud(1);
                                 if (PageInfoNoCloud.Total > 0)
                                 {
-                                    string str = $"正在处理{factoryModel1.factoryName}工厂{factoryModel1.ID},时间{StratDate1.ToLongDateString()},当天{PageInfoNoCloud.Total}";
+                                    string str = $"正在处理{factory.factoryName}工厂{factory.ID},时间{day.ToLongDateString()},当天{PageInfoNoCloud.Total}";
                                     progress?.Invoke(str);
                                     Logger.Info(str);
                                 }
@@ -432,7 +432,7 @@ namespace ToolViewModels.ViewModel
 
                                 // The day moves on before the stop check, so after a stop the next
                                 // day is never queried.
-                                StratDate1 = StratDate1.AddDays(1);
+                                day = day.AddDays(1);
                                 if (!this.isReImportOPS)
                                 {
                                     break;
