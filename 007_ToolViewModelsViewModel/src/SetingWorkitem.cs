@@ -321,16 +321,16 @@ namespace ToolViewModels.ViewModel
                 }
                 if (workitemModelAll != null)
                 {
-                    var strno = strNOs.Split(',');
+                    var nos = strNOs.Split(',');
                     // strNOs must not be null here, or Split throws. An entry not found in the
                     // template is ignored.
-                    if (workitemModelAll.TestitemModels != null && strno != null)
+                    if (workitemModelAll.TestitemModels != null && nos != null)
                     {
                         foreach (var item in workitemModelAll.TestitemModels)
                         {
-                            foreach (var go in strno)
+                            foreach (var no in nos)
                             {
-                                if (item.NO == go)
+                                if (item.NO == no)
                                 {
                                     allTestitemModelCollection.Add(item);
                                     break;
@@ -353,8 +353,7 @@ namespace ToolViewModels.ViewModel
             {
                 if (testitemModel != null)
                 {
-                    var Contains = TestitemModelCollection.Contains(testitemModel);
-                    if (!Contains)
+                    if (!TestitemModelCollection.Contains(testitemModel))
                     {
                         TestitemModelCollection.Add(testitemModel);
                         // Selecting 00000026 also selects 00000007. The return stops early when
@@ -402,8 +401,7 @@ namespace ToolViewModels.ViewModel
             {
                 if (testitemModel != null)
                 {
-                    var Contains = TestitemModelCollection.Contains(testitemModel);
-                    if (Contains)
+                    if (TestitemModelCollection.Contains(testitemModel))
                     {
                         TestitemModelCollection.Remove(testitemModel);
                         // Unselecting 00000026 also unselects 00000007, but only the optional-row
@@ -414,8 +412,7 @@ namespace ToolViewModels.ViewModel
                             {
                                 if (optionalTi.NO == "00000007")
                                 {
-                                    bool CC = TestitemModelCollection.Contains(optionalTi);
-                                    if (CC)
+                                    if (TestitemModelCollection.Contains(optionalTi))
                                     {
                                         optionalTi.IsCheck = false;
                                         TestitemModelCollection.Remove(optionalTi);
@@ -789,11 +786,11 @@ namespace ToolViewModels.ViewModel
                     // nor changed.
                     if (fileTi.NO == "00000036" && !string.IsNullOrEmpty(fileTi.FileName))
                     {
-                        string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                        if (!string.IsNullOrEmpty(filePath))
+                        string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                        if (!string.IsNullOrEmpty(fileDir))
                         {
                             string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                            if (filePath != INI.newDetectDirTemp)
+                            if (fileDir != INI.newDetectDirTemp)
                             {
                                 INI.CopyFile(fileTi.FileName, fileName, INI.newDetectDirTemp);
                             }
@@ -814,11 +811,11 @@ namespace ToolViewModels.ViewModel
                     //参考模式
                     if (fileTi.NO.Substring(0, 4) == "0001" && !string.IsNullOrEmpty(fileTi.FileName))
                     {
-                        string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                        if (!string.IsNullOrEmpty(filePath))
+                        string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                        if (!string.IsNullOrEmpty(fileDir))
                         {
                             string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                            if (filePath != INI.newDetectDirTemp)
+                            if (fileDir != INI.newDetectDirTemp)
                             {
                                 INI.CopyFile(fileTi.FileName, fileName, INI.newDetectDirTemp);
                             }
@@ -830,11 +827,11 @@ namespace ToolViewModels.ViewModel
                     //测试时间
                     if (fileTi.NO.Substring(0, 4) == "0002" && !string.IsNullOrEmpty(fileTi.FileName))
                     {
-                        string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                        if (!string.IsNullOrEmpty(filePath))
+                        string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                        if (!string.IsNullOrEmpty(fileDir))
                         {
                             string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                            if (filePath != INI.newDetectDirTemp)
+                            if (fileDir != INI.newDetectDirTemp)
                             {
                                 INI.CopyFile(fileTi.FileName, fileName, INI.newDetectDirTemp);
                             }
@@ -852,11 +849,11 @@ namespace ToolViewModels.ViewModel
                     //播放声音
                     if (fileTi.NO.Substring(0, 4) == "0003" && !string.IsNullOrEmpty(fileTi.FileName))
                     {
-                        string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                        if (!string.IsNullOrEmpty(filePath))
+                        string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                        if (!string.IsNullOrEmpty(fileDir))
                         {
                             string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                            if (filePath != INI.newDetectDirTemp)
+                            if (fileDir != INI.newDetectDirTemp)
                             {
                                 INI.CopyFile(fileTi.FileName, fileName, INI.newDetectDirTemp);
                             }
@@ -1232,11 +1229,11 @@ namespace ToolViewModels.ViewModel
                 {
                     if (fileTi.NO == "00000036" && !string.IsNullOrEmpty(fileTi.FileName))
                     {
-                        string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                        if (!string.IsNullOrEmpty(filePath))
+                        string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                        if (!string.IsNullOrEmpty(fileDir))
                         {
                             string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                            if (filePath != INI.newDetectDirTemp)
+                            if (fileDir != INI.newDetectDirTemp)
                             {
                                 // This variant copies with CopyFileTemp, where Save passes
                                 // INI.newDetectDirTemp to CopyFile directly.
@@ -1258,11 +1255,11 @@ namespace ToolViewModels.ViewModel
                         //参考模式
                         if (fileTi.NO.Substring(0, 4) == "0001" && !string.IsNullOrEmpty(fileTi.FileName))
                         {
-                            string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                            if (!string.IsNullOrEmpty(filePath))
+                            string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                            if (!string.IsNullOrEmpty(fileDir))
                             {
                                 string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                                if (filePath != INI.newDetectDirTemp)
+                                if (fileDir != INI.newDetectDirTemp)
                                 {
                                     INI.CopyFileTemp(fileTi.FileName, fileName);
                                 }
@@ -1274,11 +1271,11 @@ namespace ToolViewModels.ViewModel
                         //测试时间
                         if (fileTi.NO.Substring(0, 4) == "0002" && !string.IsNullOrEmpty(fileTi.FileName))
                         {
-                            string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                            if (!string.IsNullOrEmpty(filePath))
+                            string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                            if (!string.IsNullOrEmpty(fileDir))
                             {
                                 string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                                if (filePath != INI.newDetectDirTemp)
+                                if (fileDir != INI.newDetectDirTemp)
                                 {
                                     INI.CopyFileTemp(fileTi.FileName, fileName);
                                 }
@@ -1296,11 +1293,11 @@ namespace ToolViewModels.ViewModel
                         //播放声音
                         if (fileTi.NO.Substring(0, 4) == "0003" && !string.IsNullOrEmpty(fileTi.FileName))
                         {
-                            string filePath = System.IO.Path.GetDirectoryName(fileTi.FileName);
-                            if (!string.IsNullOrEmpty(filePath))
+                            string fileDir = System.IO.Path.GetDirectoryName(fileTi.FileName);
+                            if (!string.IsNullOrEmpty(fileDir))
                             {
                                 string fileName = System.IO.Path.GetFileName(fileTi.FileName);
-                                if (filePath != INI.newDetectDirTemp)
+                                if (fileDir != INI.newDetectDirTemp)
                                 {
                                     INI.CopyFileTemp(fileTi.FileName, fileName);
                                 }
@@ -1431,9 +1428,9 @@ namespace ToolViewModels.ViewModel
                 {
                     // Only Parameter1 is copied back into the catalogue items with the same NO.
                     // Loaded items whose NO is not in the catalogue are left alone.
-                    foreach (var testitemModelCollection in allTestitemModelCollection)
+                    foreach (var catalogueItem in allTestitemModelCollection)
                     {
-                        if (testitemModel.NO == testitemModelCollection.NO)
+                        if (testitemModel.NO == catalogueItem.NO)
                         {
                             //6.0扩展
                             if (testitemModel.NO == "00010008" ||
@@ -1444,7 +1441,7 @@ namespace ToolViewModels.ViewModel
                                     testitemModel.Parameter1 = 0;
                                 }
                             }
-                            testitemModelCollection.Parameter1 = testitemModel.Parameter1;
+                            catalogueItem.Parameter1 = testitemModel.Parameter1;
                             break;
                         }
                     }
