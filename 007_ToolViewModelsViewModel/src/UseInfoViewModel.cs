@@ -692,10 +692,10 @@ namespace ToolViewModels.ViewModel
                 foreach (EquipmentModel item in EditEquipmentModel)
                 {
                     item.IsCheck = false;
-                    foreach (string tmp in values)
+                    foreach (string idText in values)
                     {
                         int findID = -1;
-                        int.TryParse(tmp, out findID);
+                        int.TryParse(idText, out findID);
                         if (findID > 0)
                         {
                             if (item.ID == findID)
