@@ -633,10 +633,10 @@ namespace ToolWPFControl
             // LensOrientation is read as a sum of flag values 1, 2, 4 and 8; a missing or
             // non-numeric value parses to 0, which unchecks the override box and hides its two
             // combo boxes.
-            string str = INI.ReadIni("SystemFunction", "LensOrientation", strFileName);
+            string lensOrientation = INI.ReadIni("SystemFunction", "LensOrientation", strFileName);
 
-            int NumShow = 0;
-            int.TryParse(str, out PTZMore);
+            int remaining = 0;
+            int.TryParse(lensOrientation, out PTZMore);
             if (PTZMore == 0)
             {
                 cb_more_ck.IsChecked = false;
@@ -652,13 +652,13 @@ namespace ToolWPFControl
                     int PTZMore2 = 0;
                     int PTZMore3 = 0;
                     int PTZMore4 = 0;
-                    NumShow = PTZMore;
+                    remaining = PTZMore;
                     // Flags are peeled off from the largest down. For example, 11 takes 8 and
                     // leaves 3; 3 is not above 3, so no 4 is taken; 3 takes 2 and leaves 1, which
                     // selects index 1 in both combo boxes.
-                    if (NumShow > 7)
+                    if (remaining > 7)
                     {
-                        NumShow = NumShow - 8;
+                        remaining = remaining - 8;
                         PTZMore4 = 8;
                     }
                     else
@@ -668,9 +668,9 @@ namespace ToolWPFControl
 
                     // The 8 and 4 flags are only counted into locals and are not shown in any
                     // control, so a later save writes back only the 1 and 2 parts.
-                    if (NumShow > 3)
+                    if (remaining > 3)
                     {
-                        NumShow = NumShow - 4;
+                        remaining = remaining - 4;
                         PTZMore3 = 4;
                     }
                     else
@@ -680,9 +680,9 @@ namespace ToolWPFControl
 
                     // Index 1 of cb_more_PTZ002 corresponds to flag 2 and index 0 to no flag,
                     // which matches the SelectedValue summed in SetPTZMore.
-                    if (NumShow > 1)
+                    if (remaining > 1)
                     {
-                        NumShow = NumShow - 2;
+                        remaining = remaining - 2;
                         PTZMore2 = 2;
                         cb_more_PTZ002.SelectedIndex = 1;
 
@@ -691,7 +691,7 @@ namespace ToolWPFControl
                     {
                         cb_more_PTZ002.SelectedIndex = 0;
                     }
-                    if (NumShow == 1)
+                    if (remaining == 1)
                     {
                         PTZMore1 = 1;
                         cb_more_PTZ001.SelectedIndex = 1;
@@ -752,8 +752,8 @@ namespace ToolWPFControl
                 int min = 0;
                 int.TryParse(tb_PTZ0203.Text, out max);
 
-                bool bol = int.TryParse(tb_UserVMinStep.Text, out min);
-                if (bol)
+                bool isNumber = int.TryParse(tb_UserVMinStep.Text, out min);
+                if (isNumber)
                 {
                     if (min > max)
                     {
@@ -784,7 +784,7 @@ namespace ToolWPFControl
                 int min = 0;
                 int.TryParse(tb_PTZ0202.Text, out max);
 
-                bool bol = int.TryParse(tb_ShieldPosition.Text, out min);
+                bool isNumber = int.TryParse(tb_ShieldPosition.Text, out min);
                 // This pre-check already lowers the field to the maximum, so the warning path
                 // below no longer sees a value above it and shows no message.
                 if (min > max)
@@ -792,7 +792,7 @@ namespace ToolWPFControl
                     tb_ShieldPosition.Text = max.ToString();
                 }
 
-                if (bol)
+                if (isNumber)
                 {
                     if (min > max)
                     {
@@ -818,14 +818,14 @@ namespace ToolWPFControl
         #region 省电
         private void tb_EnergyConserThre_LostFocus(object sender, RoutedEventArgs e)
         {
-            int i = 0;
-            int.TryParse(tb_EnergyConserThre.Text, out i);
+            int threshold = 0;
+            int.TryParse(tb_EnergyConserThre.Text, out threshold);
             // The threshold is clamped to 1 to 99, and non-numeric text becomes 1.
-            if (i <= 1)
+            if (threshold <= 1)
             {
                 tb_EnergyConserThre.Text = "1";
             }
-            else if (i > 99)
+            else if (threshold > 99)
             {
                 tb_EnergyConserThre.Text = "99";
             }
