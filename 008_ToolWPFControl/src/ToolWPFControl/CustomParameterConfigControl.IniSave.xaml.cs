@@ -41,11 +41,11 @@ namespace ToolWPFControl
                 ToolCore.INI.WriteIni("PUB", "TimeZone", cb_Datatime.SelectedValue.ToString(), strFileName);
 
             //获取是否IPC类型
-            string ty = cb_CustomType1.SelectedItem?.ToString() ?? string.Empty;
+            string devtype = cb_CustomType1.SelectedItem?.ToString() ?? string.Empty;
             // The device family is decided by whether the primary type's display text contains
             // "IPC", ignoring case. This choice decides which INI sections the language, light
             // board and PTZ step keys go to. With no primary type selected, the non-IPC sections are used.
-            if (!ty.ToUpper().Contains("IPC"))
+            if (!devtype.ToUpper().Contains("IPC"))
             {
                 //语言--两路IPC 没有这个参数
                 if (cb_lang.SelectedValue != null && !string.IsNullOrEmpty(cb_lang.SelectedValue.ToString()))
@@ -198,7 +198,7 @@ namespace ToolWPFControl
                 ToolCore.INI.WriteIni("PTZ_Set_0", "MotorSpeedV", tb_PTZ0102.Text, strFileName);
             }
             //判断是否IPC类型  步数
-            if (!ty.ToUpper().Contains("IPC"))
+            if (!devtype.ToUpper().Contains("IPC"))
             {
                 //水平步数
                 if (!string.IsNullOrEmpty(tb_PTZ0201.Text) && WP_PTZH3.Visibility == Visibility.Visible)
@@ -331,34 +331,34 @@ namespace ToolWPFControl
                 {
                     // With no custom version text, a fixed short code is taken from lightTag. Tags
                     // not listed here write nothing, so the key keeps its earlier value.
-                    string st = "";
+                    string customVersionInfo = "";
                     switch (lightTag)
                     {
                         case "1":
-                            st = "PT";
+                            customVersionInfo = "PT";
                             break;
                         case "4":
-                            st = "WH";
+                            customVersionInfo = "WH";
                             break;
                         case "3":
-                            st = "WB";
+                            customVersionInfo = "WB";
                             break;
                         case "11":
-                            st = "SG";
+                            customVersionInfo = "SG";
                             break;
                         case "6":
-                            st = "SX";
+                            customVersionInfo = "SX";
                             break;
                         case "10":
-                            st = "PB";
+                            customVersionInfo = "PB";
                             break;
                         default:
                             break;
                     }
 
-                    // The default branch leaves st empty, so no key is written for unknown tags.
-                    if (!string.IsNullOrEmpty(st))
-                        ToolCore.INI.WriteIni("SystemFunction", "CustomVersionInfo", st, strFileName);
+                    // The default branch leaves customVersionInfo empty, so no key is written for unknown tags.
+                    if (!string.IsNullOrEmpty(customVersionInfo))
+                        ToolCore.INI.WriteIni("SystemFunction", "CustomVersionInfo", customVersionInfo, strFileName);
                 }
             }
 
@@ -573,14 +573,14 @@ namespace ToolWPFControl
                 // been set to 3 above.
                 if (size <= oSDLength)
                 {
-                    string OSD1 = ToolStatics.ConvertStrtobytes(tb_OsdV2Text00.Text, 32);
+                    string strOSDContent = ToolStatics.ConvertStrtobytes(tb_OsdV2Text00.Text, 32);
                     // BMP mode is used only when its checkbox is both visible and checked.
                     // Otherwise the text is saved as a plain OSD string and OsdKind is set to 0.
                     if (cb_BMPOsdV2Text00.Visibility == Visibility.Visible && cb_BMPOsdV2Text00.IsChecked == true)
                     {
                         if (size > 0)
                         {
-                            ToolCore.INI.WriteIni("OsdCfg", "BmpOsd00Line00_Chn00", OSD1, strFileName);
+                            ToolCore.INI.WriteIni("OsdCfg", "BmpOsd00Line00_Chn00", strOSDContent, strFileName);
                             ToolCore.INI.WriteIni("FunctionSupport", "IsSupportOSDBMPSetting", 1, strFileName);
                             // OsdKind 1 and FontSize are stored so the image can be rebuilt later
                             // from the saved settings.
@@ -610,7 +610,7 @@ namespace ToolWPFControl
                         if (size > 0)
                         {
                             ToolCore.INI.WriteIni("OsdCfg", "OsdKind", 0, strFileName);
-                            ToolCore.INI.WriteIni("OsdCfg", "OsdV2Text00Unicode00_00", OSD1, strFileName);
+                            ToolCore.INI.WriteIni("OsdCfg", "OsdV2Text00Unicode00_00", strOSDContent, strFileName);
                         }
 
                     }
