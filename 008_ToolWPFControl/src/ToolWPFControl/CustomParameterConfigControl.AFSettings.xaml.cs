@@ -277,13 +277,13 @@ namespace ToolWPFControl
                 // ("1" means index 1). The two agree only while the combo values line up with
                 // their indices.
                 strCreateCruiseStart += string.Format("{0},{1},", cb_PTZ_CruiseStart_2.SelectedValue, tb_PTZ_CruiseStart_1.Text);
-                int iTemp = 0;
+                int retain = 0;
                 // If the text is empty or not a number, TryParse leaves 0. That 0 is then written
                 // as part [3].
-                int.TryParse(tb_PTZ_CruiseStart_5.Text, out iTemp);
+                int.TryParse(tb_PTZ_CruiseStart_5.Text, out retain);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_CruiseStart_3.Text) && cb_PTZ_CruiseStart_4.SelectedIndex >= 0)
                 {
-                    strCreateCruiseStart += string.Format("{0},{1},{2}", iTemp, cb_PTZ_CruiseStart_4.SelectedValue, tb_PTZ_CruiseStart_3.Text);
+                    strCreateCruiseStart += string.Format("{0},{1},{2}", retain, cb_PTZ_CruiseStart_4.SelectedValue, tb_PTZ_CruiseStart_3.Text);
                 }
                 else
                 {
@@ -305,11 +305,11 @@ namespace ToolWPFControl
                     strCreateCruiseStop += "0,";
                 }
                 strCreateCruiseStop += string.Format("{0},{1},", cb_PTZ_CruiseStop_2.SelectedValue, tb_PTZ_CruiseStop_1.Text);
-                int iTemp = 0;
-                int.TryParse(tb_PTZ_CruiseStop_5.Text, out iTemp);
+                int retain = 0;
+                int.TryParse(tb_PTZ_CruiseStop_5.Text, out retain);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_CruiseStop_3.Text) && cb_PTZ_CruiseStop_4.SelectedIndex >= 0)
                 {
-                    strCreateCruiseStop += string.Format("{0},{1},{2}", iTemp, cb_PTZ_CruiseStop_4.SelectedValue, tb_PTZ_CruiseStop_3.Text);
+                    strCreateCruiseStop += string.Format("{0},{1},{2}", retain, cb_PTZ_CruiseStop_4.SelectedValue, tb_PTZ_CruiseStop_3.Text);
                 }
                 else
                 {
@@ -329,11 +329,11 @@ namespace ToolWPFControl
                     strCreateTrackStart += "0,";
                 }
                 strCreateTrackStart += string.Format("{0},{1},", cb_PTZ_TrackStart_2.SelectedValue, tb_PTZ_TrackStart_1.Text);
-                int iTemp = 0;
-                int.TryParse(tb_PTZ_TrackStart_5.Text, out iTemp);
+                int retain = 0;
+                int.TryParse(tb_PTZ_TrackStart_5.Text, out retain);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_TrackStart_3.Text) && cb_PTZ_TrackStart_4.SelectedIndex >= 0)
                 {
-                    strCreateTrackStart += string.Format("{0},{1},{2}", iTemp, cb_PTZ_TrackStart_4.SelectedValue, tb_PTZ_TrackStart_3.Text);
+                    strCreateTrackStart += string.Format("{0},{1},{2}", retain, cb_PTZ_TrackStart_4.SelectedValue, tb_PTZ_TrackStart_3.Text);
                 }
                 else
                 {
@@ -353,11 +353,11 @@ namespace ToolWPFControl
                     strCreateTrackStop += "0,";
                 }
                 strCreateTrackStop += string.Format("{0},{1},", cb_PTZ_TrackStop_2.SelectedValue, tb_PTZ_TrackStop_1.Text);
-                int iTemp = 0;
-                int.TryParse(tb_PTZ_TrackStop_5.Text, out iTemp);
+                int retain = 0;
+                int.TryParse(tb_PTZ_TrackStop_5.Text, out retain);
                 if (!string.IsNullOrWhiteSpace(tb_PTZ_TrackStop_3.Text) && cb_PTZ_TrackStop_4.SelectedIndex >= 0)
                 {
-                    strCreateTrackStop += string.Format("{0},{1},{2}", iTemp, cb_PTZ_TrackStop_4.SelectedValue, tb_PTZ_TrackStop_3.Text);
+                    strCreateTrackStop += string.Format("{0},{1},{2}", retain, cb_PTZ_TrackStop_4.SelectedValue, tb_PTZ_TrackStop_3.Text);
                 }
                 else
                 {
@@ -418,13 +418,13 @@ namespace ToolWPFControl
             {
                 if (!string.IsNullOrWhiteSpace(tb_DZoomMax.Text))
                 {
-                    int iTemp = 0;
-                    bool bHasValue = int.TryParse(onlyTb.Text, out iTemp);
+                    int value = 0;
+                    bool bHasValue = int.TryParse(onlyTb.Text, out value);
                     int iMax = 0;
-                    bool bTemp = int.TryParse(tb_DZoomMax.Text, out iMax);
-                    if (bTemp)
+                    bool isMaxZoom = int.TryParse(tb_DZoomMax.Text, out iMax);
+                    if (isMaxZoom)
                     {
-                        if (iTemp > iMax || iTemp < 0)
+                        if (value > iMax || value < 0)
                         {
                             onlyTb.Text = "0";
                         }
@@ -451,13 +451,13 @@ namespace ToolWPFControl
             {
                 if (!string.IsNullOrWhiteSpace(tb_DZoomMax.Text))
                 {
-                    int iTemp = 0;
-                    bool bHasValue = int.TryParse(onlyTb.Text, out iTemp);
+                    int value = 0;
+                    bool bHasValue = int.TryParse(onlyTb.Text, out value);
                     int iMax = 0;
-                    bool bTemp = int.TryParse(tb_DZoomMax.Text, out iMax);
-                    if (bTemp)
+                    bool isMaxZoom = int.TryParse(tb_DZoomMax.Text, out iMax);
+                    if (isMaxZoom)
                     {
-                        if (iTemp > iMax || iTemp < 0)
+                        if (value > iMax || value < 0)
                         {
                             onlyTb.Text = iMax.ToString();
                         }
