@@ -94,18 +94,18 @@ namespace ToolWPFControl
                 cb_light001.ItemsSource = null;
             }
             Light001List.Clear();
-            string tempStr = "";
+            string devtype = "";
             if (cb_CustomType1.SelectedIndex >= 0)
             {
-                tempStr = cb_CustomType1.SelectedItem.ToString();
+                devtype = cb_CustomType1.SelectedItem.ToString();
             }
             if (wp_DoubleLightSelfCheckTime != null)
                 wp_DoubleLightSelfCheckTime.Visibility = Visibility.Collapsed;
             if (wp_nVarwhiteBrightness != null)
                 wp_nVarwhiteBrightness.Visibility = Visibility.Collapsed;
             // The IPC check uses the text of the selected custom type. When nothing is selected,
-            // tempStr stays empty, so the non-IPC options are offered.
-            if (tempStr.ToUpper().Contains("IPC"))//IPC类型
+            // devtype stays empty, so the non-IPC options are offered.
+            if (devtype.ToUpper().Contains("IPC"))//IPC类型
             {
                 if (n == 1)
                 {
@@ -170,7 +170,7 @@ namespace ToolWPFControl
                 // Low-power devices get one extra option with value 10 on top of the base list.
                 // The type text is matched in either Chinese or English, so both label languages
                 // work.
-                if (tempStr.ToUpper().Contains("低功耗")|| tempStr.ToUpper().Contains("LOW"))
+                if (devtype.ToUpper().Contains("低功耗")|| devtype.ToUpper().Contains("LOW"))
                 {
                     Light001List.Add(new CategoryInfo { Name = LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_47"), Value = "10" });//低功耗
                 }
@@ -449,8 +449,7 @@ namespace ToolWPFControl
             System.Windows.Forms.DialogResult dr = ofd.ShowDialog();
             if (dr == System.Windows.Forms.DialogResult.Yes || dr == System.Windows.Forms.DialogResult.OK)
             {
-                string filname = ofd.FileName;
-                ReadFile(filname);
+                ReadFile(ofd.FileName);
             }
             else
             {
