@@ -277,10 +277,10 @@ namespace ToolWPFControl
                     cb_more_PTZ_Zoom.SelectedIndex = -1;
                 }
 
-                string _cameratmp = INI.ReadIni("ImageCfg", "SensorType", strFileName);
-                if (!String.IsNullOrWhiteSpace(_cameratmp))
+                string sensorType = INI.ReadIni("ImageCfg", "SensorType", strFileName);
+                if (!String.IsNullOrWhiteSpace(sensorType))
                 {
-                    cb_Camera_1.SelectedValue = _cameratmp;
+                    cb_Camera_1.SelectedValue = sensorType;
                 }
                 else
                 {
@@ -461,10 +461,10 @@ namespace ToolWPFControl
                     // From here on, the multi-PTZ and dual-lens fields are overwritten only when
                     // the file has a non-empty value. Missing keys therefore keep the values from
                     // before.
-                    string _tempinc = INI.ReadIni("FunctionSupport", "IsSupportMultiPtzDev", strFileName);
-                    if (!String.IsNullOrEmpty(_tempinc))
+                    string iniValue = INI.ReadIni("FunctionSupport", "IsSupportMultiPtzDev", strFileName);
+                    if (!String.IsNullOrEmpty(iniValue))
                     {
-                        cb_Set_LR.SelectedValue = _tempinc;
+                        cb_Set_LR.SelectedValue = iniValue;
                     }
                 }
 
@@ -474,84 +474,84 @@ namespace ToolWPFControl
                 {
                     #region 左右镜头配置
 
-                    string _tempinc = "";
+                    string iniValue = "";
 
                     // 读取库存数据
                     if (wp_PTZ_LR_1.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "bSptPtzLeft", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "bSptPtzLeft", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ_L.SelectedValue = _tempinc;
+                            cb_PTZ_L.SelectedValue = iniValue;
                         }
                     }
 
                     if (wp_PTZ_LR_2.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "bSptPtzRight", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "bSptPtzRight", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ_R.SelectedValue = _tempinc;
+                            cb_PTZ_R.SelectedValue = iniValue;
                         }
                     }
 
                     if (WP_PTZH2_LR.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxSpeed", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxSpeed", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            tb_PTZ0101_LR.Text = _tempinc;
+                            tb_PTZ0101_LR.Text = iniValue;
                         }
 
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxSpeed", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxSpeed", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            tb_PTZ0102_LR.Text = _tempinc;
+                            tb_PTZ0102_LR.Text = iniValue;
                         }
                     }
 
                     if (WP_PTZH3_LR.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxStep", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLRHorzMaxStep", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            tb_PTZ0201_LR.Text = _tempinc;
+                            tb_PTZ0201_LR.Text = iniValue;
                         }
 
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxStep", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLRVertMaxStep", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            tb_PTZ0202_LR.Text = _tempinc;
+                            tb_PTZ0202_LR.Text = iniValue;
                         }
                     }
 
                     if (WP_PTZH5_L.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLeftHorzReverse", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLeftHorzReverse", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ003_L.SelectedValue = _tempinc;
+                            cb_PTZ003_L.SelectedValue = iniValue;
                         }
 
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzLeftVertReverse", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzLeftVertReverse", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ004_L.SelectedValue = _tempinc;
+                            cb_PTZ004_L.SelectedValue = iniValue;
                         }
                     }
 
                     if (WP_PTZH5_R.Visibility == Visibility.Visible)
                     {
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzRightHorzReverse", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzRightHorzReverse", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ003_R.SelectedValue = _tempinc;
+                            cb_PTZ003_R.SelectedValue = iniValue;
                         }
 
-                        _tempinc = INI.ReadIni("MultiPtzDevCfg", "PtzRightVertReverse", strFileName);
-                        if (!String.IsNullOrEmpty(_tempinc))
+                        iniValue = INI.ReadIni("MultiPtzDevCfg", "PtzRightVertReverse", strFileName);
+                        if (!String.IsNullOrEmpty(iniValue))
                         {
-                            cb_PTZ004_R.SelectedValue = _tempinc;
+                            cb_PTZ004_R.SelectedValue = iniValue;
                         }
                     }
 
@@ -800,14 +800,14 @@ namespace ToolWPFControl
             TextBox tb = sender as TextBox;
             if (!String.IsNullOrEmpty(tb.Text))
             {
-                int _etmp = 5;
+                int value = 5;
 
                 // When the text does not parse, TryParse sets the value to 0, which is below the
                 // range and so becomes "5".
-                int.TryParse(tb.Text, out _etmp);
+                int.TryParse(tb.Text, out value);
 
                 // Example: "301" or "4" becomes "5", while "5" and "300" are kept.
-                if (_etmp > 300 || _etmp < 5)
+                if (value > 300 || value < 5)
                 {
                     tb.Text = "5";
                 }
@@ -823,11 +823,11 @@ namespace ToolWPFControl
             TextBox tb = sender as TextBox;
             if (!String.IsNullOrEmpty(tb.Text))
             {
-                int _etmp = 1;
-                bool _isNum = int.TryParse(tb.Text, out _etmp);
+                int value = 1;
+                bool _isNum = int.TryParse(tb.Text, out value);
 
                 // Example: "10" or "-1" becomes "5", while "0" and "9" are kept.
-                if (_etmp > 9 || _etmp < 0)
+                if (value > 9 || value < 0)
                 {
                     tb.Text = "5";
                 }
