@@ -469,8 +469,7 @@ namespace ToolWPFControl
             if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
 
-                string path = dia.FileName;
-                ReadFile(path);
+                ReadFile(dia.FileName);
             }
             else
             {
