@@ -216,12 +216,12 @@ namespace ToolWPFControl
                     if (strRes != null)
                     {
                         //重复设置
-                        foreach (var strTemp in strRes)
+                        foreach (var parameterNo in strRes)
                         {
                             // The first pass only collects data: the split options and the
                             // language type. Visibility is set in the second pass further down. A
                             // code that appears twice here adds its split option twice.
-                            SetOneBoxData(strTemp, ref langType);
+                            SetOneBoxData(parameterNo, ref langType);
                         }
                     }
                 }
@@ -277,12 +277,12 @@ namespace ToolWPFControl
                     if (strRes != null)
                     {
                         //重复设置
-                        foreach (var strTemp in strRes)
+                        foreach (var parameterNo in strRes)
                         {
                             // Second pass. Each code only turns groups on, so a code that appears
                             // twice changes nothing, and codes that share a group (such as the
                             // light or TF codes) can all show it.
-                            VisibilityOneBox(strTemp);
+                            VisibilityOneBox(parameterNo);
                         }
                     }
                 }
