@@ -347,15 +347,15 @@ namespace ToolWPFControl
         /// example, "English,Thai" gives 2. It returns -1 when the first entry is empty. If the
         /// first entry matches nothing, the loop runs to the end and the result is the last index.
         /// </summary>
-        private int GetLangIndex(string DefaultLanguageOpt, string DefaultLanguageOpt1)
+        private int GetLangIndex(string DefaultLanguageOpt, string checkedLanguages)
         {
             int langIndex = -1;
             String[] DefaultLanguageOptArr = DefaultLanguageOpt.Split(new char[] { ',' });
-            String[] DefaultLanguageOptArr1 = DefaultLanguageOpt1.Split(new char[] { ',' });
+            String[] checkedLanguageArr = checkedLanguages.Split(new char[] { ',' });
 
-            if (DefaultLanguageOptArr1 != null)
+            if (checkedLanguageArr != null)
             {
-                if (!string.IsNullOrWhiteSpace(DefaultLanguageOptArr1[0]))
+                if (!string.IsNullOrWhiteSpace(checkedLanguageArr[0]))
                 {
 
                     foreach (String s in DefaultLanguageOptArr)
@@ -363,7 +363,7 @@ namespace ToolWPFControl
                         // The counter is increased before the comparison, so on a match it holds
                         // that element's zero-based index.
                         langIndex++;
-                        if (s == DefaultLanguageOptArr1[0])
+                        if (s == checkedLanguageArr[0])
                         {
                             break;
                         }
@@ -635,9 +635,9 @@ namespace ToolWPFControl
         /// Encoding then decoding with UTF-8 returns the same text for well-formed strings. Lone
         /// surrogates come back as the replacement character.
         /// </summary>
-        private string ToUTF8(string str1)
+        private string ToUTF8(string text)
         {
-            return Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(str1));
+            return Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(text));
         }
 
         /// <summary>
