@@ -147,17 +147,17 @@ namespace WpfPrintTools {
         }
         private void cb_CustomType2_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             tb_StrRQ.Text = "";
-            string str1 = cb_CustomType1.SelectedValue.ToString();//取值
-            string str2 = "";
-            if (cb_CustomType2.SelectedValue != null) str2 = cb_CustomType2.SelectedValue.ToString();
-            if (str1=="1") {
-                tb_StrRQ.Text = str2;
+            string type = cb_CustomType1.SelectedValue.ToString();//取值
+            string model = "";
+            if (cb_CustomType2.SelectedValue != null) model = cb_CustomType2.SelectedValue.ToString();
+            if (type=="1") {
+                tb_StrRQ.Text = model;
                 // The ITEM option applies only to the A3/4 and A6/4 models.
-                if ("A3/4" == str2 || "A6/4" == str2)
+                if ("A3/4" == model || "A6/4" == model)
                     cb_ITEM.Visibility = Visibility.Visible;
                 else
                     cb_ITEM.Visibility = Visibility.Collapsed;
-            }else if(str1 == "2" || str1 == "3") {
+            }else if(type == "2" || type == "3") {
 
                 // The code is left empty until a network type is chosen, because the network list
                 // has no default selection.
@@ -172,11 +172,11 @@ namespace WpfPrintTools {
                             cb_ITEM.Visibility = Visibility.Visible;
                         else
                             cb_ITEM.Visibility = Visibility.Collapsed;
-                        if (!string.IsNullOrEmpty(str2) && !string.IsNullOrEmpty(net))
+                        if (!string.IsNullOrEmpty(model) && !string.IsNullOrEmpty(net))
                         {
                             // The code is the model prefix plus the network value, e.g. "C1/" +
                             // "2" gives "C1/2".
-                            tb_StrRQ.Text = str2 + "" + net;
+                            tb_StrRQ.Text = model + "" + net;
                         }
                     }
                 }
@@ -184,7 +184,7 @@ namespace WpfPrintTools {
         }
         //cb_NetWork
         private void cb_NetWork_SelectionChanged(object sender, SelectionChangedEventArgs e) {
-            string str1 = cb_CustomType2.SelectedValue.ToString();//取值
+            string model = cb_CustomType2.SelectedValue.ToString();//取值
             string net = cb_NetWork.SelectedValue.ToString();
 
             if (net == "4" || net == "5")
@@ -192,9 +192,9 @@ namespace WpfPrintTools {
             else
                 cb_ITEM.Visibility = Visibility.Collapsed;
 
-            if (!string.IsNullOrEmpty(str1) && !string.IsNullOrEmpty(net)) {
+            if (!string.IsNullOrEmpty(model) && !string.IsNullOrEmpty(net)) {
                 // Same composition as the model handler, e.g. "B1/" + "4" gives "B1/4".
-                tb_StrRQ.Text = str1 + "" + net;
+                tb_StrRQ.Text = model + "" + net;
             }
         }
         /// <summary>
