@@ -442,8 +442,8 @@ namespace WpfPrintTools
         {
             if (this.cb_textSize.SelectedValue != null)
             {
-                double _index = (double)this.cb_textSize.SelectedValue;
-                this.drawingCanvas.TextFontSize = _index;
+                double size = (double)this.cb_textSize.SelectedValue;
+                this.drawingCanvas.TextFontSize = size;
             }
         }
 
@@ -497,10 +497,10 @@ namespace WpfPrintTools
             if (this.cb_barcode.SelectedIndex >= 0)
             {
                 ShowCodeInfo = this.cb_barcode.SelectedValue.ToString();
-                string[] SS = ShowCodeInfo.Split(':');
-                if (SS.Length > 0)
+                string[] showInfos = ShowCodeInfo.Split(':');
+                if (showInfos.Length > 0)
                 {
-                    ShowCodeInfo = SS[SS.Length - 1];
+                    ShowCodeInfo = showInfos[showInfos.Length - 1];
                     this.drawingCanvas.imagePath = ShowCodeInfo;
                     this.ButtonEx_Click(btx_Tool05, null);
                 }
@@ -799,19 +799,17 @@ namespace WpfPrintTools
             }
             else
             {
-                var _file = this.tb_file.Text;
-                var name = Path.GetFileNameWithoutExtension(_file);
-                dlg.FileName = name;
+                dlg.FileName = Path.GetFileNameWithoutExtension(this.tb_file.Text);
             }
 
             dlg.InitialDirectory = ToolCore.INI.UserDataPath;
 
             dlg.RestoreDirectory = true;
 
-            System.Windows.Forms.DialogResult bb =  dlg.ShowDialog();
+            System.Windows.Forms.DialogResult result =  dlg.ShowDialog();
 
 
-            if (bb == System.Windows.Forms.DialogResult.Yes || bb == System.Windows.Forms.DialogResult.OK)
+            if (result == System.Windows.Forms.DialogResult.Yes || result == System.Windows.Forms.DialogResult.OK)
             {
                 isUpdata = true;
                 if (!Save(dlg.FileName))
@@ -928,10 +926,10 @@ namespace WpfPrintTools
                         if (string.IsNullOrEmpty(ShowCodeInfo) && cb_barcode.SelectedIndex >= 0)
                         {
                             ShowCodeInfo = this.cb_barcode.SelectedValue.ToString();
-                            string[] SS = ShowCodeInfo.Split(':');
-                            if (SS.Length > 0)
+                            string[] showInfos = ShowCodeInfo.Split(':');
+                            if (showInfos.Length > 0)
                             {
-                                ShowCodeInfo = SS[SS.Length - 1];
+                                ShowCodeInfo = showInfos[showInfos.Length - 1];
                                 this.drawingCanvas.imagePath = ShowCodeInfo;
                             }
                         }
@@ -1112,11 +1110,11 @@ namespace WpfPrintTools
             {
                 try
                 {            
-                    System.Drawing.Bitmap bbb= ToolControls.GDIBMPHelper.Instance.SetPrintDemo(this.tb_file.Text, this.ShowQCodeInfo, this.DPI);
+                    System.Drawing.Bitmap bitmap= ToolControls.GDIBMPHelper.Instance.SetPrintDemo(this.tb_file.Text, this.ShowQCodeInfo, this.DPI);
 
                     ToolWPFControl.PrintPreviewWin _win = new ToolWPFControl.PrintPreviewWin();
                     _win.Owner = Application.Current.MainWindow;
-                    _win.SetBitmap(bbb);
+                    _win.SetBitmap(bitmap);
                     _win.ShowDialog();
                 }
                 catch (Exception ex)
@@ -1243,15 +1241,15 @@ namespace WpfPrintTools
 
                     // Split always returns at least one element, so the Length check always passes
                     // and the last part is the placeholder after the final colon.
-                    string[] SS = _content.Split(':');
-                    if (SS.Length > 0)
+                    string[] showInfos = _content.Split(':');
+                    if (showInfos.Length > 0)
                     {
-                        _content = SS[SS.Length - 1];
-                        // Remove drops the single character at index SS.Length - 1, the count of
+                        _content = showInfos[showInfos.Length - 1];
+                        // Remove drops the single character at index showInfos.Length - 1, the count of
                         // colons in the label. For "DID:^DID^" the split gives 2 parts, _content
                         // is "^DID^", and _content2 becomes "^ID^". With no colon it drops index
                         // 0.
-                        string _content2 = _content.Remove(SS.Length - 1, 1);
+                        string _content2 = _content.Remove(showInfos.Length - 1, 1);
                         if (graphicsImage != null && graphicsImage.IsQR)
                         {
                             // Unchecking a QR field removes only that placeholder; for a barcode
@@ -1280,14 +1278,14 @@ namespace WpfPrintTools
             {
                 var _content = checkBox.Content.ToString();
 
-                string[] SS = _content.Split(':');
-                if (SS.Length > 0)
+                string[] showInfos = _content.Split(':');
+                if (showInfos.Length > 0)
                 {
-                    _content = SS[SS.Length - 1];
+                    _content = showInfos[showInfos.Length - 1];
                     // Same derivation as in CheckBox_Unchecked. For QR images the existing text is
                     // tested against _content2 but appended with _content, so a placeholder is
                     // added only when its trimmed form is absent.
-                    string _content2 = _content.Remove(SS.Length - 1, 1);
+                    string _content2 = _content.Remove(showInfos.Length - 1, 1);
 
                     if (graphicsImage != null && graphicsImage.IsQR)
                     {
@@ -1429,8 +1427,7 @@ namespace WpfPrintTools
                 // example, 40 mm becomes 40 * 2 + 2 = 82 mm.
                 _w_w = _w_w * 2 + 2;
             }
-            var _bool = ToolControls.GDIBMPHelper.Instance.SetPrintPage(_w_w, _w_h);
-            if (_bool)
+            if (ToolControls.GDIBMPHelper.Instance.SetPrintPage(_w_w, _w_h))
             {
                 MessageBoxShowOKButton(ToolCore.LangHelper.GetResource("Add_PrintSet_xml_25"));
             }
