@@ -310,16 +310,16 @@ namespace WpfPrintTools
                     drawingCanvas.TextFontWeight = System.Windows.FontWeights.Normal;
                     drawingCanvas.TextFontStretch = System.Windows.FontStretches.Normal;
                     drawingCanvas.Tool = DrawToolsLib.ToolType.SelectObj;
-                    int tempInt = 10;
+                    int width = 10;
                     // TryParse writes 0 on failure, replacing the 10 assigned above. Non-numeric
                     // text therefore gives a zero-sized canvas, not a 10 cm one.
-                    int.TryParse(tb_W.Text, out tempInt);
-                    int tempInt2 = 10;
-                    int.TryParse(tb_H.Text, out tempInt2);
+                    int.TryParse(tb_W.Text, out width);
+                    int height = 10;
+                    int.TryParse(tb_H.Text, out height);
                     // MMscale is device-independent units per centimetre at the current DPI. A 10
                     // cm width becomes 10 * MMscale.
-                    drawingCanvas.Width = tempInt * MMscale;
-                    drawingCanvas.Height = tempInt2 * MMscale;
+                    drawingCanvas.Width = width * MMscale;
+                    drawingCanvas.Height = height * MMscale;
                 }
             }
         }
@@ -362,20 +362,20 @@ namespace WpfPrintTools
             TextBox tBox = sender as TextBox;
             if (tBox.Name == "tb_W")
             {
-                int tempInt = 10;
-                // TryParse sets tempInt to 0 when the text is not an integer, so the initial 10 is
+                int width = 10;
+                // TryParse sets width to 0 when the text is not an integer, so the initial 10 is
                 // not a fallback. Whole centimetres only: "7.5" fails and gives 0.
-                int.TryParse(tBox.Text, out tempInt);
-                drawingCanvas.Width = tempInt * MMscale;
+                int.TryParse(tBox.Text, out width);
+                drawingCanvas.Width = width * MMscale;
                 // The clip must follow the new size, or drawing would stay clipped to the old
                 // bounds.
                 drawingCanvas.RefreshClip();
             }
             else if (tBox.Name == "tb_H")
             {
-                int tempInt = 10;
-                int.TryParse(tBox.Text, out tempInt);
-                drawingCanvas.Height = tempInt * MMscale;
+                int height = 10;
+                int.TryParse(tBox.Text, out height);
+                drawingCanvas.Height = height * MMscale;
                 drawingCanvas.RefreshClip();
 
             }
@@ -1326,12 +1326,12 @@ namespace WpfPrintTools
             // This local MMscale hides the field. It is recomputed from DPI so the page size uses
             // the current DPI.
             double MMscale = ToolCore.ToolStatics.CmToDip(DPI);
-            int tempInt = 10;
-            int.TryParse(tb_W.Text, out tempInt);
-            int tempInt2 = 10;
-            int.TryParse(tb_H.Text, out tempInt2);
-            drawingCanvas.Width = tempInt * MMscale;
-            drawingCanvas.Height = tempInt2 * MMscale;
+            int width = 10;
+            int.TryParse(tb_W.Text, out width);
+            int height = 10;
+            int.TryParse(tb_H.Text, out height);
+            drawingCanvas.Width = width * MMscale;
+            drawingCanvas.Height = height * MMscale;
 
             // The size is read back in whole centimetres. For example, 10 cm gives _w = 10, and
             // two columns give 10 * 2 + 2 = 22 cm.
@@ -1342,8 +1342,7 @@ namespace WpfPrintTools
             // from cb_DoubleRow directly.
             if (drawingCanvas.IsDoubleRow)
                 _w = _w * 2+2;//加 2
-            bool t = ToolControls.GDIBMPHelper.Instance.SetPrintPage(_w, _h);
-            if (t)
+            if (ToolControls.GDIBMPHelper.Instance.SetPrintPage(_w, _h))
             {
                 MessageBoxShowOKButton(ToolCore.LangHelper.GetResource("Add_PrintSet_xml_25"));
             }
