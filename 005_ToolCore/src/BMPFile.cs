@@ -70,36 +70,36 @@ namespace ToolCore
                     Font font = GetBestFitFont(g, str, try_font, WidthPx - 4,FontH,out newWidth);
 
                         //控制精度
-                        int Widthtemp = (int)(newWidth + 1);
+                        int fittedWidth = (int)(newWidth + 1);
 
-                        if (Widthtemp % 8 != 0)
+                        if (fittedWidth % 8 != 0)
                         {
-                            Widthtemp = Widthtemp + 8 - Widthtemp % 8;
+                            fittedWidth = fittedWidth + 8 - fittedWidth % 8;
                         }
                         else
                         {
                             //补个空白
-                            Widthtemp += FontH/2;
-                            if (Widthtemp % 8 != 0)
-                                Widthtemp = Widthtemp + 8 - Widthtemp % 8;
+                            fittedWidth += FontH/2;
+                            if (fittedWidth % 8 != 0)
+                                fittedWidth = fittedWidth + 8 - fittedWidth % 8;
                         }
                         
-                        if (WidthPx > Widthtemp)
+                        if (WidthPx > fittedWidth)
                         {
-                            WidthPx = Widthtemp;
+                            WidthPx = fittedWidth;
                         }
 
-                        int hiehtTem = 1;
+                        int textTop = 1;
                         if (HeightPx > FontH)
                         {
                             // Centers the text vertically. With HeightPx 32 and FontH 20, the
                             // offset is 6 and the rectangle is 26 high.
-                            hiehtTem = (HeightPx - FontH) / 2;
-                            FontH += hiehtTem;
+                            textTop = (HeightPx - FontH) / 2;
+                            FontH += textTop;
                         }
 
                     // Create a rectangle for drawing.
-                    RectangleF rect = new RectangleF(0, hiehtTem, WidthPx, FontH);
+                    RectangleF rect = new RectangleF(0, textTop, WidthPx, FontH);
 
                     // Draw the text.
                     g.DrawString(str, font, Brushes.Black, rect);
@@ -123,15 +123,15 @@ namespace ToolCore
                         float newWidth2 = -1;
                         Font font = GetBestFitFont(og, str, try_font2, WidthPx - 4,FontH,out newWidth2);
 
-                        int hiehtTem = 1;
+                        int textTop = 1;
                         if (HeightPx > FontH)
                         {
-                            hiehtTem = (HeightPx - FontH) / 2;
-                            FontH += hiehtTem;
+                            textTop = (HeightPx - FontH) / 2;
+                            FontH += textTop;
                         }
 
                         // Create a rectangle for drawing.
-                        RectangleF rect = new RectangleF(0, hiehtTem, WidthPx, FontH);
+                        RectangleF rect = new RectangleF(0, textTop, WidthPx, FontH);
 
                         // Draw the text.
                         og.DrawString(str, font, Brushes.Black, rect);                    
@@ -235,15 +235,15 @@ Font baseFont,int maxWidth,int maxN, out float newWidth)
                         // becomes a set bit.
                         double val = (piexlColor.R * 0.3 + piexlColor.G * 0.59 + piexlColor.B * 0.11);
 
-                        int temval = 200;
+                        int darkThreshold = 200;
                         if (bmp.Height < 16)
                         {
-                            temval = 220;
+                            darkThreshold = 220;
                         }
 
-                            byte val3 = (byte)(val < temval ? 1 : 0); //图像二值化
+                            byte bit = (byte)(val < darkThreshold ? 1 : 0); //图像二值化
 
-                        pbyte |= (byte)(val3 << (7 - k % 8));
+                        pbyte |= (byte)(bit << (7 - k % 8));
                     }
 
                     content.Add(pbyte);
@@ -277,8 +277,8 @@ Font baseFont,int maxWidth,int maxN, out float newWidth)
             byte[] headlen = BitConverter.GetBytes(62);
             Buffer.BlockCopy(headlen, 0, bmpDataArray, 10, headlen.Length);
 
-            byte[] headtemp1Array = BitConverter.GetBytes(40);
-            Buffer.BlockCopy(headtemp1Array, 0, bmpDataArray, 14, headtemp1Array.Length);
+            byte[] infoHeaderSizeBytes = BitConverter.GetBytes(40);
+            Buffer.BlockCopy(infoHeaderSizeBytes, 0, bmpDataArray, 14, infoHeaderSizeBytes.Length);
 
             byte[] WidthArray = BitConverter.GetBytes(bmp.Width);
             Buffer.BlockCopy(WidthArray, 0, bmpDataArray, 18, WidthArray.Length);
@@ -291,34 +291,34 @@ Font baseFont,int maxWidth,int maxN, out float newWidth)
             byte[] MCounterArray = new byte[] { 0x01, 0x00 };//必须是1
             Buffer.BlockCopy(MCounterArray, 0, bmpDataArray, 26, MCounterArray.Length);
 
-            byte[] tempArray1 = new byte[] { 0x01, 0x00 };//必须是1
-            Buffer.BlockCopy(tempArray1, 0, bmpDataArray, 28, tempArray1.Length);
+            byte[] bitCountBytes = new byte[] { 0x01, 0x00 };//必须是1
+            Buffer.BlockCopy(bitCountBytes, 0, bmpDataArray, 28, bitCountBytes.Length);
 
-            byte[] tempArray2 = BitConverter.GetBytes(0);
-            Buffer.BlockCopy(tempArray2, 0, bmpDataArray, 30, tempArray2.Length);
+            byte[] compressionBytes = BitConverter.GetBytes(0);
+            Buffer.BlockCopy(compressionBytes, 0, bmpDataArray, 30, compressionBytes.Length);
 
-            byte[] tempArray3 = BitConverter.GetBytes(imageDataLen);
-            Buffer.BlockCopy(tempArray3, 0, bmpDataArray, 34, tempArray3.Length);
+            byte[] imageSizeBytes = BitConverter.GetBytes(imageDataLen);
+            Buffer.BlockCopy(imageSizeBytes, 0, bmpDataArray, 34, imageSizeBytes.Length);
 
             // 3780 pixels per metre is about 96 DPI.
-            byte[] tempArray4 = BitConverter.GetBytes(3780);
-            Buffer.BlockCopy(tempArray4, 0, bmpDataArray, 38, tempArray4.Length);
+            byte[] xPixelsPerMetreBytes = BitConverter.GetBytes(3780);
+            Buffer.BlockCopy(xPixelsPerMetreBytes, 0, bmpDataArray, 38, xPixelsPerMetreBytes.Length);
 
-            byte[] tempArray5 = BitConverter.GetBytes(3780);
-            Buffer.BlockCopy(tempArray5, 0, bmpDataArray, 42, tempArray5.Length);
+            byte[] yPixelsPerMetreBytes = BitConverter.GetBytes(3780);
+            Buffer.BlockCopy(yPixelsPerMetreBytes, 0, bmpDataArray, 42, yPixelsPerMetreBytes.Length);
 
-            byte[] tempArray6 = BitConverter.GetBytes(2);
-            Buffer.BlockCopy(tempArray6, 0, bmpDataArray, 46, tempArray6.Length);
+            byte[] coloursUsedBytes = BitConverter.GetBytes(2);
+            Buffer.BlockCopy(coloursUsedBytes, 0, bmpDataArray, 46, coloursUsedBytes.Length);
 
-            byte[] tempArray7 = BitConverter.GetBytes(0);
-            Buffer.BlockCopy(tempArray7, 0, bmpDataArray, 50, tempArray7.Length);
+            byte[] importantColoursBytes = BitConverter.GetBytes(0);
+            Buffer.BlockCopy(importantColoursBytes, 0, bmpDataArray, 50, importantColoursBytes.Length);
 
             // Palette entry 0 is white and entry 1 is black, so set bits print dark.
-            byte[] tempArray8 = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF };
-            Buffer.BlockCopy(tempArray8, 0, bmpDataArray, 54, tempArray8.Length);
+            byte[] paletteWhite = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF };
+            Buffer.BlockCopy(paletteWhite, 0, bmpDataArray, 54, paletteWhite.Length);
 
-            byte[] tempArray9 = new byte[] { 0x00, 0x00, 0x00, 0xFF };
-            Buffer.BlockCopy(tempArray9, 0, bmpDataArray, 58, tempArray9.Length);
+            byte[] paletteBlack = new byte[] { 0x00, 0x00, 0x00, 0xFF };
+            Buffer.BlockCopy(paletteBlack, 0, bmpDataArray, 58, paletteBlack.Length);
 
 
 
