@@ -103,9 +103,9 @@ namespace ToolCore
                     {
                         // Each frame adds Marshal.SizeOf bytes in its unmanaged layout, so the
                         // file is a run of fixed-size records.
-                        byte[] ultraData= StructureToByteArray(pStreamMedia);
+                        byte[] frameBytes= StructureToByteArray(pStreamMedia);
                         s.Seek(0, System.IO.SeekOrigin.End);
-                        s.Write(ultraData, 0, ultraData.Length);
+                        s.Write(frameBytes, 0, frameBytes.Length);
 
                     }
                 }
