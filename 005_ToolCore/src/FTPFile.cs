@@ -14,7 +14,7 @@ namespace ToolCore
         /// <param name="password">ftp服务的密码</param>
         public static bool DownloadFile(string ftpUrl, string localPath, string username, string password)
         {
-            bool isExision = false;
+            bool downloaded = false;
 
 
             try
@@ -47,7 +47,7 @@ namespace ToolCore
                     }
                 }
 
-                isExision = true;
+                downloaded = true;
                 
             }
             catch (WebException ex)
@@ -59,7 +59,7 @@ namespace ToolCore
                 Logger.Error(ex, "FTP");
             }
 
-            return isExision;
+            return downloaded;
 
         }
 
