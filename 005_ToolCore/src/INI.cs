@@ -139,12 +139,11 @@ namespace ToolCore
         {
             // Only the section's lines up to the first blank line or next header are searched; a
             // key after a blank line inside the section is missed and null is returned.
-            string text = File.ReadAllLines(filePath, System.Text.Encoding.Default)
+            return File.ReadAllLines(filePath, System.Text.Encoding.Default)
               .SkipWhile(l => !l.TrimStart().StartsWith($"[{section}]"))
               .Skip(1)//移除[section]
               .TakeWhile(l => !string.IsNullOrWhiteSpace(l) && !l.TrimStart().StartsWith("["))
               .ToList().FirstOrDefault(l => l.Contains("=") && l.Split(new char[] { '=' }, 2)[0].Trim() == key)?.Split(new char[] { '=' }, 2)[1]?.Trim();
-            return text;
         }
         /// <summary>
         /// 覆盖原来的从某段柱某个键值
@@ -445,8 +444,8 @@ namespace ToolCore
             // This returns "key=value\0...\0\0". A section longer than 2048 bytes is cut off, and
             // the unused tail of the buffer stays zero, which Trim('\0') removes.
             GetPrivateProfileSection(category, buf, 2048, iniFile);
-            string[] tmp = Encoding.Default.GetString(buf).Trim('\0').Split('\0');
-            foreach (string entry in tmp)
+            string[] entries = Encoding.Default.GetString(buf).Trim('\0').Split('\0');
+            foreach (string entry in entries)
             {
                 // Splitting on the first '=' only keeps the rest as the value, so "k=a=b" maps
                 // k to "a=b". A repeated key makes Add throw.
@@ -958,8 +957,8 @@ namespace ToolCore
             try
             {
                 //删除所有文件
-                DirectoryInfo fileInfo = new DirectoryInfo(directory);
-                foreach (var item in fileInfo.GetFiles())
+                DirectoryInfo directoryInfo = new DirectoryInfo(directory);
+                foreach (var item in directoryInfo.GetFiles())
                 {
                     FileAttributes att = item.Attributes;
 
@@ -973,7 +972,7 @@ namespace ToolCore
                     item.Delete();
                 }
 
-                foreach (var item in fileInfo.GetDirectories())
+                foreach (var item in directoryInfo.GetDirectories())
                 {
                     item.Delete(true);
                 }
@@ -992,8 +991,8 @@ namespace ToolCore
         {
             try
             {
-                DirectoryInfo fileInfo = new DirectoryInfo(directory);
-                System.IO.FileInfo[] infos = fileInfo.GetFiles();
+                DirectoryInfo directoryInfo = new DirectoryInfo(directory);
+                System.IO.FileInfo[] infos = directoryInfo.GetFiles();
                 foreach (var item in infos)
                 {
                     FileAttributes att = item.Attributes;
