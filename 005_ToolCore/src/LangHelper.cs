@@ -88,13 +88,13 @@ namespace ToolCore
         /// cellIndex picks the language. Rows with an empty cell are skipped, and any exception, an
         /// empty sheet included, ends the call silently.
         /// </summary>
-        public static void CreateLangXAML(string strFilePath, List<List<string>> sheetName, int cellIndex)
+        public static void CreateLangXAML(string strFilePath, List<List<string>> sheetRows, int cellIndex)
         {
             var doc = new XmlDocument();
             try 
 	        {
                 XmlNode root = doc.CreateElement("ResourceDictionary", "http://schemas.microsoft.com/winfx/2006/xaml/presentation");
-                string strLangName = sheetName[0][cellIndex];
+                string strLangName = sheetRows[0][cellIndex];
                 if(string.IsNullOrWhiteSpace(strLangName))
                 {
                     return;
@@ -103,16 +103,16 @@ namespace ToolCore
                 //根节点
                 XmlElement rootE = (XmlElement)doc.ChildNodes[0];
 
-                for (int i = 1; i < sheetName.Count; i++)
+                for (int i = 1; i < sheetRows.Count; i++)
                 {
-                    if (!string.IsNullOrWhiteSpace(sheetName[i][cellIndex]))
+                    if (!string.IsNullOrWhiteSpace(sheetRows[i][cellIndex]))
                     {
                         //创建子节点
                         XmlNode stringNode = doc.CreateElement("System", "String", "clr-namespace:System;assembly=mscorlib");
                         XmlAttribute keyAttribute = doc.CreateAttribute("x", "Key", "http://schemas.microsoft.com/winfx/2006/xaml");
-                        keyAttribute.Value = sheetName[i][0];
+                        keyAttribute.Value = sheetRows[i][0];
                         stringNode.Attributes.SetNamedItem(keyAttribute);
-                        stringNode.InnerText = sheetName[i][cellIndex];
+                        stringNode.InnerText = sheetRows[i][cellIndex];
                         rootE.AppendChild(stringNode);
                     } 
                 }
