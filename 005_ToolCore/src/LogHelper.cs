@@ -162,9 +162,9 @@ namespace ToolCore
         {
             Encoding code = System.Text.Encoding.UTF8;
             string ID = "";
-            string tempName = System.IO.Path.GetFileName(Assembly.GetEntryAssembly().GetName().Name);
+            string assemblyName = System.IO.Path.GetFileName(Assembly.GetEntryAssembly().GetName().Name);
             // Logs go under Logs\<entry assembly name>A, one folder per executable.
-            string fileRoute = Path + "\\" + tempName + "A";
+            string fileRoute = Path + "\\" + assemblyName + "A";
 
             //检查此路径存不存在该文件夹，如果不存在则创建
             if (!Directory.Exists(fileRoute))
@@ -185,16 +185,16 @@ namespace ToolCore
                 // has rolled over; the StartsWith filter keeps only today's.
                 if (files.Count() > 1)
                 {
-                    string tempTime = System.IO.Path.GetFileNameWithoutExtension(fileRoute);
+                    string baseFileName = System.IO.Path.GetFileNameWithoutExtension(fileRoute);
                     // Sorted by the number after the last "nk" as an integer, so nk10 follows nk9;
                     // the base file has no separator and sorts as -1, so Last() is the newest. A
                     // suffix that is not an integer makes int.Parse throw, and WriteLog drops that
                     // entry.
-                    var sortFiles = files.Where(x => x.StartsWith(tempTime)).OrderBy(x => Regex.Split(x, extension, RegexOptions.RightToLeft).Length <= 1 ? -1 : int.Parse(Regex.Split(x, extension, RegexOptions.RightToLeft)[1])).ToList();
+                    var sortFiles = files.Where(x => x.StartsWith(baseFileName)).OrderBy(x => Regex.Split(x, extension, RegexOptions.RightToLeft).Length <= 1 ? -1 : int.Parse(Regex.Split(x, extension, RegexOptions.RightToLeft)[1])).ToList();
                     fileRoute = System.IO.Path.GetDirectoryName(fileRoute) + "\\" + sortFiles.Last() + System.IO.Path.GetExtension(fileRoute);
-                    var temp = Regex.Split(sortFiles.Last(), extension, RegexOptions.RightToLeft);
+                    var newestNameParts = Regex.Split(sortFiles.Last(), extension, RegexOptions.RightToLeft);
                     // ID stays empty when the newest file is the base file.
-                    ID = temp.Length > 1 && int.Parse(temp[1]) > 0 ? temp[1] : "";
+                    ID = newestNameParts.Length > 1 && int.Parse(newestNameParts[1]) > 0 ? newestNameParts[1] : "";
                 }
             }
             // FileShare.ReadWrite lets a viewer keep the file open while entries are appended.
@@ -207,11 +207,11 @@ namespace ToolCore
                 {
                     fileStrem.Close();
                     //拿到上一个文件的ID值加1
-                    var temp2 = Regex.Split(System.IO.Path.GetFileNameWithoutExtension(fileRoute), extension, RegexOptions.RightToLeft);
-                    var filePash1 = System.IO.Path.GetDirectoryName(fileRoute) + "\\" + temp2[0] + extension + (string.IsNullOrWhiteSpace(ID) ? "1" : (int.Parse(ID) + 1).ToString()) + System.IO.Path.GetExtension(fileRoute);
-                    fileStrem = System.IO.File.Open(filePash1, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    var currentNameParts = Regex.Split(System.IO.Path.GetFileNameWithoutExtension(fileRoute), extension, RegexOptions.RightToLeft);
+                    var nextFilePath = System.IO.Path.GetDirectoryName(fileRoute) + "\\" + currentNameParts[0] + extension + (string.IsNullOrWhiteSpace(ID) ? "1" : (int.Parse(ID) + 1).ToString()) + System.IO.Path.GetExtension(fileRoute);
+                    fileStrem = System.IO.File.Open(nextFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
 
-                    LogFilePath = filePash1;
+                    LogFilePath = nextFilePath;
                 }
                 // OpenOrCreate starts at offset 0, so seek to the end to append.
                 fileStrem.Position = fileStrem.Length;
