@@ -313,22 +313,22 @@ namespace ToolCore
                         }
                         if (gatewaycol.Count > 0)
                         {
-                            bool isG = false;
+                            bool updateGateway = false;
                             if(!string.IsNullOrWhiteSpace(curGateway))
                             {
-                                string[] sr = strIP.Split('.');
-                                if(sr!=null && sr.Length>3)
+                                string[] ipParts = strIP.Split('.');
+                                if(ipParts!=null && ipParts.Length>3)
                                 {
-                                    string ipq = sr[0]+"."+ sr[1] + "." + sr[2];
-                                    if(!curGateway.Contains(ipq))
-                                           isG = true;
+                                    string subnetPrefix = ipParts[0]+"."+ ipParts[1] + "." + ipParts[2];
+                                    if(!curGateway.Contains(subnetPrefix))
+                                           updateGateway = true;
                                 }
                             }
                             else
                             {
-                                isG = true;
+                                updateGateway = true;
                             }
-                            if(isG)
+                            if(updateGateway)
                             {
                                 foreach (var gateway in ip.GatewayAddresses)
                                 {
@@ -473,14 +473,14 @@ namespace ToolCore
 
         public static string GetMasAddress(string MAC, char space)
         {
-            string ss = MAC;
+            string formatted = MAC;
             if (MAC.Length == 12)
             {
-                ss = string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}", MAC.Substring(0, 2), space, MAC.Substring(2, 2), space, MAC.Substring(4, 2), space, MAC.Substring(6, 2), space, MAC.Substring(8, 2), space, MAC.Substring(10, 2));
+                formatted = string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}", MAC.Substring(0, 2), space, MAC.Substring(2, 2), space, MAC.Substring(4, 2), space, MAC.Substring(6, 2), space, MAC.Substring(8, 2), space, MAC.Substring(10, 2));
 
             }
 
-            return ss.ToUpper();
+            return formatted.ToUpper();
         }
 
         public static string GetMasAddressEx(string MAC)
@@ -500,22 +500,22 @@ namespace ToolCore
 
         public static byte[] btMasAddressEx(string MAC)
         {
-            byte[] bt = new byte[6];
+            byte[] macBytes = new byte[6];
             if (!string.IsNullOrEmpty(MAC))
             {
                 if (MAC.Length >= 12)
                 {
-                    string[] mach = MAC.Split(new char[2] { ':', '-' });
+                    string[] octets = MAC.Split(new char[2] { ':', '-' });
                     int i = 0;
-                    foreach (string s in mach)
+                    foreach (string s in octets)
                     {
                         int data = Convert.ToInt32(s, 16);
-                        bt[i++] = Convert.ToByte(data);
+                        macBytes[i++] = Convert.ToByte(data);
                     }
                 }
             }
 
-            return bt;
+            return macBytes;
         }
 
         /// <summary>
@@ -531,37 +531,37 @@ namespace ToolCore
                 return "";
             ManagementObjectSearcher mosNIC = new ManagementObjectSearcher("SELECT DeviceID, MACAddress,Name, NetworkAddresses FROM Win32_NetworkAdapter WHERE NetConnectionStatus=2 AND PNPDeviceID LIKE 'PCI%' AND ((MACAddress Is Not NULL) AND (Manufacturer <> 'Microsoft'))");
             ManagementObjectCollection moc = mosNIC.Get();
-            string strMacAddress = "";
+            string adapterName = "";
             foreach (ManagementObject mo in moc)
             {
                 string name = (string)mo["Name"];
                 if (name != null)
                 {
-                    strMacAddress = name;
+                    adapterName = name;
                     break;
                 }
 
             }
 
-            return strMacAddress;
+            return adapterName;
         }
         public static string GetActivatedAdaptorMacAddressEx()
         {
 
             ManagementObjectSearcher mosNIC = new ManagementObjectSearcher("SELECT DeviceID, MACAddress,Name, NetworkAddresses FROM Win32_NetworkAdapter WHERE  ((MACAddress Is Not NULL) AND (Manufacturer <> 'Microsoft'))");
             ManagementObjectCollection moc = mosNIC.Get();
-            string strMacAddress = "";
+            string adapterName = "";
             foreach (ManagementObject mo in moc)
             {
                 string name = (string)mo["Name"];
                 if (name != null)
                 {
-                    strMacAddress = name;
+                    adapterName = name;
                 }
 
             }
 
-            return strMacAddress;
+            return adapterName;
         }
 
         public string GetMac(byte[] vsMac)
@@ -630,20 +630,20 @@ namespace ToolCore
         public static string GetIPsEx()
         {
             string ip = GetIPs();
-            string[] sr = strIPs.Split('.');
-            if (sr != null && sr.Length > 3)
+            string[] ipParts = strIPs.Split('.');
+            if (ipParts != null && ipParts.Length > 3)
             {
-                ip = sr[0] + "." + sr[1] + "." + sr[2];
+                ip = ipParts[0] + "." + ipParts[1] + "." + ipParts[2];
             }
             return ip;
         }
         public static string GetIPsEx(string IP)
         {
             string ip = IP;
-            string[] sr = IP.Split('.');
-            if (sr != null && sr.Length > 3)
+            string[] ipParts = IP.Split('.');
+            if (ipParts != null && ipParts.Length > 3)
             {
-                ip = sr[0] + "." + sr[1] + "." + sr[2];
+                ip = ipParts[0] + "." + ipParts[1] + "." + ipParts[2];
             }
             return ip;
         }
@@ -651,10 +651,10 @@ namespace ToolCore
         public static void GetIPS()
         {
             string ip = GetAddressIP();
-            string[] sr = ip.Split('.');
-            if (sr != null && sr.Length > 3)
+            string[] ipParts = ip.Split('.');
+            if (ipParts != null && ipParts.Length > 3)
             {
-                ip = sr[0] + "." + sr[1] + "." + sr[2]+".1";
+                ip = ipParts[0] + "." + ipParts[1] + "." + ipParts[2]+".1";
             }
             strIPs = ip;
         }
@@ -666,13 +666,13 @@ namespace ToolCore
             {
                 GetIPs();
             }
-            string[] sr = strIPs.Split('.');
-            if (sr != null && sr.Length > 3)
+            string[] ipParts = strIPs.Split('.');
+            if (ipParts != null && ipParts.Length > 3)
 
             {
                 for (int i = 0; i < 244; i++)
                 {
-                    ipw = string.Format("{0}.{1}.{2}.{3}", sr[0], sr[1], sr[2], n);
+                    ipw = string.Format("{0}.{1}.{2}.{3}", ipParts[0], ipParts[1], ipParts[2], n);
                     bool isip = PingTestOne(ipw);
                     if (!isip)
                         break;
@@ -1130,16 +1130,16 @@ namespace ToolCore
         {
             if (string.IsNullOrEmpty(str))
                 return "";
-            string[] sr = str.Split(':');
+            string[] codes = str.Split(':');
             int j = 0;
-            int vlenth = sr.Length;
+            int vlenth = codes.Length;
             List<char> chs = new List<char>();
             for (j = 0; j < vlenth; j++)
             {
-                if (sr[j] == "0")
+                if (codes[j] == "0")
                     continue;
                 int intVal = 0;
-                if (int.TryParse(sr[j], out intVal))
+                if (int.TryParse(codes[j], out intVal))
                 {
                     Char ch = Convert.ToChar(intVal);
                     chs.Add(ch);
