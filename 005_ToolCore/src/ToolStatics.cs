@@ -673,8 +673,7 @@ namespace ToolCore
                 for (int i = 0; i < 244; i++)
                 {
                     ipw = string.Format("{0}.{1}.{2}.{3}", ipParts[0], ipParts[1], ipParts[2], n);
-                    bool isip = PingTestOne(ipw);
-                    if (!isip)
+                    if (!PingTestOne(ipw))
                         break;
                     n = n + 1;
                     if (n >= 254)
@@ -878,8 +877,7 @@ namespace ToolCore
         {
             if (!string.IsNullOrEmpty(strUUID))
             {
-                string[] sr2 = strUUID.Split(',');
-                return sr2[0];
+                return strUUID.Split(',')[0];
             }
             return "";
         }
@@ -1071,8 +1069,7 @@ namespace ToolCore
 
         public static char[] ConvertBytesToChars(byte[] bytes)
         {
-            char[] chars = Encoding.Unicode.GetChars(bytes);
-            return chars;
+            return Encoding.Unicode.GetChars(bytes);
         }
 
 
@@ -1149,8 +1146,7 @@ namespace ToolCore
         }
         public static string StrtoConvert(string str, char oldChar)
         {
-            Char ch = '\0';
-            return  str.Replace(oldChar, ch);
+            return  str.Replace(oldChar, '\0');
 
             
 
