@@ -152,8 +152,7 @@ namespace ToolCore
             var xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
             using (var stringReader = new StringReader(xmlString))
             {
-                var result = (T)xmlSerializer.Deserialize(stringReader);
-                return result;
+                return (T)xmlSerializer.Deserialize(stringReader);
             }
         }
     }
