@@ -600,11 +600,11 @@ namespace ToolCore
                         }
                     }
                 }
-                catch (Exception ww)
+                catch (Exception ex)
                 {
                     // When the reply has no AssistantInterface data, the error status code is
                     // taken from it instead.
-                    Logger.Error(ww, "GettLightingControl");
+                    Logger.Error(ex, "GettLightingControl");
                     foreach (XElement t in strxmlsource1.Descendants("ResponseStatus"))
                     {
                         int.TryParse(t.Element("statusCode").Value, out i);
@@ -1922,9 +1922,9 @@ namespace ToolCore
                         }
                     }
                 }
-                catch (Exception ee)
+                catch (Exception ex)
                 {
-                    Logger.Error(ee, "Get_WIFINetworkIPAddress");
+                    Logger.Error(ex, "Get_WIFINetworkIPAddress");
                 }
             }
             catch (Exception e)
