@@ -782,14 +782,14 @@ namespace ToolCore
                 }
                 strDevIP = strDevIP.Replace("\0", "");
 
-                string redr = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
+                string url = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
                 // A handle of -1 is treated as "not logged in". The request is skipped and false
                 // is returned before any network traffic.
                 if (tagDeviceProbeConfigV2Exp.hUser == new System.IntPtr(-1))
                 {
                     return success;
                 }
-                string strjson = HttpRequestHelper.HttpPostRequest(redr, data, userName, password,
+                string strjson = HttpRequestHelper.HttpPostRequest(url, data, userName, password,
                     "POST", ContentType.json, "Default", nTimeout);
 
                 try
@@ -801,7 +801,7 @@ namespace ToolCore
                     success = GetDevTestData(strjson, tagDeviceProbeConfigV2Exp, testitemModel, out obj);
                     if (!success)
                     {
-                        Logger.Info(strjson + "," + redr + " ++" + testitemModel.NO);
+                        Logger.Info(strjson + "," + url + " ++" + testitemModel.NO);
 
                     }
                 }
@@ -877,21 +877,21 @@ namespace ToolCore
                 }
                 strDevIP = strDevIP.Replace("\0", "");
 
-                string redr = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
+                string url = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
                 if (tagDeviceProbeConfigV2Exp.hUser == new System.IntPtr(-1))
                 {
                     return success;
                 }
                 // The reply is only logged. success is never set after this point, so the method
                 // returns false on every path and obj stays null.
-                string strjson = HttpRequestHelper.HttpPostRequest(redr, dataStr, userName, password,
+                string strjson = HttpRequestHelper.HttpPostRequest(url, dataStr, userName, password,
                     "POST", ContentType.json, "Default", nTimeout);
 
                 try
                 {
                     if (!success)
                     {
-                        Logger.Info(strjson + "," + redr + " ++" + testitemModel.NO);
+                        Logger.Info(strjson + "," + url + " ++" + testitemModel.NO);
 
                     }
                 }
@@ -1483,8 +1483,8 @@ namespace ToolCore
             // caller.
             string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
 
-            string redr = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
-            string strjson = HttpRequestHelper.HttpPostRequest(redr, dataStr, userName, password,
+            string url = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
+            string strjson = HttpRequestHelper.HttpPostRequest(url, dataStr, userName, password,
                 "POST", ContentType.json, "Default", 15000);
             try
             {
@@ -1524,8 +1524,8 @@ namespace ToolCore
 
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
 
-                string redr = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
-                string strjson = HttpRequestHelper.HttpPostRequest(redr, dataStr, userName, password, "POST", ContentType.json, "Default", 15000);
+                string url = string.Format("http://{0}:80{1}", strDevIP, "/System/DevTest");
+                string strjson = HttpRequestHelper.HttpPostRequest(url, dataStr, userName, password, "POST", ContentType.json, "Default", 15000);
 
 
                 try
@@ -1577,7 +1577,7 @@ namespace ToolCore
                         else
                         {
                             code = replyCode;
-                            Logger.Info("Get_DevTest4GCard::url:" + redr + ":card4GInfo. isPass " + strjson);
+                            Logger.Info("Get_DevTest4GCard::url:" + url + ":card4GInfo. isPass " + strjson);
                             // A non-200 code yields an empty Card4GInfo rather than null, and code
                             // carries the device's status code.
                             obj = new ToolModels.Card4GInfo();
