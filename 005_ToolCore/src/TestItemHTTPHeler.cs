@@ -1451,7 +1451,7 @@ namespace ToolCore
             }
             return success;
         }
-        private string SetDevTestJion(TestitemModel testitemModel)
+        private string SetDevTestJson(TestitemModel testitemModel)
         {
             JObject data = new JObject();
             data["Operate"] = "GET";
