@@ -963,10 +963,10 @@ namespace ToolCore
             // characters, there is no null check on the type name, and a non-200 reply is logged.
             bool success = false;
             obj = null;
-            JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
-            if (atest == null) { return false; }
+            JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
+            if (reply == null) { return false; }
             var data = "";
-            if (ToolStatics.stringToInt(atest["code"].ToString()) == 200)
+            if (ToolStatics.stringToInt(reply["code"].ToString()) == 200)
             {
                 if (testitemModel.NO == "00000012" || testitemModel.NO == "00000016" || testitemModel.NO == "00000000")
                 {
@@ -974,9 +974,9 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000005")
                 {
-                    if (atest["data"]["Disklist"] != null)
+                    if (reply["data"]["Disklist"] != null)
                     {
-                        data = atest["data"]["Disklist"].ToString();
+                        data = reply["data"]["Disklist"].ToString();
                         ObservableCollection<DiskModel> diskModels = DiskModels(data);
                         if (diskModels != null && diskModels.Count > 0)
                         {
@@ -987,9 +987,9 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000006")
                 {
-                    if (atest["IPAddress"]["MACAddress"] != null)
+                    if (reply["IPAddress"]["MACAddress"] != null)
                     {
-                        data = atest["IPAddress"]["MACAddress"].ToString();
+                        data = reply["IPAddress"]["MACAddress"].ToString();
                         WIFIAccessModel wIFIAccessModel = new WIFIAccessModel() { };
                         if (!string.IsNullOrEmpty(data))
                         {
@@ -1002,9 +1002,9 @@ namespace ToolCore
                 else if (testitemModel.NO == "00000017")
                 {
                     success = false;
-                    if (atest["data"]["AccessPoint"] != null)
+                    if (reply["data"]["AccessPoint"] != null)
                     {
-                        data = atest["data"]["AccessPoint"].ToString();
+                        data = reply["data"]["AccessPoint"].ToString();
 
                         tagHK_4G_CARD_INFO cardInfo = Card4GInfoModels(data);
                         if (cardInfo != null && !string.IsNullOrEmpty(cardInfo.szIMEI) && cardInfo.szIMEI != "No Sim Card")
@@ -1039,46 +1039,46 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000033")// RS485或 RS232电源电压
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["ePowerVoltage"] != null)
+                    if (reply["data"]["ePowerVoltage"] != null)
                     {
-                        obj = atest["data"]["ePowerVoltage"].ToString(); ;
+                        obj = reply["data"]["ePowerVoltage"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000041")
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["ePowerVoltage"] != null)
+                    if (reply["data"]["ePowerVoltage"] != null)
                     {
-                        obj = atest["data"]["ePowerVoltage"].ToString(); ;
+                        obj = reply["data"]["ePowerVoltage"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000034")
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["chipid"] != null)
+                    if (reply["data"]["chipid"] != null)
                     {
-                        obj = atest["data"]["chipid"].ToString(); ;
+                        obj = reply["data"]["chipid"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000042")//升级地址检测
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["info"] != null)
+                    if (reply["data"]["info"] != null)
                     {
-                        string strinfo = atest["data"]["info"].ToString();
+                        string strinfo = reply["data"]["info"].ToString();
                         obj = strinfo;
                         if (!strinfo.Contains(".com"))
                         {
@@ -1094,26 +1094,26 @@ namespace ToolCore
                 {
                     success = true;
                     PrinttQRcodeInfo printtQRcodeInfoNew = new PrinttQRcodeInfo();
-                    if (atest["data"]["Bluetooth"] != null)
+                    if (reply["data"]["Bluetooth"] != null)
                     {
-                        printtQRcodeInfoNew.Bluetooth = atest["data"]["Bluetooth"].ToString();
+                        printtQRcodeInfoNew.Bluetooth = reply["data"]["Bluetooth"].ToString();
                     }
 
-                    if (atest["data"]["NetworkType"] != null)
+                    if (reply["data"]["NetworkType"] != null)
                     {
-                        printtQRcodeInfoNew.NetworkType = atest["data"]["NetworkType"].ToString();
+                        printtQRcodeInfoNew.NetworkType = reply["data"]["NetworkType"].ToString();
                     }
-                    if (atest["data"]["WIFIband"] != null)
+                    if (reply["data"]["WIFIband"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIband = atest["data"]["WIFIband"].ToString();
+                        printtQRcodeInfoNew.WIFIband = reply["data"]["WIFIband"].ToString();
                     }
-                    if (atest["data"]["WIFIspeed1"] != null)
+                    if (reply["data"]["WIFIspeed1"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIspeed1 = atest["data"]["WIFIspeed1"].ToString();
+                        printtQRcodeInfoNew.WIFIspeed1 = reply["data"]["WIFIspeed1"].ToString();
                     }
-                    if (atest["data"]["WIFIspeed2"] != null)
+                    if (reply["data"]["WIFIspeed2"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIspeed2 = atest["data"]["WIFIspeed2"].ToString();
+                        printtQRcodeInfoNew.WIFIspeed2 = reply["data"]["WIFIspeed2"].ToString();
                     }
                     obj = printtQRcodeInfoNew;
 
@@ -1122,23 +1122,23 @@ namespace ToolCore
                 else if (testitemModel.NO == "00000048" || testitemModel.NO == "00000049" || testitemModel.NO == "00000050" || testitemModel.NO == "00000051")
                 {
                     AlgorithmInfo AlgorithmInfo = new AlgorithmInfo();
-                    if (atest["data"]["isExistence"] != null)
+                    if (reply["data"]["isExistence"] != null)
                     {
-                        AlgorithmInfo.isExistence = atest["data"]["isExistence"].ToString();
+                        AlgorithmInfo.isExistence = reply["data"]["isExistence"].ToString();
                     }
-                    if (atest["data"]["nProgress"] != null)
+                    if (reply["data"]["nProgress"] != null)
                     {
                         int _nProgress = 0;
-                        int.TryParse(atest["data"]["nProgress"].ToString(), out _nProgress);
+                        int.TryParse(reply["data"]["nProgress"].ToString(), out _nProgress);
                         AlgorithmInfo.nProgress = _nProgress;
                     }
-                    if (atest["data"]["iseffective"] != null)
+                    if (reply["data"]["iseffective"] != null)
                     {
-                        AlgorithmInfo.iseffective = atest["data"]["iseffective"].ToString();
+                        AlgorithmInfo.iseffective = reply["data"]["iseffective"].ToString();
                     }
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
                     obj = AlgorithmInfo;
 
@@ -1149,15 +1149,15 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000052")  // 平台信息检测 已接入的平台信息
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["AccessPoint"] != null)
+                    if (reply["data"]["AccessPoint"] != null)
                     {
                         // AccessPoint is parsed again as a separate JSON object. Parse errors here
                         // throw before the try below and reach the caller's catch.
-                        JObject myAccessPoint = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(atest["data"]["AccessPoint"].ToString());
+                        JObject myAccessPoint = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(reply["data"]["AccessPoint"].ToString());
                         try
                         {
                             if (myAccessPoint != null)
@@ -1178,9 +1178,9 @@ namespace ToolCore
                         catch { }
                     }
                 }
-                else if (atest["data"]["isPass"] != null)
+                else if (reply["data"]["isPass"] != null)
                 {
-                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                 }
             }
             else
@@ -1189,7 +1189,7 @@ namespace ToolCore
                 {
                     success = true;
                 }
-                Logger.Info(string.Format("{0},{1},{2}，++{3}", atest["code"], atest["message"], strjson, testitemModel.NO));
+                Logger.Info(string.Format("{0},{1},{2}，++{3}", reply["code"], reply["message"], strjson, testitemModel.NO));
             }
             return success;
         }
@@ -1199,12 +1199,12 @@ namespace ToolCore
             bool success = false;
             obj = null;
 
-            JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
-            if (atest == null) { return false; }
+            JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
+            if (reply == null) { return false; }
             var data = "";
             // Every item-specific check runs only when the reply code is 200. With any other code,
             // only 00020001 still counts as passed.
-            if (ToolStatics.stringToInt(atest["code"].ToString()) == 200)
+            if (ToolStatics.stringToInt(reply["code"].ToString()) == 200)
             {
                 // For these items a 200 reply is itself the pass; no data fields are inspected.
                 if (testitemModel.NO == "00000012" || testitemModel.NO == "00000016" || testitemModel.NO == "00000000")
@@ -1213,9 +1213,9 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000005")
                 {
-                    if (atest["data"]["Disklist"] != null)
+                    if (reply["data"]["Disklist"] != null)
                     {
-                        data = atest["data"]["Disklist"].ToString();
+                        data = reply["data"]["Disklist"].ToString();
                         // Disklist is parsed as a JSON array. The item passes only if at least one
                         // disk entry is returned.
                         ObservableCollection<DiskModel> diskModels = DiskModels(data);
@@ -1230,9 +1230,9 @@ namespace ToolCore
                 {
                     // The MAC address is read from a top-level IPAddress object, not from under
                     // "data" as the other items are.
-                    if (atest["IPAddress"]["MACAddress"] != null)
+                    if (reply["IPAddress"]["MACAddress"] != null)
                     {
-                        data = atest["IPAddress"]["MACAddress"].ToString();
+                        data = reply["IPAddress"]["MACAddress"].ToString();
                         WIFIAccessModel wIFIAccessModel = new WIFIAccessModel() { };
                         if (!string.IsNullOrEmpty(data))
                         {
@@ -1247,9 +1247,9 @@ namespace ToolCore
                     // The 4G check passes only with a non-blank, displayable IMEI that is not the
                     // literal text "No Sim Card".
                     success = false;
-                    if (atest["data"]["AccessPoint"] != null)
+                    if (reply["data"]["AccessPoint"] != null)
                     {
-                        data = atest["data"]["AccessPoint"].ToString();
+                        data = reply["data"]["AccessPoint"].ToString();
 
                         tagHK_4G_CARD_INFO cardInfo = Card4GInfoModels(data);
                         // Non-displayable characters are stripped before the empty check, so an
@@ -1285,46 +1285,46 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000033")// RS485或 RS232电源电压
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["ePowerVoltage"] != null)
+                    if (reply["data"]["ePowerVoltage"] != null)
                     {
-                        obj = atest["data"]["ePowerVoltage"].ToString(); ;
+                        obj = reply["data"]["ePowerVoltage"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000041")
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["ePowerVoltage"] != null)
+                    if (reply["data"]["ePowerVoltage"] != null)
                     {
-                        obj = atest["data"]["ePowerVoltage"].ToString(); ;
+                        obj = reply["data"]["ePowerVoltage"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000034")
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["chipid"] != null)
+                    if (reply["data"]["chipid"] != null)
                     {
-                        obj = atest["data"]["chipid"].ToString(); ;
+                        obj = reply["data"]["chipid"].ToString(); ;
                     }
                 }
                 else if (testitemModel.NO == "00000042")//升级地址检测
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["info"] != null)
+                    if (reply["data"]["info"] != null)
                     {
-                        string strinfo = atest["data"]["info"].ToString();
+                        string strinfo = reply["data"]["info"].ToString();
                         obj = strinfo;
                         // The upgrade address check also fails when the info text does not contain
                         // ".com", even if isPass is true. A missing info field fails the check as
@@ -1345,26 +1345,26 @@ namespace ToolCore
                     // fields are only collected for the QR-code record.
                     success = true;
                     PrinttQRcodeInfo printtQRcodeInfoNew = new PrinttQRcodeInfo();
-                    if (atest["data"]["Bluetooth"] != null)
+                    if (reply["data"]["Bluetooth"] != null)
                     {
-                        printtQRcodeInfoNew.Bluetooth = atest["data"]["Bluetooth"].ToString();
+                        printtQRcodeInfoNew.Bluetooth = reply["data"]["Bluetooth"].ToString();
                     }
 
-                    if (atest["data"]["NetworkType"] != null)
+                    if (reply["data"]["NetworkType"] != null)
                     {
-                        printtQRcodeInfoNew.NetworkType = atest["data"]["NetworkType"].ToString();
+                        printtQRcodeInfoNew.NetworkType = reply["data"]["NetworkType"].ToString();
                     }
-                    if (atest["data"]["WIFIband"] != null)
+                    if (reply["data"]["WIFIband"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIband = atest["data"]["WIFIband"].ToString();
+                        printtQRcodeInfoNew.WIFIband = reply["data"]["WIFIband"].ToString();
                     }
-                    if (atest["data"]["WIFIspeed1"] != null)
+                    if (reply["data"]["WIFIspeed1"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIspeed1 = atest["data"]["WIFIspeed1"].ToString();
+                        printtQRcodeInfoNew.WIFIspeed1 = reply["data"]["WIFIspeed1"].ToString();
                     }
-                    if (atest["data"]["WIFIspeed2"] != null)
+                    if (reply["data"]["WIFIspeed2"] != null)
                     {
-                        printtQRcodeInfoNew.WIFIspeed2 = atest["data"]["WIFIspeed2"].ToString();
+                        printtQRcodeInfoNew.WIFIspeed2 = reply["data"]["WIFIspeed2"].ToString();
                     }
                     obj = printtQRcodeInfoNew;
 
@@ -1375,23 +1375,23 @@ namespace ToolCore
                     // Items 00000048 to 00000051 share one parser. nProgress falls back to 0 when
                     // it is not an integer.
                     AlgorithmInfo AlgorithmInfo = new AlgorithmInfo();
-                    if (atest["data"]["isExistence"] != null)
+                    if (reply["data"]["isExistence"] != null)
                     {
-                        AlgorithmInfo.isExistence = atest["data"]["isExistence"].ToString();
+                        AlgorithmInfo.isExistence = reply["data"]["isExistence"].ToString();
                     }
-                    if (atest["data"]["nProgress"] != null)
+                    if (reply["data"]["nProgress"] != null)
                     {
                         int _nProgress = 0;
-                        int.TryParse(atest["data"]["nProgress"].ToString(), out _nProgress);
+                        int.TryParse(reply["data"]["nProgress"].ToString(), out _nProgress);
                         AlgorithmInfo.nProgress = _nProgress;
                     }
-                    if (atest["data"]["iseffective"] != null)
+                    if (reply["data"]["iseffective"] != null)
                     {
-                        AlgorithmInfo.iseffective = atest["data"]["iseffective"].ToString();
+                        AlgorithmInfo.iseffective = reply["data"]["iseffective"].ToString();
                     }
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
                     obj = AlgorithmInfo;
 
@@ -1406,13 +1406,13 @@ namespace ToolCore
                 }
                 else if (testitemModel.NO == "00000052")  // 平台信息检测 已接入的平台信息
                 {
-                    if (atest["data"]["isPass"] != null)
+                    if (reply["data"]["isPass"] != null)
                     {
-                        success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                        success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                     }
-                    if (atest["data"]["AccessPoint"] != null)
+                    if (reply["data"]["AccessPoint"] != null)
                     {
-                        JObject myAccessPoint = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(atest["data"]["AccessPoint"].ToString());
+                        JObject myAccessPoint = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(reply["data"]["AccessPoint"].ToString());
                         try
                         {
                             if (myAccessPoint != null)
@@ -1436,9 +1436,9 @@ namespace ToolCore
                         catch { }
                     }
                 }
-                else if (atest["data"]["isPass"] != null)
+                else if (reply["data"]["isPass"] != null)
                 {
-                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                 }
             }
             else
@@ -1488,14 +1488,14 @@ namespace ToolCore
                 "POST", ContentType.json, "Default", 15000);
             try
             {
-                JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
+                JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
 
-                if (atest == null) { return false; }
+                if (reply == null) { return false; }
 
                 // The status code is parsed but not used. Only isPass decides the result, and a
                 // missing field throws into the catch, which returns false.
-                int i = ToolStatics.stringToInt(atest["code"].ToString());
-                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                int i = ToolStatics.stringToInt(reply["code"].ToString());
+                success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
             }
             catch (Exception e)
             {
@@ -1533,23 +1533,23 @@ namespace ToolCore
 
                     if (!string.IsNullOrEmpty(strjson))
                     {
-                        JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
-                        if (atest == null)
+                        JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(strjson);
+                        if (reply == null)
                         {
                             code = -4;
                             return false;
                         }
-                        int replyCode = ToolStatics.stringToInt(atest["code"].ToString());
+                        int replyCode = ToolStatics.stringToInt(reply["code"].ToString());
                         if (replyCode == 200)
                         {
-                            if (atest["data"]["isPass"] != null)
+                            if (reply["data"]["isPass"] != null)
                             {
-                                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                                success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                                 if (success)
                                 {
                                     // Parameter1 is passed as workSignal. The parser returns false
                                     // when IMEI or ICCID is missing, even though isPass was true.
-                                    success = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
+                                    success = SstCard4GInfoEx(reply["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
                                 }
                                 else
                                 {
@@ -1605,14 +1605,14 @@ namespace ToolCore
         private bool SstCard4GInfoEx(string str, int workSignal, out ToolModels.Card4GInfo obj)
         {
             bool rs = true;
-            JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(str);
+            JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(str);
             ToolModels.Card4GInfo card4GInfo = new ToolModels.Card4GInfo();
             try
             {
-                card4GInfo.strIMSI = (atest["IMSI"]).ToString();
-                if (atest["IMEI"] != null)
+                card4GInfo.strIMSI = (reply["IMSI"]).ToString();
+                if (reply["IMEI"] != null)
                 {
-                    string strIMEI = (atest["IMEI"]).ToString();
+                    string strIMEI = (reply["IMEI"]).ToString();
 
                     // Only 15 or 16 digit IMEIs are accepted. Anything else leaves strIMEI null,
                     // which makes this method return false.
@@ -1624,18 +1624,18 @@ namespace ToolCore
 
                 }
 
-                card4GInfo.strACT = (atest["ACT"]).ToString();
-                card4GInfo.strOperator = (atest["Operator"]).ToString();
-                card4GInfo.strBand = (atest["Band"]).ToString();
-                card4GInfo.strICCID = (atest["ICCID"]).ToString();
-                card4GInfo.bCardStatus = ToolStatics.stringTobool(atest["CardStatus"].ToString());
-                card4GInfo.bNetworkStatus = ToolStatics.stringTobool(atest["NetworkStatus"].ToString());
+                card4GInfo.strACT = (reply["ACT"]).ToString();
+                card4GInfo.strOperator = (reply["Operator"]).ToString();
+                card4GInfo.strBand = (reply["Band"]).ToString();
+                card4GInfo.strICCID = (reply["ICCID"]).ToString();
+                card4GInfo.bCardStatus = ToolStatics.stringTobool(reply["CardStatus"].ToString());
+                card4GInfo.bNetworkStatus = ToolStatics.stringTobool(reply["NetworkStatus"].ToString());
                 card4GInfo.bNetworkConnection = false;
                 // bNetworkConnection is always false here, whatever the device reports.
-                card4GInfo.nNetworkSignal = ToolStatics.stringToInt(atest["NetworkSignal"].ToString());
-                if (atest["GetStatus"] != null)
+                card4GInfo.nNetworkSignal = ToolStatics.stringToInt(reply["NetworkSignal"].ToString());
+                if (reply["GetStatus"] != null)
                 {
-                    card4GInfo.GetStatus = ToolStatics.stringTobool(atest["GetStatus"].ToString());
+                    card4GInfo.GetStatus = ToolStatics.stringTobool(reply["GetStatus"].ToString());
                 }
                 if (string.IsNullOrEmpty(card4GInfo.strIMEI) || string.IsNullOrEmpty(card4GInfo.strICCID))
                 {
@@ -1730,19 +1730,19 @@ namespace ToolCore
         private tagHK_4G_CARD_INFO Card4GInfoModels(string steJson)
         {
             tagHK_4G_CARD_INFO tagHK_4G_CARD_INFO = new tagHK_4G_CARD_INFO();
-            JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
+            JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
             try
             {
-                tagHK_4G_CARD_INFO.szIMSI = (atest["IMSI"]).ToString();
+                tagHK_4G_CARD_INFO.szIMSI = (reply["IMSI"]).ToString();
                 // When an SSID field is present, its value is stored as szIMEI and the IMEI format
                 // check is skipped.
-                if (atest["SSID"] != null)
+                if (reply["SSID"] != null)
                 {
-                    tagHK_4G_CARD_INFO.szIMEI = (atest["SSID"]).ToString();
+                    tagHK_4G_CARD_INFO.szIMEI = (reply["SSID"]).ToString();
                 }
-                else if (atest["IMEI"] != null)
+                else if (reply["IMEI"] != null)
                 {
-                    string strIMEI = (atest["IMEI"]).ToString();
+                    string strIMEI = (reply["IMEI"]).ToString();
 
                     string pattern = "^[0-9]{15,16}$";
                     if (Regex.IsMatch(strIMEI, pattern))
@@ -1750,13 +1750,13 @@ namespace ToolCore
                         tagHK_4G_CARD_INFO.szIMEI = strIMEI;
                     }
                 }
-                tagHK_4G_CARD_INFO.szACT = (atest["ACT"]).ToString();
-                tagHK_4G_CARD_INFO.szOperator = (atest["Operator"]).ToString();
-                tagHK_4G_CARD_INFO.szBand = (atest["Band"]).ToString();
-                tagHK_4G_CARD_INFO.strICCID = (atest["ICCID"]).ToString();
-                if (atest["_4GModuleVersion"] != null)
+                tagHK_4G_CARD_INFO.szACT = (reply["ACT"]).ToString();
+                tagHK_4G_CARD_INFO.szOperator = (reply["Operator"]).ToString();
+                tagHK_4G_CARD_INFO.szBand = (reply["Band"]).ToString();
+                tagHK_4G_CARD_INFO.strICCID = (reply["ICCID"]).ToString();
+                if (reply["_4GModuleVersion"] != null)
                 {
-                    tagHK_4G_CARD_INFO.s4GModuleVersion = (atest["_4GModuleVersion"]).ToString();
+                    tagHK_4G_CARD_INFO.s4GModuleVersion = (reply["_4GModuleVersion"]).ToString();
                 }
                 else
                 {
@@ -2390,14 +2390,14 @@ namespace ToolCore
                     // parsing.
                     if (!string.IsNullOrEmpty(source) && !source.Contains(LangHelper.GetResource("ToolCore_Http_400")))
                     {
-                        JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(source);
+                        JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(source);
 
-                        if (atest == null) { return false; }
-                        if (atest["code"].ToString() == "200" && !string.IsNullOrEmpty(atest["data"].ToString()) &&
-                            !string.IsNullOrEmpty(atest["data"]["entries"].ToString()))
+                        if (reply == null) { return false; }
+                        if (reply["code"].ToString() == "200" && !string.IsNullOrEmpty(reply["data"].ToString()) &&
+                            !string.IsNullOrEmpty(reply["data"]["entries"].ToString()))
                         {
 
-                            JArray Array = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(atest["data"]["entries"].ToString());
+                            JArray Array = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(reply["data"]["entries"].ToString());
 
                             for (int i = 0; i < Array.Count; i++)
                             {
@@ -2965,13 +2965,13 @@ namespace ToolCore
                 try
                 {
 
-                    JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(tStr);
-                    if (atest == null) { return false; }
+                    JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(tStr);
+                    if (reply == null) { return false; }
 
-                    int i = ToolStatics.stringToInt(atest["code"].ToString());
+                    int i = ToolStatics.stringToInt(reply["code"].ToString());
                     // Only isPass is checked. A missing data field throws into the catch, and the
                     // buffer is still released in finally.
-                    success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                    success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
                 }
                 catch (Exception e)
                 {
@@ -3034,23 +3034,23 @@ namespace ToolCore
                     try
                     {
 
-                        JObject atest = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(tStr);
-                        if (atest == null)
+                        JObject reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(tStr);
+                        if (reply == null)
                         {
                             code = -4;
                             return false;
                         }
-                        int replyCode = ToolStatics.stringToInt(atest["code"].ToString());
+                        int replyCode = ToolStatics.stringToInt(reply["code"].ToString());
                         if (replyCode == 200)
                         {
 
-                            if (atest["data"]["isPass"] != null)
+                            if (reply["data"]["isPass"] != null)
                             {
-                                success = ToolStatics.stringTobool(atest["data"]["isPass"].ToString());
+                                success = ToolStatics.stringTobool(reply["data"]["isPass"].ToString());
 
                                 if (success)
                                 {
-                                    success = SstCard4GInfoEx(atest["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
+                                    success = SstCard4GInfoEx(reply["data"]["AccessPoint"].ToString(), (int)testitemModel.Parameter1, out obj);
                                 }
                                 else
                                 {
