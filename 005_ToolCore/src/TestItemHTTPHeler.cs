@@ -1666,19 +1666,19 @@ namespace ToolCore
             // Each array entry must carry every field; one missing field throws and discards the
             // whole list.
             ObservableCollection<DiskModel> diskModels = new ObservableCollection<DiskModel>();
-            var a = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
-            for (int i = 0; i < a.Count; i++)
+            var disks = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
+            for (int i = 0; i < disks.Count; i++)
             {
                 DiskModel diskModel = new DiskModel();
-                diskModel.DiskID = a[i]["DiskID"].ToString();
-                diskModel.DiskTypeName = a[i]["DiskTypeName"].ToString();
-                diskModel.TotalCapacity = a[i]["TotalCapacity"].ToString();
-                diskModel.AvailableCapacity = a[i]["AvailableCapacity"].ToString();
-                diskModel.DiskStorageType = a[i]["DiskStorageType"].ToString();
-                diskModel.DiskStorageAttribute = a[i]["DiskStorageAttribute"].ToString();
-                diskModel.PictureCapacityPercent = a[i]["PictureCapacityPercent"].ToString();
-                diskModel.RecordCapacityPercent = a[i]["RecordCapacityPercent"].ToString();
-                diskModel.DiskFormatStatus = a[i]["DiskFormatStatus"].ToString();
+                diskModel.DiskID = disks[i]["DiskID"].ToString();
+                diskModel.DiskTypeName = disks[i]["DiskTypeName"].ToString();
+                diskModel.TotalCapacity = disks[i]["TotalCapacity"].ToString();
+                diskModel.AvailableCapacity = disks[i]["AvailableCapacity"].ToString();
+                diskModel.DiskStorageType = disks[i]["DiskStorageType"].ToString();
+                diskModel.DiskStorageAttribute = disks[i]["DiskStorageAttribute"].ToString();
+                diskModel.PictureCapacityPercent = disks[i]["PictureCapacityPercent"].ToString();
+                diskModel.RecordCapacityPercent = disks[i]["RecordCapacityPercent"].ToString();
+                diskModel.DiskFormatStatus = disks[i]["DiskFormatStatus"].ToString();
                 diskModels.Add(diskModel);
             }
             return diskModels;
@@ -1691,17 +1691,17 @@ namespace ToolCore
         private ObservableCollection<WIFIAccessModel> WIFIAccessModels(string steJson)
         {
             ObservableCollection<WIFIAccessModel> wIFIAccessModels = new ObservableCollection<WIFIAccessModel>();
-            var a = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
-            for (int i = 0; i < a.Count; i++)
+            var accessPoints = (JArray)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
+            for (int i = 0; i < accessPoints.Count; i++)
             {
                 WIFIAccessModel wIFIAccessModel = new WIFIAccessModel();
-                wIFIAccessModel.ID = a[i]["ID"].ToString();
-                wIFIAccessModel.SSID = a[i]["SSID"].ToString();
-                wIFIAccessModel.MACAddress = a[i]["MACAddress"].ToString();
-                wIFIAccessModel.SignalValue = a[i]["SignalValue"].ToString();
-                wIFIAccessModel.Authentication = a[i]["Authentication"].ToString();
-                wIFIAccessModel.EncryptType = a[i]["EncryptType"].ToString();
-                wIFIAccessModel.WirelessMode = a[i]["WirelessMode"].ToString();
+                wIFIAccessModel.ID = accessPoints[i]["ID"].ToString();
+                wIFIAccessModel.SSID = accessPoints[i]["SSID"].ToString();
+                wIFIAccessModel.MACAddress = accessPoints[i]["MACAddress"].ToString();
+                wIFIAccessModel.SignalValue = accessPoints[i]["SignalValue"].ToString();
+                wIFIAccessModel.Authentication = accessPoints[i]["Authentication"].ToString();
+                wIFIAccessModel.EncryptType = accessPoints[i]["EncryptType"].ToString();
+                wIFIAccessModel.WirelessMode = accessPoints[i]["WirelessMode"].ToString();
                 wIFIAccessModels.Add(wIFIAccessModel);
             }
             return wIFIAccessModels;
@@ -1714,11 +1714,11 @@ namespace ToolCore
         private WIFIAccessModel WIFIPIAccessModels(string steJson)
         {
             // A missing IPAddress or MACAddress throws to the caller, because no try is present.
-            var a = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
+            var reply = (JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(steJson);
             var wIFIAccessModel = new WIFIAccessModel();
-            if (a != null)
+            if (reply != null)
             {
-                wIFIAccessModel.MACAddress = a["IPAddress"]["MACAddress"].ToString();
+                wIFIAccessModel.MACAddress = reply["IPAddress"]["MACAddress"].ToString();
             }
             return wIFIAccessModel;
         }
