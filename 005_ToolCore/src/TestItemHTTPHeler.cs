@@ -1945,8 +1945,8 @@ namespace ToolCore
                 string strDevIP = System.Text.Encoding.UTF8.GetString(tagDeviceProbeConfigV2Exp.m_bytDevIP).Replace("\0", "");
                 string url = string.Format("http://{0}:80{1}", strDevIP, "/PTZ/1/Config");
                 string strjson1 = HttpRequestHelper.HttpGetRequest(url, userName, password, ContentType.applicationxml, GB2312Code);
-                string taa = strjson1;
-                string Rep = string.Format("<Speed>{0}</Speed>", Speed);
+                string newConfig = strjson1;
+                string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
                 // Speeds 1 to 10 are tried in order and the first one found is replaced. Every
                 // occurrence of that exact tag is replaced, not just one.
                 for (int nSpeed = 1; nSpeed <= 10; nSpeed++)
@@ -1954,13 +1954,13 @@ namespace ToolCore
                     string oldSpeed = string.Format("<Speed>{0}</Speed>", nSpeed);
                     if (strjson1.Contains(oldSpeed))
                     {
-                        taa = strjson1.Replace(oldSpeed, Rep);
+                        newConfig = strjson1.Replace(oldSpeed, newSpeedTag);
                         break;
                     }
                 }
 
                 //设置数据
-                string strxmlsource = HttpRequestHelper.HttpPostRequest(url, taa, userName, password, "PUT",
+                string strxmlsource = HttpRequestHelper.HttpPostRequest(url, newConfig, userName, password, "PUT",
                     ContentType.applicationxml, GB2312Code, 15000);
                 var data1 = from t in XDocument.Parse(strxmlsource).Descendants("ResponseStatus")
                             select new { statusCode = t.Element("statusCode").Value, };
@@ -3236,7 +3236,7 @@ namespace ToolCore
         public int ZWP2SetCUICommonConfig_PTZSpeed(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, int Speed)
         {
             int i = -1;
-            string ses = "";
+            string currentConfig = "";
             try
             {
                 string strjson1 = "";
@@ -3262,7 +3262,7 @@ namespace ToolCore
 
                 if (n >= 0)
                 {
-                    ses = strjson1.Substring(n);
+                    currentConfig = strjson1.Substring(n);
                 }
             }
             catch (Exception e)
@@ -3272,67 +3272,67 @@ namespace ToolCore
             try
             {
 
-                if (!string.IsNullOrEmpty(ses))
+                if (!string.IsNullOrEmpty(currentConfig))
                 {
-                    string taa = ses;
+                    string newConfig = currentConfig;
                     // Only an existing speed from 1 to 10 is replaced, and only its first matching
                     // value. If none matches, the configuration is sent back unchanged.
-                    if (taa.Contains("<Speed>1</Speed>"))
+                    if (newConfig.Contains("<Speed>1</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>1</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>1</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>2</Speed>"))
+                    else if (newConfig.Contains("<Speed>2</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>2</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>2</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>3</Speed>"))
+                    else if (newConfig.Contains("<Speed>3</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>3</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>3</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>4</Speed>"))
+                    else if (newConfig.Contains("<Speed>4</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>4</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>4</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>5</Speed>"))
+                    else if (newConfig.Contains("<Speed>5</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>5</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>5</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>6</Speed>"))
+                    else if (newConfig.Contains("<Speed>6</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>6</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>6</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>7</Speed>"))
+                    else if (newConfig.Contains("<Speed>7</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>7</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>7</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>8</Speed>"))
+                    else if (newConfig.Contains("<Speed>8</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>8</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>8</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>9</Speed>"))
+                    else if (newConfig.Contains("<Speed>9</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>9</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>9</Speed>", newSpeedTag);
                     }
-                    else if (taa.Contains("<Speed>10</Speed>"))
+                    else if (newConfig.Contains("<Speed>10</Speed>"))
                     {
-                        string Rep = string.Format("<Speed>{0}</Speed>", Speed);
-                        taa = taa.Replace("<Speed>10</Speed>", Rep);
+                        string newSpeedTag = string.Format("<Speed>{0}</Speed>", Speed);
+                        newConfig = newConfig.Replace("<Speed>10</Speed>", newSpeedTag);
                     }
 
                     // The header labels the body as JSON although it is the XML read above.
                     string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                      "Content-Length:{2}{1}" +
                      "Content-Type:application/json{1}{1}" +
-                     "{3}", "/PTZ/1/Config", "\r\n", taa.Length, taa);
+                     "{3}", "/PTZ/1/Config", "\r\n", newConfig.Length, newConfig);
 
                     string cdata = "";
                     int datacount = 0;
