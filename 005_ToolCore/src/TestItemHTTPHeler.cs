@@ -4072,7 +4072,7 @@ namespace ToolCore
                 string strjson1 = HttpRequestHelper.HttpGetRequest(url1, userName, password, ContentType.applicationxml, GB2312Code);
 
                 string strxmlsource1 = strjson1;
-                string RRdata = string.Format("<AudioInVolume>{0}</AudioInVolume>", Volume);
+                string newVolumeTag = string.Format("<AudioInVolume>{0}</AudioInVolume>", Volume);
                 if (strjson1.Contains("<AudioInVolume>"))
                 {
                     int nIndex = strjson1.IndexOf("<AudioInVolume>");
@@ -4080,22 +4080,22 @@ namespace ToolCore
                     // recover the current volume. For example, "<AudioInVolume>7</..." yields "7"
                     // and "<AudioInVolume>45<..." yields "45". A three-digit value keeps all three
                     // characters.
-                    string A3 = strjson1.Substring(nIndex + 15, 3);
-                    if (A3[1] == '<')
+                    string currentVolume = strjson1.Substring(nIndex + 15, 3);
+                    if (currentVolume[1] == '<')
                     {
-                        A3 = A3.Substring(0, 1);
+                        currentVolume = currentVolume.Substring(0, 1);
                     }
-                    else if (A3[2] == '<')
+                    else if (currentVolume[2] == '<')
                     {
-                        A3 = A3.Substring(0, 2);
+                        currentVolume = currentVolume.Substring(0, 2);
                     }
 
-                    string ReStr = "<AudioInVolume>" + A3 + "</AudioInVolume>";
+                    string currentVolumeTag = "<AudioInVolume>" + currentVolume + "</AudioInVolume>";
                     // The value is replaced only when the rebuilt tag matches the reply exactly.
                     // Otherwise the unchanged configuration is sent back.
-                    if (strjson1.Contains(ReStr))
+                    if (strjson1.Contains(currentVolumeTag))
                     {
-                        strxmlsource1 = strjson1.Replace(ReStr, RRdata);
+                        strxmlsource1 = strjson1.Replace(currentVolumeTag, newVolumeTag);
                     }
                 }
 
@@ -4126,7 +4126,7 @@ namespace ToolCore
         public int ZWP2SetCUICommonConfig_Audio(tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp, int Volume)
         {
             int i = -1;
-            string ses = "";
+            string currentConfig = "";
             try
             {
                 string strjson1 = "";
@@ -4149,7 +4149,7 @@ namespace ToolCore
 
                 if (n >= 0)
                 {
-                    ses = strjson1.Substring(n);
+                    currentConfig = strjson1.Substring(n);
                 }
             }
             catch (Exception e)
@@ -4158,36 +4158,36 @@ namespace ToolCore
             }
             try
             {
-                string taa = ses;
-                if (!string.IsNullOrEmpty(ses))
+                string newConfig = currentConfig;
+                if (!string.IsNullOrEmpty(currentConfig))
                 {
-                    string RRdata = string.Format("<AudioInVolume>{0}</AudioInVolume>", Volume);
-                    if (taa.Contains("<AudioInVolume>"))
+                    string newVolumeTag = string.Format("<AudioInVolume>{0}</AudioInVolume>", Volume);
+                    if (newConfig.Contains("<AudioInVolume>"))
                     {
-                        int nIndex = taa.IndexOf("<AudioInVolume>");
+                        int nIndex = newConfig.IndexOf("<AudioInVolume>");
                         // Substring throws when fewer than three characters follow the tag. The
                         // outer catch then logs it and -1 is returned.
-                        string A3 = taa.Substring(nIndex + 15, 3);
-                        if (A3[1] == '<')
+                        string currentVolume = newConfig.Substring(nIndex + 15, 3);
+                        if (currentVolume[1] == '<')
                         {
-                            A3 = A3.Substring(0, 1);
+                            currentVolume = currentVolume.Substring(0, 1);
                         }
-                        else if (A3[2] == '<')
+                        else if (currentVolume[2] == '<')
                         {
-                            A3 = A3.Substring(0, 2);
+                            currentVolume = currentVolume.Substring(0, 2);
                         }
 
-                        string ReStr = "<AudioInVolume>" + A3 + "</AudioInVolume>";
-                        if (taa.Contains(ReStr))
+                        string currentVolumeTag = "<AudioInVolume>" + currentVolume + "</AudioInVolume>";
+                        if (newConfig.Contains(currentVolumeTag))
                         {
-                            taa = taa.Replace(ReStr, RRdata);
+                            newConfig = newConfig.Replace(currentVolumeTag, newVolumeTag);
                         }
                     }
 
                     string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                      "Content-Length:{2}{1}" +
                      "Content-Type:application/json{1}{1}" +
-                     "{3}", "/Streams/AudioStream", "\r\n", taa.Length, taa);
+                     "{3}", "/Streams/AudioStream", "\r\n", newConfig.Length, newConfig);
 
                     string cdata = "";
                     int datacount = 0;
