@@ -3405,27 +3405,27 @@ namespace ToolCore
 
                 // Item numbers 00000048 to 00000051 each select one algorithm tag to enable. Any
                 // other item enables ANIMAL by default.
-                string ANIMAL = "<ANIMAL>true</ANIMAL>";
+                string algoTag = "<ANIMAL>true</ANIMAL>";
                 switch (testitemModel.NO)
                 {
                     case "00000048":
                         {
-                            ANIMAL = "<FACE>true</FACE>";
+                            algoTag = "<FACE>true</FACE>";
                             break;
                         }
                     case "00000049":
                         {
-                            ANIMAL = "<TUMBLE>true</TUMBLE>";
+                            algoTag = "<TUMBLE>true</TUMBLE>";
                             break;
                         }
                     case "00000050":
                         {
-                            ANIMAL = "<ANIMAL>true</ANIMAL>";
+                            algoTag = "<ANIMAL>true</ANIMAL>";
                             break;
                         }
                     case "00000051":
                         {
-                            ANIMAL = "<FLAME>true</FLAME>";
+                            algoTag = "<FLAME>true</FLAME>";
                             break;
                         }
                     default:
@@ -3437,7 +3437,7 @@ namespace ToolCore
                 // The target path travels Base64-encoded inside the AlgoCustom envelope. The
                 // device forwards the inner XML to that path.
                 string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoEnableConfig");
-                string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoEnableConfig>" + ANIMAL + "</AlgoEnableConfig></AlgoCustomXml></AlgoCustom>";
+                string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoEnableConfig>" + algoTag + "</AlgoEnableConfig></AlgoCustomXml></AlgoCustom>";
                 success = false;
                 XDocument strxmlsource1 = XDocument.Parse(HttpRequestHelper.HttpPostRequest(url, strxmlsource, userName, password,
                   "PUT", ContentType.applicationxml, "UTF8", 15000));
