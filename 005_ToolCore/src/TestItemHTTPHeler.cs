@@ -3538,14 +3538,14 @@ namespace ToolCore
 
                 Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                var satrjson = Encoding.ASCII.GetString(replyBytes);
+                var reply = Encoding.ASCII.GetString(replyBytes);
 
-                int n = satrjson.IndexOf("<?xml");
+                int n = reply.IndexOf("<?xml");
 
                 if (n >= 0)
                 {
-                    string ststrxmlsource = satrjson.Substring(n);
-                    XDocument strxmlsource1 = XDocument.Parse(ststrxmlsource);
+                    string replyXml = reply.Substring(n);
+                    XDocument strxmlsource1 = XDocument.Parse(replyXml);
 
                     var data1 = from t in strxmlsource1.Descendants("ResponseStatus")
                                 select new { statusCode = t.Element("statusCode").Value, };
@@ -3592,7 +3592,7 @@ namespace ToolCore
                         "Content-Type:application/json{1}{1}" +
                         "{3}", "/System/AlgoCustom", "\r\n", strxmlsource.Length, strxmlsource);
 
-                string satrjson = "";
+                string reply = "";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
                 ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length, out ppOutData, out datacount);
@@ -3603,14 +3603,14 @@ namespace ToolCore
 
                 Marshal.Copy(ppOutData, replyBytes, 0, datacount);
 
-                satrjson = Encoding.ASCII.GetString(replyBytes);
+                reply = Encoding.ASCII.GetString(replyBytes);
 
-                int n = satrjson.IndexOf("<?xml");
+                int n = reply.IndexOf("<?xml");
 
                 if (n >= 0)
                 {
-                    string ststrxmlsource = satrjson.Substring(n);
-                    XDocument strxmlsource1 = XDocument.Parse(ststrxmlsource);
+                    string replyXml = reply.Substring(n);
+                    XDocument strxmlsource1 = XDocument.Parse(replyXml);
 
                     var data1 = from t in strxmlsource1.Descendants("ResponseStatus")
                                 select new { statusCode = t.Element("statusCode").Value, };
