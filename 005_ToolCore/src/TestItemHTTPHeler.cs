@@ -2720,7 +2720,7 @@ namespace ToolCore
                 //设置数据
                 string data = "";
 
-                string strxmlsource = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
+                string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                     "Content-Length:{2}{1}" +
                     "application/json{1}{1}" +
                     "{3}", "/System/FactoryDefault", "\r\n", data.Length, data);
@@ -2728,7 +2728,7 @@ namespace ToolCore
                 string strjson = "";
                 IntPtr ppOutData = new IntPtr(-1);
                 int datacount = 0;
-                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, strxmlsource, strxmlsource.Length + 1, out ppOutData, out datacount);
+                ZWP2PVNClient_TransferCGICommand(tagDeviceProbeConfigV2Exp.hUser, request, request.Length + 1, out ppOutData, out datacount);
 
 
                 byte[] replyBytes = new byte[datacount];
