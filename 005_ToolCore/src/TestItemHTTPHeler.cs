@@ -2508,10 +2508,10 @@ namespace ToolCore
         {
             DeviceInfoHttp deviceInfo = new DeviceInfoHttp();
 
-            var CapApp = XDocument.Parse(strjson);
+            var deviceInfoXml = XDocument.Parse(strjson);
             try
             {
-                var data = from t in CapApp.Descendants("DeviceInfo")
+                var data = from t in deviceInfoXml.Descendants("DeviceInfo")
                            select new
                            {
                                DeviceName = t.Element("DeviceName").Value,
@@ -2555,15 +2555,15 @@ namespace ToolCore
             {
 
 
-                var products = from t in CapApp.Descendants("DeviceInfo")
+                var boardIds = from t in deviceInfoXml.Descendants("DeviceInfo")
                                select new
                                {
                                    BoardId = t.Element("BoardId").Value,
                                };
-                if (products != null)
+                if (boardIds != null)
                 {
 
-                    foreach (var element in products)
+                    foreach (var element in boardIds)
                     {
                         deviceInfo.BoardID = element.BoardId;
 
@@ -2578,16 +2578,16 @@ namespace ToolCore
             {
 
 
-                var udids = from t in CapApp.Descendants("DeviceInfo")
+                var mcuVersions = from t in deviceInfoXml.Descendants("DeviceInfo")
                             select new
                             {
                                 MCUVersion = t.Element("MCUVersion").Value,
                             };
 
-                if (udids != null)
+                if (mcuVersions != null)
                 {
 
-                    foreach (var element in udids)
+                    foreach (var element in mcuVersions)
                     {
                         deviceInfo.HardWareVersion = element.MCUVersion;
                         break;
@@ -2615,12 +2615,12 @@ namespace ToolCore
                 if (!string.IsNullOrEmpty(strjson))
                 {
                     var data = XDocument.Parse(strjson);
-                    var urls = from t in data.Descendants("P2P")
+                    var p2pEntries = from t in data.Descendants("P2P")
                                select new { Enable = t.Element("Enable").Value, UUID = t.Element("UUID").Value, Status = t.Element("Status").Value, };
 
-                    if (urls != null)
+                    if (p2pEntries != null)
                     {
-                        foreach (var element in urls)
+                        foreach (var element in p2pEntries)
                         {
                             sUID = element.UUID;
                             break;
@@ -3795,12 +3795,12 @@ namespace ToolCore
         {
             DeviceCapA deviceCap = new DeviceCapA();
 
-            XDocument CapApp = XDocument.Parse(strjson);
+            XDocument capXml = XDocument.Parse(strjson);
             try
             {
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    // Each capability is read in its own try block, so one missing
@@ -3835,7 +3835,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    INTCloudStorageSupport = t.Element("FunctionList").Element("INTCloudStorage").Element("Support").Value,
@@ -3867,7 +3867,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    DeviceShared = t.Element("FunctionList").Element("DeviceShared").Value,
@@ -3897,7 +3897,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    // Push is a presence flag: "1" if the element exists at all,
@@ -3929,7 +3929,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    V = t.Element("FunctionList").Element("Protocol").Element("P6SMessageV2").Element("Support").Value,
@@ -3961,7 +3961,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    V = t.Element("FunctionList").Element("Protocol").Element("P6SOperations").Element("Support").Value,
@@ -3992,7 +3992,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    V = t.Element("FunctionList").Element("AlgorithmWarehouse").Value,
@@ -4023,7 +4023,7 @@ namespace ToolCore
 
                 try
                 {
-                    var data = from t in CapApp.Descendants("Device")
+                    var data = from t in capXml.Descendants("Device")
                                select new
                                {
                                    CloudStorageMaxChannel = t.Element("FunctionList").Element("CloudStorage").Element("MaxChannel").Value,
