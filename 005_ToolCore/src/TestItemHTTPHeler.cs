@@ -3137,9 +3137,9 @@ namespace ToolCore
 
                     // The resolution defaults to 1920x1080 whenever a field is missing, zero or
                     // not an integer. Only the first StreamConfig is used.
-                    int Uiws = 1920;
-                    int Uiy = 1080;
-                    var tcp = from t in XDocument.Parse(strjson).Descendants("StreamConfig")
+                    int width = 1920;
+                    int height = 1080;
+                    var streamConfigs = from t in XDocument.Parse(strjson).Descendants("StreamConfig")
                               select new
                               {
                                   // The element name "ResolutionHeigth" must match the device's
@@ -3149,21 +3149,21 @@ namespace ToolCore
                               };
 
 
-                    if (tcp != null)
+                    if (streamConfigs != null)
                     {
-                        foreach (var t in tcp)
+                        foreach (var t in streamConfigs)
                         {
-                            int _ws = 1920;
-                            int _ys = 1080;
-                            int.TryParse(t.ws, out _ws);
-                            int.TryParse(t.ys, out _ys);
-                            if (_ws > 0)
+                            int parsedWidth;
+                            int parsedHeight;
+                            int.TryParse(t.ws, out parsedWidth);
+                            int.TryParse(t.ys, out parsedHeight);
+                            if (parsedWidth > 0)
                             {
-                                Uiws = _ws;
+                                width = parsedWidth;
                             }
-                            if (_ys > 0) { Uiy = _ys; }
-                            tagDeviceProbeConfigV2Exp.uiResolutionWidth = Uiws;
-                            tagDeviceProbeConfigV2Exp.uiResolutionHeight = Uiy;
+                            if (parsedHeight > 0) { height = parsedHeight; }
+                            tagDeviceProbeConfigV2Exp.uiResolutionWidth = width;
+                            tagDeviceProbeConfigV2Exp.uiResolutionHeight = height;
                             break;
 
 
@@ -3194,9 +3194,9 @@ namespace ToolCore
                 string strjson = HttpRequestHelper.HttpGetRequest(string.Format("http://{0}:80{1}{2}", strDevIP, "/Streams/1/", StreamID), userName, password, ContentType.octetstream, GB2312Code);
 
 
-                int Uiws = 1920;
-                int Uiy = 1080;
-                var tcp = XDocument.Parse(strjson).Descendants("StreamConfig")
+                int width = 1920;
+                int height = 1080;
+                var streamConfigs = XDocument.Parse(strjson).Descendants("StreamConfig")
                           .Select(t => new
                           {
                               ws = t.Element("ResolutionWidth").Value,
@@ -3204,21 +3204,21 @@ namespace ToolCore
                           });
 
 
-                if (tcp != null)
+                if (streamConfigs != null)
                 {
-                    foreach (var t in tcp)
+                    foreach (var t in streamConfigs)
                     {
-                        int _ws = 1920;
-                        int _ys = 1080;
-                        int.TryParse(t.ws, out _ws);
-                        int.TryParse(t.ys, out _ys);
-                        if (_ws > 0)
+                        int parsedWidth;
+                        int parsedHeight;
+                        int.TryParse(t.ws, out parsedWidth);
+                        int.TryParse(t.ys, out parsedHeight);
+                        if (parsedWidth > 0)
                         {
-                            Uiws = _ws;
+                            width = parsedWidth;
                         }
-                        if (_ys > 0) { Uiy = _ys; }
-                        tagDeviceProbeConfigV2Exp.uiResolutionWidth = Uiws;
-                        tagDeviceProbeConfigV2Exp.uiResolutionHeight = Uiy;
+                        if (parsedHeight > 0) { height = parsedHeight; }
+                        tagDeviceProbeConfigV2Exp.uiResolutionWidth = width;
+                        tagDeviceProbeConfigV2Exp.uiResolutionHeight = height;
                         break;
                     }
                 }
