@@ -950,8 +950,7 @@ namespace ToolCore
             {
                 data["Param1"] = (int)testitemModel.Parameter1;
             }
-            string dataStr = Newtonsoft.Json.JsonConvert.SerializeObject(data);
-            return dataStr;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(data);
         }
 
 
@@ -1462,8 +1461,7 @@ namespace ToolCore
                 data["Param1"] = testitemModel.Parameter1;
             }
 
-            string dataStr = Newtonsoft.Json.JsonConvert.SerializeObject(data);
-            return dataStr;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(data);
         }
 
         /// <summary>
