@@ -32,7 +32,7 @@ namespace ToolModels
         /// <summary>
         /// Nullable so a three-state checkbox can bind to it; starts at false, not null.
         /// </summary>
-        private bool? isDefaultImage1 = false;
+        private bool? _isDefaultImage = false;
 
 
 
@@ -57,7 +57,7 @@ namespace ToolModels
         /// <summary>
         /// Shortened accessor form of the same Set pattern used by the other properties.
         /// </summary>
-        public bool? isDefaultImage { set => Set(ref isDefaultImage1, value); get => isDefaultImage1; }
+        public bool? isDefaultImage { set => Set(ref _isDefaultImage, value); get => _isDefaultImage; }
 
         public string channelCountSet
         {
