@@ -31,10 +31,9 @@ namespace WpfAppTestTool
             INI.reFilePathS();
 
             Process process = Process.GetCurrentProcess();
-            string name = process.ProcessName;
             // Named after the process, so a second copy finds it existing and kills itself before
             // any window opens; the field keeps it from being collected.
-            _mutex = new Mutex(true, name, out _createdNew);
+            _mutex = new Mutex(true, process.ProcessName, out _createdNew);
             if (!_createdNew)
             {
                 MessageBox.Show(LangHelper.GetResource("WpfAppTestTool_WorkitemControl_cs_1"), "", MessageBoxButton.OK);
