@@ -68,7 +68,7 @@ namespace WpfAppTestTool
         {
             if (Locator.Main.UserModel == null)
                 Locator.Main.UserModel = new UserModel();
-            Locator.Main.UserModel.Rank = 4;
+            Locator.Main.UserModel.Rank = Rank1.Production;
             if (Locator.Main.ClassAppConfig.DevType == 2) { WinPrompt.ShowCenter(LangHelper.GetResource("WpfAppTestTool_WindowUser_xml_5"), true); }
             this.DialogResult = true;
         }
