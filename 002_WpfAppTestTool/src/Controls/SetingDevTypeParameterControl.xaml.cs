@@ -34,8 +34,8 @@ namespace WpfAppTestTool.Controls
             {
                 // The cast yields null for any other item type, and that null is still passed on
                 // to the view model.
-                ParameterFromDevTypeMGModel Test = e.AddedItems[0] as ParameterFromDevTypeMGModel;
-                Locator.ParameterFromDevTypeMGView.GetParameterFromDevTypeMGModelOne(Test);
+                ParameterFromDevTypeMGModel parameterModel = e.AddedItems[0] as ParameterFromDevTypeMGModel;
+                Locator.ParameterFromDevTypeMGView.GetParameterFromDevTypeMGModelOne(parameterModel);
             }
         }
 
@@ -47,12 +47,12 @@ namespace WpfAppTestTool.Controls
         {
            Locator.ParameterFromDevTypeMGView.GetDeviceTypeInfoModellList();
 
-            WindowDevTypeInfo w = new WindowDevTypeInfo();
-            if (w.ShowDialog() == true)
+            WindowDevTypeInfo devTypeWindow = new WindowDevTypeInfo();
+            if (devTypeWindow.ShowDialog() == true)
             {
                 // Runs only when the dialog returns true; a cancelled or closed dialog leaves the
                 // current parameter set untouched.
-                Locator.ParameterFromDevTypeMGView.deviceTypeInfoModel=w.deviceTypeInfoModel;
+                Locator.ParameterFromDevTypeMGView.deviceTypeInfoModel=devTypeWindow.deviceTypeInfoModel;
                 // Replaces any parameter set being edited, so unsaved changes to the previous one
                 // are dropped.
                 Locator.ParameterFromDevTypeMGView.parameterFromDevTypeMGModel = new ParameterFromDevTypeMGModel();
