@@ -85,8 +85,7 @@ namespace WpfAppTestTool.Controls
 
         private void ButtonEx_Click(object sender, RoutedEventArgs e)
         {
-            var path =INI.HelpFilePath;
-            System.Diagnostics.Process.Start("explorer.exe", path);
+            System.Diagnostics.Process.Start("explorer.exe", INI.HelpFilePath);
         }
 
         private void text_NewVersion_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
