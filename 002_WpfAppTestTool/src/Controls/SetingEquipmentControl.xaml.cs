@@ -28,8 +28,8 @@ namespace WpfAppTestTool.Controls
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                var m = e.AddedItems[0] as EquipmentModel;
-                Locator.SetEquipment.OnselectedChangedCommand(m);
+                var equipment = e.AddedItems[0] as EquipmentModel;
+                Locator.SetEquipment.OnselectedChangedCommand(equipment);
                 // Pushes the view model's current equipment type back into the combo box. This can
                 // raise ComboBox_SelectionChanged and run a query for that type.
                 cb_EquipmentTypesModels.SelectedItem = Locator.SetEquipment.CurEquipmentTypesModel;
@@ -39,8 +39,8 @@ namespace WpfAppTestTool.Controls
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                var m = e.AddedItems[0] as EquipmentType;
-                Locator.SetEquipment.OnqueryComman(m);
+                var equipmentType = e.AddedItems[0] as EquipmentType;
+                Locator.SetEquipment.OnqueryComman(equipmentType);
             }
         }
     }
