@@ -33,16 +33,16 @@ namespace WpfAppTestTool.Controls
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                var m = e.AddedItems[0] as TestitemModel;
-                Locator.SetTestitem.OnselectedChangedCommand(m);
+                var testitem = e.AddedItems[0] as TestitemModel;
+                Locator.SetTestitem.OnselectedChangedCommand(testitem);
             }
         }
         private void ComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                var m = e.AddedItems[0] as EquipmentType;
-                Locator.SetTestitem.OnqueryComman(m);
+                var equipmentType = e.AddedItems[0] as EquipmentType;
+                Locator.SetTestitem.OnqueryComman(equipmentType);
             }
         }
         private void ButtonEx_Click(object sender, RoutedEventArgs e)
@@ -86,9 +86,8 @@ namespace WpfAppTestTool.Controls
                     int ByesLength = (int)Math.Ceiling(TestitemModels.Count / 2000d);
                     //表格流写入器  
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(sfd.FileName, false, Encoding.Default, ByteCount * ByesLength);
-                    string titles = ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_3");
 
-                    writer.WriteLine(titles);
+                    writer.WriteLine(ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_3"));
                     // A blank line separates the header from the data rows.
                     writer.WriteLine();
                     if (TestitemModels != null)
@@ -114,8 +113,7 @@ namespace WpfAppTestTool.Controls
             catch (Exception ex)
             {
                 ToolCore.Logger.Error(ex, "SetingTestitemControl");
-                string msg = ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_5");
-                MessageBoxShowOKButton(msg);
+                MessageBoxShowOKButton(ToolCore.LangHelper.GetResource("WpfAppTestTool_SetingTestitem_cs_5"));
             }
         }
         #region Method
