@@ -44,7 +44,7 @@ namespace WpfAppTestTool.Controls
             // TextBox_LostFocus.
             if (testitemModel != null && testitemModel.NO != "00000033")
             {
-                float result = testitemModel.Parameter1;
+                float result;
                 float.TryParse(txb.Text, out result);
                 //判断
                 if (result < testitemModel.Parameter1Min)
@@ -67,10 +67,9 @@ namespace WpfAppTestTool.Controls
             {
                 if (testitemModel.NO != "00000033")
                 {
-                    float result = testitemModel.Parameter1;
-                    // float.TryParse writes 0 on failure, so the earlier assignment from
-                    // Parameter1 is lost. Text that cannot be parsed becomes 0 and is then
-                    // clamped, which gives Parameter1Min whenever that is above 0.
+                    float result;
+                    // float.TryParse writes 0 on failure. Text that cannot be parsed becomes 0
+                    // and is then clamped, which gives Parameter1Min whenever that is above 0.
                     float.TryParse(txb.Text, out result);
                     //判断
                     if (result < testitemModel.Parameter1Min)
@@ -90,7 +89,7 @@ namespace WpfAppTestTool.Controls
                     // Item "00000033" is clamped to one tenth of its stored limits. With
                     // Parameter1Min 0 and Parameter1Max 50 the accepted range is 0 to 5, so typing
                     // 7 gives 5.
-                    float result = testitemModel.Parameter1;
+                    float result;
                     float.TryParse(txb.Text, out result);
                     //判断
                     if (result < testitemModel.Parameter1Min / 10f)
@@ -119,7 +118,7 @@ namespace WpfAppTestTool.Controls
             var testitemModel = txb?.DataContext as TestitemModel;
             if (testitemModel != null)
             {
-                int result = testitemModel.Parameter2;
+                int result;
                 // A failed parse writes 0 here too, so an empty box falls to Parameter2Min, or to
                 // 5 for item "00000030". Only the text is rewritten; Parameter2 changes only
                 // through the binding.
@@ -201,13 +200,13 @@ namespace WpfAppTestTool.Controls
                     // The selection is cleared first so that, when no entry matches the loaded
                     // equipment ID, no stale choice from the previous file stays selected.
                     this.cb_EquipmentType.SelectedItem = null;
-                    foreach (var se in Locator.SetWorkitem.EquipmentTypeCollection)
+                    foreach (var equipment in Locator.SetWorkitem.EquipmentTypeCollection)
                     {
                         // CurEquipmentModel is read without a null check, so DecodeXML must have
                         // set it before this loop runs.
-                        if (Locator.SetWorkitem.CurEquipmentModel.ID == se.ID)
+                        if (Locator.SetWorkitem.CurEquipmentModel.ID == equipment.ID)
                         {
-                            this.cb_EquipmentType.SelectedItem = se;
+                            this.cb_EquipmentType.SelectedItem = equipment;
                             break;
                         }
                     }
@@ -367,13 +366,13 @@ namespace WpfAppTestTool.Controls
                 this.tb_WorkFile.Text = "";
                 if (Locator.SetWorkitem.CurEquipmentModel != null && Locator.SetWorkitem.EquipmentTypeCollection != null)
                 {
-                    foreach (var se in Locator.SetWorkitem.EquipmentTypeCollection)
+                    foreach (var equipment in Locator.SetWorkitem.EquipmentTypeCollection)
                     {
                         // Matching here is by StrType, while the file import matches by ID. Two
                         // types sharing a StrType resolve to the first one in the list.
-                        if (Locator.SetWorkitem.CurEquipmentModel.StrType == se.StrType)
+                        if (Locator.SetWorkitem.CurEquipmentModel.StrType == equipment.StrType)
                         {
-                            this.cb_EquipmentType.SelectedItem = se;
+                            this.cb_EquipmentType.SelectedItem = equipment;
                             break;
                         }
                     }
