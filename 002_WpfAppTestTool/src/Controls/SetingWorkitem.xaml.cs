@@ -65,7 +65,7 @@ namespace WpfAppTestTool.Controls
             TestitemModel testitemModel = textBox.DataContext as TestitemModel;
             if (testitemModel != null && testitemModel.NO != "00000033")
             {
-                float volt = testitemModel.Parameter1;
+                float volt;
 
                 float.TryParse(textBox.Text, out volt);
                 if (volt < testitemModel.Parameter1Min)
@@ -119,9 +119,9 @@ namespace WpfAppTestTool.Controls
                 }
                 else if (testitemModel.NO != "00000033")
                 {
-                    // On a failed parse TryParse sets volt to 0, not to the current Parameter1.
+                    // On a failed parse TryParse sets volt to 0.
                     // That 0 is then clamped to Parameter1Min if Min is greater than 0.
-                    float volt = testitemModel.Parameter1;
+                    float volt;
 
                     float.TryParse(textBox.Text, out volt);
                     if (volt < testitemModel.Parameter1Min)
@@ -142,7 +142,7 @@ namespace WpfAppTestTool.Controls
                     // Item 00000033 keeps its limits ten times larger than the shown value, so
                     // both bounds are divided by 10 here. For example, a Min of 5 and a Max of 120
                     // allow 0.5 to 12.0.
-                    float volt = testitemModel.Parameter1;
+                    float volt;
 
                     float.TryParse(textBox.Text, out volt);
                     if (volt < testitemModel.Parameter1Min / 10f)
@@ -183,7 +183,7 @@ namespace WpfAppTestTool.Controls
             TestitemModel testitemModel = textBox.DataContext as TestitemModel;
             if (testitemModel != null)
             {
-                int day = testitemModel.Parameter2;
+                int day;
                 // A failed parse sets day to 0, and the Min/Max clamp then decides the result.
                 int.TryParse(textBox.Text, out day);
                 if (day < testitemModel.Parameter2Min)
@@ -555,8 +555,7 @@ namespace WpfAppTestTool.Controls
                                 {
                                     var bitmapImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
 
-                                    var imgFormat = bitmapImage.Format;
-                                    formatBitsPerPixel = imgFormat.BitsPerPixel;
+                                    formatBitsPerPixel = bitmapImage.Format.BitsPerPixel;
                                     switch (formatBitsPerPixel)
                                     {
                                         case 16:
@@ -598,8 +597,7 @@ namespace WpfAppTestTool.Controls
                             {
                                 var bitmapImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(dialog.FileName, UriKind.RelativeOrAbsolute));
 
-                                var imgFormat = bitmapImage.Format;
-                                formatBitsPerPixel = imgFormat.BitsPerPixel;
+                                formatBitsPerPixel = bitmapImage.Format.BitsPerPixel;
                                 switch (formatBitsPerPixel)
                                 {
                                     case 16:
@@ -741,10 +739,10 @@ namespace WpfAppTestTool.Controls
             WindowParameterSet windowParameterSet = new WindowParameterSet();
             windowParameterSet.SetWindowInfo(typeSet);
             windowParameterSet.ShowDialog();
-            string GPfilePath = INI.newDetectDirTemp + @"\" + INI.PrintTemplate;
-            if (File.Exists(GPfilePath))
+            string printTemplatePath = INI.newDetectDirTemp + @"\" + INI.PrintTemplate;
+            if (File.Exists(printTemplatePath))
             {
-                testitemModel.FileName = GPfilePath;
+                testitemModel.FileName = printTemplatePath;
                 testitemModel.IsCheck = true;
             }
             else
