@@ -242,7 +242,7 @@ namespace WpfAppTestTool.Controls
             {
                 // Rank 2 and above hides the test item, equipment and general parameter tabs; work
                 // items stay available.
-                if (Locator.Main.UserModel.Rank >= 2)
+                if (Locator.Main.UserModel.Rank >= ToolCore.Rank1.Standard2)
                 {
                     CollapsedToolControls(true);
                 }
