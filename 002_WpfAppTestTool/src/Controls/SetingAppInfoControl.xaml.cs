@@ -25,7 +25,7 @@ namespace WpfAppTestTool.Controls {
 
 
     private void UserControl_Loaded(object sender, RoutedEventArgs e) {
-      if (Locator.Main.UserModel.Rank >= 4) {
+      if (Locator.Main.UserModel.Rank >= Rank1.Production) {
         this.CollapsedToolControls(true);
       } else {
         this.CollapsedToolControls(false);
