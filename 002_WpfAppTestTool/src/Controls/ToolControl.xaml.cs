@@ -234,7 +234,7 @@ namespace WpfAppTestTool.Controls
             {
                 // Rank 4 may only view, so the editing tabs are hidden and the view falls to tab
                 // 5.
-                if (this.Locator.Main.UserModel.Rank == 4)//当等级为4时不可编辑,设置只允许查看
+                if (this.Locator.Main.UserModel.Rank == Rank1.Production)//当等级为4时不可编辑,设置只允许查看
                 {
                     btx_Tool02.Visibility = Visibility.Collapsed;
                     btx_Tool03.Visibility = Visibility.Collapsed;
@@ -253,7 +253,7 @@ namespace WpfAppTestTool.Controls
                 }
                 // Needs both the file-server setting "1" and rank 1 or 2; for example rank 3 never
                 // sees tab 8.
-                if (Locator.Main.ClassAppConfig.isFileSvr == "1"&& Locator.Main.UserModel.Rank <3 )
+                if (Locator.Main.ClassAppConfig.isFileSvr == "1"&& Locator.Main.UserModel.Rank < Rank1.Familiar )
                 {
                     this.btx_Tool08.Visibility = Visibility.Visible;
                 }
