@@ -115,9 +115,9 @@ namespace WpfAppTestTool.Controls
                         this.bt_Update.IsEnabled = true;
                     }
                 }
-                else if (Locator.Main.UserModel.Rank == 2)//操作员，可以修改用户
+                else if (Locator.Main.UserModel.Rank == Rank1.Standard2)//操作员，可以修改用户
                 {
-                    if (_userModel.Rank <= 2)//操作员,操作员没有修改用户的权限
+                    if (_userModel.Rank <= Rank1.Standard2)//操作员,操作员没有修改用户的权限
                     {
                         this.bt_Del.IsEnabled = false;
                         this.bt_Add.IsEnabled = false;
