@@ -204,9 +204,9 @@ namespace WpfAppTestTool.Controls
             string key;
             switch (value is int n ? n : 0)
             {
-                case 1: key = "Bt_Key1"; break;
-                case 2: case 4: key = "Bt_Key2"; break;
-                case 3: case 5: key = "Bt_Key3"; break;
+                case (int)LogType.Start: key = "Bt_Key1"; break;
+                case (int)LogType.Ftpinfo: case (int)LogType.Pass: key = "Bt_Key2"; break;
+                case (int)LogType.Warn: case (int)LogType.Error: key = "Bt_Key3"; break;
                 default: key = "Text_Key1"; break;
             }
             return Application.Current.TryFindResource(key) as Brush ?? Brushes.Black;
