@@ -59,8 +59,7 @@ namespace WpfAppTestTool.Controls
             var _Sender = sender as ButtonEx;
             if (_Sender != null)
             {
-                string _SenderName = _Sender.Name;
-                switch (_SenderName)
+                switch (_Sender.Name)
                 {
                     case "btc_min":
                         {
@@ -199,10 +198,10 @@ namespace WpfAppTestTool.Controls
         /// <summary>
         /// 打开MessageBox
         /// </summary>
-        /// <param name="str"></param>
-        private void MessageboxShow(string str)
+        /// <param name="message"></param>
+        private void MessageboxShow(string message)
         {
-            WinPrompt.ShowCenter(str, true);
+            WinPrompt.ShowCenter(message, true);
         }
 
 
