@@ -39,8 +39,7 @@ namespace WpfAppTestTool.Controls
             var _Sender = sender as ButtonEx;
             if (_Sender != null)
             {
-                string _SenderName = _Sender.Name;
-                switch (_SenderName)
+                switch (_Sender.Name)
                 {
                     case "btc_min":
                         {
