@@ -83,18 +83,18 @@ namespace WpfAppTestTool.Controls
                 return;
             }
             string Path="";
-            string[] arrstr;
+            string[] urlParts;
             string FTPURL = tb_FTP.Text;
             if (FTPURL.Length >= 4 && FTPURL.Substring(FTPURL.Length-4) == ".bin")
             {
-                arrstr= FTPURL.Split('\\','/');
-                Path = INI.UpgradePath + "\\" +arrstr[arrstr.Length-1];
+                urlParts= FTPURL.Split('\\','/');
+                Path = INI.UpgradePath + "\\" +urlParts[urlParts.Length-1];
                 if (DownloadFile(FTPURL, Path, tb_User.Text, tb_PsswShow.Text))
                 {
                     INI.WriteIni("Upgrade", "FTPURL", FTPURL, INI.WpfAppTestToolConfig);
                     INI.WriteIni("Upgrade", "FTPUser", tb_User.Text, INI.WpfAppTestToolConfig);
                     INI.WriteIni("Upgrade", "FTPPssw", tb_PsswShow.Text, INI.WpfAppTestToolConfig);
-                    INI.WriteIni("Upgrade", "UpgradeFile", arrstr[arrstr.Length - 1], INI.WpfAppTestToolConfig);
+                    INI.WriteIni("Upgrade", "UpgradeFile", urlParts[urlParts.Length - 1], INI.WpfAppTestToolConfig);
                     INI.WriteIni("Upgrade", "isUpgradeFile", "true", INI.WpfAppTestToolConfig);
                     this.DialogResult = true;
                     return;
@@ -149,9 +149,9 @@ namespace WpfAppTestTool.Controls
         {
             Close();
         }
-        private void MessageboxShow(string str)
+        private void MessageboxShow(string message)
         {
-            ToolControls.WinPrompt.ShowCenter(str, true);
+            ToolControls.WinPrompt.ShowCenter(message, true);
         }
         #endregion
 
