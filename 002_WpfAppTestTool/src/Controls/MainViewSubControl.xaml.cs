@@ -152,15 +152,15 @@ namespace WpfAppTestTool.Controls
             {
                 cb_CustomType1.SelectedIndex = Locator.Main.ClassAppConfig.DevType;
 
-                string[] strips = Locator.Main.strIPs.Split('.');
+                string[] octets = Locator.Main.strIPs.Split('.');
                 // At least four dot-separated parts are needed before the four octet boxes are
                 // filled. A shorter string leaves the boxes as they were.
-                if (strips != null && strips.Length > 3)
+                if (octets != null && octets.Length > 3)
                 {
-                    tb_IPS_1.Text = strips[0];
-                    tb_IPS_2.Text = strips[1];
-                    tb_IPS_3.Text = strips[2];
-                    tb_IPS_4.Text = strips[3];
+                    tb_IPS_1.Text = octets[0];
+                    tb_IPS_2.Text = octets[1];
+                    tb_IPS_3.Text = octets[2];
+                    tb_IPS_4.Text = octets[3];
                 }
             }
             catch (Exception)
@@ -480,47 +480,47 @@ namespace WpfAppTestTool.Controls
             if (int.TryParse(tb.Tag.ToString(), out tag_value)
                 && tag_value >= 0 && tag_value <= 3)
             {
-                string str = tb.Text;
-                if (!string.IsNullOrWhiteSpace(str))
+                string octetText = tb.Text;
+                if (!string.IsNullOrWhiteSpace(octetText))
                 {
-                    if (!SetStrIPs(tag_value, ref str))
+                    if (!SetStrIPs(tag_value, ref octetText))
                     {
-                        tb.Text = str;
+                        tb.Text = octetText;
                     }
                 }
             }
         }
 
-        private bool SetStrIPs(int n, ref string strIpSun)
+        private bool SetStrIPs(int octetIndex, ref string octetText)
         {
             System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"^(25[0-5]|2[0-4]\d|1\d{2}|[1-9]?\d)$");
 
-            if (!reg.IsMatch(strIpSun))
+            if (!reg.IsMatch(octetText))
             {
                 ToolControls.WinPrompt.ShowCenter(ToolCore.LangHelper.GetResource("ToolWPFControl_PririLiaSet_cs_2"), true);
 
                 // strIPs is cleared before GetIPs is called, so the address is detected again
                 // rather than reused.
                 ToolStatics.strIPs = "";
-                var strips = ToolStatics.GetIPs().Split('.');
-                if (strips != null && strips.Length > 3)
+                var octets = ToolStatics.GetIPs().Split('.');
+                if (octets != null && octets.Length > 3)
                 {
-                    strIpSun = strips[n];
+                    octetText = octets[octetIndex];
                 }
             }
             else
             {
                 // The rebuild only happens when the current strIPs already has four parts.
                 // Otherwise the typed octet is not stored.
-                var strips = Locator.Main.strIPs.Split('.');
-                if (strips != null && strips.Length > 3)
+                var octets = Locator.Main.strIPs.Split('.');
+                if (octets != null && octets.Length > 3)
                 {
-                    strips[n] = strIpSun;
+                    octets[octetIndex] = octetText;
 
-                    Locator.Main.strIPs = ("" + ((!string.IsNullOrWhiteSpace(tb_IPS_1.Text)) ? tb_IPS_1.Text : strips[0]) + "."
-                        + ((!string.IsNullOrWhiteSpace(tb_IPS_2.Text)) ? tb_IPS_2.Text : strips[1]) + "."
-                        + ((!string.IsNullOrWhiteSpace(tb_IPS_3.Text)) ? tb_IPS_3.Text : strips[2]) + "."
-                        + ((!string.IsNullOrWhiteSpace(tb_IPS_4.Text)) ? tb_IPS_4.Text : strips[3]) + "");
+                    Locator.Main.strIPs = ("" + ((!string.IsNullOrWhiteSpace(tb_IPS_1.Text)) ? tb_IPS_1.Text : octets[0]) + "."
+                        + ((!string.IsNullOrWhiteSpace(tb_IPS_2.Text)) ? tb_IPS_2.Text : octets[1]) + "."
+                        + ((!string.IsNullOrWhiteSpace(tb_IPS_3.Text)) ? tb_IPS_3.Text : octets[2]) + "."
+                        + ((!string.IsNullOrWhiteSpace(tb_IPS_4.Text)) ? tb_IPS_4.Text : octets[3]) + "");
                 }
             }
             return false;
@@ -545,13 +545,13 @@ namespace WpfAppTestTool.Controls
                 {
                     if (btag_value && tag_value >= 0 && tag_value <= 3)
                     {
-                        var strips = ToolStatics.GetIPs().Split('.');
-                        if (strips != null && strips.Length > 3)
+                        var octets = ToolStatics.GetIPs().Split('.');
+                        if (octets != null && octets.Length > 3)
                         {
                             // Assigning Text here raises TextChanged again. The new value comes
                             // from the detected address, so it normally passes and the second call
                             // does nothing.
-                            tb.Text = strips[tag_value];
+                            tb.Text = octets[tag_value];
                         }
                         else
                         {
@@ -672,11 +672,11 @@ namespace WpfAppTestTool.Controls
         {
             if (e.AddedItems != null && e.AddedItems.Count > 0)
             {
-                ComboBoxInfoInt ecb = e.AddedItems[0] as ComboBoxInfoInt;
-                if (ecb != null)
+                ComboBoxInfoInt channelItem = e.AddedItems[0] as ComboBoxInfoInt;
+                if (channelItem != null)
                 {
-                    Locator.Main.nMore = ecb.Value;
-                    if (ecb.Value >= 3)
+                    Locator.Main.nMore = channelItem.Value;
+                    if (channelItem.Value >= 3)
                         Locator.Main.Quality = true;
                 }
             }
@@ -832,13 +832,13 @@ namespace WpfAppTestTool.Controls
             ToolStatics.strIPs = "";
             ToolStatics.GetIPs();
 
-            var strips = ToolStatics.strIPs.Split('.');
-            if (strips != null && strips.Length > 3)
+            var octets = ToolStatics.strIPs.Split('.');
+            if (octets != null && octets.Length > 3)
             {
-                tb_IPS_1.Text = strips[0];
-                tb_IPS_2.Text = strips[1];
-                tb_IPS_3.Text = strips[2];
-                tb_IPS_4.Text = strips[3];
+                tb_IPS_1.Text = octets[0];
+                tb_IPS_2.Text = octets[1];
+                tb_IPS_3.Text = octets[2];
+                tb_IPS_4.Text = octets[3];
             }
         }
     }
