@@ -180,8 +180,7 @@ namespace WpfAppTestTool.ControlsDB
                     tbk_Excel.Text = "正在导出,请稍后...";
                 }));
 
-                string strFilleName = dialog.FileName;
-                GetExcelTestResultModelCloud(strFilleName,
+                GetExcelTestResultModelCloud(dialog.FileName,
                          3,
                          Locator.QueryDIDView.TestResultModelTCloud.Subtype);
             }
@@ -216,18 +215,18 @@ namespace WpfAppTestTool.ControlsDB
         /// </summary>
         private bool? MessageBoxShowOKButton(string messageBoxText)
         {
-            bool? bRet = false;
+            bool? result = false;
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
                 //OK提示框
                 tbk_Excel.Text = "";
                 WinPrompt window = new WinPrompt(messageBoxText, "", ToolControls.PromptType.Warning,
                     ToolCore.LangHelper.GetResource("Tool_OK"), "", true, false, false, false);
-                bRet = window.ShowDialog();
+                result = window.ShowDialog();
 
             }
                ));
-            return bRet;
+            return result;
         }
 
         #endregion 导出
