@@ -125,8 +125,7 @@ namespace WpfAppTestTool.ControlsDB
             {                
                 // This runs on a worker thread; a return value of 0 is taken as success and any
                 // other value as failure.
-                int nRet = Locator.QueryDIDView.GetExcelTestResultModelFail(strFileName, 1, Locator.QueryDIDView.TestResultModelNoCloud.Subtype, true);
-                if (nRet == 0)
+                if (Locator.QueryDIDView.GetExcelTestResultModelFail(strFileName, 1, Locator.QueryDIDView.TestResultModelNoCloud.Subtype, true) == 0)
                     MessageBoxShowOKButton(strFileName + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_53"));
                 else
                     MessageBoxShowOKButton(strFileName + LangHelper.GetResource("ToolWPFControl_CustomParameter_cs_54"));
@@ -170,8 +169,7 @@ namespace WpfAppTestTool.ControlsDB
                 {
                     tbk_Excel.Text = "正在导出,请稍后...";
                 }));
-                string strFileName = sfd.FileName;
-                ExportFailToExcel(strFileName);
+                ExportFailToExcel(sfd.FileName);
             }
         }
 
