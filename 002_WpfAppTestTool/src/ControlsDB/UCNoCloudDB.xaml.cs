@@ -195,8 +195,7 @@ namespace WpfAppTestTool.ControlsDB
                 {
                     this.tbk_Excel.Text = "正在导出,请稍后...";
                 }));
-                string strPath = saveFileDialog.FileName;
-                ExportNoCloudToExcel(strPath);
+                ExportNoCloudToExcel(saveFileDialog.FileName);
             }
         }
 
@@ -474,9 +473,9 @@ namespace WpfAppTestTool.ControlsDB
         private void ButtonEx_GetOPSData_Click(object sender, RoutedEventArgs e)
         {
             ReEnabled(false);
-            var task = Locator.QueryDIDView.UpdataImportOPSdataEx(str => Application.Current.Dispatcher.Invoke(new Action(() =>
+            var task = Locator.QueryDIDView.UpdataImportOPSdataEx(progressText => Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                this.tbk_Excel.Text = str;
+                this.tbk_Excel.Text = progressText;
             })));
             task.ContinueWith(t => Application.Current.Dispatcher.Invoke(new Action(() =>
             {
