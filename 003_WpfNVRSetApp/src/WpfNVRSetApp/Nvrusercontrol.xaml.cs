@@ -50,8 +50,8 @@ namespace WpfNVRSetApp
                 // so only one ever shows as selected.
                 InitializeButtonExBackg();
                 bt.Background = this.selectedButtonBrush;
-                string str = bt.Tag.ToString();
-                switch (str)
+                string tag = bt.Tag.ToString();
+                switch (tag)
                 {
                     case "1":
                         if (NVRSetControl1.Visibility != System.Windows.Visibility.Visible)
@@ -96,9 +96,9 @@ namespace WpfNVRSetApp
         /// </summary>
         private void InitializeButtonExBackg()
         {
-            foreach (var b in tabButtons)
+            foreach (var button in tabButtons)
             {
-                b.Background = this.normalButtonBrush;
+                button.Background = this.normalButtonBrush;
             }
         }
 
