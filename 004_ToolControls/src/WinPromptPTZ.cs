@@ -10,6 +10,7 @@ using System.Reflection;
 using ToolCore;
 using ToolControls;
 using System.Windows.Interop;
+using VideoNetSDK;
 namespace ToolControls
 {
     /// <summary>
@@ -200,8 +201,7 @@ namespace ToolControls
 
         private void WinPromptPTZ_SourceInitialized(object sender, EventArgs e)
         {
-            var hwnd = new WindowInteropHelper(this).Handle;
-            this.handle = hwnd;
+            this.handle = new WindowInteropHelper(this).Handle;
             var screenHeight = SystemParameters.PrimaryScreenHeight;
             var screenWidth = SystemParameters.PrimaryScreenWidth;
             if (isShowCentre)
@@ -351,7 +351,9 @@ namespace ToolControls
                 int.TryParse(tb_PTZ_01.Text, out nPTZPRESETCALL);
                 // Tags 40, 41 and 42 are the buttons that take a preset number, so only these get
                 // the "tag#number" form; every other button sends its tag alone.
-                if ((nPTZ == 42) || (nPTZ == 41) || (nPTZ == 40))
+                if ((nPTZ == (int)ePTZControlCmdCode.ePTZControlCodePresetCall)
+                    || (nPTZ == (int)ePTZControlCmdCode.ePTZControlCodePresetClear)
+                    || (nPTZ == (int)ePTZControlCmdCode.ePTZControlCodePresetSet))
                 {
                     if (nPTZPRESETCALL >= 0)
                     {
@@ -452,8 +454,8 @@ namespace ToolControls
         private void btex_SetPTZ_01_Click(object sender, RoutedEventArgs e)
         {
             WinPromptPTZSet winPromptPTZSet = new WinPromptPTZSet(this.classPTZSet, LangHelper.GetResource("Tool_OK"), true);
-            bool? bret = winPromptPTZSet.ShowDialog();
-            if (bret == true)
+            bool? dialogResult = winPromptPTZSet.ShowDialog();
+            if (dialogResult == true)
             {
                 // The settings are replaced only when the settings window returns true; on cancel
                 // or close the previous ClassPTZSet stays.
