@@ -133,9 +133,9 @@ namespace ToolControls
 
             Bitmap bitmap = new Bitmap((int)(DPIChange(helper.CanvasW)), (int)(DPIChange(helper.CanvasH)));
             Graphics g = Graphics.FromImage(bitmap);
-            SolidBrush b = new SolidBrush(System.Drawing.Color.White);
+            SolidBrush whiteBrush = new SolidBrush(System.Drawing.Color.White);
             Rectangle rectangle = new Rectangle(0, 0, (int)(DPIChange(helper.CanvasW)), (int)(DPIChange(helper.CanvasH)));
-            g.FillRectangle(b, rectangle);
+            g.FillRectangle(whiteBrush, rectangle);
             if (helper.Graphics != null)
             {
                 for (int i = 0; i < helper.Graphics.Length; i++)
@@ -178,19 +178,19 @@ namespace ToolControls
             // 20) times CmToDip(FileDPI) pixels.
             if (helper.IsDoubleRow)
             {
-                string S = INI.ReadIni("WinActivation", "TestS", INI.WpfAppTestToolConfig);
-                int nS = 0;
-                int.TryParse(S, out nS);
+                string gapText = INI.ReadIni("WinActivation", "TestS", INI.WpfAppTestToolConfig);
+                int gap = 0;
+                int.TryParse(gapText, out gap);
                 // A missing, non-numeric or zero TestS all give 20.
-                if (nS == 0) nS = 20;
+                if (gap == 0) gap = 20;
                 double nSTip = ToolStatics.CmToDip(helper.FileDPI);
-                int ns = (int)(nS * nSTip);
-                Bitmap doubleRowBitmap = new Bitmap((int)(DPIChange(helper.CanvasW)) * 2 + ns, (int)(DPIChange(helper.CanvasH)));
-                Graphics gg = Graphics.FromImage(doubleRowBitmap);
-                Rectangle rectangles = new Rectangle(0, 0, (int)(DPIChange(helper.CanvasW)) * 2 + ns, (int)(DPIChange(helper.CanvasH)));
-                gg.FillRectangle(b, rectangles);
-                gg.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
-                gg.DrawImage(bitmap, bitmap.Width + ns, 0, bitmap.Width, bitmap.Height);
+                int gapPixels = (int)(gap * nSTip);
+                Bitmap doubleRowBitmap = new Bitmap((int)(DPIChange(helper.CanvasW)) * 2 + gapPixels, (int)(DPIChange(helper.CanvasH)));
+                Graphics doubleRowGraphics = Graphics.FromImage(doubleRowBitmap);
+                Rectangle rectangles = new Rectangle(0, 0, (int)(DPIChange(helper.CanvasW)) * 2 + gapPixels, (int)(DPIChange(helper.CanvasH)));
+                doubleRowGraphics.FillRectangle(whiteBrush, rectangles);
+                doubleRowGraphics.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
+                doubleRowGraphics.DrawImage(bitmap, bitmap.Width + gapPixels, 0, bitmap.Width, bitmap.Height);
                 return doubleRowBitmap;
             }
 
@@ -475,12 +475,12 @@ namespace ToolControls
                 else
                 {
                     // A fixed image that is missing or unreadable is left out without an error.
-                    string texts = INI.GetnewDetectDirOperate(PropertiesGraphicsImage.ImagePath);
+                    string imageFile = INI.GetnewDetectDirOperate(PropertiesGraphicsImage.ImagePath);
                     try
                     {
-                        if (File.Exists(texts))
+                        if (File.Exists(imageFile))
                         {
-                            bitMap = new Bitmap(texts);
+                            bitMap = new Bitmap(imageFile);
                         }
                     }
                     catch
@@ -763,8 +763,7 @@ namespace ToolControls
                     {
                         if (!string.IsNullOrEmpty(deviceConfigV2Ex.OEMCEXI))
                         {
-                            string OEMCEXI = deviceConfigV2Ex.OEMCEXI;
-                            text = "p6scloud:V3/" + iotlab_id + "/" + ImagePath + "/" + OEMCEXI;
+                            text = "p6scloud:V3/" + iotlab_id + "/" + ImagePath + "/" + deviceConfigV2Ex.OEMCEXI;
                         }
                         else
                         {
@@ -933,9 +932,9 @@ namespace ToolControls
                 {
                     BitmapOK = new Bitmap(nW, nH);
                     Graphics g = Graphics.FromImage(BitmapOK);
-                    SolidBrush b = new SolidBrush(System.Drawing.Color.White);
+                    SolidBrush whiteBrush = new SolidBrush(System.Drawing.Color.White);
                     Rectangle rectangle = new Rectangle(0, 0, nW, nH);
-                    g.FillRectangle(b, rectangle);
+                    g.FillRectangle(whiteBrush, rectangle);
                     g.DrawImage(bm, 0, 0, bm.Width, bm.Height);
                 }
                 catch
@@ -987,9 +986,9 @@ namespace ToolControls
                 {
                     BitmapOK = new Bitmap(nW, nH);
                     Graphics g = Graphics.FromImage(BitmapOK);
-                    SolidBrush b = new SolidBrush(System.Drawing.Color.White);
+                    SolidBrush whiteBrush = new SolidBrush(System.Drawing.Color.White);
                     Rectangle rectangle = new Rectangle(0, 0, nW, nH);
-                    g.FillRectangle(b, rectangle);
+                    g.FillRectangle(whiteBrush, rectangle);
 
                     g.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
                 }
@@ -1027,12 +1026,12 @@ namespace ToolControls
                     Logger.Info(errorMessage);
                     return errorMessage;
                 }
-                PrintDialog printDialog1 = new PrintDialog();
+                PrintDialog printDialog = new PrintDialog();
                 PrintQueueCollection printQueues = new LocalPrintServer().GetPrintQueues();
-                System.Printing.PrintQueue queue2 = null;
+                System.Printing.PrintQueue queue = null;
                 try
                 {
-                    queue2 = LocalPrintServer.GetDefaultPrintQueue();
+                    queue = LocalPrintServer.GetDefaultPrintQueue();
                 }
                 catch (Exception ex)
                 {
@@ -1041,18 +1040,18 @@ namespace ToolControls
                     // The default queue is fetched a second time after a short wait. If that also
                     // throws, the outer catch returns the print error.
                     System.Threading.Thread.Sleep(500);
-                    queue2 = LocalPrintServer.GetDefaultPrintQueue();
+                    queue = LocalPrintServer.GetDefaultPrintQueue();
 
 
                 }
-                printDialog1.PrintQueue = queue2;
+                printDialog.PrintQueue = queue;
 
 
                 System.Windows.Controls.Image image = new System.Windows.Controls.Image();
                 int nok = 0;
                 // The label is rendered before its result code is checked, so the page size below
                 // is set even when the label is then refused.
-                Bitmap bitmap1 = SetPrint(deviceConfigV2Ex, filePath, newDPI, out nok);
+                Bitmap bitmap = SetPrint(deviceConfigV2Ex, filePath, newDPI, out nok);
 
 
                 PrintTicket printTicket = null;
@@ -1071,7 +1070,7 @@ namespace ToolControls
                 // through CHighQualityPrinting.
                 if (Printing2 != "1")
                 {
-                    printTicket = printDialog1.PrintTicket;
+                    printTicket = printDialog.PrintTicket;
                     // The page size is only changed when it differs from the label by more than 20
                     // units in either direction.
                     var nW = (int)(nPrintW - printTicket.PageMediaSize.Width).Value;
@@ -1090,7 +1089,7 @@ namespace ToolControls
                         printTicket.PageMediaSize = new System.Printing.PageMediaSize(System.Printing.PageMediaSizeName.Unknown, nPrintW * 96 / 25.4, nPrintH * 96 / 25.4);
                         try
                         {
-                            queue2.Commit();
+                            queue.Commit();
                         }
                         catch (Exception exSetprint)
                         {
@@ -1120,8 +1119,8 @@ namespace ToolControls
                     try
                     {
 
-                        image.Source = ImageWork.getBitMapSourceFromBitmap(bitmap1);
-                        System.Windows.Size sz = new System.Windows.Size(printDialog1.PrintableAreaWidth, printDialog1.PrintableAreaHeight);
+                        image.Source = ImageWork.getBitMapSourceFromBitmap(bitmap);
+                        System.Windows.Size sz = new System.Windows.Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                         image.Measure(sz);
                         image.Arrange(new System.Windows.Rect(new System.Windows.Point(0, 0), sz));//要打钱的内容的大小
                         bool isOK = false;
@@ -1138,7 +1137,7 @@ namespace ToolControls
                             {
                                 GC.Collect();
                                 GC.WaitForPendingFinalizers();
-                                printDialog1.PrintVisual(image, "labelFile");
+                                printDialog.PrintVisual(image, "labelFile");
                                 isOK = true;
                             }
                             catch (Exception ex)
@@ -1165,7 +1164,7 @@ namespace ToolControls
                                 GC.WaitForPendingFinalizers();
                                 Logger.Info("获取打印机信息失败。启用被用打印机");
 
-                                CHighQualityPrinting.PrintImage(bitmap1);
+                                CHighQualityPrinting.PrintImage(bitmap);
                                 isOK = true;
                             }
                             catch (Exception ex2)
@@ -1191,7 +1190,7 @@ namespace ToolControls
                             GC.WaitForPendingFinalizers();
                             Logger.Info("获取打印机信息失败。启用被用打印机");
 
-                            CHighQualityPrinting.PrintImage(bitmap1);
+                            CHighQualityPrinting.PrintImage(bitmap);
                             Logger.Info("启用被用打印机完成");
                             isOK = true;
                         }
@@ -1217,19 +1216,19 @@ namespace ToolControls
         /// </summary>
         public void Printing(Bitmap bitmap)
         {
-            PrintDialog printDialog2 = new PrintDialog();
+            PrintDialog printDialog = new PrintDialog();
             PrintQueueCollection printQueues = new LocalPrintServer().GetPrintQueues();
             System.Printing.PrintQueue queue = LocalPrintServer.GetDefaultPrintQueue();
             System.Drawing.Printing.PrinterSettings.StringCollection PrinterSettings = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
-            printDialog2.PrintQueue = queue;
+            printDialog.PrintQueue = queue;
 
 
             System.Windows.Controls.Image image = new System.Windows.Controls.Image();
             image.Source = ImageWork.getBitMapSourceFromBitmap(bitmap);
-            System.Windows.Size sz = new System.Windows.Size(printDialog2.PrintableAreaWidth, printDialog2.PrintableAreaHeight);
+            System.Windows.Size sz = new System.Windows.Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
             image.Measure(sz);
             image.Arrange(new System.Windows.Rect(new System.Windows.Point(0, 0), sz));//要打钱的内容的大小
-            printDialog2.PrintVisual(image, "labelFile");
+            printDialog.PrintVisual(image, "labelFile");
         }
 
         /// <summary>
@@ -1243,9 +1242,9 @@ namespace ToolControls
             Bitmap bitmap = new Bitmap((int)(printW * newDpi / 25.4), (int)(printH * newDpi / 25.4));
 
             Graphics g = Graphics.FromImage(bitmap);
-            SolidBrush b = new SolidBrush(System.Drawing.Color.White);
+            SolidBrush whiteBrush = new SolidBrush(System.Drawing.Color.White);
             Rectangle rectangle = new Rectangle(0, 0, (int)(printW * newDpi / 25.4), (int)(printH * newDpi / 25.4));
-            g.FillRectangle(b, rectangle);
+            g.FillRectangle(whiteBrush, rectangle);
             Bitmap bitMap = CodeHelper.CreateCode_Simple(RQData);
             double dRQWH = RQWH;
             // The centring offset uses the code size clamped to the page, but the drawn size uses
@@ -1272,21 +1271,21 @@ namespace ToolControls
                 {
                     newDpi = LocalPrinter.DefaultPrinterDPI;
 
-                    PrintDialog printDialog2 = new PrintDialog();
+                    PrintDialog printDialog = new PrintDialog();
                     PrintQueueCollection printQueues = new LocalPrintServer().GetPrintQueues();
                     System.Printing.PrintQueue queue = LocalPrintServer.GetDefaultPrintQueue();
                     System.Drawing.Printing.PrinterSettings.StringCollection PrinterSettings = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
-                    printDialog2.PrintQueue = queue;
+                    printDialog.PrintQueue = queue;
 
                     for (int i = 0; i < RQData.Count; i++)
                     {
                         System.Windows.Controls.Image image = new System.Windows.Controls.Image();
                         // Each code is laid out on a fixed 10 × 10 mm page.
                         image.Source = ImageWork.getBitMapSourceFromBitmap(CreateRQBMPEx(RQData[i], newDpi, RQWH, 10, 10));
-                        System.Windows.Size sz = new System.Windows.Size(printDialog2.PrintableAreaWidth, printDialog2.PrintableAreaHeight);
+                        System.Windows.Size sz = new System.Windows.Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                         image.Measure(sz);
                         image.Arrange(new System.Windows.Rect(new System.Windows.Point(0, 0), sz));//要打钱的内容的大小
-                        printDialog2.PrintVisual(image, "labelFile");
+                        printDialog.PrintVisual(image, "labelFile");
                     }
                     nOK = 0;
 
@@ -1306,12 +1305,12 @@ namespace ToolControls
         /// <returns></returns>
         public PrintDialog GetPrintDialog()
         {
-            PrintDialog printDialog0 = new PrintDialog();
+            PrintDialog printDialog = new PrintDialog();
             PrintQueueCollection printQueues = new LocalPrintServer().GetPrintQueues();
             System.Printing.PrintQueue queue = LocalPrintServer.GetDefaultPrintQueue();
             System.Drawing.Printing.PrinterSettings.StringCollection PrinterSettings = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
-            printDialog0.PrintQueue = queue;
-            return printDialog0;
+            printDialog.PrintQueue = queue;
+            return printDialog;
         }
 
         /// <summary>
@@ -1321,7 +1320,7 @@ namespace ToolControls
         public bool SetPrintPage(double W, double H)
         {
             bool isOK = false;
-            PrintDialog printDialog2 = new PrintDialog();
+            PrintDialog printDialog = new PrintDialog();
             // This call sits outside the try, so a failure to get the default queue goes to the
             // caller instead of returning false.
             PrintQueue queue = LocalPrintServer.GetDefaultPrintQueue();
@@ -1330,16 +1329,16 @@ namespace ToolControls
 
                 if (queue != null)
                 {
-                    printDialog2.PrintQueue = queue;
-                    PrintTicket printTicket = printDialog2.PrintTicket;
+                    printDialog.PrintQueue = queue;
+                    PrintTicket printTicket = printDialog.PrintTicket;
                     printTicket.PageMediaSize = new System.Printing.PageMediaSize(System.Printing.PageMediaSizeName.Unknown, W * 96 / 25.4, H * 96 / 25.4);
                     queue.Commit();
 
-                    System.Windows.Size sz = new System.Windows.Size(printDialog2.PrintableAreaWidth, printDialog2.PrintableAreaHeight);
+                    System.Windows.Size sz = new System.Windows.Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                     Logger.Info(string.Format("printDialog2--{0},{1},{2}+打印机纸张={3}，{4}{5}",
                                          printTicket.PageMediaSize.Width, printTicket.PageMediaSize.Height,
                                          printTicket.PageBorderless,
-                                         printDialog2.PrintableAreaWidth, printDialog2.PrintableAreaHeight, printTicket.PageMediaSize.PageMediaSizeName));
+                                         printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight, printTicket.PageMediaSize.PageMediaSizeName));
                     isOK = true;
                 }
                 else
