@@ -101,13 +101,13 @@ namespace ToolControls
         /// <param name="fileName"></param>
         private void GetXml(string fileName)
         {
-            var FreeSerializer = new XmlSerializer(typeof(DrawToolsLib.SerializationHelper));
+            var serializer = new XmlSerializer(typeof(DrawToolsLib.SerializationHelper));
 
             using (Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 // Replaces the template held by this instance, so only the most recently loaded
                 // file is drawn by CreateBMP.
-                helper = (DrawToolsLib.SerializationHelper)FreeSerializer.Deserialize(stream);
+                helper = (DrawToolsLib.SerializationHelper)serializer.Deserialize(stream);
             }
 
 
@@ -201,9 +201,9 @@ namespace ToolControls
         /// <param name="propertiesGraphicsLine"></param>
         private void DrawLine(ref Graphics g, DrawToolsLib.PropertiesGraphicsLine propertiesGraphicsLine)
         {
-            System.Drawing.Pen p = new System.Drawing.Pen(System.Drawing.Color.Black);
-            p.Width = DPIChange(propertiesGraphicsLine.LineWidth);
-            g.DrawLine(p, DPIChange(propertiesGraphicsLine.Start.X), DPIChange(propertiesGraphicsLine.Start.Y),
+            System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black);
+            pen.Width = DPIChange(propertiesGraphicsLine.LineWidth);
+            g.DrawLine(pen, DPIChange(propertiesGraphicsLine.Start.X), DPIChange(propertiesGraphicsLine.Start.Y),
                 DPIChange(propertiesGraphicsLine.End.X), DPIChange(propertiesGraphicsLine.End.Y));
         }
 
@@ -245,10 +245,10 @@ namespace ToolControls
                         string data = deviceConfigV2Ex.SerialNum;
                         if (!string.IsNullOrEmpty(deviceConfigV2Ex.SerialNum))
                         {
-                            string[] str = deviceConfigV2Ex.SerialNum.Split(',');
+                            string[] parts = deviceConfigV2Ex.SerialNum.Split(',');
                             // The plain "^SN1^" tag uses only the first comma-separated serial, in
                             // the order given.
-                            data = str[0];
+                            data = parts[0];
                             data = data.Replace("\n", "");
                         }
 
@@ -396,8 +396,8 @@ namespace ToolControls
                         string data = deviceConfigV2Ex.P2PUUID;
                         if (!string.IsNullOrEmpty(deviceConfigV2Ex.P2PUUID))
                         {
-                            string[] str = deviceConfigV2Ex.P2PUUID.Split(',');
-                            data = str[0];
+                            string[] parts = deviceConfigV2Ex.P2PUUID.Split(',');
+                            data = parts[0];
                             data = data.Replace("\n", "");
                         }
 
@@ -641,10 +641,9 @@ namespace ToolControls
                     {
                         if (ImagePath.Contains("^DID^"))
                         {
-                            string dataStr = deviceConfigV2Ex.P2PUUID;
                             // The exact tag encodes the whole comma-separated device ID list,
                             // unlike the text path, which uses only the first entry.
-                            result = result.Replace("^DID^", dataStr);
+                            result = result.Replace("^DID^", deviceConfigV2Ex.P2PUUID);
                         }
                         else
                         {
@@ -667,8 +666,7 @@ namespace ToolControls
                     {
                         if (ImagePath.Contains("^ICCID^"))
                         {
-                            string dataStr = deviceConfigV2Ex.m_istr4GICCID;
-                            result = result.Replace("^ICCID^", dataStr);
+                            result = result.Replace("^ICCID^", deviceConfigV2Ex.m_istr4GICCID);
                         }
                         else if (!string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID))
                         {
@@ -689,8 +687,7 @@ namespace ToolControls
                     {
                         if (ImagePath.Contains("^MAC^"))
                         {
-                            string dataStr = deviceConfigV2Ex.DevMac;
-                            result = result.Replace("^MAC^", dataStr);
+                            result = result.Replace("^MAC^", deviceConfigV2Ex.DevMac);
                         }
                         else if (!string.IsNullOrEmpty(deviceConfigV2Ex.DevMac))
                         {
@@ -779,17 +776,17 @@ namespace ToolControls
                 {
                     if (!string.IsNullOrEmpty(deviceConfigV2Ex.m_istr4GICCID))
                     {
-                        string tempData = deviceConfigV2Ex.m_istr4GICCID;
+                        string iccid = deviceConfigV2Ex.m_istr4GICCID;
                         // A 20-digit ICCID starting with either listed prefix is cut to its first
                         // 19 digits. Other ICCIDs are used whole.
                         if (deviceConfigV2Ex.m_istr4GICCID.Length == 20 &&
                             (deviceConfigV2Ex.m_istr4GICCID.Substring(0, 6) == "898603" ||
                              deviceConfigV2Ex.m_istr4GICCID.Substring(0, 6) == "898611"))
                         {
-                            tempData = deviceConfigV2Ex.m_istr4GICCID.Substring(0, 19);
+                            iccid = deviceConfigV2Ex.m_istr4GICCID.Substring(0, 19);
                         }
 
-                        result = "p6scloud:V3/" + UUID + "/" + ImagePath + "/" + tempData;
+                        result = "p6scloud:V3/" + UUID + "/" + ImagePath + "/" + iccid;
                     }
                     else
                     {
@@ -802,8 +799,7 @@ namespace ToolControls
                 {
                     if (!string.IsNullOrEmpty(deviceConfigV2Ex.OEMCEXI))
                     {
-                        string tempData = deviceConfigV2Ex.OEMCEXI;
-                        result = "p6scloud:V3/" + UUID + "/" + ImagePath + "/" + tempData;
+                        result = "p6scloud:V3/" + UUID + "/" + ImagePath + "/" + deviceConfigV2Ex.OEMCEXI;
                     }
                     else
                     {
@@ -955,8 +951,7 @@ namespace ToolControls
                     {
                         if (ImagePath.Contains("^ICCID^"))
                         {
-                            string data = deviceConfigV2Ex.m_istr4GICCID;
-                            result = result.Replace("^ICCID^", data);
+                            result = result.Replace("^ICCID^", deviceConfigV2Ex.m_istr4GICCID);
                         }
                         else
                         {
@@ -988,27 +983,27 @@ namespace ToolControls
         /// <summary>
         /// 当条码数据是模板类时，提取，^SN^ ^MAC^ 之类。
         /// </summary>
-        /// <param name="strS"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private string isContains(string strS, out int tagIndex)
+        private string isContains(string text, out int tagIndex)
         {
             string tag = "";
             tagIndex = -1;
             // Only these tag families are recognised. Other text returns "" with tagIndex = -1,
             // which callers treat as no tag.
-            if (strS.Contains("^SN") || strS.Contains("^KS") || strS.Contains("^CXEI") || strS.Contains("^MAC") || strS.Contains("^DID") || strS.Contains("^ICCID"))
+            if (text.Contains("^SN") || text.Contains("^KS") || text.Contains("^CXEI") || text.Contains("^MAC") || text.Contains("^DID") || text.Contains("^ICCID"))
             {
                 // Only the first '^'...'^' pair is examined, so the first tag in the string
                 // decides the result.
-                int startindex = strS.IndexOf("^");
+                int startindex = text.IndexOf("^");
                 int endindex = -1;
-                if (startindex >= 0 && startindex < strS.Length - 1)
+                if (startindex >= 0 && startindex < text.Length - 1)
                 {
-                    endindex = strS.IndexOf("^", startindex + 1);
-                    string datas = strS.Substring(startindex, endindex - startindex + 1);
+                    endindex = text.IndexOf("^", startindex + 1);
+                    string tagText = text.Substring(startindex, endindex - startindex + 1);
                     // The tag is split on '^' and '_'. For "^SN1_3^" the parts are "", "SN1", "3",
                     // "", so the position is 3 - 1 = 2.
-                    string[] dataStrs = datas.Split('^', '_');
+                    string[] dataStrs = tagText.Split('^', '_');
                     if (dataStrs.Length >= 3)
                     {
                         int parsed = -1;
@@ -1021,7 +1016,7 @@ namespace ToolControls
                         }
 
                         tagIndex = parsed;
-                        tag = datas;
+                        tag = tagText;
                     }
                 }
             }
@@ -1052,11 +1047,11 @@ namespace ToolControls
 
             Bitmap bitmap = null;
             int nok = 0;
-            Bitmap bitmapTemp = CreateBMP(deviceConfigV2Ex, out nok);
+            Bitmap labelBitmap = CreateBMP(deviceConfigV2Ex, out nok);
             // The label is placed at the top-left of a white page the size of the printer page
             // only when it fits inside the page and the page is under the size limits. Otherwise
             // the bare label bitmap is returned. The preview allows a taller page than SetPrint.
-            if (bitmapTemp.Height < HeightPrint && bitmapTemp.Width < WidthPrint && HeightPrint < 3700 &&
+            if (labelBitmap.Height < HeightPrint && labelBitmap.Width < WidthPrint && HeightPrint < 3700 &&
                 WidthPrint < 3500)
             {
                 try
@@ -1064,20 +1059,20 @@ namespace ToolControls
                     bitmap = new Bitmap(WidthPrint, HeightPrint);
                     System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                     SolidBrush brush = new SolidBrush(Color.White);
-                    System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(0, 0, WidthPrint, HeightPrint);
-                    g.FillRectangle(brush, rect2);
+                    System.Drawing.Rectangle pageRect = new System.Drawing.Rectangle(0, 0, WidthPrint, HeightPrint);
+                    g.FillRectangle(brush, pageRect);
 
-                    g.DrawImage(bitmapTemp, 0, 0, bitmapTemp.Width, bitmapTemp.Height);
+                    g.DrawImage(labelBitmap, 0, 0, labelBitmap.Width, labelBitmap.Height);
                 }
                 catch
                 {
                     // If the page bitmap cannot be built, the label bitmap is returned instead.
-                    bitmap = bitmapTemp;
+                    bitmap = labelBitmap;
                 }
             }
             else
             {
-                bitmap = bitmapTemp;
+                bitmap = labelBitmap;
             }
 
             return bitmap;
@@ -1106,9 +1101,9 @@ namespace ToolControls
             int HeightPrint = DPIChangeEx(printSize.Height);
 
             nok = 0;
-            Bitmap bitmapTemp = CreateBMP(deviceConfigV2Ex, out nok);
+            Bitmap labelBitmap = CreateBMP(deviceConfigV2Ex, out nok);
             // Same placement rule as the preview, but the page height must be under 3000.
-            if (bitmapTemp.Height < HeightPrint && bitmapTemp.Width < WidthPrint && HeightPrint < 3000 &&
+            if (labelBitmap.Height < HeightPrint && labelBitmap.Width < WidthPrint && HeightPrint < 3000 &&
                 WidthPrint < 3500)
             {
                 try
@@ -1116,19 +1111,19 @@ namespace ToolControls
                     bitmap = new Bitmap(WidthPrint, HeightPrint);
                     System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                     SolidBrush brush = new SolidBrush(Color.White);
-                    System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(0, 0, WidthPrint, HeightPrint);
-                    g.FillRectangle(brush, rect2);
+                    System.Drawing.Rectangle pageRect = new System.Drawing.Rectangle(0, 0, WidthPrint, HeightPrint);
+                    g.FillRectangle(brush, pageRect);
 
-                    g.DrawImage(bitmapTemp, 0, 0, bitmapTemp.Width, bitmapTemp.Height);
+                    g.DrawImage(labelBitmap, 0, 0, labelBitmap.Width, labelBitmap.Height);
                 }
                 catch
                 {
-                    bitmap = bitmapTemp;
+                    bitmap = labelBitmap;
                 }
             }
             else
             {
-                bitmap = bitmapTemp;
+                bitmap = labelBitmap;
             }
 
             return bitmap;
@@ -1249,23 +1244,23 @@ namespace ToolControls
                         }
 
                         image.Source = ImageWork.getBitMapSourceFromBitmap(bitmap);
-                        Size capacity1 = new Size();
+                        Size printableArea = new Size();
                         try
                         {
-                            capacity1 = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
+                            printableArea = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                         }
                         catch
                         {
                             // The printable area is read a second time after 500 ms. A second
                             // failure reaches the outer catch.
                             Thread.Sleep(500);
-                            capacity1 = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
+                            printableArea = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                         }
 
                         // The Image must be measured and arranged to the printable area, because a
                         // visual that was never laid out prints as empty.
-                        image.Measure(capacity1);
-                        image.Arrange(new Rect(new Point(0, 0), capacity1));
+                        image.Measure(printableArea);
+                        image.Arrange(new Rect(new Point(0, 0), printableArea));
                         bool printed = false;
                         // The label is sent up to 10 times until PrintVisual succeeds. If all
                         // attempts fail, an error tip is returned for this label.
@@ -1317,9 +1312,9 @@ namespace ToolControls
             printDialog.PrintQueue = defualtQueue;
             System.Windows.Controls.Image image = new System.Windows.Controls.Image();
             image.Source = ImageWork.getBitMapSourceFromBitmap(bitmap);
-            Size capacity1 = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
-            image.Measure(capacity1);
-            image.Arrange(new Rect(new Point(0, 0), capacity1));
+            Size printableArea = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
+            image.Measure(printableArea);
+            image.Arrange(new Rect(new Point(0, 0), printableArea));
             printDialog.PrintVisual(image, "labelFile");
         }
 
@@ -1378,9 +1373,9 @@ namespace ToolControls
                         System.Windows.Controls.Image image = new System.Windows.Controls.Image();
                         image.Source =
                             ImageWork.getBitMapSourceFromBitmap(CreateRQBMPEx(RQData[i], newDpi, RQWH, 10, 10));
-                        Size capacity1 = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
-                        image.Measure(capacity1);
-                        image.Arrange(new Rect(new Point(0, 0), capacity1));
+                        Size printableArea = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
+                        image.Measure(printableArea);
+                        image.Arrange(new Rect(new Point(0, 0), printableArea));
                         printDialog.PrintVisual(image, "labelFile");
                     }
 
@@ -1422,8 +1417,7 @@ namespace ToolControls
                 // A missing folder returns null, the same as a listing error, and callers treat
                 // both as having no templates.
                 if (!dir.Exists) return null;
-                DirectoryInfo d = dir;
-                FileInfo[] fis = d.GetFiles();
+                FileInfo[] fis = dir.GetFiles();
                 foreach (FileInfo f in fis)
                 {
                     // The extension check ignores case, so ".XML" files are included.
@@ -1456,13 +1450,13 @@ namespace ToolControls
         {
             // Checking a template also resets newDpi to the current default printer's DPI.
             newDpi = LocalPrinter.DefaultPrinterDPI;
-            var FreeSerializer = new XmlSerializer(typeof(DrawToolsLib.SerializationHelper));
+            var serializer = new XmlSerializer(typeof(DrawToolsLib.SerializationHelper));
             DrawToolsLib.SerializationHelper hlp = null;
             try
             {
                 using (Stream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    hlp = (DrawToolsLib.SerializationHelper)FreeSerializer.Deserialize(stream);
+                    hlp = (DrawToolsLib.SerializationHelper)serializer.Deserialize(stream);
                 }
             }
             catch (InvalidOperationException exp)
