@@ -290,11 +290,11 @@ namespace BelnoLix
                 if (dTable != null)
                 {
                     Count = dTable.Rows.Count;
-                    for (int cl = 0; cl < Count; cl++)
+                    for (int rowIndex = 0; rowIndex < Count; rowIndex++)
                     {
                         try
                         {
-                            System.Data.DataRow row = dTable.Rows[cl];
+                            System.Data.DataRow row = dTable.Rows[rowIndex];
                             SNdata info = new SNdata();
 
                             info.strSn = row[0].ToString();
@@ -349,14 +349,14 @@ namespace BelnoLix
             objConn.Open();
             if (strSNs != null)
             {
-                foreach (var i in strSNs)
+                foreach (var sn in strSNs)
                 {
                     try
                     {
                         string sql = "update [DV试产三码表$] set  [result] = ? WHERE [SN] = ?";
                         System.Data.OleDb.OleDbCommand objCmdSelect = new System.Data.OleDb.OleDbCommand(sql, objConn);
                         objCmdSelect.Parameters.AddWithValue("@result", LangHelper.GetResource("BelnoLix_CTxtFile_1") ?? "");
-                        objCmdSelect.Parameters.AddWithValue("@SN", i ?? "");
+                        objCmdSelect.Parameters.AddWithValue("@SN", sn ?? "");
 
                         objCmdSelect.ExecuteNonQuery();
                     }
@@ -395,26 +395,26 @@ namespace BelnoLix
                 if (dTable != null)
                 {
                     Count = dTable.Rows.Count;
-                    for (int cl = 0; cl < Count; cl++)
+                    for (int rowIndex = 0; rowIndex < Count; rowIndex++)
                     {
                         try
                         {
-                            System.Data.DataRow row = dTable.Rows[cl];
+                            System.Data.DataRow row = dTable.Rows[rowIndex];
                             info = new SNdata();
 
                             info.strSn = row[0].ToString();
 
                             if (dTable.Columns.Count >= 3)
                             {
-                                object o1 = row[1];
-                                if (o1 != null)
+                                object uidCell = row[1];
+                                if (uidCell != null)
                                 {
-                                    info.strUid = o1.ToString();
+                                    info.strUid = uidCell.ToString();
                                 }
-                                object o2 = row[2];
-                                if (o2 != null)
+                                object resultCell = row[2];
+                                if (resultCell != null)
                                 {
-                                    info.strResult = o2.ToString();
+                                    info.strResult = resultCell.ToString();
                                 }
                             }
                             // The first row that is not marked "已用" and has no UID yet is taken,
@@ -500,21 +500,21 @@ namespace BelnoLix
                         Count = dTable.Rows.Count;
                         // When several rows match TypeName, the last one wins, because all of them
                         // write into the same object.
-                        for (int cl = 0; cl < Count; cl++)
+                        for (int rowIndex = 0; rowIndex < Count; rowIndex++)
                         {
                             try
                             {
-                                System.Data.DataRow row = dTable.Rows[cl];
+                                System.Data.DataRow row = dTable.Rows[rowIndex];
                                 
 
                                 oemtypeinfo.strTypeName = row[0].ToString();
 
                                 if (dTable.Columns.Count >= 2)
                                 {
-                                    object o1 = row[1];
-                                    if (o1 != null)
+                                    object cmiitIdCell = row[1];
+                                    if (cmiitIdCell != null)
                                     {
-                                        oemtypeinfo.strCMIITID = o1.ToString();
+                                        oemtypeinfo.strCMIITID = cmiitIdCell.ToString();
                                     }
                                 }
                             }
@@ -2447,12 +2447,11 @@ namespace BelnoLix
                                             record.CloudUser = row.GetCell(7).ToString();
                                             if (row.GetCell(8) != null)
                                             {
-                                                DateTime testDateTime = DateTime.Today;
+                                                DateTime testDateTime;
                                                 // Only the part before the first space is parsed,
                                                 // because column 8 was written with the "G" format
                                                 // (date, a space, then time); if parsing fails,
-                                                // TryParse leaves testDateTime at DateTime.MinValue,
-                                                // not Today.
+                                                // TryParse leaves testDateTime at DateTime.MinValue.
                                                 DateTime.TryParse(row.GetCell(8).ToString().Split(' ')[0], out testDateTime);
                                                 record.TestTime = testDateTime;
                                             }
@@ -2516,30 +2515,30 @@ namespace BelnoLix
                 {
                     int ID = 1;
                     Count = dTable.Rows.Count;
-                    for (int cl = 0; cl < Count; cl++)
+                    for (int rowIndex = 0; rowIndex < Count; rowIndex++)
                     {
                         try
                         {
-                            System.Data.DataRow row = dTable.Rows[cl];
+                            System.Data.DataRow row = dTable.Rows[rowIndex];
                             info = new ClassModifyCloudData();
 
                             info.Did = row[0].ToString();
                             if (dTable.Columns.Count >= 4)
                             {
-                                object o1 = row[1];
-                                if (o1 != null)
+                                object userCell = row[1];
+                                if (userCell != null)
                                 {
-                                    info.User = o1.ToString();
+                                    info.User = userCell.ToString();
                                 }
-                                object o2 = row[2];
-                                if (o2 != null)
+                                object passwordCell = row[2];
+                                if (passwordCell != null)
                                 {
-                                    info.Pswd = o2.ToString();
+                                    info.Pswd = passwordCell.ToString();
                                 }
-                                object o3 = row[3];
-                                if (o3 != null)
+                                object operationCell = row[3];
+                                if (operationCell != null)
                                 {
-                                    info.Operation = o3.ToString();
+                                    info.Operation = operationCell.ToString();
                                 }
                             }
                             // Rows whose operation is "1" or "密码错误" count as already handled and
