@@ -65,11 +65,11 @@ namespace BelnoLix
         /// EC_CMD_ID_SET_TUYA_PID  
         /// 单独设置涂鸦PID
         /// </summary>
-        public EC_SDK_CMD_ID SetTuyaPID(string pid_2, out string strroot)
+        public EC_SDK_CMD_ID SetTuyaPID(string pid, out string strroot)
         {
             JObject joRoot = new JObject();
             joRoot["cmdId"] = (int)EC_SDK_CMD_ID.EC_CMD_ID_SET_TUYA_PID;          
-            joRoot["tuya_pid"] = pid_2;
+            joRoot["tuya_pid"] = pid;
             strroot = JsonConvert.SerializeObject(joRoot);
             return EC_SDK_CMD_ID.EC_CMD_ID_SET_TUYA_PID;
         }
@@ -268,8 +268,7 @@ namespace BelnoLix
             {
                 videoPir.pirAIDetRoi[i] = 0;
             }
-            JArray jarray = JArray.FromObject(videoPir.pirAIDetRoi);
-            json["aiDetRoi"] = jarray;
+            json["aiDetRoi"] = JArray.FromObject(videoPir.pirAIDetRoi);
             strroot = JsonConvert.SerializeObject(json);
             return EC_SDK_CMD_ID.EC_SDK_CMD_ID_SET_PIR_INFO;
         }
@@ -366,8 +365,8 @@ namespace BelnoLix
         /// <returns></returns>
         public int GetSdArray(IntPtr replyData, out byte[] datas)
         {
-            var str = Marshal.PtrToStringAnsi(replyData);
-            string base64_str = ((JObject)JsonConvert.DeserializeObject(str))["data"].ToString();
+            var reply = Marshal.PtrToStringAnsi(replyData);
+            string base64_str = ((JObject)JsonConvert.DeserializeObject(reply))["data"].ToString();
             datas =Base64Helper.ConvertFromBase64ToBys(base64_str);
             return datas.Length;
         }
