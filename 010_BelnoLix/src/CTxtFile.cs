@@ -216,7 +216,7 @@ namespace BelnoLix
         /// Appends one line with the suffix to the companion file next to strFileNew, creating the
         /// file first if it is missing.
         /// </summary>
-        private void SetFile(string strFileNew, string strLineOld, string str = "已用")
+        private void SetFile(string strFileNew, string strLineOld, string suffix = "已用")
         {
             // Same name rule as in ReaderFile, so what is written here is read back there.
             strFileNew = strFileNew.Remove(strFileNew.Length - 4, 4) + "已用.txt";
@@ -226,7 +226,7 @@ namespace BelnoLix
             }
             using (StreamWriter sw = new StreamWriter(strFileNew, true))
             {
-                sw.WriteLine(strLineOld + str);
+                sw.WriteLine(strLineOld + suffix);
             }
         }
 
