@@ -206,20 +206,20 @@ namespace BelnoLix
         {
             if (RegsiterMessageShow != null)
             {
-                CmdResultInfo g = new CmdResultInfo();
-                g.isOK = isOK;
-                g.NO = "04010004";
+                CmdResultInfo resultInfo = new CmdResultInfo();
+                resultInfo.isOK = isOK;
+                resultInfo.NO = "04010004";
                 // These two texts are tagged with the DELALL command id so the receiver can
                 // recognise the end-of-test messages.
                 if (Message == LangHelper.GetResource("ToolViewModels_Main_MG_Test_106")
                     || Message == LangHelper.GetResource("ToolViewModels_Main_MG_Test_107"))
                 {
-                    g.cmd = (int)e_CommandID.FLK_DELALL;
+                    resultInfo.cmd = (int)e_CommandID.FLK_DELALL;
                 }
                 Message = Message + "\r\n";
-                g.strMsg = Message;
+                resultInfo.strMsg = Message;
                 
-                RegsiterMessageShow(g);
+                RegsiterMessageShow(resultInfo);
                 // An error message (isOK == 0) aborts everything: the queue is cleared and the
                 // factory test stopped.
                 if (isOK == 0)
@@ -1300,8 +1300,7 @@ namespace BelnoLix
             if (OTA_File_buffer.Count > 0)
             {
                 CommandQueue.Enqueue(e_CommandID.FLK_OTA_PACKET);
-                DateTime now = DateTime.Now;
-                otaElapsedMs = (now.Ticks - otaPacketsStartTime.Ticks) / 10000;
+                otaElapsedMs = (DateTime.Now.Ticks - otaPacketsStartTime.Ticks) / 10000;
                 Logger.Info(LangHelper.GetResource("BelnoLix_FaceLock_17") + otaElapsedMs.ToString());
             }
         }
