@@ -2451,7 +2451,7 @@ namespace BelnoLix
                                                 // Only the part before the first space is parsed,
                                                 // because column 8 was written with the "G" format
                                                 // (date, a space, then time); if parsing fails,
-                                                // TryParse leaves testDateTime at DateTime.MinValue.
+                                                // TryParse sets testDateTime to DateTime.MinValue.
                                                 DateTime.TryParse(row.GetCell(8).ToString().Split(' ')[0], out testDateTime);
                                                 record.TestTime = testDateTime;
                                             }
