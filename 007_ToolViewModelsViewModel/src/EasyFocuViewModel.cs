@@ -624,11 +624,11 @@ namespace ToolViewModels.ViewModel
                     return -1;
                 }
                 // The login handle is written straight into the device entry. On failure logout is
-                // still called on whatever handle was returned, and the logout status is returned.
+                // still called on whatever handle was returned, and the login status is returned.
                 st = VNCIU_UserLogin(out tagDeviceProbeConfigV2Exp.hUser, ref loginPara);
                 if (st != 0)
                 {
-                    st = VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
+                    VNCIU_UserLogout(tagDeviceProbeConfigV2Exp.hUser);
                     Logger.Info($"登录设备失败；Status {st}");
                     isOpen = false;
                     return st;
