@@ -823,13 +823,13 @@ namespace ToolViewModels.ViewModel
             tagDeviceTestitem deviceTestitem = tagDeviceTestitem as tagDeviceTestitem;
             tagDeviceProbeConfigV2Ex tagDeviceProbeConfigV2Exp = deviceTestitem.tagDeviceProbeConfigV2Exp;
             TestitemModel testitemModelp = deviceTestitem.testitemModel;
-            // A failure in any item clears isTestPass and writes a failure record for that device.
-            bool passed = TestOne(tagDeviceProbeConfigV2Exp, testitemModelp);
             if (testitemModelp.NO == "00000000")
             {
                 tagDeviceProbeConfigV2Exp.isTest = true;
                 tagDeviceProbeConfigV2Exp.isTestPass = true;
             }
+            // A failure in any item clears isTestPass and writes a failure record for that device.
+            bool passed = TestOne(tagDeviceProbeConfigV2Exp, testitemModelp);
             if (!passed)
             {
                 tagDeviceProbeConfigV2Exp.isTestPass = false;
