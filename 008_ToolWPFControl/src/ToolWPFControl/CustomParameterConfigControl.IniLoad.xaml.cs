@@ -223,7 +223,7 @@ namespace ToolWPFControl
             cb_SupportCloudUpgrade.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportCloudUpgrade", strFileName);
             cb_Frame.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportFrameIntervalSetting", strFileName);
 
-            cb_Frame.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportSpecialCharacterPWD", strFileName);
+            cb_CharacterPWD.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportSpecialCharacterPWD", strFileName);
             tb_APPData.Text = INI.ReadIni("P2P", "APPDOWNLOAD", strFileName);
             tb_CustomVersionInfo.Text = INI.ReadIni("SystemFunction", "CustomVersionInfo", strFileName);
             cb_IsSupportAlternateResetButton.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportAlternateResetButton", strFileName);

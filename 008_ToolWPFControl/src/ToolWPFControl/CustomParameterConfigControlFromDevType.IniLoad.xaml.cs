@@ -243,7 +243,7 @@ namespace ToolWPFControl
 
                 cb_Frame.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportFrameIntervalSetting", strFileName);
 
-                cb_Frame.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportSpecialCharacterPWD", strFileName);
+                cb_CharacterPWD.SelectedValue = INI.ReadIni("FunctionSupport", "IsSupportSpecialCharacterPWD", strFileName);
 
                 tb_APPData.Text = INI.ReadIni("P2P", "APPDOWNLOAD", strFileName);
 
