@@ -701,20 +701,20 @@ namespace ToolWPFControl
                         cb_more_PTZ001.SelectedIndex = 0;
                     }
                 }
-                // The tracker-mode key is only read when LensOrientation is non-zero; otherwise
-                // the combo keeps whatever selection the model change left, which sets it to -1.
-                string IsForceMstTrackerMode = INI.ReadIni("ForceNoSupport", "IsForceNoSupportMstTrackerMode", strFileName);
+            }
+            // The tracker-mode key is read whatever LensOrientation holds, as SetPTZMore writes it
+            // whenever its row is shown.
+            string IsForceMstTrackerMode = INI.ReadIni("ForceNoSupport", "IsForceNoSupportMstTrackerMode", strFileName);
 
-                if (!string.IsNullOrWhiteSpace(IsForceMstTrackerMode))
-                {
-                    cb_more_PTZ_track.SelectedValue = IsForceMstTrackerMode;
-                }
-                else
-                {
-                    // -1 leaves no matching item, so nothing is selected and SetPTZMore skips
-                    // writing the tracker key.
-                    cb_more_PTZ_track.SelectedValue = -1;
-                }
+            if (!string.IsNullOrWhiteSpace(IsForceMstTrackerMode))
+            {
+                cb_more_PTZ_track.SelectedValue = IsForceMstTrackerMode;
+            }
+            else
+            {
+                // -1 leaves no matching item, so nothing is selected and SetPTZMore skips
+                // writing the tracker key.
+                cb_more_PTZ_track.SelectedValue = -1;
             }
         }
         #endregion

@@ -286,19 +286,19 @@ namespace ToolWPFControl
                         cb_more_PTZ001.SelectedIndex = 1;
                     }
                 }
-                //IsForceNoSupportMstTrackerMode
 
-                string track = ToolCore.INI.ReadIni("ForceNoSupport", "IsForceNoSupportMstTrackerMode", strFileName);
-                if (!string.IsNullOrWhiteSpace(track))
-                {
-                    cb_more_PTZ_track.SelectedValue = track;
-                }
-                else
-                {
-                    // An empty or missing key assigns -1 as the selected value.
-                    cb_more_PTZ_track.SelectedValue = -1;
-                }
+            }
+            //IsForceNoSupportMstTrackerMode
 
+            string track = ToolCore.INI.ReadIni("ForceNoSupport", "IsForceNoSupportMstTrackerMode", strFileName);
+            if (!string.IsNullOrWhiteSpace(track))
+            {
+                cb_more_PTZ_track.SelectedValue = track;
+            }
+            else
+            {
+                // An empty or missing key assigns -1 as the selected value.
+                cb_more_PTZ_track.SelectedValue = -1;
             }
 
         }
