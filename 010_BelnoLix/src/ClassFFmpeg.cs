@@ -293,14 +293,14 @@ namespace BelnoLix
                     resultBuffer = new BitmapDataBuffer(imgPtr, block.PictureBufferStride, block.PixelWidth, block.PixelHeight);
                 }
 
+                // The returned BitmapDataBuffer wraps imgPtr, so the memory is freed only on
+                // failure; the caller releases Scan0 with Marshal.FreeHGlobal.
                 return resultBuffer;
             }
-            catch (Exception) { return resultBuffer; }
-            finally
+            catch (Exception)
             {
-                // The buffer wrapped by resultBuffer is freed here, so the returned
-                // BitmapDataBuffer points at memory that has already been released.
                 Marshal.FreeHGlobal(imgPtr);
+                return resultBuffer;
             }
         }
     }
