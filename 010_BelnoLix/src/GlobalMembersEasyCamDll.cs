@@ -73,7 +73,7 @@ namespace BelnoLix
         /// dataLen gives the length the native side is told to read from data.
         /// </summary>
         [DllImport(DllName, EntryPoint = "EC_SendTalkDataEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern int EC_SendTalkDataEx(int handle, string data, int dataLen, int payloadType, int seq);
+        public static extern int EC_SendTalkDataEx(int handle, byte[] data, int dataLen, int payloadType, int seq);
 
         [DllImport(DllName, EntryPoint = "EC_Detect_Network_TypeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_Detect_Network_TypeEx(string uid);

@@ -61,7 +61,7 @@ namespace BelnoLix
         public static extern int EC_SendCommand(int handle, string command, int seq);
 
         [DllImport(DllName, EntryPoint = "EC_SendTalkData", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern int EC_SendTalkData(int handle, string data, int dataLen, int payloadType, int seq);
+        public static extern int EC_SendTalkData(int handle, byte[] data, int dataLen, int payloadType, int seq);
         
         [DllImport(DllName, EntryPoint = "EC_Detect_Network_Type", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         public static extern int EC_Detect_Network_Type(string uid);
