@@ -86,7 +86,7 @@ namespace ToolCore
         /// <summary>
         /// Row 0 holds language names per column, and column 0 of each later row holds the key;
         /// cellIndex picks the language. Rows with an empty cell are skipped, and any exception, an
-        /// empty sheet included, ends the call silently.
+        /// empty sheet or a missing folder included, is passed on to the caller.
         /// </summary>
         public static void CreateLangXAML(string strFilePath, List<List<string>> sheetRows, int cellIndex)
         {
@@ -130,7 +130,7 @@ namespace ToolCore
 	        }
 	        catch (Exception)
 	        {
-		
+		        throw;
 	        }
             
         }

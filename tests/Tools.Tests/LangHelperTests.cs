@@ -41,5 +41,19 @@ namespace Tools.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void CreateLangXAML_IntoAMissingFolderFails()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var sheet = new List<List<string>>
+            {
+                new List<string> { "Key", "en-US" },
+                new List<string> { "Tool_OK", "OK" },
+            };
+            // Nothing can be written, so the caller must not be told the file was created.
+            Assert.ThrowsAny<IOException>(() => LangHelper.CreateLangXAML(dir, sheet, 1));
+            Assert.False(File.Exists(Path.Combine(dir, "en-US.xaml")));
+        }
     }
 }
