@@ -304,8 +304,8 @@ namespace ToolViewModels.ViewModel
                 bool isManual1044 = false;
                 #region 0x1024 的复位要先手动复位再自动
                 testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
-                // For a manual item only the extra 00000009 commands are sent; no prompt is shown
-                // and no pass log is written here.
+                // A manual item is passed or failed by the operator, as in the batch reset; item
+                // 00000024 also sends the extra 00000009 command before and after the prompt.
                 if (testitemModel.IsArtificial)
                 {
                     if (testitemModel.NO == "00000024")
@@ -317,6 +317,17 @@ namespace ToolViewModels.ViewModel
                         isManual1044 = true;
                     }
                     #endregion
+                    bool? result = MessageBoxShow(testitemModel.Name + "，" + LangHelper.GetResource("ToolViewModels_Main_MG_Test_26"));
+                    if (result == true)
+                    {
+                        SendLog(" " + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Pass"), MessageType3.Pass);
+                    }
+                    else
+                    {
+                        testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
+                        testitemModel.IsPass = false;
+                        SendLog(testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
+                    }
                     if (testitemModel.NO == "00000024")
                     {
                         if (isManual1044)
