@@ -153,7 +153,7 @@ namespace ToolWPFControl
             // Name and Value are the same here, so the file holds the raw "width,height,rate"
             // text, for example "1920,1080,60".
             ResolvingPowerList.Add(new CategoryInfo() { Name = "1024,768,60", Value = "1024,768,60" });
-            ResolvingPowerList.Add(new CategoryInfo() { Name = "1336,768,60", Value = "1336,768,60" });
+            ResolvingPowerList.Add(new CategoryInfo() { Name = "1366,768,60", Value = "1366,768,60" });
             ResolvingPowerList.Add(new CategoryInfo() { Name = "1280,1024,60", Value = "1280,1024,60" });
             ResolvingPowerList.Add(new CategoryInfo() { Name = "1440,900,60", Value = "1440,900,60" });
             ResolvingPowerList.Add(new CategoryInfo() { Name = "1920,1080,60", Value = "1920,1080,60" });
