@@ -1643,8 +1643,9 @@ namespace BelnoLix
             int CommandTimer = 0;
             while (true)
             {
-                // The watchdog runs once per second and only while m_idTestL2K is clear.
-                if (!m_idTestL2K)
+                // The watchdog runs once per second while m_idTestL2K is set, as the command queue
+                // does, so its timeouts can release a command that gets no reply.
+                if (m_idTestL2K)
                 {
                     if (FaceLockCheckStatusFlag)
                     {
