@@ -394,11 +394,19 @@ namespace ToolCore
         {
             Encoding encoding = null;
             // StreamReader changes CurrentEncoding only when it finds a byte order mark. A file
-            // without a BOM is reported as UTF-8, whatever it really holds.
-            using (var reader = new StreamReader(filePath))
+            // without one is read as strict UTF-8, and bytes that are not UTF-8 (ANSI or GBK)
+            // give the system's ANSI code page.
+            using (var reader = new StreamReader(filePath, new UTF8Encoding(false, true), true))
             {
-                reader.ReadToEnd();
-                encoding = reader.CurrentEncoding;
+                try
+                {
+                    reader.ReadToEnd();
+                    encoding = reader.CurrentEncoding;
+                }
+                catch (DecoderFallbackException)
+                {
+                    encoding = Encoding.Default;
+                }
                 reader.Close();
             }
             return encoding;
