@@ -188,7 +188,7 @@ namespace ToolViewModels.ViewModel
 
                             if (result == true)
                             {
-                                // An earlier "no" answer keeps the item failed.
+                                // An earlier "no" answer or failed device keeps the item failed.
                                 if (!isManualFail)
                                 {
                                     testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key2"] as SolidColorBrush;
@@ -221,6 +221,8 @@ namespace ToolViewModels.ViewModel
                     }
                     else
                     {
+                        isManualFail = true;
+                        testitemModel.IsPass = false;
                         testitemModel.ToolbarBackg = Application.Current.Resources["Bt_Key3"] as SolidColorBrush;
                         SendLog(tagDeviceProbeV1Exitem.StrIndex + ":" + testitemModel.Name + LangHelper.GetResource("ToolViewModels_Main_Test_Fail"), MessageType3.MsgRed);
                     }
