@@ -3515,10 +3515,12 @@ namespace ToolCore
                 // IP to be reachable.
                 if (!success) { success = AlgoEnableConfigSvrUrl(tagDeviceProbeConfigV2Exp); }
 
-                string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoMallServerURL");
-                // This method resends the mall server URL through the tunnel. It does not send the
-                // algorithm-enable tag that its HTTP counterpart sends.
-                string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoMallServerURL Version = \"1.0\"><AlgoMallServerAddress>" + StorageHTTPHeler.Instance.AlgoIPport + "</AlgoMallServerAddress></AlgoMallServerURL> </AlgoCustomXml></AlgoCustom>";
+                // As in AlgoEnableConfig, items 00000048 to 00000051 select the algorithm tag to
+                // enable through the tunnel; any other item enables ANIMAL.
+                string algoTag = testitemModel.NO == "00000048" ? "FACE" : testitemModel.NO == "00000049" ? "TUMBLE" : testitemModel.NO == "00000051" ? "FLAME" : "ANIMAL";
+                string strRequestUrl = Base64Helper.ConvertToBase64("Put /System/AlgoEnableConfig");
+                string strxmlsource = "<AlgoCustom Version =\"1.0\"><AlgoCustomUrl>" + strRequestUrl + "</AlgoCustomUrl><AlgoCustomXml><AlgoEnableConfig><" + algoTag + ">true</" + algoTag + "></AlgoEnableConfig></AlgoCustomXml></AlgoCustom>";
+                success = false;
 
                 string request = string.Format("PUT {0} HTTP/1.1{1}Connection: Keep-Alive{1}" +
                       "Content-Length:{2}{1}" +
