@@ -1011,6 +1011,12 @@ namespace ToolViewModels.ViewModel
             GlobalMembersVNCIU.VNCIU_SetAttribute(eClientSDKAttributeType.eConnectTimeout, 10000);
             GlobalMembersVNCIU.VNCIU_SetAttribute(eClientSDKAttributeType.eSendDataTimeout, 5000);
             int nRet = GlobalMembersVideoNetClient.VNCLIENT_API_DeviceProbeGetConfig(Mac, 5555, ref tempUserPara, ptrTempGetConfig);
+            // A failed or timed-out read leaves no device config to edit, so nothing is written back.
+            if (nRet != 0)
+            {
+                Marshal.FreeHGlobal(ptrTempGetConfig);
+                return;
+            }
 
             // The SDK fills the request buffer in place, so the reply is read from the same
             // pointer.
