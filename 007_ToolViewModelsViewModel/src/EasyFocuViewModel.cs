@@ -224,18 +224,13 @@ namespace ToolViewModels.ViewModel
             {
                 try
                 {
-                    // The delegate is created and the probe started only once. On later calls with
-                    // an existing delegate the probe is only marked as started, and the start call
-                    // is not repeated.
+                    // The delegate is created only once and reused. The probe is started on every
+                    // call made while it is not running, and marked as started only on status 0.
                     if (cB_DeviceProbeV2 == null)
-                    {
                         cB_DeviceProbeV2 = new CB_DeviceProbeV2(CB_DeviceProbeV2Fun);
-                        var status = VideoNetClient_DeviceProbeStartV2(ref tagDeviceProbePara, cB_DeviceProbeV2);
-                        GC.KeepAlive(cB_DeviceProbeV2);
-                        if (status == 0)
-                            isDeviceProbeStart = true;
-                    }
-                    else
+                    var status = VideoNetClient_DeviceProbeStartV2(ref tagDeviceProbePara, cB_DeviceProbeV2);
+                    GC.KeepAlive(cB_DeviceProbeV2);
+                    if (status == 0)
                         isDeviceProbeStart = true;
 
                 }
