@@ -293,7 +293,7 @@ namespace ToolViewModels.ViewModel
                                 // entry holds a login handle.
                                 if (cConfigV2.m_szSerialNum == tagDeviceProbeConfigV2info.m_szSerialNum)
                                 {
-                                    if (cConfigV2.m_bytDevIP != tagDeviceProbeConfigV2info.m_bytDevIP)
+                                    if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(cConfigV2.m_bytDevIP, tagDeviceProbeConfigV2info.m_bytDevIP))
                                     {
                                         tagDeviceProbeold = tagDeviceProbeConfigV2info;
                                     }
