@@ -282,29 +282,33 @@ namespace ToolViewModels.ViewModel
                 tagDeviceProbeConfigV2Ex tagDeviceProbeold = null;
                 if (cConfigV2 != null)
                 {
-                    if (TagDeviceProbeConfigV2S != null)
+                    // The scan and the add hold lockObj, as the timers' edits of the list do.
+                    lock (lockObj)
                     {
-                        foreach (var tagDeviceProbeConfigV2info in TagDeviceProbeConfigV2S)
+                        if (TagDeviceProbeConfigV2S != null)
                         {
-                            if (tagDeviceProbeConfigV2info != null)
+                            foreach (var tagDeviceProbeConfigV2info in TagDeviceProbeConfigV2S)
                             {
-                                // Devices are matched by serial number. A device found again under
-                                // a new IP replaces its old entry in place, and only when that old
-                                // entry holds a login handle.
-                                if (cConfigV2.m_szSerialNum == tagDeviceProbeConfigV2info.m_szSerialNum)
+                                if (tagDeviceProbeConfigV2info != null)
                                 {
-                                    if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(cConfigV2.m_bytDevIP, tagDeviceProbeConfigV2info.m_bytDevIP))
+                                    // Devices are matched by serial number. A device found again under
+                                    // a new IP replaces its old entry in place, and only when that old
+                                    // entry holds a login handle.
+                                    if (cConfigV2.m_szSerialNum == tagDeviceProbeConfigV2info.m_szSerialNum)
                                     {
-                                        tagDeviceProbeold = tagDeviceProbeConfigV2info;
+                                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(cConfigV2.m_bytDevIP, tagDeviceProbeConfigV2info.m_bytDevIP))
+                                        {
+                                            tagDeviceProbeold = tagDeviceProbeConfigV2info;
+                                        }
+                                        isfind = true;
+                                        break;
                                     }
-                                    isfind = true;
+                                }
+                                else
+                                {
+                                    // A null entry ends the scan. Entries after it are not checked.
                                     break;
                                 }
-                            }
-                            else
-                            {
-                                // A null entry ends the scan. Entries after it are not checked.
-                                break;
                             }
                         }
                     }
@@ -316,24 +320,27 @@ namespace ToolViewModels.ViewModel
                         // A new device is added only when its IP contains the string from
                         // ToolStatics.GetIPsEx() and no listed entry already has the same IP.
                         // Duplicate IPs under a different serial are ignored.
-                        if (ip.Contains(ToolStatics.GetIPsEx()))
+                        lock (lockObj)
                         {
-                            bool ipListed = false;
-                            foreach (tagDeviceProbeConfigV2Ex tagDeviceip in TagDeviceProbeConfigV2S)
+                            if (ip.Contains(ToolStatics.GetIPsEx()))
                             {
-                                if (tagDeviceip == null)
-                                    break;
-                                var tIP = System.Text.Encoding.UTF8.GetString(tagDeviceip.m_bytDevIP).Replace("\0", "");
-                                if (ip == tIP)
+                                bool ipListed = false;
+                                foreach (tagDeviceProbeConfigV2Ex tagDeviceip in TagDeviceProbeConfigV2S)
                                 {
-                                    ipListed = true;
-                                    break;
+                                    if (tagDeviceip == null)
+                                        break;
+                                    var tIP = System.Text.Encoding.UTF8.GetString(tagDeviceip.m_bytDevIP).Replace("\0", "");
+                                    if (ip == tIP)
+                                    {
+                                        ipListed = true;
+                                        break;
+                                    }
                                 }
-                            }
-                            if (!ipListed)
-                            {
-                                TagDeviceProbeConfigV2S.Add(cConfigV2);
+                                if (!ipListed)
+                                {
+                                    TagDeviceProbeConfigV2S.Add(cConfigV2);
 
+                                }
                             }
                         }
                     }
@@ -928,16 +935,19 @@ namespace ToolViewModels.ViewModel
                                 // Scans backwards and removes only the first entry with a matching
                                 // serial. This lets the device be found and reopened by a later
                                 // probe.
-                                for (int i = TagDeviceProbeConfigV2S.Count - 1; i >= 0; i--)
+                                lock (lockObj)
                                 {
-                                    if (TagDeviceProbeConfigV2S[i] != null)
+                                    for (int i = TagDeviceProbeConfigV2S.Count - 1; i >= 0; i--)
                                     {
-                                        if (TagDeviceProbeConfigV2S[i].m_szSerialNum == CurtagDeviceConfigV2.m_szSerialNum)
+                                        if (TagDeviceProbeConfigV2S[i] != null)
                                         {
-                                            TagDeviceProbeConfigV2S.RemoveAt(i);
-                                            Logger.Info("删除设备" + CurtagDeviceConfigV2.m_szSerialNum + "," + CurtagDeviceConfigV2.m_bytP2PUUID + "," + CurtagDeviceConfigV2.m_szTypeName);
+                                            if (TagDeviceProbeConfigV2S[i].m_szSerialNum == CurtagDeviceConfigV2.m_szSerialNum)
+                                            {
+                                                TagDeviceProbeConfigV2S.RemoveAt(i);
+                                                Logger.Info("删除设备" + CurtagDeviceConfigV2.m_szSerialNum + "," + CurtagDeviceConfigV2.m_bytP2PUUID + "," + CurtagDeviceConfigV2.m_szTypeName);
 
-                                            break;
+                                                break;
+                                            }
                                         }
                                     }
                                 }
